@@ -1,0 +1,15 @@
+namespace ZenlaNia.Garvetro.WordAddIn.Interop
+{
+	/// <summary>
+	/// Values follow declaration order starting at 0, so inserting a member renumbers the ones
+	/// after it.
+	/// </summary>
+	public enum ShortcutType
+	{
+		ActivateGarvetroPaneReferences,
+		ActivateGarvetroPaneKnowledgeItems,
+		EditSelectedGarvetroEntity,
+		RefreshSelectedKnowledgeItem,
+		ToogleGarvetroPane
+	}
+}

@@ -1,0 +1,11 @@
+namespace ZenlaNia.Pdf.Analysis
+{
+    /// <summary>
+    /// Two kinds of link: DocLink and WebLink.
+    /// </summary>
+    public enum HyperlinkType
+    {
+        DocLink,
+        WebLink
+    }
+}
