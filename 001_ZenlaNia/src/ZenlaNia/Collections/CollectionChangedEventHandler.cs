@@ -1,0 +1,4 @@
+namespace ZenlaNia.Collections
+{
+	public delegate void CollectionChangedEventHandler<T>(object sender, CollectionChangedEventArgs<T> e);
+}
