@@ -1,0 +1,178 @@
+// Stand-in for Microsoft.Office.Interop.Word (the Word host program, which cannot be had here):
+// Application with its documents, selection, windows, add-ins, command bars and Run, which
+// carries out the macros of the add-in's template (TemplateMacros) on this model.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.Word
+{
+	public delegate void ApplicationEvents4_DocumentChangeEventHandler();
+
+	public class Application
+	{
+		private readonly List<Document> _documents = new List<Document>();
+		private Document _active;
+		private int _untitled;
+
+		/// <param name="version">The version string Word reports, e.g. "16.0".</param>
+		public Application(string version = "16.0")
+		{
+			Version = version;
+			Selection = new Selection(this);
+			Template = new TemplateMacros(this);
+		}
+
+		#region Properties
+		public string Version { get; }
+		public bool Visible { get; set; } = true;
+		public bool ScreenUpdating { get; set; } = true;
+		public string StatusBar { get; set; }
+		public object CustomizationContext { get; set; }
+		public Documents Documents => new Documents(this);
+		public Document ActiveDocument => _active ?? throw new InvalidOperationException("This command is not available because no document is open.");
+		public Window ActiveWindow => ActiveDocument.ActiveWindow;
+		public Selection Selection { get; }
+		public AddIns AddIns { get; } = new AddIns();
+		public COMAddIns COMAddIns { get; } = new COMAddIns();
+		public CommandBars CommandBars { get; } = new CommandBars("Fields", "Footnotes", "Spelling", "Text", "Hyperlink Context Menu");
+		/// <summary>Indexed by dialog type, as Application.FileDialog[type] in Word.</summary>
+		public ApplicationFileDialogs FileDialog { get; } = new ApplicationFileDialogs();
+
+		internal TemplateMacros Template { get; }
+		internal string Clipboard { get; set; }
+		internal string UndoRecordName { get; set; }
+		internal bool BackgroundTasksSuspended { get; set; }
+		internal IEnumerable<Document> OpenDocuments => _documents;
+		#endregion
+
+		#region Events
+		public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
+		#endregion
+
+		#region Methods
+		public void Activate() { Visible = true; }
+		public void ScreenRefresh() { }
+
+		/// <summary>True while the object belongs to an open document.</summary>
+		public bool IsObjectValid(object Object)
+		{
+			switch (Object)
+			{
+				case null: return false;
+				case Document d: return !d.IsClosed;
+				case Range r: return !r.Document.IsClosed;
+				case ContentControl c: return c.IsAlive && !c.Story.Document.IsClosed;
+				default: return true;
+			}
+		}
+
+		/// <summary>
+		/// Runs a macro of the add-in's template ("Macro", "Module.Macro" or "Template!Module.Macro")
+		/// against the active document; arguments of Type.Missing count as omitted.
+		/// </summary>
+		public object Run(string MacroName, params object[] args) => Template.Run(MacroName, args ?? new object[0]);
+
+		internal Document CreateDocument(string fullName, string text)
+		{
+			var document = new Document(this, fullName ?? "Document" + (++_untitled), text);
+			_documents.Add(document);
+			ActivateDocument(document);
+			return document;
+		}
+
+		internal void ActivateDocument(Document document)
+		{
+			if (_active == document) return;
+			_active = document;
+			Selection.Select(new Range(document.MainStory, 0, 0));
+			DocumentChange?.Invoke();
+		}
+
+		internal void RemoveDocument(Document document)
+		{
+			_documents.Remove(document);
+			if (_active == document)
+			{
+				_active = null;
+				var next = _documents.LastOrDefault();
+				if (next != null) ActivateDocument(next);
+				else DocumentChange?.Invoke();
+			}
+		}
+		#endregion
+	}
+
+	public class ApplicationFileDialogs
+	{
+		public FileDialog this[MsoFileDialogType FileDialogType] => new FileDialog(FileDialogType);
+	}
+
+	public class Documents : IEnumerable
+	{
+		private readonly Application _application;
+		internal Documents(Application application) { _application = application; }
+
+		public int Count => _application.OpenDocuments.Count();
+		public Document this[object Index] => Index is string name
+			? _application.OpenDocuments.First(d => d.Name.Equals(name, StringComparison.OrdinalIgnoreCase) || d.FullName.Equals(name, StringComparison.OrdinalIgnoreCase))
+			: _application.OpenDocuments.ElementAt(Convert.ToInt32(Index) - 1);
+		public IEnumerator GetEnumerator() => _application.OpenDocuments.ToList().GetEnumerator();
+
+		/// <summary>A new empty document, which becomes the active one.</summary>
+		public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
+			=> _application.CreateDocument(null, string.Empty);
+
+		/// <summary>Opens a file: the XML the stand-in saves, or else the file's text.</summary>
+		public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null)
+		{
+			var path = System.IO.Path.GetFullPath(FileName.ToString());
+			var text = System.IO.File.ReadAllText(path);
+			string main = text;
+			Dictionary<string, string> properties = null;
+			if (text.TrimStart().StartsWith("<document"))
+			{
+				var root = System.Xml.Linq.XElement.Parse(text);
+				main = root.Elements("story").Where(s => (string)s.Attribute("type") == WdStoryType.wdMainTextStory.ToString()).Select(s => s.Value).FirstOrDefault() ?? string.Empty;
+				if (main.EndsWith("\r")) main = main.Substring(0, main.Length - 1);
+				properties = root.Elements("property").ToDictionary(p => (string)p.Attribute("name"), p => p.Value);
+			}
+			var document = _application.CreateDocument(path, main);
+			if (properties != null)
+				foreach (var p in properties) document.CustomProperties[p.Key] = p.Value;
+			document.Saved = true;
+			return document;
+		}
+	}
+
+	public class AddIns : IEnumerable
+	{
+		private readonly List<AddIn> _items = new List<AddIn>();
+		public int Count => _items.Count;
+		public AddIn this[object Index] => Index is string name ? _items.First(a => a.Name.Equals(name, StringComparison.OrdinalIgnoreCase)) : _items[Convert.ToInt32(Index) - 1];
+		public IEnumerator GetEnumerator() => _items.ToList().GetEnumerator();
+
+		/// <summary>Adds a template as a global add-in.</summary>
+		public AddIn Add(string FileName, object Install = null)
+		{
+			var addIn = new AddIn(FileName) { Installed = !(Install is bool b) || b };
+			_items.Add(addIn);
+			return addIn;
+		}
+	}
+
+	public class AddIn
+	{
+		internal AddIn(string fullName)
+		{
+			Name = System.IO.Path.GetFileName(fullName);
+			Path = System.IO.Path.GetDirectoryName(fullName) ?? string.Empty;
+		}
+
+		public string Name { get; }
+		public string Path { get; }
+		public bool Installed { get; set; }
+	}
+}

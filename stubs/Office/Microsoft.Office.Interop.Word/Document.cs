@@ -1,0 +1,194 @@
+// Stand-in for Microsoft.Office.Interop.Word (the Word host program, which cannot be had here):
+// Document, an in-memory document made of stories (main text, footnotes, ...), with its content
+// controls, bookmarks, footnotes, styles, custom document properties, window and events.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Microsoft.Office.Interop.Word
+{
+	public delegate void DocumentEvents2_ContentControlAfterAddEventHandler(ContentControl NewContentControl, bool InUndoRedo);
+	public delegate void DocumentEvents2_ContentControlBeforeDeleteEventHandler(ContentControl OldContentControl, bool InUndoRedo);
+	public delegate void DocumentEvents2_ContentControlOnEnterEventHandler(ContentControl ContentControl);
+	public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);
+	public delegate void DocumentEvents2_ContentControlBeforeStoreUpdateEventHandler(ContentControl ContentControl, ref string Content);
+
+	public class Document
+	{
+		private readonly Dictionary<WdStoryType, Story> _stories = new Dictionary<WdStoryType, Story>();
+		internal readonly List<ContentControl> Controls = new List<ContentControl>();
+		internal readonly List<Footnote> NoteList = new List<Footnote>();
+		internal readonly List<Bookmark> BookmarkList = new List<Bookmark>();
+		/// <summary>Custom document properties by name, kept with the document as Word does.</summary>
+		internal readonly Dictionary<string, string> CustomProperties = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		private readonly Dictionary<string, Style> _styles = new Dictionary<string, Style>(StringComparer.OrdinalIgnoreCase);
+		private int _nextControlId = 1000;
+		private bool _closed;
+
+		internal Document(Application application, string fullName, string text)
+		{
+			Application = application;
+			MainStory = new Story(this, WdStoryType.wdMainTextStory, (text ?? string.Empty).Replace("\r\n", "\r").Replace('\n', '\r') + "\r");
+			_stories[WdStoryType.wdMainTextStory] = MainStory;
+			FullName = fullName;
+			ActiveWindow = new Window(this);
+			foreach (WdBuiltinStyle id in Enum.GetValues(typeof(WdBuiltinStyle)))
+				_styles[id.ToString()] = new Style(id.ToString().Substring(2), true, WdStyleType.wdStyleTypeParagraph);
+			Saved = true;
+		}
+
+		internal Story MainStory { get; }
+		internal bool ObserveChapters, ObserveKnowledgeItems, ObserveFields;
+		internal int LastFieldCount = -1;
+		internal string LastChapter, LastKnowledgeItem;
+		internal bool ShowHiddenBookmarks;
+
+		#region Properties
+		public Application Application { get; }
+		public Window ActiveWindow { get; }
+		public string FullName { get; private set; }
+		public string Name => System.IO.Path.GetFileName(FullName);
+		public string Path => System.IO.Path.GetDirectoryName(FullName) ?? string.Empty;
+		public bool Saved { get; set; }
+		public WdSaveFormat SaveFormat { get; private set; } = WdSaveFormat.wdFormatDocumentDefault;
+		public bool IsMasterDocument => false;
+		public bool TrackRevisions { get; set; }
+		public Subdocuments Subdocuments { get; } = new Subdocuments();
+		public Template AttachedTemplate { get; } = new Template();
+		public Range Content => new Range(MainStory, 0, MainStory.Length);
+		public Bookmarks Bookmarks => new Bookmarks(this);
+		public ContentControls ContentControls => new ContentControls(MainStory, null);
+		public Fields Fields => Content.Fields;
+		public Footnotes Footnotes => new Footnotes(this, null);
+		public FootnoteOptions FootnoteOptions { get; } = new FootnoteOptions();
+		public Paragraphs Paragraphs => new Paragraphs(MainStory, 0, MainStory.Length);
+		public Words Words => new Words(Content);
+		public StoryRanges StoryRanges => new StoryRanges(this);
+		public Styles Styles => new Styles(_styles);
+		public PageSetup PageSetup { get; } = new PageSetup();
+		internal ParagraphFormat ParagraphFormat { get; } = new ParagraphFormat();
+		internal WdLanguageID LanguageID { get; set; }
+		private readonly Font _font = new Font();
+		internal Font GetFont(Range range) => _font;
+		#endregion
+
+		#region Events
+		public event DocumentEvents2_ContentControlAfterAddEventHandler ContentControlAfterAdd;
+		public event DocumentEvents2_ContentControlBeforeDeleteEventHandler ContentControlBeforeDelete;
+		public event DocumentEvents2_ContentControlOnEnterEventHandler ContentControlOnEnter;
+		public event DocumentEvents2_ContentControlOnExitEventHandler ContentControlOnExit;
+		public event DocumentEvents2_ContentControlBeforeStoreUpdateEventHandler ContentControlBeforeStoreUpdate;
+
+		internal void RaiseAfterAdd(ContentControl control) => ContentControlAfterAdd?.Invoke(control, false);
+		internal void RaiseBeforeDelete(ContentControl control) => ContentControlBeforeDelete?.Invoke(control, false);
+		internal void RaiseOnEnter(ContentControl control) => ContentControlOnEnter?.Invoke(control);
+
+		internal bool RaiseOnExit(ContentControl control)
+		{
+			var cancel = false;
+			ContentControlOnExit?.Invoke(control, ref cancel);
+			return cancel;
+		}
+		#endregion
+
+		#region Methods
+		public Range Range(object Start = null, object End = null)
+		{
+			var start = Start == null || Start == Type.Missing ? 0 : Convert.ToInt32(Start);
+			var end = End == null || End == Type.Missing ? MainStory.Length : Convert.ToInt32(End);
+			return new Range(MainStory, start, end);
+		}
+
+		public void Activate() => Application.ActivateDocument(this);
+
+		public void UndoClear() => Application.UndoRecordName = null;
+
+		public void Save()
+		{
+			if (System.IO.Path.IsPathRooted(FullName))
+				WriteTo(FullName);
+			Saved = true;
+			AttachedTemplate.Saved = true;
+		}
+
+		public void SaveAs(object FileName = null, object FileFormat = null)
+		{
+			if (FileName != null && FileName != Type.Missing)
+				FullName = System.IO.Path.GetFullPath(FileName.ToString());
+			if (FileFormat != null && FileFormat != Type.Missing)
+				SaveFormat = (WdSaveFormat)Convert.ToInt32(FileFormat);
+			Save();
+		}
+
+		public void SaveAs2(object FileName = null, object FileFormat = null) => SaveAs(FileName, FileFormat);
+
+		public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+		{
+			if (_closed) return;
+			if (SaveChanges is bool save && save || SaveChanges is int mode && mode == -1)
+				Save();
+			_closed = true;
+			Application.RemoveDocument(this);
+		}
+
+		public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Close(SaveChanges, OriginalFormat, RouteDocument);
+
+		internal bool IsClosed => _closed;
+
+		/// <summary>Writes the stories and the custom properties as XML, so the file holds what the model holds.</summary>
+		private void WriteTo(string path)
+		{
+			var root = new XElement("document",
+				_stories.Values.Select(s => new XElement("story", new XAttribute("type", s.Type), s.Text.ToString())),
+				CustomProperties.Select(p => new XElement("property", new XAttribute("name", p.Key), p.Value)));
+			Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+			root.Save(path);
+		}
+		#endregion
+
+		#region Model
+		internal Story GetStory(WdStoryType type, bool create)
+		{
+			if (!_stories.TryGetValue(type, out var story) && create)
+				_stories[type] = story = new Story(this, type, string.Empty);
+			return story;
+		}
+
+		internal IEnumerable<Story> Stories => _stories.Values.ToList();
+
+		internal IEnumerable<ContentControl> ControlsOf(Story story)
+		{
+			Controls.RemoveAll(c => !c.IsAlive);
+			return Controls.Where(c => c.Story == story).OrderBy(c => c.ContentStart).ToList();
+		}
+
+		internal string NewControlId() => (++_nextControlId).ToString();
+
+		/// <summary>Called after every edit: drops what lost its marks, then tells the template.</summary>
+		internal void OnStoryChanged(Story story)
+		{
+			Saved = false;
+			foreach (var note in NoteList.Where(n => !n.IsAlive).ToList())
+				note.RemoveText();
+			Application.Template.DocumentChanged(this);
+		}
+
+		internal Style GetStyle(object index)
+		{
+			var key = index is WdBuiltinStyle id ? id.ToString() : Convert.ToString(index);
+			if (_styles.TryGetValue(key, out var style)) return style;
+			var builtIn = _styles.Values.FirstOrDefault(s => s.NameLocal.Equals(key, StringComparison.OrdinalIgnoreCase));
+			return builtIn ?? throw new ArgumentException("The requested member of the collection does not exist.");
+		}
+
+		internal Style AddStyle(string name, WdStyleType type) => _styles[name] = new Style(name, false, type);
+		#endregion
+	}
+
+	public class Template
+	{
+		public bool Saved { get; set; } = true;
+	}
+}
