@@ -186,7 +186,7 @@ public static class TaggedTextUtility
 		var runStyle = run.BuildRunFormatCss(settings, defaultFontFamilyName, defaultFontSize);
 
 		if(runStyle.Length != 0)
-			stringBuilder.AppendFormat(CultureInfo.InvariantCulture, @"<span style=""{0}"">", runStyle[..^2]);
+			stringBuilder.AppendFormat(CultureInfo.InvariantCulture, @"<span style=""{0}"">", runStyle.Substring(0, runStyle.Length - 2));
 
 		var text = run.Text;
 		// Maps the word processor's non-breaking hyphen and optional hyphen control characters to

@@ -42,7 +42,7 @@ namespace ZenlaNia.WordProcessing.OpenOffice
 					var value = Invoke("getPropertyValue", "CharHeight");
 					// Falls back to 9 both for a null result and when the read throws, so callers
 					// always get a usable size.
-					return value != null && !value.IsNullValue ? Convert.ToSingle(value.COMObject, CultureInfo.InvariantCulture) : 9;
+					return value != null && !value.IsNullValue ? System.Convert.ToSingle(value.COMObject, CultureInfo.InvariantCulture) : 9;
 				}
 				catch (Exception ex)
 				{

@@ -83,7 +83,7 @@ namespace ZenlaNia.WordProcessing.OpenOffice
                 var value = GetProperty("CharHeight");
                 // Parsed with the current culture, unlike the invariant culture used for the
                 // selection's height.
-                _fontHeight = value == null ? Environment.DefaultFontForRtf.Height :  Convert.ToSingle(value.ToString());
+                _fontHeight = value == null ? Environment.DefaultFontForRtf.Height :  System.Convert.ToSingle(value.ToString());
                 return _fontHeight;
             }
             set

@@ -21,11 +21,11 @@ namespace ZenlaNia.WordProcessing.OpenOffice
 				var families = _doc.Invoke("getStyleFamilies");
 				// Counts are read as text and parsed, so the loops rely on the automation layer
 				// returning a numeric string.
-				var num = Convert.ToInt32(families.Invoke("getCount").COMObject.ToString());
+				var num = System.Convert.ToInt32(families.Invoke("getCount").COMObject.ToString());
 				for (var i = 0; i < num; i++)
 				{
 					var styleFamilie = families.Invoke("getByIndex", i);
-					var num2 = Convert.ToInt32(styleFamilie.Invoke("getCount").COMObject.ToString());
+					var num2 = System.Convert.ToInt32(styleFamilie.Invoke("getCount").COMObject.ToString());
 					for (var j = 0; j < num2; j++)
 					{
 						styles.Add(styleFamilie.Invoke<WriterStyle>("getByIndex", j));
@@ -50,7 +50,7 @@ namespace ZenlaNia.WordProcessing.OpenOffice
 			var styles = new List<WriterStyle>();
 			try
 			{
-				var num2 = Convert.ToInt32(parentStyle.Invoke("getCount").COMObject.ToString());
+				var num2 = System.Convert.ToInt32(parentStyle.Invoke("getCount").COMObject.ToString());
 				for (var i = 0; i < num2; i++)
 				{
 					var xStyle = parentStyle.Invoke<WriterStyle>("getByIndex", i);
@@ -92,7 +92,7 @@ namespace ZenlaNia.WordProcessing.OpenOffice
 				var families = _doc.Invoke("getStyleFamilies");
 				// This first count call has no effect on the result.
 				families.Invoke("getCount");
-				var num = Convert.ToInt32(families.Invoke("getCount").COMObject.ToString());
+				var num = System.Convert.ToInt32(families.Invoke("getCount").COMObject.ToString());
 				for (var i2 = 0; i2 < num; i2++)
 				{
 					var styleFamilie = families.Invoke("getByIndex", i2);
@@ -174,7 +174,7 @@ namespace ZenlaNia.WordProcessing.OpenOffice
 						var isUserDefined = style.Invoke("isUserDefined");
 						// Built-in styles are kept; only styles reporting isUserDefined are
 						// removed.
-						if (Convert.ToBoolean(isUserDefined.COMObject))
+						if (System.Convert.ToBoolean(isUserDefined.COMObject))
 						{
 							family.Invoke("removeByName", style.Name);
 						}
