@@ -74,8 +74,7 @@ public static class Convert
 			}
 			catch(ThreadAbortException exception)
 			{
-				// The description text here says PDF even though this path converts to XPS.
-				Telemetry.TrackException(exception, SeverityLevel.Error, ExceptionFlow.Unexpected, ("Description", "Document could not be converted to PDF in the target path because the thread was aborted"), ("SourceFilePath", sourceFilePath), ("TargetFilePath", targetFilePath));
+				Telemetry.TrackException(exception, SeverityLevel.Error, ExceptionFlow.Unexpected, ("Description", "Document could not be converted to XPS in the target path because the thread was aborted"), ("SourceFilePath", sourceFilePath), ("TargetFilePath", targetFilePath));
 				throw;
 			}
 			catch(Exception exception)

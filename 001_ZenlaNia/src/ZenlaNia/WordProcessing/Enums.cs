@@ -9,7 +9,7 @@ namespace ZenlaNia.WordProcessing;
 /// </summary>
 public enum ComplexityLevel
 	{
-	PureText, SimpleFormatting, ComplexFormatting
+	Unset = -1, PureText, SimpleFormatting, ComplexFormatting
 	}
 
 public enum AddressableTextEditorType

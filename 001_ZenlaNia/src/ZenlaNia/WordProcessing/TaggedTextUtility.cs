@@ -242,13 +242,13 @@ public static class TaggedTextUtility
 			formatStringBuilder.Append("vertical-align: sub; ");
 
 		if(run.Font.AllCaps)
-			formatStringBuilder.Append("font-transform:uppercase; ");
+			formatStringBuilder.Append("text-transform:uppercase; ");
 
 		if(run.Font.SmallCaps)
 			formatStringBuilder.Append("font-variant:small-caps; ");
 
 		if(run.Font.StrikeThrough)
-			formatStringBuilder.Append("text-decoration:line-through; ");
+			formatStringBuilder.Append(run.Font.Underline == Underline.Single ? "text-decoration:underline line-through; " : "text-decoration:line-through; ");
 	}
 
 	private static string ToHtmlStyleTaggedText(this Document document, TaggedTextConversionSettings settings)

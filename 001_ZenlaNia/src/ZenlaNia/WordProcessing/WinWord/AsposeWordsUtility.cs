@@ -66,6 +66,25 @@ namespace ZenlaNia.WordProcessing.WinWord
         }
 
         /// <summary>
+        /// Gives the document the formats of the Word range: each run takes the range's font and each paragraph
+        /// its paragraph format, except where they are set apart from the Normal style; each section takes the
+        /// page setup of the range's document.
+        /// </summary>
+        internal static void MatchToWord(this Aspose.Words.Document document, Microsoft.Office.Interop.Word.Range range)
+        {
+            var normalStyle = document.Styles[StyleIdentifier.Normal];
+
+            foreach (Run run in document.GetChildNodes(NodeType.Run, true))
+                run.Font.MatchToWord(range.Font, normalStyle.Font);
+
+            foreach (Aspose.Words.Paragraph paragraph in document.GetChildNodes(NodeType.Paragraph, true))
+                paragraph.ParagraphFormat.MatchToWord(range.ParagraphFormat, normalStyle.ParagraphFormat);
+
+            foreach (Section section in document.Sections)
+                section.PageSetup.MatchToWord(range.Document.PageSetup);
+        }
+
+        /// <summary>
         /// Copies Word font attributes onto the Aspose font. When baseFont is given, an attribute
         /// is overwritten only while it still equals the base value. Anything already changed away
         /// from the base counts as an explicit override and is kept.
@@ -137,7 +156,7 @@ namespace ZenlaNia.WordProcessing.WinWord
                 if (baseFont == null || baseFont.Italic == asposeFont.Italic)
                     asposeFont.Italic = wordFont.Italic == -1;
                 if (baseFont == null || asposeFont.Kerning == baseFont.Kerning)
-                    asposeFont.Kerning = Convert.ToDouble(wordFont.Kerning);
+                    asposeFont.Kerning = System.Convert.ToDouble(wordFont.Kerning);
                 // The name check ignores case. All four script-specific names are copied together,
                 // so they stay consistent with each other.
                 if (baseFont == null || asposeFont.Name.Equals(baseFont.Name, StringComparison.OrdinalIgnoreCase))
@@ -151,17 +170,17 @@ namespace ZenlaNia.WordProcessing.WinWord
                 if (baseFont == null || asposeFont.Outline == baseFont.Outline)
                     asposeFont.Outline = wordFont.Outline == -1;
                 if (baseFont == null || asposeFont.Position == baseFont.Position)
-                    asposeFont.Position = Convert.ToDouble(wordFont.Position);
+                    asposeFont.Position = System.Convert.ToDouble(wordFont.Position);
                 if (baseFont == null || asposeFont.Scaling == baseFont.Scaling)
                     asposeFont.Scaling = wordFont.Scaling;
                 if (baseFont == null || asposeFont.Shadow == baseFont.Shadow)
                     asposeFont.Shadow = wordFont.Shadow == -1;
                 if (baseFont == null || asposeFont.Size == baseFont.Size)
-                    asposeFont.Size = Convert.ToDouble(wordFont.Size);
+                    asposeFont.Size = System.Convert.ToDouble(wordFont.Size);
                 if (baseFont == null || asposeFont.SmallCaps == baseFont.SmallCaps)
                     asposeFont.SmallCaps = wordFont.SmallCaps == -1;
                 if (baseFont == null || asposeFont.Spacing == baseFont.Spacing)
-                    asposeFont.Spacing = Convert.ToDouble(wordFont.Spacing);
+                    asposeFont.Spacing = System.Convert.ToDouble(wordFont.Spacing);
                 if (baseFont == null || asposeFont.StrikeThrough == baseFont.StrikeThrough)
                     asposeFont.StrikeThrough = wordFont.StrikeThrough == -1;
                 if (baseFont == null || asposeFont.Subscript == baseFont.Subscript)
@@ -273,21 +292,21 @@ namespace ZenlaNia.WordProcessing.WinWord
 
                 if (baseParagraphFormat == null ||
                     baseParagraphFormat.FirstLineIndent == asposeParagraphFormat.FirstLineIndent)
-                    asposeParagraphFormat.FirstLineIndent = Convert.ToDouble(wordParagraphFormat.FirstLineIndent);
+                    asposeParagraphFormat.FirstLineIndent = System.Convert.ToDouble(wordParagraphFormat.FirstLineIndent);
 
                 if (baseParagraphFormat == null || baseParagraphFormat.LeftIndent == asposeParagraphFormat.LeftIndent)
-                    asposeParagraphFormat.LeftIndent = Convert.ToDouble(wordParagraphFormat.LeftIndent);
+                    asposeParagraphFormat.LeftIndent = System.Convert.ToDouble(wordParagraphFormat.LeftIndent);
 
                 if (baseParagraphFormat == null ||
                     baseParagraphFormat.RightIndent == asposeParagraphFormat.RightIndent)
-                    asposeParagraphFormat.RightIndent = Convert.ToDouble(wordParagraphFormat.RightIndent);
+                    asposeParagraphFormat.RightIndent = System.Convert.ToDouble(wordParagraphFormat.RightIndent);
 
                 if (baseParagraphFormat == null || baseParagraphFormat.SpaceAfter == asposeParagraphFormat.SpaceAfter)
-                    asposeParagraphFormat.SpaceAfter = Convert.ToDouble(wordParagraphFormat.SpaceAfter);
+                    asposeParagraphFormat.SpaceAfter = System.Convert.ToDouble(wordParagraphFormat.SpaceAfter);
 
                 if (baseParagraphFormat == null ||
                     baseParagraphFormat.SpaceBefore == asposeParagraphFormat.SpaceBefore)
-                    asposeParagraphFormat.SpaceBefore = Convert.ToDouble(wordParagraphFormat.SpaceBefore);
+                    asposeParagraphFormat.SpaceBefore = System.Convert.ToDouble(wordParagraphFormat.SpaceBefore);
             }
             catch (Exception ex)
             {
