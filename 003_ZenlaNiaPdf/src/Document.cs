@@ -544,6 +544,18 @@ namespace ZenlaNia.Pdf
         return null;
     }
 
+    /// <summary>
+    /// Returns the label of the given physical page, or null when the file defines no page labels.
+    /// </summary>
+    public string GetLogicalPageNumber(int pageNumber)
+    {
+      var pageLabel = this.GetPageLabel(pageNumber);
+      if (pageLabel != null && pageLabel.IsValid())
+        return pageLabel.GetLabelTitle(pageNumber);
+      else
+        return null;
+    }
+
     private string GetXmpStreamAsString()
     {
       int bufSize = 256;
@@ -553,20 +565,22 @@ namespace ZenlaNia.Pdf
 
       if (xmp_data != null)
       {
-        // The decoded XMP stream is read in chunks of at most 256 bytes. Each chunk is decoded as
-        // UTF-8 and appended.
+        // The decoded XMP stream is read in chunks of at most 256 bytes and decoded as UTF-8 once
+        // all chunks are read, so a character split between two chunks stays whole.
         FilterReader metadata_reader = new FilterReader(xmp_data.GetDecodedStream());
         byte[] buf = new byte[bufSize + 1];
+        var xmpBytes = new MemoryStream();
 
         int size;
         while ((size = metadata_reader.Read(buf)) != 0)
         {          
-          string xmpString = System.Text.Encoding.UTF8.GetString(buf, 0, size);
           // !!! This is important. There is a limit of 256 Bytes per xmp stream string buffer.
           // Therefor after 256 items, we have to get the next part of the xmp stream and add it.
-          xmp += xmpString;
+          xmpBytes.Write(buf, 0, size);
           buf = new byte[bufSize + 1];
         }
+
+        xmp = System.Text.Encoding.UTF8.GetString(xmpBytes.ToArray());
       }
       return xmp;
     }
@@ -668,8 +682,12 @@ namespace ZenlaNia.Pdf
 
     public void RemoveAnnots(IEnumerable<AnnotType> annotTypes)
     {
-      // Types are compared by enum name, so AnnotType names must match PDFNet's Annot.Type names.
-      var types = from value in annotTypes select value.ToString();
+      // Types are compared by name: each AnnotType flag, also each flag of a combined value, gives the PDFNet
+      // Annot.Type name, which is the same name with the "e_" prefix.
+      var types = (from value in annotTypes
+                   from flag in Enum.GetValues(typeof(AnnotType)).Cast<AnnotType>()
+                   where flag != AnnotType.Unknown && value.HasFlag(flag)
+                   select "e_" + flag).ToList();
 
       try
       {

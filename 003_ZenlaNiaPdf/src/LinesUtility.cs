@@ -56,13 +56,13 @@ namespace ZenlaNia.Pdf
 			var secondLineRight = lines.ElementAt(1).BBox.x2;
 
 			// At least 80 percent of the left values in the middle of the text must fall in a 5 range
-			var isLeftJustified = lines.Skip(2).Take(count - 3).Where(l => l.BBox.x1 > secondLineLeft - 5 && l.BBox.x1 < secondLineLeft + 5).Count() > (count - 3) / 5 * 4;
+			var isLeftJustified = lines.Skip(2).Take(count - 3).Where(l => l.BBox.x1 > secondLineLeft - 5 && l.BBox.x1 < secondLineLeft + 5).Count() > (count - 3) * 4 / 5;
 			if (isLeftJustified)
 			{
 				result.LeftBorder = secondLineLeft;
             }
 			// At least 80 percent of the right values in the middle of the text must fall in a 5 range
-			var isRightJustified = lines.Take(1).Concat(lines.Skip(2).Take(count - 3)).Where(l => l.BBox.x2 > secondLineRight - 5 && l.BBox.x2 < secondLineRight + 5).Count() > (count - 3) / 5 * 4;
+			var isRightJustified = lines.Take(1).Concat(lines.Skip(2).Take(count - 3)).Where(l => l.BBox.x2 > secondLineRight - 5 && l.BBox.x2 < secondLineRight + 5).Count() > (count - 3) * 4 / 5;
 			if(isRightJustified)
 			{
 				result.RightBorder = secondLineRight;

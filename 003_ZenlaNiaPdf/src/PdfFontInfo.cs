@@ -1,4 +1,4 @@
-using pdftron.PDF.TextExtractor;
+using static pdftron.PDF.TextExtractor;
 
 using System;
 using System.Drawing;

@@ -1481,7 +1481,7 @@ namespace ZenlaNia.Pdf.Analysis
                                                     "(?<ISBN>(\\d|\\-|x|X){13})|" +
                                                     "(?<ISBN>(\\(\\d|\\s|x|X){13})", RegexOptions.Singleline | RegexOptions.CultureInvariant | RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
         private static Regex _piiRegex = new Regex("PII:(?<PII>.+?)(\\s|$)", RegexOptions.Multiline | RegexOptions.IgnoreCase);
-        private static Regex _pubmedIdRegex = new Regex("^(?<PMID>\\\\d+)(\\r|\\n|$)", RegexOptions.Multiline);
+        private static Regex _pubmedIdRegex = new Regex("^(?<PMID>\\d+)(\\r|\\n|$)", RegexOptions.Multiline);
         /// <summary>
         /// The month part of the arXiv number must be 01 to 12, followed by four or five digits and
         /// an optional version.

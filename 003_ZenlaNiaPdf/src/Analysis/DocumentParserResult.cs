@@ -32,13 +32,12 @@ namespace ZenlaNia.Pdf.Analysis
 		#region Methods
 
 		/// <summary>
-		/// The label spans from the lowest to the highest page number of the whole document, not of
-		/// the requested pages, which only decide whether any label is returned.
+		/// The label spans from the lowest to the highest of the requested page numbers.
 		/// </summary>
 		private string BuildPageLabel(params Int32[] pages)
 		{
 			// get the pages from the supplied pages
-			List<Page> pageFromRange = Pages.Where(page => pages.Contains(page.Number)).ToList();
+			List<Page> pageFromRange = Pages.Where(page => pages.Contains(page.Number)).OrderBy(p => p.Number).ToList();
 
 			string label = String.Empty;
 
@@ -55,16 +54,15 @@ namespace ZenlaNia.Pdf.Analysis
 			}
 
 			// build the page numbering from the label
-			this.Pages = this.Pages.OrderBy(p => p.Number).ToList();
 			// With several pages and a last label, e.g. "i" and "12", the label becomes "i-12";
 			// otherwise the first page's label alone.
-			if (this.Pages.Count != 1 && !String.IsNullOrEmpty(this.Pages.Last().Label))
+			if (pageFromRange.Count != 1 && !String.IsNullOrEmpty(pageFromRange.Last().Label))
 			{
-				label = this.Pages[0].Label + "-" + this.Pages.Last().Label;
+				label = pageFromRange[0].Label + "-" + pageFromRange.Last().Label;
 			}
 			else
 			{
-				label = this.Pages.First().Label;
+				label = pageFromRange.First().Label;
 			}
 
 			return label;
@@ -201,9 +199,8 @@ namespace ZenlaNia.Pdf.Analysis
 		/// <returns></returns>
 		public DocumentText GetDocumentTextFromPage(params Int32[] pages)
 		{
-			// RemoveAll acts on a temporary list, so the pages array passed on below is unchanged;
-			// unknown numbers are simply matched by no page.
-			pages.ToList().RemoveAll(pg => this.Pages.FirstOrDefault(page => page.Number == pg) == null);
+			// Page numbers that are not in the result are dropped before the export and the label.
+			pages = pages.Where(pg => this.Pages.FirstOrDefault(page => page.Number == pg) != null).ToArray();
 			return new DocumentText(this.CompileRtfDocument(-1, pages)) { PageRange = this.BuildPageLabel(pages) };
 		}
 

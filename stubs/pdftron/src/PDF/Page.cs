@@ -60,13 +60,13 @@ namespace pdftron.PDF
 
     public int GetNumAnnots()
     {
-      return Annots?.Size ?? 0;
+      return Annots?.Count ?? 0;
     }
 
     public Annot GetAnnot(int index)
     {
       var annots = Annots;
-      if (annots == null || index < 0 || index >= annots.Size)
+      if (annots == null || index < 0 || index >= annots.Count)
         throw new PDFNetException("Annotation index out of range.");
       return new Annot(annots[index], _doc);
     }
@@ -74,7 +74,7 @@ namespace pdftron.PDF
     public void AnnotRemove(int index)
     {
       var annots = Annots;
-      if (annots == null || index < 0 || index >= annots.Size)
+      if (annots == null || index < 0 || index >= annots.Count)
         throw new PDFNetException("Annotation index out of range.");
       annots.RemoveAt(index);
     }

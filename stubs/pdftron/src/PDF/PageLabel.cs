@@ -42,11 +42,11 @@ namespace pdftron.PDF
         return;
       var nums = node.FindObj("Nums");
       if (nums != null)
-        for (int i = 0; i + 1 < nums.Size; i += 2)
+        for (int i = 0; i + 1 < nums.Count; i += 2)
           entries.Add(new KeyValuePair<int, Obj>((int)nums[i].Number, nums[i + 1]));
       var kids = node.FindObj("Kids");
       if (kids != null)
-        for (int i = 0; i < kids.Size; i++)
+        for (int i = 0; i < kids.Count; i++)
           Collect(kids[i], entries, depth + 1);
     }
 

@@ -117,12 +117,21 @@ namespace pdftron.PDF
         Flow = flow;
         Source = line;
         Words = line.Words.Where(w => !string.IsNullOrWhiteSpace(w.Text)).Select((w, i) => new WordData(w, i)).ToList();
+        Box = line.TextOrientation == TextOrientation.Horizontal && Words.Count > 0 ? Union(Words.Select(w => w.Box)) : line.BoundingBox;
       }
 
       internal int Number { get; set; }
       internal int Flow { get; }
       internal TextLine Source { get; }
       internal List<WordData> Words { get; }
+      internal PdfRectangle Box { get; }
+    }
+
+    /// <summary>The upright box around upright boxes.</summary>
+    internal static PdfRectangle Union(IEnumerable<PdfRectangle> boxes)
+    {
+      var list = boxes.ToList();
+      return new PdfRectangle(list.Min(b => b.Left), list.Min(b => b.Bottom), list.Max(b => b.Right), list.Max(b => b.Top));
     }
 
     internal class WordData
@@ -135,12 +144,15 @@ namespace pdftron.PDF
         if (Letters.Count == 0)
           Letters = word.Letters.ToList();
         Text = string.Concat(Letters.Select(l => l.Value));
+        // An upright word's box holds all its glyphs (descenders included); other words keep PdfPig's box.
+        Box = word.TextOrientation == TextOrientation.Horizontal ? Union(Letters.Select(l => l.GlyphRectangle)) : word.BoundingBox;
       }
 
       internal UglyToad.PdfPig.Content.Word Source { get; }
       internal int Number { get; }
       internal List<Letter> Letters { get; }
       internal string Text { get; }
+      internal PdfRectangle Box { get; }
     }
 
     public class Line
@@ -164,8 +176,8 @@ namespace pdftron.PDF
       public int GetCurrentNum() => Data.Number;
       public int GetNumWords() => Data.Words.Count;
       public bool IsSimpleLine() => Data.Source.TextOrientation == TextOrientation.Horizontal;
-      public Rect GetBBox() => ToBBox(Data.Source.BoundingBox);
-      public double[] GetQuad() => ToQuad(Data.Source.BoundingBox);
+      public Rect GetBBox() => ToBBox(Data.Box);
+      public double[] GetQuad() => ToQuad(Data.Box);
       public Style GetStyle() => new Style(Data.Words[0].Letters[0]);
       public Word GetFirstWord() => new Word(Data.Words, 0);
 
@@ -195,8 +207,8 @@ namespace pdftron.PDF
       public string GetString() => Data.Text;
       public int GetStringLen() => Data.Text.Length;
       public int GetNumGlyphs() => Data.Letters.Count;
-      public Rect GetBBox() => ToBBox(Data.Source.BoundingBox);
-      public double[] GetQuad() => ToQuad(Data.Source.BoundingBox);
+      public Rect GetBBox() => ToBBox(Data.Box);
+      public double[] GetQuad() => ToQuad(Data.Box);
       public Style GetStyle() => new Style(Data.Letters[0]);
 
       /// <summary>The style of the glyph that the character at this string index belongs to.</summary>

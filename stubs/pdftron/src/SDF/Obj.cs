@@ -115,7 +115,7 @@ namespace pdftron.SDF
 
     internal Obj this[int index] => Array[index];
 
-    internal int Size => _kind == Kind.Array ? Array.Count : (_kind == Kind.Dict || _kind == Kind.Stream) ? Dict.Count : 0;
+    internal int Count => _kind == Kind.Array ? Array.Count : (_kind == Kind.Dict || _kind == Kind.Stream) ? Dict.Count : 0;
 
     internal bool IsNull => _kind == Kind.Null;
 
@@ -135,6 +135,26 @@ namespace pdftron.SDF
           _streamData = _streamSource();
         return _streamData ?? new byte[0];
       }
+    }
+
+    /// <summary>The number of elements of an array or entries of a dictionary.</summary>
+    public int Size()
+    {
+      return Count;
+    }
+
+    public Obj GetAt(int index)
+    {
+      if (_kind != Kind.Array || index < 0 || index >= Array.Count)
+        throw new pdftron.Common.PDFNetException("Index out of range.");
+      return Array[index];
+    }
+
+    public double GetNumber()
+    {
+      if (_kind != Kind.Number)
+        throw new pdftron.Common.PDFNetException("The object is not a number.");
+      return _number;
     }
 
     public DictIterator Get(string key)
@@ -193,7 +213,7 @@ namespace pdftron.SDF
       return Put(key, CreateName(name));
     }
 
-    internal Obj PutString(string key, string text)
+    public Obj PutString(string key, string text)
     {
       return Put(key, CreateString(text));
     }
