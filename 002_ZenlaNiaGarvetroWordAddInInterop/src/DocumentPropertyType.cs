@@ -38,5 +38,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop
 		SummaryFormatStyle = 17,
 		SuppressBibliography = 9,
 		TravelingLibrary = 31,
+		// Names the add-in uses for the stored identifiers above.
+		CitationStyleId = CitationStyle,
+		ShowPublicationPane = PublicationPaneVisible,
+		PublicationPaneListViewArrangeTypeForReferences = PublicationPaneReferenceListViewArrangeType,
+		PublicationPaneListViewArrangeTypeForKnowledge = PublicationPaneKnowledgeListViewArrangeType,
+		PublicationPaneListViewArrangeTypeForChapters = PublicationPaneFocusListViewArrangeType,
+		ProjectFilePath = ProjectUri,
+		ShowEntityLinks = ShowEntiyLinks,
 	}
 }

@@ -10,6 +10,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop
 		ActivateGarvetroPaneKnowledgeItems,
 		EditSelectedGarvetroEntity,
 		RefreshSelectedKnowledgeItem,
-		ToogleGarvetroPane
+		ToogleGarvetroPane,
+		// Names the add-in uses for the shortcuts above.
+		ActivateTaskPane = ActivateGarvetroPaneReferences,
+		ActivateTaskpane = ActivateGarvetroPaneReferences,
+		OpenCitspaceReferences = ActivateGarvetroPaneReferences,
+		ActivateTaskPaneKnowledge = ActivateGarvetroPaneKnowledgeItems,
+		ActivateTaskpaneKnowledge = ActivateGarvetroPaneKnowledgeItems,
+		OpenCitspaceKnowledgeItems = ActivateGarvetroPaneKnowledgeItems,
+		EditGarvetroEntity = EditSelectedGarvetroEntity,
+		Settings = ToogleGarvetroPane
 	}
 }

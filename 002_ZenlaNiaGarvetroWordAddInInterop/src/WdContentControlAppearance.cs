@@ -7,6 +7,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop
 	{
 		wdContentControlBoundingBox = 0,
 		wdContentControlTags = 1,
-		wdContentControlHidden = 2
+		wdContentControlHidden = 2,
+		// Short names the add-in uses.
+		Box = wdContentControlBoundingBox,
+		BoundingBox = wdContentControlBoundingBox,
+		Tags = wdContentControlTags,
+		Hidden = wdContentControlHidden
 	}
 }

@@ -51,6 +51,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop
 		UnlinkAllGarvetroFieldsWithHyperlinks,
 		UpdatePlaceholderHyperlinks,
 		UpdateGarvetroFieldCollectionInfo,
-		Unittest
+		Unittest,
+		ContainsChapters,
+		GarvetroBeginUndoRedo,
+		GarvetroEndUndoRedo,
+		GetGarvetroPlaceholders,
+		AddPlaceholderToField,
+		GetHeadLineNumber,
+		UpdateAll
 	}
 }

@@ -53,5 +53,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
         WordAddIn_GetBibliographyDetails = 37,
         WordAddIn_ReferenceEntityPropertyChanged = 38,
         WordAddIn_KnowledgeItemPropertyChanged = 39,
+        GetDefaultCitationStyleId = 12,
     }
 }

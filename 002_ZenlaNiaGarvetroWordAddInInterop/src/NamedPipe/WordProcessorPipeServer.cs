@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using static ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe.NativeMethods;
+using static ZenlaNia.Garvetro.WordAddIn.Interop.NativeMethods;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 {

@@ -1,0 +1,10 @@
+namespace ZenlaNia.Garvetro.WordAddIn.Interop
+{
+	/// <summary>
+	/// Imported with "using static" by the add-in (DocumentWrapper.3.cs), which names none of its
+	/// members.
+	/// </summary>
+	public static class TaskResult
+	{
+	}
+}
