@@ -15,7 +15,13 @@ namespace Microsoft.Office.Interop.Word
 	public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);
 	public delegate void DocumentEvents2_ContentControlBeforeStoreUpdateEventHandler(ContentControl ContentControl, ref string Content);
 
-	public class Document
+	/// <summary>The part of the document that the add-in reaches through a cast (its styles).</summary>
+	public interface _Document
+	{
+		Styles Styles { get; }
+	}
+
+	public class Document : _Document
 	{
 		private readonly Dictionary<WdStoryType, Story> _stories = new Dictionary<WdStoryType, Story>();
 		internal readonly List<ContentControl> Controls = new List<ContentControl>();
@@ -52,7 +58,8 @@ namespace Microsoft.Office.Interop.Word
 		public string Name => System.IO.Path.GetFileName(FullName);
 		public string Path => System.IO.Path.GetDirectoryName(FullName) ?? string.Empty;
 		public bool Saved { get; set; }
-		public WdSaveFormat SaveFormat { get; private set; } = WdSaveFormat.wdFormatDocumentDefault;
+		/// <summary>The file format number (a WdSaveFormat value).</summary>
+		public int SaveFormat { get; private set; } = (int)WdSaveFormat.wdFormatDocumentDefault;
 		public bool IsMasterDocument => false;
 		public bool TrackRevisions { get; set; }
 		public Subdocuments Subdocuments { get; } = new Subdocuments();
@@ -113,16 +120,16 @@ namespace Microsoft.Office.Interop.Word
 			AttachedTemplate.Saved = true;
 		}
 
-		public void SaveAs(object FileName = null, object FileFormat = null)
+		public void SaveAs(object FileName = null, object FileFormat = null, object AddToRecentFiles = null)
 		{
 			if (FileName != null && FileName != Type.Missing)
 				FullName = System.IO.Path.GetFullPath(FileName.ToString());
 			if (FileFormat != null && FileFormat != Type.Missing)
-				SaveFormat = (WdSaveFormat)Convert.ToInt32(FileFormat);
+				SaveFormat = Convert.ToInt32(FileFormat);
 			Save();
 		}
 
-		public void SaveAs2(object FileName = null, object FileFormat = null) => SaveAs(FileName, FileFormat);
+		public void SaveAs2(object FileName = null, object FileFormat = null, object AddToRecentFiles = null) => SaveAs(FileName, FileFormat, AddToRecentFiles);
 
 		public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
 		{

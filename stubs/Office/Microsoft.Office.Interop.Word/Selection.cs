@@ -26,6 +26,7 @@ namespace Microsoft.Office.Interop.Word
 		public void Select() { }
 		public void SetRange(int Start, int End) => Select(new Range(Current.Story, Start, End));
 		public void Collapse(object Direction = null) { var r = Current.Duplicate; r.Collapse(Direction); Select(r); }
+		public void Collapse(ref object Direction) => Collapse(Direction);
 		public void Paste() { var r = Current.Duplicate; r.Paste(); r.Collapse(WdCollapseDirection.wdCollapseEnd); Select(r); }
 		public object get_Information(WdInformation Type) => Current.get_Information(Type);
 
@@ -55,6 +56,8 @@ namespace Microsoft.Office.Interop.Word
 			Select(target);
 			return target.Duplicate;
 		}
+
+		public Range GoTo(ref object What, ref object Which, ref object Count, ref object Name) => GoTo(What, Which, Count, Name);
 
 		/// <summary>Moves the selection; leaving or entering a content control raises its events.</summary>
 		internal void Select(Range range)
