@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Windows.Forms;
 using ZenlaNia.Drawing;
+using FontStyle = System.Drawing.FontStyle;
 
 namespace ZenlaNia.Controls
 {

@@ -62,7 +62,7 @@ namespace ZenlaNia.Controls
 					this.Text = this.SelectedDateTime.Value.Hour == 0 && this.SelectedDateTime.Value.Minute == 0 ? this.SelectedDateTime.Value.ToString("D") : this.SelectedDateTime.Value.ToString("F");
 				else
 					this.ResetText();
-				base.OnLostFocus(e);
+				base.OnLeave(e);
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace ZenlaNia.Controls
 			else
 				this.ResetText();
 
-			base.OnLeave(e);
+			base.OnValidated(e);
 		}
 
 		#endregion

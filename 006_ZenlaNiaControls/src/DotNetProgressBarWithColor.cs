@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace ZenlaNia.Controls
 {
-	public class DotNetProgressBarWithColor : ProgressBar
+	public class DotNetProgressBarWithColor : System.Windows.Forms.ProgressBar
 	{
 		SolidBrush _foregroundBrush;
 

@@ -26,7 +26,7 @@ namespace ZenlaNia.Controls
 		{
 			this.mainListBox = new ListBox();
 			this.SuspendLayout();
-			this.mainListBox.BorderStyle = BorderStyle.None;
+			this.mainListBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.mainListBox.Dock = DockStyle.Fill;
 			this.mainListBox.DrawMode = DrawMode.OwnerDrawFixed;
 			this.mainListBox.IntegralHeight = false;

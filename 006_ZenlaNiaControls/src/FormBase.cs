@@ -688,18 +688,18 @@ namespace ZenlaNia.Controls
 						var parent = Parent == null ? DialogOwner : Parent;
 						if (parent == null)
 						{
-							bounds.Location = new Point(screen.Left + Convert.ToInt32((screen.Width - bounds.Width) / 2),
-												screen.Top + Convert.ToInt32((screen.Height - bounds.Height) / 2));
+							bounds.Location = new Point(screen.Left + System.Convert.ToInt32((screen.Width - bounds.Width) / 2),
+												screen.Top + System.Convert.ToInt32((screen.Height - bounds.Height) / 2));
 						}
 						else
 						{
 
-							int x = parent.Left + Convert.ToInt32((parent.Width - bounds.Width) / 2);
+							int x = parent.Left + System.Convert.ToInt32((parent.Width - bounds.Width) / 2);
 							// Kept within the screen's working area, so a parent near an edge
 							// cannot push the dialog off screen.
 							x = Math.Min(screen.Left + screen.Width - bounds.Width, Math.Max(screen.Left, x));
 
-							int y = parent.Top + Convert.ToInt32((parent.Height - bounds.Height) / 2);
+							int y = parent.Top + System.Convert.ToInt32((parent.Height - bounds.Height) / 2);
 							y = Math.Min(screen.Top + screen.Height - bounds.Height, Math.Max(screen.Top, y));
 
 							bounds.Location = new Point(x, y);
@@ -708,8 +708,8 @@ namespace ZenlaNia.Controls
 					}
 					else
 					{
-						bounds.Location = new Point(screen.Left + Convert.ToInt32((screen.Width - bounds.Width) / 2),
-											screen.Top + Convert.ToInt32((screen.Height - bounds.Height) / 2));
+						bounds.Location = new Point(screen.Left + System.Convert.ToInt32((screen.Width - bounds.Width) / 2),
+											screen.Top + System.Convert.ToInt32((screen.Height - bounds.Height) / 2));
 					}
 					applyBounds = true;
 				}
@@ -916,8 +916,8 @@ namespace ZenlaNia.Controls
 					}
 					// Stored divided by the auto-scale factor, so the values do not depend on DPI.
 					// SetStartLocationAndSize scales them back.
-					bounds.Location = new Point(Convert.ToInt32(bounds.Left / Control2.AutoScaleSize.Width), Convert.ToInt32(bounds.Top / Control2.AutoScaleSize.Height));
-					bounds.Size = new Size(Convert.ToInt32(bounds.Width / Control2.AutoScaleSize.Width), Convert.ToInt32(bounds.Height / Control2.AutoScaleSize.Height));
+					bounds.Location = new Point(System.Convert.ToInt32(bounds.Left / Control2.AutoScaleSize.Width), System.Convert.ToInt32(bounds.Top / Control2.AutoScaleSize.Height));
+					bounds.Size = new Size(System.Convert.ToInt32(bounds.Width / Control2.AutoScaleSize.Width), System.Convert.ToInt32(bounds.Height / Control2.AutoScaleSize.Height));
 					FormSetting.DesktopBounds = bounds;
 					FormSetting.WindowState = WindowState;
 					FormSettings.AddOrUpdateFormSetting(FormSetting);

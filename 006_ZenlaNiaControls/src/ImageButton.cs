@@ -15,11 +15,11 @@ namespace ZenlaNia.Controls
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
-			if (Control.NeedsScaling && HasAppearance)
+			if (Control2.NeedsScaling && HasAppearance)
 			{
 				if (Appearance.Image is Bitmap image)
 				{
-					Appearance.Image = Control.ScaleBitmap(image);
+					Appearance.Image = Control2.ScaleBitmap(image);
 				}
 			}
 
@@ -32,7 +32,7 @@ namespace ZenlaNia.Controls
 			if (!ZenlaNia.Environment.DesignTime)
 			{
 				DrawFilter = this;
-				ImageSize = Control.GetSize(16, true);
+				ImageSize = Control2.GetSize(16, true);
 			}
 		}
 

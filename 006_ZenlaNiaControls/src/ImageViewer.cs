@@ -90,7 +90,7 @@ public class ImageViewer : GdViewer
 	public new DisplayQuality DisplayQuality
 	{
 		get => base.DisplayQuality;
-		set => base.DisplayQuality = DisplayQuality.DisplayQualityBilinear;
+		set => base.DisplayQuality = value;
 	}
 
 	[DefaultValue(true)]

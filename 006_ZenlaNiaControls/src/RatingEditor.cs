@@ -258,46 +258,46 @@ public class RatingEditor : UserControl
 		switch (value)
 		{
 			case 0:
-				box1.Image = Resources.RatingStarNoPoint12px;
-				box2.Image = Resources.RatingStarNoPoint12px;
-				box3.Image = Resources.RatingStarNoPoint12px;
-				box4.Image = Resources.RatingStarNoPoint12px;
-				box5.Image = Resources.RatingStarNoPoint12px;
+				box1.Image = Properties.Resources.RatingStarNoPoint12px;
+				box2.Image = Properties.Resources.RatingStarNoPoint12px;
+				box3.Image = Properties.Resources.RatingStarNoPoint12px;
+				box4.Image = Properties.Resources.RatingStarNoPoint12px;
+				box5.Image = Properties.Resources.RatingStarNoPoint12px;
 				break;
 			case 1:
-				box1.Image = Resources.RatingStarOnePoint12px;
-				box2.Image = Resources.RatingStarNoPoint12px;
-				box3.Image = Resources.RatingStarNoPoint12px;
-				box4.Image = Resources.RatingStarNoPoint12px;
-				box5.Image = Resources.RatingStarNoPoint12px;
+				box1.Image = Properties.Resources.RatingStarOnePoint12px;
+				box2.Image = Properties.Resources.RatingStarNoPoint12px;
+				box3.Image = Properties.Resources.RatingStarNoPoint12px;
+				box4.Image = Properties.Resources.RatingStarNoPoint12px;
+				box5.Image = Properties.Resources.RatingStarNoPoint12px;
 				break;
 			case 2:
-				box1.Image = Resources.RatingStarOnePoint12px;
-				box2.Image = Resources.RatingStarOnePoint12px;
-				box3.Image = Resources.RatingStarNoPoint12px;
-				box4.Image = Resources.RatingStarNoPoint12px;
-				box5.Image = Resources.RatingStarNoPoint12px;
+				box1.Image = Properties.Resources.RatingStarOnePoint12px;
+				box2.Image = Properties.Resources.RatingStarOnePoint12px;
+				box3.Image = Properties.Resources.RatingStarNoPoint12px;
+				box4.Image = Properties.Resources.RatingStarNoPoint12px;
+				box5.Image = Properties.Resources.RatingStarNoPoint12px;
 				break;
 			case 3:
-				box1.Image = Resources.RatingStarOnePoint12px;
-				box2.Image = Resources.RatingStarOnePoint12px;
-				box3.Image = Resources.RatingStarOnePoint12px;
-				box4.Image = Resources.RatingStarNoPoint12px;
-				box5.Image = Resources.RatingStarNoPoint12px;
+				box1.Image = Properties.Resources.RatingStarOnePoint12px;
+				box2.Image = Properties.Resources.RatingStarOnePoint12px;
+				box3.Image = Properties.Resources.RatingStarOnePoint12px;
+				box4.Image = Properties.Resources.RatingStarNoPoint12px;
+				box5.Image = Properties.Resources.RatingStarNoPoint12px;
 				break;
 			case 4:
-				box1.Image = Resources.RatingStarOnePoint12px;
-				box2.Image = Resources.RatingStarOnePoint12px;
-				box3.Image = Resources.RatingStarOnePoint12px;
-				box4.Image = Resources.RatingStarOnePoint12px;
-				box5.Image = Resources.RatingStarNoPoint12px;
+				box1.Image = Properties.Resources.RatingStarOnePoint12px;
+				box2.Image = Properties.Resources.RatingStarOnePoint12px;
+				box3.Image = Properties.Resources.RatingStarOnePoint12px;
+				box4.Image = Properties.Resources.RatingStarOnePoint12px;
+				box5.Image = Properties.Resources.RatingStarNoPoint12px;
 				break;
 			case 5:
-				box1.Image = Resources.RatingStarOnePoint12px;
-				box2.Image = Resources.RatingStarOnePoint12px;
-				box3.Image = Resources.RatingStarOnePoint12px;
-				box4.Image = Resources.RatingStarOnePoint12px;
-				box5.Image = Resources.RatingStarOnePoint12px;
+				box1.Image = Properties.Resources.RatingStarOnePoint12px;
+				box2.Image = Properties.Resources.RatingStarOnePoint12px;
+				box3.Image = Properties.Resources.RatingStarOnePoint12px;
+				box4.Image = Properties.Resources.RatingStarOnePoint12px;
+				box5.Image = Properties.Resources.RatingStarOnePoint12px;
 				break;
 		}
 

@@ -67,7 +67,7 @@ namespace ZenlaNia.Controls
 				if (!isUpdating) manager.BeginUpdate();
 
 				// Use the LocalizationSupport to localize the toolbar
-				LocalizationSupport.LocalizeToolbar(this, manager);
+				LocalizationSupport.LocalizeToolbar(this, manager, culture);
 
 				// Localize additional resource images
 				manager.Tools["FormatBold"].SharedProps.AppearancesSmall.Appearance.Image = (culture is null ? Properties.Resources.Bold : Properties.Resources.ResourceManager.GetObject("Bold", culture));
@@ -118,9 +118,9 @@ namespace ZenlaNia.Controls
 					var startPos = TextLength;
 					Select(startPos, 0);
 
-					// With IfMultiParagraphs, a document that has only one paragraph keeps the
+					// With IfMoreThanOneParagraphs, a document that has only one paragraph keeps the
 					// control's current paragraph format.
-					var applyParagraphFormat = settings.ApplyParagraphFormatType == ApplyParagraphFormatType.Always || (settings.ApplyParagraphFormatType == ApplyParagraphFormatType.IfMultiParagraphs && paragraphs.Count > 1);
+					var applyParagraphFormat = settings.ApplyParagraphFormatType == ApplyParagraphFormatType.Always || (settings.ApplyParagraphFormatType == ApplyParagraphFormatType.IfMoreThanOneParagraphs && paragraphs.Count > 1);
 					if (applyParagraphFormat)
 					{
 						LineSpacingRule lineSpacingRule;
@@ -130,7 +130,7 @@ namespace ZenlaNia.Controls
 						{
 							case Aspose.Words.LineSpacingRule.Exactly:
 								lineSpacingRule = LineSpacingRule.Exactly;
-								lineSpacing = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LineSpacing, MeasurementUnitType.Twip));
+								lineSpacing = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LineSpacing, MeasurementUnitType.Twip));
 								break;
 							case Aspose.Words.LineSpacingRule.Multiple:
 								lineSpacingRule = LineSpacingRule.Multiple;
@@ -138,20 +138,20 @@ namespace ZenlaNia.Controls
 								// single spacing; dividing by 12 and multiplying by 20 gives the
 								// value this rule expects. For example, 18 pt becomes 18 / 12 * 20
 								// = 30, which is one and a half lines.
-								lineSpacing = Convert.ToInt32(paragraph.ParagraphFormat.LineSpacing / 12 * 20);
+								lineSpacing = System.Convert.ToInt32(paragraph.ParagraphFormat.LineSpacing / 12 * 20);
 								break;
 							case Aspose.Words.LineSpacingRule.AtLeast:
 							default:
 								lineSpacingRule = LineSpacingRule.AtLeast;
-								lineSpacing = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LineSpacing, MeasurementUnitType.Twip));
+								lineSpacing = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LineSpacing, MeasurementUnitType.Twip));
 								break;
 						}
 
 						var paraFormat = ParaFormat;
 						paraFormat.bLineSpacingRule = (byte)lineSpacingRule;
 						paraFormat.dyLineSpacing = lineSpacing;
-						paraFormat.dySpaceAfter = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.SpaceAfter, MeasurementUnitType.Twip));
-						paraFormat.dySpaceBefore = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.SpaceBefore, MeasurementUnitType.Twip));
+						paraFormat.dySpaceAfter = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.SpaceAfter, MeasurementUnitType.Twip));
+						paraFormat.dySpaceBefore = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.SpaceBefore, MeasurementUnitType.Twip));
 						paraFormat.dwMask = 0x1C0;
 
 						switch (paragraph.ParagraphFormat.Alignment)
@@ -171,9 +171,9 @@ namespace ZenlaNia.Controls
 						}
 
 						paraFormat.dwMask |= NativeMethods.PFM_ALIGNMENT;
-						paraFormat.dxStartIndent = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.FirstLineIndent, MeasurementUnitType.Twip));
-						paraFormat.dxOffset = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LeftIndent, MeasurementUnitType.Twip));
-						paraFormat.dxRightIndent = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.RightIndent, MeasurementUnitType.Twip));
+						paraFormat.dxStartIndent = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.FirstLineIndent, MeasurementUnitType.Twip));
+						paraFormat.dxOffset = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.LeftIndent, MeasurementUnitType.Twip));
+						paraFormat.dxRightIndent = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) paragraph.ParagraphFormat.RightIndent, MeasurementUnitType.Twip));
 						paraFormat.dwMask |= 0x7;
 
 						ParaFormat = paraFormat;
@@ -231,7 +231,7 @@ namespace ZenlaNia.Controls
 						var charFormat = CharFormat;
 						charFormat.szFaceName = run.Font.Name;
 						charFormat.dwMask = NativeMethods.CFM_FACE;
-						charFormat.yHeight = Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) run.Font.Size, MeasurementUnitType.Twip));
+						charFormat.yHeight = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue((float) run.Font.Size, MeasurementUnitType.Twip));
 						charFormat.dwMask |= NativeMethods.CFM_SIZE;
 
 						if (hyperlinkInfo != null)

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Drawing;
+using FontStyle = System.Drawing.FontStyle;
 using ZenlaNia.Resources;
 
 namespace ZenlaNia.Controls

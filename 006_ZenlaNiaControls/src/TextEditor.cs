@@ -695,7 +695,7 @@ namespace ZenlaNia.Controls
                                         Telemetry.TrackException(new SasExceptionTelemetry()
                                         {
                                             Exception = ex,
-                                            SeverityLevel = SeverityLevel.ERROR,
+                                            SeverityLevel = SeverityLevel.Error,
                                             Message = $"{nameof(TextEditor)} > {nameof(OnTextChanged)}",
                                             Properties =
                                             {
@@ -742,7 +742,7 @@ namespace ZenlaNia.Controls
                             Telemetry.TrackException(new SasExceptionTelemetry()
                             {
                                 Exception = ex,
-                                SeverityLevel = SeverityLevel.ERROR,
+                                SeverityLevel = SeverityLevel.Error,
                                 Message = $"{nameof(TextEditor)} > {nameof(OnTextChanged)}",
                                 Properties =
                                 {
@@ -805,7 +805,7 @@ namespace ZenlaNia.Controls
                             Telemetry.TrackException(new SasExceptionTelemetry()
                             {
                                 Exception = ex,
-                                SeverityLevel = SeverityLevel.ERROR,
+                                SeverityLevel = SeverityLevel.Error,
                                 Message = $"{nameof(TextEditor)} > {nameof(OnTextChanged)}",
                                 Properties =
                                 {

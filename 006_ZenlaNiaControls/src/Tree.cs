@@ -44,10 +44,10 @@ public class Tree : UltraTree
 
 		// ReSharper disable LocalizableElement
 		// Triangle images are not localized since they do not contain text
-		tree.ExpansionIndicatorImageCollapsed = Resources.TriangleClosed;
-		tree.ExpansionIndicatorImageCollapsedHotTracked = Resources.TriangleClosedHover;
-		tree.ExpansionIndicatorImageExpanded = Resources.TriangleOpen;
-		tree.ExpansionIndicatorImageExpandedHotTracked = Resources.TriangleOpenHover;
+		tree.ExpansionIndicatorImageCollapsed = Properties.Resources.TriangleClosed;
+		tree.ExpansionIndicatorImageCollapsedHotTracked = Properties.Resources.TriangleClosedHover;
+		tree.ExpansionIndicatorImageExpanded = Properties.Resources.TriangleOpen;
+		tree.ExpansionIndicatorImageExpandedHotTracked = Properties.Resources.TriangleOpenHover;
 		// ReSharper restore LocalizableElement
 
 		tree.LeftImagesSize = new(16, 16);

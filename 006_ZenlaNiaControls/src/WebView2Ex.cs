@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Aspose.Words;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using ZenlaNia.Console;
-using ZenlaNia.IO;
 using ZenlaNia.WordProcessing;
 using CoreWebView2Settings = Microsoft.Web.WebView2.Core.CoreWebView2Settings;
 
@@ -25,7 +23,7 @@ namespace ZenlaNia.Controls
 		/// <summary>
 		/// Result is clamped to 50..200; a width scale of 1.25 gives ceil(125) = 125.
 		/// </summary>
-		public static int DefaultBrowserZoom => Math.Max(50, Math.Min(200, Convert.ToInt32(Math.Ceiling(100 * Control2.AutoScaleSize.Width))));
+		public static int DefaultBrowserZoom => Math.Max(50, Math.Min(200, System.Convert.ToInt32(Math.Ceiling(100 * Control2.AutoScaleSize.Width))));
 
 		public async void Copy()
 		{

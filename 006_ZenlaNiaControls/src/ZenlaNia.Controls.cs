@@ -21,7 +21,8 @@ namespace ZenlaNia.Controls {
     public enum BorderStyle : int {
         None = 0,
         Default = 1,
-        Ambient = 2
+        Ambient = 2,
+        FixedSingle = 3
     }
 
     public enum GarvetroLinkBehavior : int {
@@ -131,7 +132,18 @@ namespace ZenlaNia.Controls {
         SubtitleLink = 2,
         SubtitleFontBlack = 3,
         SubtitleBlack = 4,
-        Title = 5
+        Title = 5,
+        Hyperlink = 6,
+        Unlinkable = 7,
+        Subtitle = 8,
+        Multiline = 9,
+        Link = 10,
+        NormalBold = 11,
+        SmallText = 12,
+        SubHeader = 13,
+        TitleMedium = 14,
+        DialogHeader = 15,
+        Copyright = 16
     }
 
     public enum LineSpacingRule : int {
@@ -152,7 +164,9 @@ namespace ZenlaNia.Controls {
         /// <summary>
         ///		Specifies a rectangular selection is made.
         /// </summary>
-        Box = 1
+        Box = 1,
+        NoSelection = 2,
+        Multiple = 3
     }
 
     public enum TextCaseType : int {   
@@ -166,7 +180,8 @@ namespace ZenlaNia.Controls {
     public enum TextEditorContextMenuFormatOptions : int {
         None = 0,
         Basic = 1,
-        All = 2
+        All = 2,
+        Cursive = 4
     }
 
     public delegate void TextEditorDrawItemEventHandler(object sender, TextEditorDrawItemEventArgs e);
@@ -180,7 +195,8 @@ namespace ZenlaNia.Controls {
         Function = 0,
         Help = 1,
         Url = 2,
-        File = 3
+        File = 3,
+        EMail = 4
     }
 
     /// <summary>
@@ -497,6 +513,18 @@ namespace ZenlaNia.Controls.WordProcessor {
     }
 }
 namespace mshtml {
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+    public interface IHTMLDocument {
+    }
+
+    [ComImport]
+    [TypeIdentifier]
+    [Guid("3050F1FF-98B5-11CF-BB82-00AA00BDCE0B")]
+    public interface IHTMLElement {
+    }
+
     /// <summary>
     /// ComImport with TypeIdentifier and this Guid makes the interface type-equivalent to the
     /// MSHTML interface with the same GUID. Document objects from the browser then cast to it

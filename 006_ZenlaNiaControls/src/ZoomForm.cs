@@ -153,7 +153,7 @@ internal class ZoomForm : FormBase
 		CancelButton = cancelledButton;
 		ClientSize = new System.Drawing.Size(397, 346);
 		Controls.Add(_redrawPanel);
-		Icon = Resources.QuoteBubble;
+		Icon = Properties.Resources.QuoteBubble;
 		MinimizeBox = false;
 		Name = "ZoomForm";
 		ShowInTaskbar = false;

@@ -188,7 +188,6 @@ namespace ZenlaNia.WordProcessing.SpellCheck
 		public List<string> Suggest(Control control, int lcid, string word)
 			=> _spellCheckers.Where(spellChecker => spellChecker.Culture.LCID == lcid)
 							 .SelectMany(spellChecker => spellChecker.Suggest(control, word), (spellChecker, suggestion) => suggestion)
-							 .Concat()
 							 .Distinct()
 							 .ToList();
 
