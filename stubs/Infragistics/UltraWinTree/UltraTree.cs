@@ -196,7 +196,7 @@ namespace Infragistics.Win.UltraWinTree
 			var back = selected && appearance is not null && !appearance.BackColor.IsEmpty ? appearance.BackColor : BackColor;
 			var fore = !node.Enabled ? SystemColors.GrayText : selected && appearance is not null && !appearance.ForeColor.IsEmpty ? appearance.ForeColor : ForeColor;
 			using (var brush = new SolidBrush(back))
-				e.Graphics.FillRectangle(brush, FullRowSelect ? new Rectangle(0, e.Bounds.Top, ClientSize.Width, e.Bounds.Height) : e.Bounds);
+				e.Graphics.FillRectangle(brush, FullRowSelect ? new Rectangle(e.Bounds.Left, e.Bounds.Top, ClientSize.Width - e.Bounds.Left, e.Bounds.Height) : e.Bounds);
 			TextRenderer.DrawText(e.Graphics, node.Text, node.NodeFont ?? Font, e.Bounds, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
 			base.OnDrawNode(e);
 		}
