@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using ZenlaNia.Pdf;
+
+namespace ZenlaNia.Pdf.Tests
+{
+	/// <summary>Input files: the sample article, a hand-written PDF for what PdfPig's writer cannot make, fixtures.</summary>
+	internal static class TestPdf
+	{
+		public static string Fixture(string name)
+		{
+			// CodeBase, not Location: the test runner may run a shadow copy that lacks the fixture files.
+			return Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestPdf).Assembly.CodeBase).LocalPath), "Fixtures", name);
+		}
+
+		public static Document OpenSample()
+		{
+			var document = new Document(new MemoryStream(PdfExample.SamplePdf.Build()));
+			document.Enable();
+			return document;
+		}
+
+		/// <summary>
+		/// Three empty pages, the catalog entries given (e.g. /PageLabels, /ViewerPreferences), with a correct
+		/// cross-reference table.
+		/// </summary>
+		public static byte[] Handmade(string catalogEntries)
+		{
+			var objects = new List<string>
+			{
+				"<< /Type /Catalog /Pages 2 0 R " + catalogEntries + " >>",
+				"<< /Type /Pages /Kids [3 0 R 4 0 R 5 0 R] /Count 3 >>",
+				"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] >>",
+				"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] >>",
+				"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 200 200] >>",
+			};
+
+			var pdf = new StringBuilder("%PDF-1.4\n");
+			var offsets = new List<int>();
+			for (int i = 0; i < objects.Count; i++)
+			{
+				offsets.Add(pdf.Length);
+				pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+			}
+
+			int xref = pdf.Length;
+			pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+			foreach (var offset in offsets)
+				pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
+			pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+			return Encoding.ASCII.GetBytes(pdf.ToString());
+		}
+	}
+}
