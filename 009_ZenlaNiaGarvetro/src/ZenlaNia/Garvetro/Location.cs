@@ -1,0 +1,23 @@
+namespace ZenlaNia.Garvetro
+{
+	/// <summary>
+	/// A place where a document of the project is found (e.g. a PDF file).
+	/// </summary>
+	public class Location
+	{
+		#region Constructors
+
+		public Location(Project project)
+		{
+			Project = project;
+		}
+
+		#endregion Constructors
+
+		#region Properties
+
+		public Project Project { get; }
+
+		#endregion Properties
+	}
+}

@@ -1,0 +1,18 @@
+namespace ZenlaNia.Garvetro
+{
+	/// <summary>
+	/// Member names as in the resources' enum names (Enums: QuotationType_*); Image, the picture
+	/// quotation, has no name there.
+	/// </summary>
+	public enum QuotationType
+	{
+		None,
+		DirectQuotation,
+		IndirectQuotation,
+		Summary,
+		Comment,
+		QuickReference,
+		Highlight,
+		Image
+	}
+}

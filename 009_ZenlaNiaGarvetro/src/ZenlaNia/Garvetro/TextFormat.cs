@@ -1,0 +1,7 @@
+namespace ZenlaNia.Garvetro
+{
+	public enum TextFormat
+	{
+		Rtf
+	}
+}
