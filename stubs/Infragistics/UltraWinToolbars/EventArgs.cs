@@ -53,3 +53,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 	public delegate void BeforeShortcutKeyProcessedEventHandler(object sender, BeforeShortcutKeyProcessedEventArgs e);
 }
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	/// <summary>Switches the events of a toolbars manager off and on.</summary>
+	public class ToolbarsEventManager
+	{
+		public bool AllEventsEnabled { get; set; } = true;
+	}
+}

@@ -254,6 +254,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public StateButtonTool(string key) : base(key) { }
 
+		public StateButtonTool(string key, string optionSetKey) : base(key) => _optionSetKey = string.IsNullOrEmpty(optionSetKey) ? null : optionSetKey;
+
 		/// <summary>Shared by all places of the tool.</summary>
 		public bool Checked
 		{
@@ -338,7 +340,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public ComboBoxTool(string key) : base(key) { }
 
-		public ValueList ValueList { get; set; } = new ValueList();
+		public ValueList ValueList { get; set; }
 
 		public DropDownStyle DropDownStyle { get; set; }
 
@@ -359,8 +361,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				DropDownStyle = ComboBoxStyle.DropDown
 			};
-			foreach (var item in ((ComboBoxTool)RootTool).ValueList.ValueListItems)
-				box.Items.Add(item);
+			if (((ComboBoxTool)RootTool).ValueList is { } valueList)
+				foreach (var item in valueList.ValueListItems)
+					box.Items.Add(item);
 			box.SelectedIndexChanged += (sender, e) =>
 			{
 				if (box.SelectedItem is ValueListItem chosen && !Equals(chosen.DataValue, Value))

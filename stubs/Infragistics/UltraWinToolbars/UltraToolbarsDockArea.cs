@@ -41,7 +41,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Sizes the area to the toolbars it holds (none: nothing).</summary>
 		internal void FitToolbars()
 		{
-			var strips = Controls.OfType<ToolStrip>().Where(strip => strip.Visible).ToList();
+			// The toolbar's own visibility counts: a control reads as hidden until its form is shown.
+			var strips = Controls.OfType<ToolStrip>().Where(strip => strip.Tag is UltraToolbar { Visible: true }).ToList();
 			if (Dock == DockStyle.Left || Dock == DockStyle.Right)
 				Width = strips.Sum(strip => strip.PreferredSize.Width);
 			else

@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class UltraToolbarsManager : Component, ISupportInitialize
 	{
 		private readonly List<ToolStrip> _strips = new List<ToolStrip>();
+		private readonly Dictionary<Control, string> _contextMenus = new Dictionary<Control, string>();
 		private Control _dockWithinContainer;
 		private Form _form;
 		private ContextMenuStrip _popup;
@@ -40,6 +41,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		public event BeforeShortcutKeyProcessedEventHandler BeforeShortcutKeyProcessed;
 		public event BeforeToolDropdownEventHandler BeforeToolDropdown;
 		public event ToolDropdownEventHandler AfterToolCloseup;
+
+		private bool EventsEnabled => EventManager.AllEventsEnabled;
 
 		#endregion
 
@@ -120,6 +123,21 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public bool IsUpdating => _updateCount > 0;
 
+		/// <summary>Switches the manager's events off and on.</summary>
+		public ToolbarsEventManager EventManager { get; } = new ToolbarsEventManager();
+
+		/// <summary>Font names are listed in the list's own font here either way.</summary>
+		public bool ShowFontNamesInFont { get; set; }
+
+		/// <summary>Menus show all their tools at once here, so there is nothing to delay.</summary>
+		public int ShowFullMenusDelay { get; set; }
+
+		/// <summary>Written by the designer; not used.</summary>
+		public int DesignerFlags { get; set; }
+
+		/// <summary>Written by the designer; not used.</summary>
+		public Type DockWithinContainerBaseType { get; set; }
+
 		/// <summary>The tool whose text box or list has the focus.</summary>
 		internal ToolBase ActiveTool { get; private set; }
 
@@ -151,14 +169,38 @@ namespace Infragistics.Win.UltraWinToolbars
 			_popup = new ContextMenuStrip { Renderer = new Renderer(this, null), ImageScalingSize = ImageSizeSmall, ShowItemToolTips = false };
 			ApplyMenuColors(_popup);
 			FillItems(_popup.Items, popup.Tools, inMenu: true);
-			_popup.Closed += (sender, e) => AfterToolCloseup?.Invoke(this, new ToolDropdownEventArgs(popup));
+			_popup.Closed += (sender, e) =>
+			{
+				if (EventsEnabled)
+					AfterToolCloseup?.Invoke(this, new ToolDropdownEventArgs(popup));
+			};
 			if (owner is null)
 				_popup.Show(Control.MousePosition);
 			else
 				_popup.Show(owner, owner.PointToClient(Control.MousePosition));
 		}
 
-		protected virtual void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e) => BeforeToolDropdown?.Invoke(this, e);
+		/// <summary>A right click on <paramref name="control"/> shows the popup menu tool <paramref name="key"/> (null: none).</summary>
+		public void SetContextMenuUltra(Control control, string key)
+		{
+			if (control is null)
+				return;
+			if (!_contextMenus.ContainsKey(control))
+				control.MouseUp += ContextMenuControl_MouseUp;
+			_contextMenus[control] = key;
+		}
+
+		private void ContextMenuControl_MouseUp(object sender, MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Right && sender is Control control && _contextMenus.TryGetValue(control, out var key) && !string.IsNullOrEmpty(key) && Tools.Exists(key))
+				ShowPopup(key, control);
+		}
+
+		protected virtual void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e)
+		{
+			if (EventsEnabled)
+				BeforeToolDropdown?.Invoke(this, e);
+		}
 
 		/// <summary>Called when initialization ends; the toolbars are then built with all that was set during it.</summary>
 		protected virtual void OnEndInit()
@@ -213,7 +255,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				ApplyStripAppearance(strip);
 		}
 
-		internal void RaiseToolValueChanged(ToolBase tool) => ToolValueChanged?.Invoke(this, new ToolEventArgs(tool));
+		internal void RaiseToolValueChanged(ToolBase tool)
+		{
+			if (EventsEnabled)
+				ToolValueChanged?.Invoke(this, new ToolEventArgs(tool));
+		}
 
 		private void Flush()
 		{
@@ -334,7 +380,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				host.Enter += (sender, e) =>
 				{
 					ActiveTool = tool;
-					AfterToolActivate?.Invoke(this, new ToolEventArgs(tool));
+					if (EventsEnabled)
+						AfterToolActivate?.Invoke(this, new ToolEventArgs(tool));
 				};
 				host.Leave += (sender, e) =>
 				{
@@ -370,7 +417,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private void OnDropDownClosed(PopupMenuTool popup)
 		{
-			AfterToolCloseup?.Invoke(this, new ToolDropdownEventArgs(popup));
+			if (EventsEnabled)
+				AfterToolCloseup?.Invoke(this, new ToolDropdownEventArgs(popup));
 			// Toolbars changed while the menu was open are rebuilt after it has closed.
 			if (_structureDirty && _dockWithinContainer is { IsHandleCreated: true } container)
 				container.BeginInvoke(new MethodInvoker(Flush));
@@ -381,7 +429,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (tool is StateButtonTool stateButton)
 				stateButton.Checked = !string.IsNullOrEmpty(stateButton.OptionSetKey) || !stateButton.Checked;
-			ToolClick?.Invoke(this, new ToolClickEventArgs(tool, null));
+			if (EventsEnabled)
+				ToolClick?.Invoke(this, new ToolClickEventArgs(tool, null));
 		}
 
 		private void RefreshItems()
@@ -475,7 +524,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				return;
 
 			var args = new BeforeShortcutKeyProcessedEventArgs();
-			BeforeShortcutKeyProcessed?.Invoke(this, args);
+			if (EventsEnabled)
+				BeforeShortcutKeyProcessed?.Invoke(this, args);
 			if (args.Cancel)
 				return;
 

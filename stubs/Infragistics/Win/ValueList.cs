@@ -6,6 +6,11 @@ namespace Infragistics.Win
 {
 	public class ValueList
 	{
+		/// <summary>The designer numbers its value lists; the number is not used.</summary>
+		public ValueList(int key)
+		{
+		}
+
 		public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
 	}
 
