@@ -311,6 +311,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
         internal static void Start(JsonSerializerSettings settings)
         {
             _serializerSettings = settings;
+            _stopWorking = false;
             // One worker thread drains the queue; calling Start again replaces the reference
             // without stopping the earlier thread.
             _worker = new Thread(ObserveIncomingPipeData);

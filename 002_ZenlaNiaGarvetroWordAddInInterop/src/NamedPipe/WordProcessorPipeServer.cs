@@ -199,8 +199,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 					_activePipe.Dispose();
 					_activePipe = null;
 				}
-
-				_pendingPipesResetEvent.Dispose();
 			}
 			catch (Exception ex)
 			{
