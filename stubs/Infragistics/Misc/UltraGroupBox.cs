@@ -20,7 +20,7 @@ namespace Infragistics.Win.Misc
 	public class UltraGroupBox : GroupBox
 	{
 		private GroupBoxBorderStyle _borderStyle;
-		private AppearanceBase _contentAreaAppearance, _headerAppearance;
+		private AppearanceBase _appearance, _contentAreaAppearance, _headerAppearance;
 
 		public GroupBoxBorderStyle BorderStyle
 		{
@@ -34,13 +34,28 @@ namespace Infragistics.Win.Misc
 
 		public virtual GroupBoxViewStyle ViewStyle { get; set; }
 
+		/// <summary>The colors and font of the whole group box.</summary>
+		public AppearanceBase Appearance
+		{
+			get => _appearance ??= Watch(new Appearance());
+			set
+			{
+				_appearance = value is null ? null : Watch(value);
+				_appearance?.ApplyTo(this);
+			}
+		}
+
 		public AppearanceBase ContentAreaAppearance => _contentAreaAppearance ??= Watch(new Appearance());
 
 		public AppearanceBase HeaderAppearance => _headerAppearance ??= Watch(new Appearance());
 
 		private AppearanceBase Watch(AppearanceBase appearance)
 		{
-			appearance.Changed += (sender, e) => Invalidate();
+			appearance.Changed += (sender, e) =>
+			{
+				_appearance?.ApplyTo(this);
+				Invalidate();
+			};
 			return appearance;
 		}
 

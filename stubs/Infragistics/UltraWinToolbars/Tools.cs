@@ -366,7 +366,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					box.Items.Add(item);
 			box.SelectedIndexChanged += (sender, e) =>
 			{
-				if (box.SelectedItem is ValueListItem chosen && !Equals(chosen.DataValue, Value))
+				if (box.SelectedItem is ValueListItem chosen && !Equals(chosen.DataValue, Value)
+					&& Convert.ToString(chosen.DataValue, System.Globalization.CultureInfo.CurrentCulture) != Convert.ToString(Value, System.Globalization.CultureInfo.CurrentCulture))
 				{
 					Value = chosen.DataValue;
 					ToolbarsManager?.RaiseToolValueChanged(this);
@@ -379,13 +380,17 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			base.UpdateItem(item, inMenu);
 			var box = (ToolStripComboBox)item;
+			// A value matches an item of the same value or of the same text ("12" for 12f); another value is shown as text.
+			var text = Convert.ToString(Value, System.Globalization.CultureInfo.CurrentCulture) ?? string.Empty;
 			foreach (ValueListItem entry in box.Items)
-				if (Equals(entry.DataValue, Value))
+				if (Equals(entry.DataValue, Value) || Convert.ToString(entry.DataValue, System.Globalization.CultureInfo.CurrentCulture) == text)
 				{
 					if (box.SelectedItem != entry)
 						box.SelectedItem = entry;
 					return;
 				}
+			box.SelectedIndex = -1;
+			box.Text = text;
 		}
 	}
 
