@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -380,12 +382,30 @@ namespace ZenlaNia.Controls
 			return false;
 		}
 
+		// Off Windows: the graphics behind each window DC handed out, until it is released.
+		private static readonly Dictionary<IntPtr, (Graphics Graphics, IntPtr Hdc)> _windowGraphics = new Dictionary<IntPtr, (Graphics, IntPtr)>();
+
+		/// <summary>
+		/// A device context for the whole window, non-client area included. Off Windows it is
+		/// the graphics of the window's outer drawable (Windows Forms keeps it as the window's
+		/// WholeWindow).
+		/// </summary>
 		public static IntPtr GetWindowDCSave(IntPtr hWnd)
 		{
-			if (!IsWindows || hWnd == IntPtr.Zero) return IntPtr.Zero;
+			if (hWnd == IntPtr.Zero) return IntPtr.Zero;
 			try
 			{
-				return Win32.GetWindowDC(hWnd);
+				if (IsWindows) return Win32.GetWindowDC(hWnd);
+
+				var hwndType = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+				var window = hwndType?.GetMethod("ObjectFromHandle", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(null, new object[] { hWnd });
+				if (window == null) return IntPtr.Zero;
+				var wholeWindow = (IntPtr)hwndType.GetProperty("WholeWindow", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(window);
+				RelaseWindowDCSave(hWnd);
+				var graphics = Graphics.FromHwnd(wholeWindow);
+				var hdc = graphics.GetHdc();
+				lock (_windowGraphics) _windowGraphics[hWnd] = (graphics, hdc);
+				return hdc;
 			}
 			catch (Exception)
 			{
@@ -395,10 +415,22 @@ namespace ZenlaNia.Controls
 
 		public static void RelaseWindowDCSave(IntPtr hWnd)
 		{
-			if (!IsWindows || hWnd == IntPtr.Zero) return;
+			if (hWnd == IntPtr.Zero) return;
 			try
 			{
-				Win32.ReleaseDC(hWnd, IntPtr.Zero);
+				if (IsWindows)
+				{
+					Win32.ReleaseDC(hWnd, IntPtr.Zero);
+					return;
+				}
+				(Graphics Graphics, IntPtr Hdc) entry;
+				lock (_windowGraphics)
+				{
+					if (!_windowGraphics.TryGetValue(hWnd, out entry)) return;
+					_windowGraphics.Remove(hWnd);
+				}
+				entry.Graphics.ReleaseHdc(entry.Hdc);
+				entry.Graphics.Dispose();
 			}
 			catch (Exception)
 			{
