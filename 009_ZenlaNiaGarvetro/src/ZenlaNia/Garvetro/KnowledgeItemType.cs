@@ -1,12 +1,15 @@
 namespace ZenlaNia.Garvetro
 {
 	/// <summary>
-	/// Member names as in the resources' enum names (Enums: KnowledgeItemType_*).
+	/// Member names as in the resources' enum names (Enums: KnowledgeItemType_*), then the kinds the
+	/// viewer tools name.
 	/// </summary>
 	public enum KnowledgeItemType
 	{
 		Text,
 		File,
-		Subheading
+		Subheading,
+		Picture,
+		Quotation
 	}
 }

@@ -1,8 +1,8 @@
 namespace ZenlaNia.Garvetro
 {
 	/// <summary>
-	/// Member names as in the resources' enum names (Enums: QuotationType_*); Image, the picture
-	/// quotation, has no name there.
+	/// Member names as in the resources' enum names (Enums: QuotationType_*), and the names the
+	/// viewer tools use for the same values. Image, the picture quotation, has no name there.
 	/// </summary>
 	public enum QuotationType
 	{
@@ -13,6 +13,9 @@ namespace ZenlaNia.Garvetro
 		Comment,
 		QuickReference,
 		Highlight,
-		Image
+		Image,
+		Undefined = None,
+		Direct = DirectQuotation,
+		Indirect = IndirectQuotation
 	}
 }
