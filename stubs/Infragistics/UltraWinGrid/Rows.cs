@@ -125,11 +125,15 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Expands the row's child rows; a row here has none.</summary>
 		public void ExpandAll() { }
 
-		/// <summary>Moves the row to where the grid's sort puts it now.</summary>
+		/// <summary>Moves the row to where the sort puts it now: the grid sorts again, or a sorted data source does.</summary>
 		public void RefreshSortPosition()
 		{
-			if (_grid.SortedColumn is not null && _grid.DataSource is null)
+			if (_grid.SortedColumn is null)
+				return;
+			if (_grid.DataSource is null)
 				_grid.Sort(_grid.SortedColumn, _grid.SortOrder == SortOrder.Descending ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending);
+			else if (_grid.DataSource is System.ComponentModel.IBindingList { SupportsSorting: true, IsSorted: true } list)
+				list.ApplySort(list.SortProperty, list.SortDirection);
 		}
 	}
 
@@ -145,19 +149,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal DataGridViewCell GridCell { get; }
 
-		public UltraGridRow Row => UltraGridRow.For(Grid, GridCell.OwningRow);
-
-		public UltraGridColumn Column => UltraGridColumn.For(Grid.DisplayLayout.Bands[0], GridCell.OwningColumn);
-
-		public object Value => GridCell.Value;
-
-		public string Text => GridCell.FormattedValue?.ToString() ?? string.Empty;
-
 		public bool IsInEditMode => GridCell.IsInEditMode;
-
-		public override bool Equals(object obj) => obj is UltraGridCell other && other.GridCell == GridCell;
-
-		public override int GetHashCode() => GridCell.GetHashCode();
 	}
 
 	/// <summary>The rows of the grid, in the grid's order, hidden ones included.</summary>
@@ -270,8 +262,6 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ChildBandsCollection : IEnumerable<UltraGridChildBand>
 	{
 		private readonly List<UltraGridChildBand> _bands = new List<UltraGridChildBand>();
-
-		public int Count => _bands.Count;
 
 		public IEnumerator<UltraGridChildBand> GetEnumerator() => _bands.GetEnumerator();
 

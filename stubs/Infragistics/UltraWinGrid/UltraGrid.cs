@@ -204,8 +204,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public enum RowScrollAction
 	{
-		LineUp,
-		LineDown
+		LineUp
 	}
 
 	/// <summary>The scrolled part of the grid: which row is shown first.</summary>
@@ -255,8 +254,8 @@ namespace Infragistics.Win.UltraWinGrid
 			var first = _grid.FirstDisplayedScrollingRowIndex;
 			if (first < 0)
 				return;
-			var step = action == RowScrollAction.LineUp ? -1 : 1;
-			for (var index = first + step; index >= 0 && index < _grid.GridRows.Count; index += step)
+			// One visible row up.
+			for (var index = first - 1; index >= 0; index--)
 			{
 				if (!_grid.GridRows[index].Visible)
 					continue;

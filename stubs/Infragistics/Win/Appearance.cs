@@ -29,7 +29,7 @@ namespace Infragistics.Win
 		public GradientStyle BackGradientStyle { get => _backGradientStyle; set { _backGradientStyle = value; Set(AppearancePropFlags.None); } }
 		public GradientAlignment BackGradientAlignment { get => _backGradientAlignment; set { _backGradientAlignment = value; Set(AppearancePropFlags.None); } }
 		public HAlign ImageHAlign { get => _imageHAlign; set { _imageHAlign = value; Set(AppearancePropFlags.None); } }
-		public HAlign TextHAlign { get => _textHAlign; set { _textHAlign = value; Set(AppearancePropFlags.None); } }
+		internal HAlign TextHAlign { get => _textHAlign; set { _textHAlign = value; Set(AppearancePropFlags.None); } }
 		public TextTrimming TextTrimming { get => _textTrimming; set { _textTrimming = value; Set(AppearancePropFlags.None); } }
 
 		/// <summary>The designer writes the alignment as its name ("Left", "Center", "Right").</summary>
@@ -92,10 +92,10 @@ namespace Infragistics.Win
 
 		public string Name { get => _name; set { _name = value; _changed(); } }
 		public float SizeInPoints { get => _sizeInPoints; set { _sizeInPoints = value; _changed(); } }
-		public DefaultableBoolean Bold { get => _bold; set { _bold = value; _changed(); } }
-		public DefaultableBoolean Italic { get => _italic; set { _italic = value; _changed(); } }
+		internal DefaultableBoolean Bold { get => _bold; set { _bold = value; _changed(); } }
+		internal DefaultableBoolean Italic { get => _italic; set { _italic = value; _changed(); } }
 		public DefaultableBoolean Underline { get => _underline; set { _underline = value; _changed(); } }
-		public DefaultableBoolean Strikeout { get => _strikeout; set { _strikeout = value; _changed(); } }
+		internal DefaultableBoolean Strikeout { get => _strikeout; set { _strikeout = value; _changed(); } }
 
 		public string BoldAsString { get => Bold.ToString(); set => Bold = Parse(value); }
 		public string ItalicAsString { get => Italic.ToString(); set => Italic = Parse(value); }
