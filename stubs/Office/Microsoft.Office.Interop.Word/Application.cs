@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.Word
 		public ApplicationFileDialogs FileDialog { get; } = new ApplicationFileDialogs();
 
 		internal TemplateMacros Template { get; }
-		internal string Clipboard { get; set; }
+		internal Clip Clipboard { get; set; }
 		internal string UndoRecordName { get; set; }
 		internal bool BackgroundTasksSuspended { get; set; }
 		internal IEnumerable<Document> OpenDocuments => _documents;
@@ -105,6 +105,19 @@ namespace Microsoft.Office.Interop.Word
 		#endregion
 	}
 
+	/// <summary>What cut or copy put on the clipboard: text and the content controls inside it.</summary>
+	internal sealed class Clip
+	{
+		internal Clip(string text, List<ContentControl.Copied> controls)
+		{
+			Text = text;
+			Controls = controls;
+		}
+
+		internal string Text { get; }
+		internal List<ContentControl.Copied> Controls { get; }
+	}
+
 	public class ApplicationFileDialogs
 	{
 		public FileDialog this[MsoFileDialogType FileDialogType] => new FileDialog(FileDialogType);
@@ -132,10 +145,11 @@ namespace Microsoft.Office.Interop.Word
 			var text = System.IO.File.ReadAllText(path);
 			string main = text;
 			Dictionary<string, string> properties = null;
-			if (text.TrimStart().StartsWith("<document"))
+			var root = text.TrimStart().StartsWith("<") ? System.Xml.Linq.XElement.Parse(text) : null;
+			if (root?.Name == "document")
 			{
-				var root = System.Xml.Linq.XElement.Parse(text);
-				main = root.Elements("story").Where(s => (string)s.Attribute("type") == WdStoryType.wdMainTextStory.ToString()).Select(s => s.Value).FirstOrDefault() ?? string.Empty;
+				main = root.Elements("story").Where(s => (string)s.Attribute("type") == WdStoryType.wdMainTextStory.ToString())
+					.Select(s => System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(s.Value))).FirstOrDefault() ?? string.Empty;
 				if (main.EndsWith("\r")) main = main.Substring(0, main.Length - 1);
 				properties = root.Elements("property").ToDictionary(p => (string)p.Attribute("name"), p => p.Value);
 			}

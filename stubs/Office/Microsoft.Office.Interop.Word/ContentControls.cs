@@ -75,6 +75,7 @@ namespace Microsoft.Office.Interop.Word
 			if (!IsAlive) throw new InvalidOperationException("The object has been deleted.");
 			if (LockContentControl) throw new InvalidOperationException("The content control cannot be deleted.");
 			Story.Document.RaiseBeforeDelete(this);
+			Story.Document.Controls.Remove(this);
 			if (DeleteContents)
 				Story.Replace(BeginMark, _end.EndCore, string.Empty);
 			else
@@ -82,7 +83,34 @@ namespace Microsoft.Office.Interop.Word
 				Story.Replace(_end.StartCore, _end.EndCore, string.Empty);
 				Story.Replace(_begin.StartCore, _begin.EndCore, string.Empty);
 			}
-			Story.Document.Controls.Remove(this);
+		}
+
+		internal int EndMark => _end.StartCore;
+
+		internal Copied Copy(int origin) => new Copied
+		{
+			Begin = BeginMark - origin, End = EndMark - origin, Type = Type, Tag = Tag, Title = Title,
+			LockContentControl = LockContentControl, LockContents = LockContents, Appearance = Appearance,
+		};
+
+		/// <summary>A control on the clipboard, by its marks' offsets in the copied text.</summary>
+		internal sealed class Copied
+		{
+			internal int Begin, End;
+			internal WdContentControlType Type;
+			internal string Tag, Title;
+			internal bool LockContentControl, LockContents;
+			internal object Appearance;
+
+			internal void PasteAt(Story story, int origin)
+			{
+				var control = new ContentControl(story, origin + Begin, origin + End, Type)
+				{
+					Tag = Tag, Title = Title, LockContentControl = LockContentControl, LockContents = LockContents, Appearance = Appearance,
+				};
+				story.Document.Controls.Add(control);
+				story.Document.RaiseAfterAdd(control);
+			}
 		}
 	}
 }

@@ -144,11 +144,14 @@ namespace Microsoft.Office.Interop.Word
 
 		internal bool IsClosed => _closed;
 
-		/// <summary>Writes the stories and the custom properties as XML, so the file holds what the model holds.</summary>
+		/// <summary>
+		/// Writes the stories (base64, since Word's marks are no XML characters) and the custom
+		/// properties as XML, so the file holds what the model holds.
+		/// </summary>
 		private void WriteTo(string path)
 		{
 			var root = new XElement("document",
-				_stories.Values.Select(s => new XElement("story", new XAttribute("type", s.Type), s.Text.ToString())),
+				_stories.Values.Select(s => new XElement("story", new XAttribute("type", s.Type), System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(s.Text.ToString())))),
 				CustomProperties.Select(p => new XElement("property", new XAttribute("name", p.Key), p.Value)));
 			Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
 			root.Save(path);
@@ -172,6 +175,17 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		internal string NewControlId() => (++_nextControlId).ToString();
+
+		/// <summary>Before an edit: controls whose marks it removes are being deleted.</summary>
+		internal void OnStoryChanging(Story story, int start, int end)
+		{
+			if (end <= start) return;
+			foreach (var control in ControlsOf(story).Where(c => start <= c.BeginMark && c.BeginMark < end || start <= c.EndMark && c.EndMark < end).ToList())
+			{
+				RaiseBeforeDelete(control);
+				Controls.Remove(control);
+			}
+		}
 
 		/// <summary>Called after every edit: drops what lost its marks, then tells the template.</summary>
 		internal void OnStoryChanged(Story story)

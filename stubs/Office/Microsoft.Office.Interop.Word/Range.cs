@@ -129,6 +129,7 @@ namespace Microsoft.Office.Interop.Word
 							if (position < text.Length) position++;
 							break;
 						case WdUnits.wdWord:
+							if (char.IsWhiteSpace(text[position]) && text[position] != ' ') { position++; break; }
 							while (position < text.Length && !char.IsWhiteSpace(text[position])) position++;
 							while (position < text.Length && text[position] == ' ') position++;
 							break;
@@ -152,7 +153,8 @@ namespace Microsoft.Office.Interop.Word
 							break;
 						case WdUnits.wdWord:
 							position--;
-							while (position > 0 && text[position - 1] == ' ') position--;
+							if (char.IsWhiteSpace(text[position]) && text[position] != ' ') break;
+							while (position > 0 && text[position] == ' ') position--;
 							while (position > 0 && !char.IsWhiteSpace(text[position - 1])) position--;
 							break;
 						case WdUnits.wdSentence:
@@ -213,18 +215,23 @@ namespace Microsoft.Office.Interop.Word
 
 		public void Cut()
 		{
-			Application.Clipboard = Text;
+			Copy();
 			Delete();
 		}
 
-		public void Copy() => Application.Clipboard = Text;
+		/// <summary>Copies the text with the content controls that lie wholly inside it.</summary>
+		public void Copy() => Application.Clipboard = new Clip(Text, Document.ControlsOf(Story)
+			.Where(c => StartCore <= c.BeginMark && c.ContentEnd < EndCore)
+			.Select(c => c.Copy(StartCore)).ToList());
 
 		public void Paste()
 		{
-			var text = Application.Clipboard ?? string.Empty;
+			var clip = Application.Clipboard ?? new Clip(string.Empty, new System.Collections.Generic.List<ContentControl.Copied>());
 			var start = StartCore;
-			Story.Replace(StartCore, EndCore, text);
-			SetRange(start, start + text.Length);
+			Story.Replace(StartCore, EndCore, clip.Text);
+			SetRange(start, start + clip.Text.Length);
+			foreach (var copied in clip.Controls)
+				copied.PasteAt(Story, start);
 		}
 
 		public void Select() => Application.Selection.Select(this);

@@ -44,6 +44,7 @@ namespace Microsoft.Office.Interop.Word
 		internal void Replace(int start, int end, string text)
 		{
 			text = text ?? string.Empty;
+			Document.OnStoryChanging(this, start, end);
 			var removed = end - start;
 			var delta = text.Length - removed;
 			Text.Remove(start, removed).Insert(start, text);
