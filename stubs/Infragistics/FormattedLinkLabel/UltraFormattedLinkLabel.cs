@@ -18,6 +18,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 
 		public UltraFormattedLinkLabel()
 		{
+			// The text is shown as written: an '&' is a character, not a mnemonic.
+			UseMnemonic = false;
 			LinkBehavior = LinkBehavior.HoverUnderline;
 		}
 
