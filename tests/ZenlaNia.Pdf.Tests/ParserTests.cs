@@ -91,6 +91,19 @@ namespace ZenlaNia.Pdf.Tests
 		}
 
 		[Fact]
+		public void ExtractIdentifier_DropsTheSentenceDotOfADoiBeforeTheDuplicateTest()
+		{
+			using (var document = TestPdf.OpenText("doi: 10.5555/abc.def", "It is doi:10.5555/abc.def."))
+			{
+				var parser = new DocumentParser(document) { ExtractIdentifier = true, DocumentIdentifierTyp = DocumentIdentifierType.DOI, MaxSearchIteration = 5 };
+
+				var result = parser.Run(CancellationToken.None);
+
+				Assert.Equal(new[] { "10.5555/abc.def" }, result.Identifiers.Select(i => i.Key));
+			}
+		}
+
+		[Fact]
 		public void ExtractIdentifier_FindsTitleAndYearInASelectionOnly()
 		{
 			using (var document = TestPdf.OpenSample())

@@ -22,6 +22,19 @@ namespace ZenlaNia.Pdf.Tests
 			return document;
 		}
 
+		/// <summary>One A4 page with the lines in Helvetica 11.</summary>
+		public static Document OpenText(params string[] lines)
+		{
+			var builder = new UglyToad.PdfPig.Writer.PdfDocumentBuilder();
+			var font = builder.AddStandard14Font(UglyToad.PdfPig.Fonts.Standard14Fonts.Standard14Font.Helvetica);
+			var page = builder.AddPage(UglyToad.PdfPig.Content.PageSize.A4);
+			for (int i = 0; i < lines.Length; i++)
+				page.AddText(lines[i], 11, new UglyToad.PdfPig.Core.PdfPoint(60, 760 - 14 * i), font);
+			var document = new Document(new MemoryStream(builder.Build()));
+			document.Enable();
+			return document;
+		}
+
 		/// <summary>
 		/// Three empty pages, the catalog entries given (e.g. /PageLabels, /ViewerPreferences), with a correct
 		/// cross-reference table.

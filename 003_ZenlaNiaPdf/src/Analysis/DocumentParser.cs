@@ -782,16 +782,18 @@ namespace ZenlaNia.Pdf.Analysis
                     return;
                 }
 
-                if (!result.Identifiers.Any(id => string.Compare(id.Key, doiMatch.Groups["DOI"].Value.Trim(), StringComparison.OrdinalIgnoreCase) == 0))
+                // A sentence dot after the DOI is not part of it; it is dropped before the duplicate
+                // test, so "x." and "x" count as the same DOI.
+                string doi = doiMatch.Groups["DOI"].Value.Trim();
+                if (doi.EndsWith("."))
                 {
-                    result.Identifiers.Add(new DocumentIdentifierResult { Key = doiMatch.Groups["DOI"].Value.Trim(), Type = DocumentIdentifierType.DOI });
-                    maxSearchIteration++;
+                    doi = doi.Remove(doi.Length - 1);
                 }
 
-                if (result.Identifiers.Last().Key.EndsWith("."))
+                if (!result.Identifiers.Any(id => string.Compare(id.Key, doi, StringComparison.OrdinalIgnoreCase) == 0))
                 {
-                    string key = result.Identifiers.Last().Key.Remove(result.Identifiers.Last().Key.Length - 1);
-                    result.Identifiers.Last().Key = key;
+                    result.Identifiers.Add(new DocumentIdentifierResult { Key = doi, Type = DocumentIdentifierType.DOI });
+                    maxSearchIteration++;
                 }
             }
         }
