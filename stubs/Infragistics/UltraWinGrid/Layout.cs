@@ -214,7 +214,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			Band = band;
 			GridColumn = column;
-			Header = new ColumnHeader(column);
+			Header = new UltraGridColumnHeader(column);
 		}
 
 		internal static UltraGridColumn For(UltraGridBand band, DataGridViewColumn column)
@@ -255,7 +255,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public bool IsGroupByColumn => false;
 
-		public ColumnHeader Header { get; }
+		public UltraGridColumnHeader Header { get; }
 
 		public bool HasCellAppearance => _cellAppearance is not null;
 
@@ -281,12 +281,12 @@ namespace Infragistics.Win.UltraWinGrid
 		public AppearanceBase MaskLiteralsAppearance => _maskLiteralsAppearance ??= new Appearance();
 	}
 
-	public class ColumnHeader
+	public class UltraGridColumnHeader
 	{
 		private readonly DataGridViewColumn _column;
 		private AppearanceBase _appearance;
 
-		internal ColumnHeader(DataGridViewColumn column) => _column = column;
+		internal UltraGridColumnHeader(DataGridViewColumn column) => _column = column;
 
 		public bool HasAppearance => _appearance is not null;
 

@@ -57,10 +57,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		public DefaultableBoolean YearScrollButtonsVisible { get; set; }
 
 		/// <summary>The day shown at <paramref name="point"/>, or null where there is none.</summary>
-		public Day GetDayFromPoint(Point point)
+		public CalendarDay GetDayFromPoint(Point point)
 		{
 			var hit = HitTest(point);
-			return hit.HitArea == HitArea.Date ? new Day(hit.Time.Date) : null;
+			return hit.HitArea == HitArea.Date ? new CalendarDay(hit.Time.Date) : null;
 		}
 
 		void ISupportInitialize.BeginInit() { }
@@ -76,7 +76,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			_syncing = true;
 			try
 			{
-				_calendarInfo.ActiveDay = new Day(drevent.Start.Date);
+				_calendarInfo.ActiveDay = new CalendarDay(drevent.Start.Date);
 			}
 			finally
 			{
@@ -109,7 +109,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>The dates of a calendar: the selected ranges, the active day and the bounds.</summary>
 	public class UltraCalendarInfo : Component
 	{
-		private Day _activeDay = new Day(DateTime.Today);
+		private CalendarDay _activeDay = new CalendarDay(DateTime.Today);
 		private DateTime _minDate = DateTimePicker.MinimumDateTime;
 		private int _maxSelectedDays;
 
@@ -123,12 +123,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		public SelectedDateRangesCollection SelectedDateRanges { get; }
 
-		public Day ActiveDay
+		public CalendarDay ActiveDay
 		{
 			get => _activeDay;
 			set
 			{
-				_activeDay = value ?? new Day(DateTime.Today);
+				_activeDay = value ?? new CalendarDay(DateTime.Today);
 				Changed?.Invoke(this, EventArgs.Empty);
 			}
 		}
@@ -179,7 +179,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>Selects the one day <paramref name="date"/>.</summary>
 		public DateRange Add(DateTime date)
 		{
-			var range = new DateRange(new Day(date.Date));
+			var range = new DateRange(new CalendarDay(date.Date));
 			_ranges.Add(range);
 			return range;
 		}
@@ -187,14 +187,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
 	public class DateRange
 	{
-		internal DateRange(Day firstDay) => FirstDay = firstDay;
+		internal DateRange(CalendarDay firstDay) => FirstDay = firstDay;
 
-		public Day FirstDay { get; }
+		public CalendarDay FirstDay { get; }
 	}
 
-	public class Day
+	public class CalendarDay
 	{
-		internal Day(DateTime date) => Date = date.Date;
+		internal CalendarDay(DateTime date) => Date = date.Date;
 
 		public DateTime Date { get; }
 	}
