@@ -228,6 +228,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.Tests
 			Assert.Equal(type, new GarvetroWordAddInDeserializationBinder().BindToType(type.Assembly.FullName, name));
 			Assert.Equal(typeof(WordProcessorPipeData), new GarvetroSerializationBinder().BindToType("ZenlaNia.Garvetro.WordAddIn.Interop, Version=0.0.0.0", typeof(WordProcessorPipeData).FullName));
 			Assert.Null(new GarvetroSerializationBinder().BindToType("NoSuchAssembly", "X"));
+
+			// Json.NET names generic arguments by short assembly name only, without a comma after it.
+			var simple = "System.Collections.Generic.List`1[[System.Guid, mscorlib]]";
+			Assert.Equal(typeof(List<Guid>), new GarvetroSerializationBinder().BindToType("mscorlib", simple));
+			Assert.Equal(typeof(List<Guid>), new GarvetroWordAddInDeserializationBinder().BindToType("mscorlib", simple));
 		}
 
 		[Fact]

@@ -32,7 +32,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
                     {
                         var assembly = typeToParse.Substring(typeToParse.IndexOf(',') + 1);
                         assembly = assembly.Remove(assembly.IndexOf(']')).Trim();
-                        assembly = assembly.Remove(assembly.IndexOf(","));
+                        if (assembly.IndexOf(",") != -1)
+                            assembly = assembly.Remove(assembly.IndexOf(","));
                         var type = typeToParse.Remove(typeToParse.IndexOf(','));
                         types[t].Add(BindToType(assembly, type));
                     }

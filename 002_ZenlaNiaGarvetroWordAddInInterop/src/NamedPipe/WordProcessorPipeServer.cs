@@ -365,7 +365,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 							catch { }
 
 							CheckConnectionAfterException();
-							Telemetry.TrackException(ex, SeverityLevel.Error, ExceptionFlow.Cancel, ("Description", "ClosePipeServer failed"), ("LastWin32Error", Marshal.GetLastWin32Error()), ("size", size));
+							Telemetry.TrackException(ex, SeverityLevel.Error, ExceptionFlow.Cancel, ("Description", "ReadPipeData failed"), ("LastWin32Error", Marshal.GetLastWin32Error()), ("size", size));
 						}
 					}
 				}

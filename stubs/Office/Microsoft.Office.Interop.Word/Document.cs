@@ -41,7 +41,8 @@ namespace Microsoft.Office.Interop.Word
 			FullName = fullName;
 			ActiveWindow = new Window(this);
 			foreach (WdBuiltinStyle id in Enum.GetValues(typeof(WdBuiltinStyle)))
-				_styles[id.ToString()] = new Style(id.ToString().Substring(2), true, WdStyleType.wdStyleTypeParagraph);
+				_styles[id.ToString()] = new Style(System.Text.RegularExpressions.Regex.Replace(id.ToString().Substring("wdStyle".Length), "(?<=[a-z])(?=[A-Z0-9])", " "),
+					true, id == WdBuiltinStyle.wdStyleHyperlink ? WdStyleType.wdStyleTypeCharacter : WdStyleType.wdStyleTypeParagraph);
 			Saved = true;
 		}
 
@@ -195,16 +196,6 @@ namespace Microsoft.Office.Interop.Word
 				note.RemoveText();
 			Application.Template.DocumentChanged(this);
 		}
-
-		internal Style GetStyle(object index)
-		{
-			var key = index is WdBuiltinStyle id ? id.ToString() : Convert.ToString(index);
-			if (_styles.TryGetValue(key, out var style)) return style;
-			var builtIn = _styles.Values.FirstOrDefault(s => s.NameLocal.Equals(key, StringComparison.OrdinalIgnoreCase));
-			return builtIn ?? throw new ArgumentException("The requested member of the collection does not exist.");
-		}
-
-		internal Style AddStyle(string name, WdStyleType type) => _styles[name] = new Style(name, false, type);
 		#endregion
 	}
 
