@@ -66,7 +66,7 @@ namespace Microsoft.Office.Interop.Word
 		public string Title { get; set; }
 		public bool LockContentControl { get; set; }
 		public bool LockContents { get; set; }
-		public object Appearance { get; set; }
+		public WdContentControlAppearance Appearance { get; set; }
 		public Range Range => new Range(Story, ContentStart, ContentEnd);
 
 		/// <summary>Removes the control, with or without its contents; a locked control refuses.</summary>
@@ -100,7 +100,7 @@ namespace Microsoft.Office.Interop.Word
 			internal WdContentControlType Type;
 			internal string Tag, Title;
 			internal bool LockContentControl, LockContents;
-			internal object Appearance;
+			internal WdContentControlAppearance Appearance;
 
 			internal void PasteAt(Story story, int origin)
 			{

@@ -15,6 +15,8 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdSelectionType { wdNoSelection = 0, wdSelectionIP = 1, wdSelectionNormal = 2, wdSelectionColumn = 5, wdSelectionRow = 6 }
 	public enum WdCollapseDirection { wdCollapseEnd = 0, wdCollapseStart = 1 }
 	public enum WdContentControlType { wdContentControlRichText = 0 }
+	/// <summary>The add-in's own WdContentControlAppearance keeps these numbers.</summary>
+	public enum WdContentControlAppearance { wdContentControlBoundingBox = 0, wdContentControlTags = 1, wdContentControlHidden = 2 }
 	public enum WdGoToDirection { wdGoToFirst = 1 }
 	public enum WdGoToItem { wdGoToPage = 1 }
 	public enum WdInformation { wdInFootnote = 1 }
