@@ -90,16 +90,22 @@ namespace Microsoft.Office.Interop.Word
 		#endregion
 
 		#region CreateObject
+		private static readonly Dictionary<string, Type> Classes = new Dictionary<string, Type>();
+
 		/// <summary>As VBA's CreateObject: finds the class registered under the ProgId among the loaded assemblies.</summary>
 		internal static object CreateObject(string progId)
 		{
+			lock (Classes)
+				if (Classes.TryGetValue(progId, out var known)) return Activator.CreateInstance(known);
 			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type[] types;
 				try { types = assembly.GetTypes(); }
 				catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
 				var type = types.FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId);
-				if (type != null) return Activator.CreateInstance(type);
+				if (type == null) continue;
+				lock (Classes) Classes[progId] = type;
+				return Activator.CreateInstance(type);
 			}
 			throw new COMException("ActiveX component can't create object: " + progId, unchecked((int)0x800A01AD));
 		}
