@@ -45,6 +45,18 @@ namespace ZenlaNia.Pdf.Tests
 				Document.GetDocumentPermissions(path, "user"));
 		}
 
+		[Theory]
+		[InlineData("enc-user.pdf")]
+		[InlineData("enc-aes256.pdf")]
+		public void OpenAndCheck_OwnerPasswordGivesEveryPermission(string file)
+		{
+			var path = TestPdf.Fixture(file);
+
+			Assert.Equal(DocumentPermissions.All, Document.GetDocumentPermissions(path, "owner"));
+			Assert.Equal(DocumentPermissions.AssembleDocument | DocumentPermissions.FillForms | DocumentPermissions.ModifyAnnotations | DocumentPermissions.ModifyDocument,
+				Document.GetDocumentPermissions(path, "user"));
+		}
+
 		[Fact]
 		public void OpenAndCheck_EmptyUserPasswordOpensWithRestrictedPermissions()
 		{

@@ -22,6 +22,7 @@ namespace pdftron.PDF
     private readonly byte[] _bytes;
     private UglyToad.PdfPig.PdfDocument _pdf;
     private bool _needsPassword;
+    private bool _ownerPassword;
     private Obj _trailer;
     private Obj _root;
     private readonly Dictionary<IndirectReference, Obj> _objects = new Dictionary<IndirectReference, Obj>();
@@ -130,6 +131,12 @@ namespace pdftron.PDF
           _trailer.Put("Info", Obj.FromToken(trailer.Info, this));
         if (trailer.EncryptionToken != null)
           _trailer.Put("Encrypt", Obj.FromToken(trailer.EncryptionToken, this));
+        if (trailer.Identifier != null && trailer.Identifier.Count > 0)
+        {
+          var id = _trailer.PutArray("ID");
+          foreach (var part in trailer.Identifier)
+            id.PushBack(Obj.FromToken((IToken)part, this));
+        }
       }
       return _trailer;
     }
@@ -178,6 +185,8 @@ namespace pdftron.PDF
         _pages.Clear();
         _trailer = null;
         _root = null;
+        var encrypt = GetTrailer().FindObj("Encrypt");
+        _ownerPassword = encrypt != null && StandardSecurity.IsOwnerPassword(encrypt, GetTrailer(), password);
         return true;
       }
       catch (Exception)
@@ -196,7 +205,7 @@ namespace pdftron.PDF
         return null;
       long p = (long)(encrypt.FindObj("P")?.Number ?? 0);
       int revision = (int)(encrypt.FindObj("R")?.Number ?? 2);
-      return new SecurityHandler(p, revision);
+      return new SecurityHandler(p, revision, _ownerPassword);
     }
 
     // --- Pages -------------------------------------------------------------------------------------------------

@@ -22,6 +22,7 @@ namespace pdftron.SDF
     private Func<byte[]> _streamSource;
     private byte[] _streamData;
     private IToken _source;
+    private byte[] _raw;
     private pdftron.PDF.PDFDoc _doc;
 
     internal Obj(Kind kind)
@@ -60,9 +61,9 @@ namespace pdftron.SDF
         case NameToken name:
           return CreateName(name.Data);
         case StringToken s:
-          return CreateString(s.Data);
+          return new Obj(Kind.String) { _text = s.Data, _raw = s.GetBytes() };
         case HexToken h:
-          return CreateString(h.Data);
+          return new Obj(Kind.String) { _text = h.Data, _raw = h.Bytes.ToArray() };
         case ArrayToken a:
           return new Obj(Kind.Array) { _array = null, _source = a, _doc = doc };
         case DictionaryToken d:
@@ -118,6 +119,9 @@ namespace pdftron.SDF
     internal int Count => _kind == Kind.Array ? Array.Count : (_kind == Kind.Dict || _kind == Kind.Stream) ? Dict.Count : 0;
 
     internal bool IsNull => _kind == Kind.Null;
+
+    /// <summary>The bytes of a string as they stand in the file (e.g. /O and /U of the encryption dictionary).</summary>
+    internal byte[] RawBytes => _raw ?? System.Text.Encoding.GetEncoding(28591).GetBytes(_text ?? string.Empty);
 
     internal double Number => _kind == Kind.Number ? _number : 0;
 

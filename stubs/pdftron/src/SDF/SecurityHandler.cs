@@ -1,5 +1,6 @@
 // Stand-in for pdftron.SDF.SecurityHandler (the pdftron PDF library is not served): answers permission questions
-// from the /P bits of the file's standard /Encrypt dictionary (PDF reference, table "user access permissions").
+// from the /P bits of the file's standard /Encrypt dictionary (PDF reference, table "user access permissions"); a
+// document opened with its owner password has every permission.
 namespace pdftron.SDF
 {
   public class SecurityHandler
@@ -16,17 +17,21 @@ namespace pdftron.SDF
 
     private readonly long _p;
     private readonly int _revision;
+    private readonly bool _owner;
 
-    internal SecurityHandler(long p, int revision)
+    internal SecurityHandler(long p, int revision, bool owner)
     {
       _p = p;
       _revision = revision;
+      _owner = owner;
     }
 
     private bool Bit(int position) => (_p & (1L << (position - 1))) != 0;
 
     public bool Authorize(Permission permission)
     {
+      if (_owner)
+        return true;
       switch (permission)
       {
         case Permission.e_print:
