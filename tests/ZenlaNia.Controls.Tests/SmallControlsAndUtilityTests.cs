@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Drawing;
+
+namespace ZenlaNia.Controls.Tests
+{
+	public class SmallControlsAndUtilityTests
+	{
+		[Fact]
+		public void ThemedControlsFollowTheirStyleAndValue()
+		{
+			using (var form = new Form())
+			{
+				var label = new Label { Text = "Details" };
+				var rating = new RatingEditor();
+				var panel = new CollapsiblePanel { Width = 300, CollapseThreshold = 100 };
+				form.Controls.AddRange(new Control[] { label, rating, panel });
+				form.Show();
+
+				label.Style = LabelStyle.Hyperlink;
+				Assert.Equal(new LinkArea(0, 7), label.LinkArea);
+				label.Style = LabelStyle.Title;
+				Assert.Equal(new LinkArea(0, 0), label.LinkArea);
+				Assert.Equal(KnownColors.TitleBlue.ToArgb(), label.ForeColor.ToArgb());
+
+				var changes = 0;
+				rating.ValueChanged += (sender, e) => changes++;
+				rating.Value = 3;
+				rating.Value = 3;
+				Assert.Throws<ArgumentOutOfRangeException>(() => rating.Value = 6);
+				Assert.Equal(3, rating.Value);
+				Assert.Equal(1, changes);
+
+				panel.Width = 80;
+				Assert.True(UI.PumpUntil(() => panel.IsCollapsed));
+			}
+		}
+
+		[Fact]
+		public void RtfIsStrippedToItsEmphasis()
+		{
+			var stripped = @"{\rtf1\ansi{\fonttbl{\f0 Courier New;}}\f0\fs40 {\b Bold} and {\i italic}\par}".StripRtf();
+
+			using (var box = new RichTextBox())
+			{
+				box.Rtf = stripped;
+				Assert.Equal("Bold and italic", box.Text.TrimEnd('\n'));
+				// Bold and italic stay; the font and its size (20 pt) go.
+				box.Select(0, 4);
+				Assert.True(box.SelectionFont.Bold);
+				Assert.NotEqual(20f, box.SelectionFont.SizeInPoints);
+				Assert.NotEqual("Courier New", box.SelectionFont.Name);
+			}
+		}
+
+		[Fact]
+		public void ClipboardTakesTextInTheRequestedFormat()
+		{
+			using (var form = new Form())
+			{
+				form.Show();
+				Clipboard2.SetText("a;b", TextDataFormat.CommaSeparatedValue);
+				Assert.True(Clipboard.ContainsData(DataFormats.CommaSeparatedValue));
+				Clipboard2.SetText("plain");
+				Assert.Equal("plain", Clipboard.GetText());
+			}
+		}
+
+		[Fact]
+		public void ControlUtilitiesNestUpdatesWalkControlsAndClampSplitters()
+		{
+			using (var form = new Form { ClientSize = new Size(400, 300) })
+			{
+				var split = new SplitContainer { Dock = DockStyle.Fill, Panel1MinSize = 50, Panel2MinSize = 100 };
+				var inner = new Button();
+				split.Panel1.Controls.Add(inner);
+				form.Controls.Add(split);
+				form.Show();
+
+				split.BeginUpdate();
+				split.BeginUpdate();
+				split.EndUpdate();
+				Assert.True(ControlUtility.IsUpdating(split));
+				split.EndUpdate();
+				Assert.False(ControlUtility.IsUpdating(split));
+
+				Assert.Contains(inner, form.GetAllControls());
+
+				Assert.Equal(50, split.SetSplitterDistance(10));
+				Assert.Equal(split.Width - 100, split.SetSplitterDistance(1000));
+				Assert.Equal(120, split.SetSplitterDistance(120));
+			}
+		}
+	}
+}
