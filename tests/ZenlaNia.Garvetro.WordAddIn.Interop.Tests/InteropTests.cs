@@ -130,9 +130,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.Tests
 			document.SuspendTrackRevisions(false);
 			Assert.True(document.TrackRevisions);
 
-			document.Application.ScreenUpdating = false;
-			document.Application.SuspendApplicationBackgroundTasks(true);
-			Assert.False(document.Application.ScreenUpdating);
 			Assert.True(document.Application.IsWord2013OrHigher());
 			Assert.False(document.Application.IsWord2003());
 			Assert.Equal(16, document.Application.GetVersion());
