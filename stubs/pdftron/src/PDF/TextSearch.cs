@@ -54,9 +54,10 @@ namespace pdftron.PDF
       return _page <= _endPage;
     }
 
+    /// <summary>The page being searched; the last page of the range once the search is done.</summary>
     public int GetCurrentPage()
     {
-      return _page;
+      return Math.Min(_page, _endPage);
     }
 
     public ResultCode Run(ref int pageNumber, ref string resultStr, ref string ambientStr, Highlights highlights)
