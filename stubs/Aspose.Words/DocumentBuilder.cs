@@ -24,7 +24,7 @@ namespace Aspose.Words
 
 		public bool Italic { get => Font.Italic; set => Font.Italic = value; }
 
-		public Paragraph CurrentParagraph { get; private set; }
+		public Paragraph CurrentParagraph { get; internal set; }
 
 		/// <summary>The format of the paragraph being written.</summary>
 		public ParagraphFormat ParagraphFormat => CurrentParagraph.ParagraphFormat;

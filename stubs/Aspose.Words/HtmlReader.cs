@@ -43,15 +43,11 @@ namespace Aspose.Words
 		{
 			var reader = new HtmlReader(builder) { _paragraphHasContent = builder.CurrentParagraph.HasChildNodes };
 			reader.ReadHtml(html);
+			// A block at the end leaves an empty paragraph after it; the builder goes back to the block's paragraph.
 			if(reader._endedWithBlock && !builder.CurrentParagraph.HasChildNodes && builder.CurrentParagraph.PreviousSibling is Paragraph previous)
 			{
-				var empty = builder.CurrentParagraph;
-				builder.MoveToDocumentEnd();
-				if(builder.CurrentParagraph == empty)
-				{
-					empty.Remove();
-					builder.MoveToDocumentEnd();
-				}
+				builder.CurrentParagraph.Remove();
+				builder.CurrentParagraph = previous;
 			}
 		}
 
