@@ -111,6 +111,27 @@ namespace ZenlaNia.Pdf.Tests
 		}
 
 		[Fact]
+		public void CreateHighlightAnnotation_AddsAHighlightWithQuadPointsAndAMultiplyAppearance()
+		{
+			using (var document = new PdfDocument(new MemoryStream(PdfExample.SamplePdf.Build())))
+			{
+				var page = document.GetPage(2);
+				document.CreateHighlightAnnotation(page, new pdftron.PDF.Rect(10, 20, 50, 30), PdfUtility.ToColorPt(Color.FromArgb(255, 128, 0)));
+
+				var annot = page.GetAnnot(0);
+				Assert.Equal(pdftron.PDF.Annot.Type.e_Highlight, annot.GetType());
+				var quadPoints = annot.GetSDFObj().FindObj("QuadPoints");
+				Assert.Equal(new double[] { 10, 30, 50, 30, 10, 20, 50, 20 }, Enumerable.Range(0, quadPoints.Size()).Select(i => quadPoints.GetAt(i).GetNumber()));
+				var appearance = annot.GetSDFObj().FindObj("AP").FindObj("N");
+				Assert.Equal("Multiply", appearance.FindObj("Resources").FindObj("ExtGState").FindObj("GS0").FindObj("BM").GetName());
+				var buffer = new byte[4096];
+				int size = new pdftron.Filters.FilterReader(appearance.GetDecodedStream()).Read(buffer);
+				var content = System.Text.Encoding.ASCII.GetString(buffer, 0, size);
+				Assert.Contains("1 0.502 0 rg 8 20 44 10 re f", content);
+			}
+		}
+
+		[Fact]
 		public void Analyze_SkipsHiddenHighlights()
 		{
 			using (var document = TestPdf.OpenSample())
