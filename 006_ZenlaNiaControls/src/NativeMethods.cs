@@ -365,7 +365,8 @@ namespace ZenlaNia.Controls
 			if ((format.dwMask & CFM_SUPERSCRIPT) != 0)
 			{
 				var offset = (int)Math.Round(size / 3);
-				richTextBox.SelectionCharOffset = (format.dwEffects & CFE_SUPERSCRIPT) != 0 ? offset : (format.dwEffects & CFE_SUBSCRIPT) != 0 ? -offset : 0;
+				offset = (format.dwEffects & CFE_SUPERSCRIPT) != 0 ? offset : (format.dwEffects & CFE_SUBSCRIPT) != 0 ? -offset : 0;
+				if (offset != richTextBox.SelectionCharOffset) richTextBox.SelectionCharOffset = offset;
 			}
 		}
 

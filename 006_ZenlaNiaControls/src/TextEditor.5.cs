@@ -10,6 +10,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Drawing;
+using ZenlaNia.WordProcessing;
 using Timer = System.Windows.Forms.Timer;
 using FontStyle = System.Drawing.FontStyle;
 
@@ -172,6 +173,26 @@ namespace ZenlaNia.Controls
 		{
 			get => _contextMenuFormatOptions;
 			set => _contextMenuFormatOptions = value;
+		}
+
+		/// <summary>
+		/// The text with its formatting as tagged text (the small HTML the program stores
+		/// formatted text in); setting it loads the tagged text with its formatting and links.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public string TaggedText
+		{
+			get
+			{
+				if (TextLength == 0) return string.Empty;
+				using (var stream = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(Rtf)))
+					return new Aspose.Words.Document(stream).ToTaggedText(new TaggedTextConversionSettings());
+			}
+			set
+			{
+				SetDocumentTextDirect(value.TaggedTextToDocument());
+				if (_detectLinks) FindLinks();
+			}
 		}
 
 		[DefaultValue('\0')]
@@ -417,7 +438,7 @@ namespace ZenlaNia.Controls
 				using (var graphics = listBox.CreateGraphics())
 				{
 					foreach (var item in listBox.Items)
-						width = Math.Max(width, (int)Math.Ceiling(graphics.MeasureString(Convert.ToString(item), listBox.Font).Width) + SystemInformation.VerticalScrollBarWidth + 2 * NonClientPadding + _dropDownListForm.Padding.Horizontal);
+						width = Math.Max(width, (int)Math.Ceiling(graphics.MeasureString(System.Convert.ToString(item), listBox.Font).Width) + SystemInformation.VerticalScrollBarWidth + 2 * NonClientPadding + _dropDownListForm.Padding.Horizontal);
 				}
 			}
 			_dropDownListForm.ClientSize = new Size(width, rows * listBox.ItemHeight + _dropDownListForm.Padding.Vertical);
@@ -541,7 +562,7 @@ namespace ZenlaNia.Controls
 			if (_dropDownListForm == null || ListBox.SelectedIndex == -1) return;
 
 			var item = ListBox.SelectedItem;
-			var e = new AutoCompletingEventArgs(item, Convert.ToString(item));
+			var e = new AutoCompletingEventArgs(item, System.Convert.ToString(item));
 			OnAutoCompleting(e);
 			if (e.Cancel) return;
 
