@@ -114,6 +114,44 @@ namespace pdftron.PDF
       _selectAll = false;
     }
 
+    /// <summary>The area of the last Select, in the points given to it; null when nothing or everything is selected.</summary>
+    public Rect GetSelectionArea() => _selection;
+
+    public bool IsAllSelected() => _selectAll;
+
+    public TextSelectionMode GetTextSelectionMode() => _selectionMode;
+
+    /// <summary>Carries out a link's action: a GoTo action turns to the page that its destination array names.</summary>
+    public void ExecuteAction(Action action)
+    {
+      var dest = action?.GetSDFObj()?.FindObj("D");
+      if (_doc == null || dest == null || dest.ObjKind != SDF.Obj.Kind.Array || dest.Size() == 0)
+        return;
+      var target = dest.GetAt(0);
+      if (target.ObjKind == SDF.Obj.Kind.Number)
+      {
+        GotoPage((int)target.GetNumber() + 1);
+        return;
+      }
+      var pages = new System.Collections.Generic.List<SDF.Obj>();
+      CollectPages(_doc.GetRoot().FindObj("Pages"), pages);
+      GotoPage(pages.IndexOf(target) + 1);
+    }
+
+    /// <summary>The leaves of the page tree in page order.</summary>
+    private static void CollectPages(SDF.Obj node, System.Collections.Generic.List<SDF.Obj> pages)
+    {
+      var kids = node?.FindObj("Kids");
+      if (kids == null || kids.ObjKind != SDF.Obj.Kind.Array)
+      {
+        if (node != null)
+          pages.Add(node);
+        return;
+      }
+      for (int i = 0; i < kids.Size(); i++)
+        CollectPages(kids.GetAt(i), pages);
+    }
+
     public void Update() => InvalidateVisual();
   }
 }
