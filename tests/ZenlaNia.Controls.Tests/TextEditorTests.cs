@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -125,6 +126,48 @@ namespace ZenlaNia.Controls.Tests
 				editor.Command(Keys.Enter);
 
 				Assert.Equal("apple; cherry", editor.Text);
+			}
+		}
+
+		private class DateEditor : DateTimeEditor
+		{
+			public void Type(string text)
+			{
+				OnKeyDown(new KeyEventArgs(Keys.D1));
+				SelectedText = text;
+			}
+
+			public void Validate(CancelEventArgs e)
+			{
+				OnValidating(e);
+				OnValidated(EventArgs.Empty);
+			}
+		}
+
+		[Fact]
+		public void DateEditorParsesTypedTextOnValidation()
+		{
+			using (var form = new Form())
+			{
+				var editor = new DateEditor();
+				form.Controls.Add(editor);
+				form.Show();
+				var validated = 0;
+				editor.Validated += (sender, e) => validated++;
+
+				editor.Type(new DateTime(2024, 3, 5).ToString("d"));
+				Assert.False(editor.IsValidInput);
+				editor.Validate(new CancelEventArgs());
+
+				Assert.True(editor.IsValidInput);
+				Assert.Equal(new DateTime(2024, 3, 5), editor.SelectedDateTime);
+				Assert.Equal(new DateTime(2024, 3, 5).ToString("D"), editor.Text);
+				Assert.Equal(1, validated);
+
+				editor.Type("no date");
+				editor.Validate(new CancelEventArgs());
+				Assert.False(editor.IsValidInput);
+				Assert.Null(editor.SelectedDateTime);
 			}
 		}
 
