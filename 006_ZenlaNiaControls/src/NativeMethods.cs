@@ -265,7 +265,7 @@ namespace ZenlaNia.Controls
 					if (control is RichTextBox richTextBox && wParam == IntPtr.Zero) richTextBox.ZoomFactor = 1f;
 					break;
 				case EM_SETPASSWORDCHAR:
-					if (control is TextBoxBase && control is TextBox textBox) textBox.PasswordChar = (char)wParam.ToInt32();
+					if (control is TextBox textBox) textBox.PasswordChar = (char)wParam.ToInt32();
 					break;
 			}
 			// Redraw and event masks have no managed counterpart; the previous mask reads as none.
