@@ -132,7 +132,7 @@ namespace ControlsExample
 			using (var spellEngine = new SpellEngine(new List<string> { folder }))
 			using (var form = new ExampleForm(spellEngine))
 			{
-				if (args.Contains("--screenshot"))
+				if (args.Contains("--auto-close"))
 				{
 					// Closes itself after a few seconds, so the example can run unattended.
 					var timer = new Timer { Interval = 4000 };
