@@ -692,9 +692,9 @@ namespace ZenlaNia.Controls
 				{
 					_backColorBrush.Color = BackColor;
 					var window = new Rectangle(0, 0, Width, Height);
-					var client = RectangleToScreen(ClientRectangle);
-					var origin = PointToScreen(Point.Empty);
-					var clientInWindow = new Rectangle(window.Width - ClientSize.Width - (Width - ClientSize.Width) / 2 + (client.X - origin.X), (Height - ClientSize.Height) / 2, ClientSize.Width, ClientSize.Height);
+					var windowOrigin = Parent == null ? Location : Parent.PointToScreen(Location);
+					var clientOrigin = PointToScreen(Point.Empty);
+					var clientInWindow = new Rectangle(clientOrigin.X - windowOrigin.X, clientOrigin.Y - windowOrigin.Y, ClientSize.Width, ClientSize.Height);
 					using (var region = new Region(window))
 					{
 						region.Exclude(clientInWindow);
@@ -720,7 +720,7 @@ namespace ZenlaNia.Controls
 					}
 
 					if (ShowsDropDownButton && _dropDownButtonRectangle != Rectangle.Empty)
-						ComboBoxRenderer.DrawDropDownButton(graphics, _dropDownButtonRectangle, Enabled ? _comboBoxState : ComboBoxState.Disabled);
+						PaintDropDownButton(graphics);
 				}
 			}
 			catch (Exception ex)
@@ -741,7 +741,7 @@ namespace ZenlaNia.Controls
 			try
 			{
 				using (var graphics = Graphics.FromHdc(hdc))
-					ComboBoxRenderer.DrawDropDownButton(graphics, _dropDownButtonRectangle, Enabled ? _comboBoxState : ComboBoxState.Disabled);
+					PaintDropDownButton(graphics);
 			}
 			catch (Exception ex)
 			{
@@ -751,6 +751,21 @@ namespace ZenlaNia.Controls
 			{
 				NativeMethods.RelaseWindowDCSave(Handle);
 			}
+		}
+
+		/// <summary>
+		/// The themed combo-box button, or the classic one where visual styles are off.
+		/// </summary>
+		private void PaintDropDownButton(Graphics graphics)
+		{
+			var state = Enabled ? _comboBoxState : ComboBoxState.Disabled;
+			if (ComboBoxRenderer.IsSupported)
+			{
+				ComboBoxRenderer.DrawDropDownButton(graphics, _dropDownButtonRectangle, state);
+				return;
+			}
+			graphics.FillRectangle(_backColorBrush, _dropDownButtonRectangle);
+			ControlPaint.DrawComboButton(graphics, _dropDownButtonRectangle, state == ComboBoxState.Disabled ? ButtonState.Inactive : state == ComboBoxState.Pressed ? ButtonState.Pushed : ButtonState.Normal);
 		}
 
 		/// <summary>
