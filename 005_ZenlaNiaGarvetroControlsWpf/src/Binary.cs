@@ -1,4 +1,3 @@
-using ZenlaNia.Garvetro.Shell;
 using System.Windows.Input;
 using ZenlaNia.Drawing;
 

@@ -24,8 +24,10 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 			intersection.Intersect(rect2);
 			var result = new List<Quad>();
 
-			// If they do not overlap, Intersect gives Rect.Empty, whose Left is positive infinity,
-			// so the else-if branch returns quad1 unchanged.
+			// Boxes that do not overlap leave quad1 whole.
+			if (intersection.IsEmpty)
+				return new List<Quad> { quad1 };
+
 			if (intersection.Left <= rect1.Left)
 			{
 				// quad2 covers quad1 across its whole width, so nothing is left.

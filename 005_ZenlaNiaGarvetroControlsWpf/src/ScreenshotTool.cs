@@ -158,7 +158,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 			this._selectetAdornmentContainer = FindImage(mousePostion);
 			// A found image is kept only if no existing image annotation already overlaps it, so
 			// an already marked image is not selected twice.
-			if (this._selectetAdornmentContainer is not null && !this.PdfViewControl.AdornmentCanvases.Any(x => x.PdfElementType == PdfElementType.Image && x.Overlap(_selectetAdornmentContainer)))
+			if (this._selectetAdornmentContainer is not null && !this.PdfViewControl.AdornmentCanvases.Any(x => x.PdfElementType == AdornmentCanvasStyleType.Image && x.Overlap(_selectetAdornmentContainer)))
 			{
 				this.AddControlWithBinding(_selectetAdornmentContainer);
 				this._selectetAdornmentContainer.Refresh();

@@ -59,7 +59,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
             // actually obtained.
             var locked = false;
 
-            Action action = () =>
+            System.Action action = () =>
                             {
                                 try
                                 {

@@ -1,5 +1,5 @@
 using pdftron.PDF;
-using pdftron.PDF.PDFViewWPF;
+using static pdftron.PDF.PDFViewWPF;
 using ZenlaNia.Pdf;
 using ZenlaNia.Pdf.Analysis;
 using System.Collections.Generic;

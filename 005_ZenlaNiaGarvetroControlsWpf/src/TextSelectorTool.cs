@@ -2,7 +2,6 @@ using pdftron.PDF;
 using ZenlaNia.Drawing;
 using ZenlaNia.Pdf;
 using ZenlaNia.Pdf.Analysis;
-using ZenlaNia.Pdf.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,7 +105,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 
             IEnumerable<AdornmentShape> adornments = boxes.Select(x => new AdornmentShape(PdfViewControl, x));
 
-            if (this.ToolMode == ToolMode.Union)
+            if (this.ToolMode == ToolMode.Add)
                 AdornmentContainer.UnionAdornments(adornments);
 
             else if (this.ToolMode == ToolMode.Subtract)

@@ -1,7 +1,5 @@
 using ZenlaNia.Pdf;
 using ZenlaNia.Pdf.Analysis;
-using ZenlaNia.Pdf.Tagging;
-using ZenlaNia.Pdf.Xmp;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -497,6 +495,36 @@ public class Tool : System.Windows.Controls.Canvas
         PdfViewControl.OnExceptionThrow(ex);
       }
       return null;
+    }
+
+    /// <summary>
+    /// Follows the link under the screen point: a web link opens in the browser, any other link is carried out
+    /// by the viewer. False when no link lies under the point.
+    /// </summary>
+    internal bool ExecuteHyperlink(System.Windows.Point point)
+    {
+      var hyperlink = GetHyperlinkByPoint(point);
+      if (hyperlink == null)
+      {
+        return false;
+      }
+
+      try
+      {
+        if (hyperlink is ZenlaNia.Pdf.Analysis.WebHyperlink webHyperlink)
+        {
+          System.Diagnostics.Process.Start(webHyperlink.Target);
+        }
+        else
+        {
+          Viewer.ExecuteAction(hyperlink.Action);
+        }
+      }
+      catch (Exception ex)
+      {
+        PdfViewControl.OnExceptionThrow(ex);
+      }
+      return true;
     }
 
     /// <summary>
