@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Threading;
 
 using Xunit;
@@ -82,6 +83,34 @@ namespace ZenlaNia.Tests.WordProcessing
 			Assert.Same(failure, error.InnerException);
 			Assert.Equal("Word is busy", error.Message);
 			Assert.Equal(1, documents.Calls);
+		}
+
+		// Waits for the Word stand-in to take Documents.Open with its ten arguments, SaveAs with its eleven and Quit.
+		[Fact(Skip = "The Word stand-in lacks Documents.Open(10 arguments), Document.SaveAs(11 arguments) and Application.Quit")]
+		public void ToDocAndToRtfConvertThroughWord()
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "ZenlaNiaWordConverterTests-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				var source = Path.Combine(folder, "source.rtf");
+				File.WriteAllText(source, "Quarterly report");
+				var doc = Path.Combine(folder, "target.doc");
+				var rtf = Path.Combine(folder, "back.rtf");
+
+				WordConverter.ToDoc(new FileInfo(source), doc, false, false, null);
+				WordConverter.ToRtf(doc, rtf, null);
+
+				// Word wrote both files: it reads them back with the text of the source.
+				var word = new Microsoft.Office.Interop.Word.Application();
+				Assert.Equal("Quarterly report", word.Documents.Open(doc).Content.Text.TrimEnd('\r'));
+				Assert.Equal("Quarterly report", word.Documents.Open(rtf).Content.Text.TrimEnd('\r'));
+				Assert.Equal("Quarterly report", File.ReadAllText(source));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
 		}
 
 		[Fact]
