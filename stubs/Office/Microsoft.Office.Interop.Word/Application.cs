@@ -16,12 +16,13 @@ namespace Microsoft.Office.Interop.Word
 		private readonly List<Document> _documents = new List<Document>();
 		private Document _active;
 		private int _untitled;
+		private readonly Selection _selection;
 
 		/// <param name="version">The version string Word reports, e.g. "16.0".</param>
 		public Application(string version = "16.0")
 		{
 			Version = version;
-			Selection = new Selection(this);
+			_selection = new Selection(this);
 			Template = new TemplateMacros(this);
 		}
 
@@ -34,7 +35,8 @@ namespace Microsoft.Office.Interop.Word
 		public Documents Documents => new Documents(this);
 		public Document ActiveDocument => _active ?? throw new InvalidOperationException("This command is not available because no document is open.");
 		public Window ActiveWindow => ActiveDocument.ActiveWindow;
-		public Selection Selection { get; }
+		/// <summary>As in Word, reading the selection while no document is open fails.</summary>
+		public Selection Selection => _active != null ? _selection : throw new System.Runtime.InteropServices.COMException("This command is not available because no document is open.");
 		public AddIns AddIns { get; } = new AddIns();
 		public COMAddIns COMAddIns { get; } = new COMAddIns();
 		public CommandBars CommandBars { get; } = new CommandBars("Fields", "Footnotes", "Spelling", "Text", "Hyperlink Context Menu");
@@ -55,6 +57,14 @@ namespace Microsoft.Office.Interop.Word
 		#region Methods
 		public void Activate() { Visible = true; }
 		public void ScreenRefresh() { }
+
+		/// <summary>Closes every document, saving changes when SaveChanges says so, and ends Word.</summary>
+		public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
+		{
+			foreach (var document in _documents.ToList())
+				document.Close(SaveChanges);
+			Visible = false;
+		}
 
 		/// <summary>True while the object belongs to an open document.</summary>
 		public bool IsObjectValid(object Object)
@@ -87,7 +97,7 @@ namespace Microsoft.Office.Interop.Word
 		{
 			if (_active == document) return;
 			_active = document;
-			Selection.Select(new Range(document.MainStory, 0, 0));
+			_selection.Select(new Range(document.MainStory, 0, 0));
 			DocumentChange?.Invoke();
 		}
 
@@ -139,7 +149,9 @@ namespace Microsoft.Office.Interop.Word
 			=> _application.CreateDocument(null, string.Empty);
 
 		/// <summary>Opens a file: the XML the stand-in saves, or else the file's text.</summary>
-		public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null)
+		public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
+			object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
+			object WritePasswordTemplate = null, object Format = null)
 		{
 			var path = System.IO.Path.GetFullPath(FileName.ToString());
 			var text = System.IO.File.ReadAllText(path);
@@ -159,6 +171,12 @@ namespace Microsoft.Office.Interop.Word
 			document.Saved = true;
 			return document;
 		}
+
+		/// <summary>The by-reference form of <see cref="Open(object, object, object, object, object, object, object, object, object, object)"/>.</summary>
+		public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
+			ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
+			ref object WritePasswordTemplate, ref object Format)
+			=> Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument, WritePasswordTemplate, Format);
 	}
 
 	public class AddIns : IEnumerable

@@ -121,7 +121,9 @@ namespace Microsoft.Office.Interop.Word
 			AttachedTemplate.Saved = true;
 		}
 
-		public void SaveAs(object FileName = null, object FileFormat = null, object AddToRecentFiles = null)
+		public void SaveAs(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null,
+			object AddToRecentFiles = null, object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null,
+			object SaveNativePictureFormat = null, object SaveFormsData = null, object SaveAsAOCELetter = null)
 		{
 			if (FileName != null && FileName != Type.Missing)
 				FullName = System.IO.Path.GetFullPath(FileName.ToString());
@@ -130,7 +132,7 @@ namespace Microsoft.Office.Interop.Word
 			Save();
 		}
 
-		public void SaveAs2(object FileName = null, object FileFormat = null, object AddToRecentFiles = null) => SaveAs(FileName, FileFormat, AddToRecentFiles);
+		public void SaveAs2(object FileName = null, object FileFormat = null, object AddToRecentFiles = null) => SaveAs(FileName, FileFormat, AddToRecentFiles: AddToRecentFiles);
 
 		public void Close(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
 		{

@@ -86,7 +86,7 @@ namespace ZenlaNia.Tests.WordProcessing
 		}
 
 		// Waits for the Word stand-in to take Documents.Open with its ten arguments, SaveAs with its eleven and Quit.
-		[Fact(Skip = "The Word stand-in lacks Documents.Open(10 arguments), Document.SaveAs(11 arguments) and Application.Quit")]
+		[Fact]
 		public void ToDocAndToRtfConvertThroughWord()
 		{
 			var folder = Path.Combine(Path.GetTempPath(), "ZenlaNiaWordConverterTests-" + Guid.NewGuid().ToString("N"));
