@@ -152,7 +152,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
     #region TaskPane
 
-    private void TaskPane_VisibleStateChange(Microsoft.Office.Core.CustomTaskPane CustomTaskPaneInst)
+    private void TaskPane_VisibleStateChange(CustomTaskPane CustomTaskPaneInst)
     {
       try
       {

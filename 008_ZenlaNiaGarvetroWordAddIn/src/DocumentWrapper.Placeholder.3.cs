@@ -5,7 +5,6 @@ using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Settings;
 using Microsoft.Office.Interop.Word;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
-using ZenlaNia.Garvetro.WordAddIn.Dialogs;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using WdUnits = Microsoft.Office.Interop.Word.WdUnits;
 

@@ -6,18 +6,14 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using Microsoft.Data.SqlClient;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Collections;
 using ZenlaNia.Garvetro.Settings;
 using ZenlaNia.Garvetro.ViewModels;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
-using ZenlaNia.Garvetro.WordAddIn.Dialogs;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
-using ZenlaNia.Garvetro.WordAddIn.IO;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
-using ZenlaNia.Garvetro.WordAddIn.Ribbon;
 using ZenlaNia.Collections.Generic;
 using ZenlaNia.Collections;
 using ZenlaNia.Resources;
@@ -27,32 +23,11 @@ using Clipboard = System.Windows.Forms.Clipboard;
 using Font = Microsoft.Office.Interop.Word.Font;
 using IApplication = ZenlaNia.Controls.IApplication;
 using ZenlaNia.Garvetro.WordAddIn.Forms;
-using ZenlaNia.Garvetro.WordAddIn.Interop.Options;
-using ZenlaNia.AI.Desktop.ViewModels;
-using ZenlaNia.Garvetro.WordAddIn.IO.BibliographyStyles;
 
 namespace ZenlaNia.Garvetro.WordAddIn
 {
 	public partial class DocumentWrapper
 	{
-		#region Fields
-
-		private BackupWorker _backupWorker;
-		private Project _oldProject;
-		private KnownProject _oldProjectInfo;
-		private CitationStyle _citationStyle;
-		private Document _document;
-		private string _documentFullName;
-		private GarvetroDocumentProperties _documentProperties;
-		private NativeWindow _documentWindow;
-		internal WordPublication _publication;
-		private PublicationInformation _information;
-		internal Project _project;
-		internal CustomTaskPane _taskPane;
-		private string _backupFolderPath;
-
-		#endregion
-
 		#region Construstors
 
 		public DocumentWrapper(Document document)

@@ -1,4 +1,3 @@
-using Aspose.Words;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
 using System;

@@ -1,4 +1,3 @@
-using ZenlaNia.Garvetro.WordAddIn.Styles;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -1,5 +1,4 @@
 using ZenlaNia.ApplicationInsights;
-using ZenlaNia.Garvetro.WordAddIn.Commands.Presentation;
 using ZenlaNia.Controls;
 using ZenlaNia.Drawing;
 using System;

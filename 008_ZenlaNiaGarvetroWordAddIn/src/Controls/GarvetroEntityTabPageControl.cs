@@ -8,9 +8,6 @@ using ZenlaNia.Garvetro.Shared.Serialization;
 using ZenlaNia.Garvetro.Shell;
 using ZenlaNia.Garvetro.WordAddIn;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
-using ZenlaNia.Garvetro.WordAddIn.Providers;
-using ZenlaNia.Garvetro.WordAddIn.UI;
-using ZenlaNia.Garvetro.WordAddIn.UI.Dialogs;
 using ZenlaNia.Controls;
 using ZenlaNia.WordProcessing;
 using System;
@@ -23,7 +20,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Reflection;
 using System.Windows.Forms;
-using ZenlaNia.AI.DesktopOfficeConnector;
 using ZenlaNia.Garvetro.Shared.Latex;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls

@@ -4,7 +4,6 @@ using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Shared.Specialized;
 using ZenlaNia.Controls;
-using ZenlaNia.Desktop;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Label = ZenlaNia.Controls.Label;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {

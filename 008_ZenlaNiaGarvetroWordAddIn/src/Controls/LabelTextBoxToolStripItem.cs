@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Label = ZenlaNia.Controls.Label;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {

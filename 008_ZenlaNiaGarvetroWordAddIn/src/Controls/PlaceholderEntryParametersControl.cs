@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using RadioButton = ZenlaNia.Controls.RadioButton;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {

@@ -1,6 +1,5 @@
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
-using ZenlaNia.Garvetro.WordAddIn.Helpers;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
 using ZenlaNia.Controls;
 using System;
@@ -8,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using RadioButton = ZenlaNia.Controls.RadioButton;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Forms
 {

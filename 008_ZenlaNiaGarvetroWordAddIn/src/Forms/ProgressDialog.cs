@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ProgressBar = System.Windows.Forms.ProgressBar;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Forms
 {

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using Microsoft.Office.Interop.Word;
+using Font = System.Drawing.Font;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Xml;
