@@ -11,8 +11,8 @@ public class DateTimeEditorDropDownForm : DropDownForm
 	#region Variables
 
 	private bool _eventsSuspended;
-	private Button todayButton;
-	private Button noDateButton;
+	private System.Windows.Forms.Button todayButton;
+	private System.Windows.Forms.Button noDateButton;
 	private Panel buttonsPanel;
 	private Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti monthView;
 	private Infragistics.Win.UltraWinSchedule.UltraCalendarLook calendarLook;
