@@ -106,5 +106,37 @@ namespace ZenlaNia.Tests
 			b.Touch();
 			Assert.Empty(events);
 		}
+		[Fact]
+		public void SuspendedChangesAreHeldBackAndReplayedIntoAnotherCollection()
+		{
+			var a = new Item("a");
+			var b = new Item("b");
+			var source = new NotificationCollection<Item>();
+			var copy = new NotificationCollection<Item>();
+			var copyEvents = new List<CollectionChangedEventArgs<Item>>();
+			copy.CollectionChanged += (sender, e) => copyEvents.Add(e);
+			source.CollectionChanged += (sender, e) => copy.ReproduceCollectionChange(e, ReproduceCollectionChangeOption.DoNotCreateChangeRecords);
+
+			source.SuspendNotification();
+			source.Add(a);
+			source.Add(b);
+			Assert.Empty(copy);
+
+			source.ResumeNotification();
+			Assert.Equal(new[] { a, b }, copy);
+			Assert.Empty(copyEvents);
+
+			source.SuspendNotification();
+			source.Remove(a);
+			source.ResumeNotification(raisePendingEvents: false);
+			Assert.False(source.IsNotificationSuspended);
+			Assert.Equal(new[] { a, b }, copy);
+
+			var removed = new CollectionChangedEventArgs<Item>(CollectionChangeType.Remove, new CollectionChangeRecord<Item>(a, 0, 0));
+			Assert.True(copy.ReproduceCollectionChange(removed));
+			Assert.False(copy.ReproduceCollectionChange(removed));
+			Assert.Equal(new[] { b }, copy);
+			Assert.Single(copyEvents);
+		}
 	}
 }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 
 namespace ZenlaNia
 {
@@ -23,7 +24,41 @@ namespace ZenlaNia
 			IsWindows
 			&& Directory.Exists(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles), "Parallels", "Parallels Tools")));
 
+		static readonly Lazy<Version> _informationalVersion = new Lazy<Version>(() =>
+		{
+			var assembly = typeof(Environment).Assembly;
+			var attribute = (AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyInformationalVersionAttribute));
+			var text = attribute?.InformationalVersion ?? string.Empty;
+			var end = text.IndexOfAny(new[] { '-', '+', ' ' });
+			return Version.TryParse(end < 0 ? text : text.Substring(0, end), out var version) ? version : assembly.GetName().Version;
+		});
+
+		static readonly Lazy<BuildType> _build = new Lazy<BuildType>(() =>
+		{
+			var attribute = (AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(typeof(Environment).Assembly, typeof(AssemblyInformationalVersionAttribute));
+			var text = attribute?.InformationalVersion ?? string.Empty;
+			if (text.IndexOf("alpha", StringComparison.OrdinalIgnoreCase) >= 0)
+				return BuildType.Alpha;
+			if (text.IndexOf("beta", StringComparison.OrdinalIgnoreCase) >= 0)
+				return BuildType.Beta;
+			return BuildType.Release;
+		});
+
+		static readonly Lazy<int> _twipsPerPixelX = new Lazy<int>(() =>
+		{
+			try
+			{
+				using (var graphics = Graphics.FromHwnd(IntPtr.Zero))
+					return (int)Math.Round(1440f / graphics.DpiX);
+			}
+			catch (Exception)
+			{
+				return 15;
+			}
+		});
+
 		static Font _defaultFont;
+		static Font _defaultFontBold;
 		static Font _defaultFontItalic;
 		static Font _defaultFontForRtf;
 		static Font _defaultTitleFont;
@@ -48,6 +83,8 @@ namespace ZenlaNia
 		/// </summary>
 		public static Font DefaultFont => _defaultFont ??= SystemFonts.MessageBoxFont ?? SystemFonts.DefaultFont;
 
+		public static Font DefaultFontBold => _defaultFontBold ??= new Font(DefaultFont, FontStyle.Bold);
+
 		public static Font DefaultFontItalic => _defaultFontItalic ??= new Font(DefaultFont, FontStyle.Italic);
 
 		/// <summary>
@@ -64,6 +101,27 @@ namespace ZenlaNia
 		/// The font of subtitles: the default font, bold and slightly larger.
 		/// </summary>
 		public static Font DefaultSubtitleFont => _defaultSubtitleFont ??= new Font(DefaultFont.FontFamily, DefaultFont.SizeInPoints * 1.2f, FontStyle.Bold, GraphicsUnit.Point);
+
+		/// <summary>
+		/// The program's version, from the informational version of its assemblies (without a
+		/// pre-release label).
+		/// </summary>
+		public static Version InformationalVersion => _informationalVersion.Value;
+
+		/// <summary>
+		/// The kind of build: a pre-release label "alpha" or "beta" in the informational version, else a release.
+		/// </summary>
+		public static BuildType Build => _build.Value;
+
+		/// <summary>
+		/// True when traces of every step are to be written.
+		/// </summary>
+		public static bool VerboseLogging { get; set; }
+
+		/// <summary>
+		/// Twips (1/1440 inch) per screen pixel horizontally: 15 at 96 DPI, 12 at 120 DPI.
+		/// </summary>
+		public static int TwipsPerPixelX => _twipsPerPixelX.Value;
 
 		static bool IsWindows => System.Environment.OSVersion.Platform == PlatformID.Win32NT;
 

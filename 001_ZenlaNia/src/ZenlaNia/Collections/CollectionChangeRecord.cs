@@ -8,16 +8,24 @@ namespace ZenlaNia.Collections
 	/// Moved: the item was removed at <see cref="OldIndex"/> and then inserted at <see cref="NewIndex"/>;
 	/// Changed: both indexes are the item's index.
 	/// </summary>
-	public class CollectionChangeRecord<T>
+	public class CollectionChangeRecord<T> : ICollectionChangeRecord
 	{
-		public CollectionChangeRecord(T item, int oldIndex, int newIndex)
+		public CollectionChangeRecord(T item, int oldIndex, int newIndex, IPropertyChangedEventArgs trigger = null)
 		{
+			Trigger = trigger;
 			Item = item;
 			OldIndex = oldIndex;
 			NewIndex = newIndex;
 		}
 
 		public T Item { get; }
+
+		object ICollectionChangeRecord.Item => Item;
+
+		/// <summary>
+		/// For a change in place, the item's property change that caused it (null when not known).
+		/// </summary>
+		public IPropertyChangedEventArgs Trigger { get; }
 
 		public int OldIndex { get; }
 

@@ -16,6 +16,12 @@ namespace ZenlaNia.Collections
 		/// <summary>The whole content changed; there are no records.</summary>
 		Reset,
 		/// <summary>The source the collection was loaded from changed; like <see cref="Reset"/>.</summary>
-		UriChanged
+		UriChanged,
+		/// <summary>Items were replaced by others.</summary>
+		Replace,
+		Add = Added,
+		Change = Changed,
+		Remove = Deleted,
+		Move = Moved
 	}
 }

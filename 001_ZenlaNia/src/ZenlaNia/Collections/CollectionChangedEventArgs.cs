@@ -7,7 +7,7 @@ namespace ZenlaNia.Collections
 	/// Reports a change of a <see cref="NotificationCollection{T}"/>: its kind and, except for a reset, one
 	/// record per item concerned.
 	/// </summary>
-	public class CollectionChangedEventArgs<T> : EventArgs
+	public class CollectionChangedEventArgs<T> : EventArgs, ICollectionChangedEventArgs
 	{
 		static readonly CollectionChangeRecord<T>[] _noRecords = new CollectionChangeRecord<T>[0];
 
@@ -20,6 +20,8 @@ namespace ZenlaNia.Collections
 		public CollectionChangeType ChangeType { get; }
 
 		public IReadOnlyList<CollectionChangeRecord<T>> Records { get; }
+
+		IReadOnlyList<ICollectionChangeRecord> ICollectionChangedEventArgs.Records => Records;
 
 		public bool HasRecords => Records.Count > 0;
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
@@ -7,13 +8,27 @@ namespace ZenlaNia.Collections
 	/// <summary>
 	/// A collection that reports each change through <see cref="CollectionChanged"/>: inserted, removed,
 	/// replaced (removed, then added) and moved items, clearing (reset), and the changes of items that
-	/// report their property changes (<see cref="INotifyPropertyChanged"/>).
+	/// report their property changes (<see cref="INotifyPropertyChanged"/>). While notification is
+	/// suspended, the changes are held back and can be raised in order when it resumes.
 	/// </summary>
 	public class NotificationCollection<T> : Collection<T>
 	{
+		#region Fields
+
+		readonly List<CollectionChangedEventArgs<T>> _pendingEvents = new List<CollectionChangedEventArgs<T>>();
+		bool _doNotCreateChangeRecords;
+
+		#endregion
+
 		#region Events
 
 		public event CollectionChangedEventHandler<T> CollectionChanged;
+
+		#endregion
+
+		#region Properties
+
+		public bool IsNotificationSuspended { get; private set; }
 
 		#endregion
 
@@ -70,7 +85,98 @@ namespace ZenlaNia.Collections
 			OnCollectionChanged(new CollectionChangedEventArgs<T>(CollectionChangeType.Reset));
 		}
 
-		protected virtual void OnCollectionChanged(CollectionChangedEventArgs<T> e) => CollectionChanged?.Invoke(this, e);
+		/// <summary>
+		/// Holds back the change events until <see cref="ResumeNotification"/>.
+		/// </summary>
+		public void SuspendNotification() => IsNotificationSuspended = true;
+
+		/// <summary>
+		/// Raises change events again; the events held back meanwhile are raised in order, or dropped.
+		/// </summary>
+		public void ResumeNotification(bool raisePendingEvents = true)
+		{
+			IsNotificationSuspended = false;
+			var pending = _pendingEvents.ToArray();
+			_pendingEvents.Clear();
+			if (!raisePendingEvents)
+				return;
+
+			foreach (var e in pending)
+				OnCollectionChanged(e);
+		}
+
+		/// <summary>
+		/// Applies a change that another collection reported to this one: added items are added
+		/// (unless already here), deleted items removed, moved items moved, changed items replaced by
+		/// the reported ones (an item equal to one here, e.g. by id, takes its place). Returns whether
+		/// this collection changed.
+		/// </summary>
+		public bool ReproduceCollectionChange(CollectionChangedEventArgs<T> e, ReproduceCollectionChangeOption option = ReproduceCollectionChangeOption.None)
+		{
+			if (e == null)
+				return false;
+
+			var changed = false;
+			_doNotCreateChangeRecords = option == ReproduceCollectionChangeOption.DoNotCreateChangeRecords;
+			try
+			{
+				foreach (var record in e.Records)
+				{
+					var index = IndexOf(record.Item);
+					switch (e.ChangeType)
+					{
+						case CollectionChangeType.Added:
+							if (index >= 0)
+								break;
+							Insert(record.NewIndex >= 0 && record.NewIndex <= Count ? record.NewIndex : Count, record.Item);
+							changed = true;
+							break;
+
+						case CollectionChangeType.Deleted:
+							if (index < 0)
+								break;
+							RemoveAt(index);
+							changed = true;
+							break;
+
+						case CollectionChangeType.Moved:
+							if (index < 0 || record.NewIndex < 0 || record.NewIndex >= Count || index == record.NewIndex)
+								break;
+							Move(index, record.NewIndex);
+							changed = true;
+							break;
+
+						case CollectionChangeType.Changed:
+						case CollectionChangeType.Replace:
+							if (index < 0)
+								break;
+							if (!ReferenceEquals(Items[index], record.Item))
+								this[index] = record.Item;
+							changed = true;
+							break;
+					}
+				}
+			}
+			finally
+			{
+				_doNotCreateChangeRecords = false;
+			}
+			return changed;
+		}
+
+		protected virtual void OnCollectionChanged(CollectionChangedEventArgs<T> e)
+		{
+			if (_doNotCreateChangeRecords)
+				return;
+
+			if (IsNotificationSuspended)
+			{
+				_pendingEvents.Add(e);
+				return;
+			}
+
+			CollectionChanged?.Invoke(this, e);
+		}
 
 		void Attach(T item)
 		{

@@ -31,6 +31,8 @@ namespace ZenlaNia.Drawing
 
 		public static Color FontBlack { get; } = Color.FromArgb(30, 30, 30);
 		public static Color FontGray { get; } = Color.FromArgb(128, 128, 128);
+		public static Color Gray { get; } = Color.FromArgb(160, 160, 160);
+		public static Color TitleRed { get; } = Color.FromArgb(170, 30, 30);
 		public static Color TitleBlue { get; } = Color.FromArgb(40, 80, 140);
 		public static Color LinkBlue { get; } = Color.FromArgb(0, 102, 204);
 
