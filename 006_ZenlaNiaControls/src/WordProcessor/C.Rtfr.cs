@@ -9,7 +9,6 @@ namespace ZenlaNia.Controls.WordProcessor
     using System.IO;
     using System.Windows.Forms;
     using static tc;
-    using ZenlaNia.Controls.Exchange.Rtf;
 
     internal partial class CRtfr : COp
     {

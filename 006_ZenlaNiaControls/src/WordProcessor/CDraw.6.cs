@@ -11,7 +11,7 @@ namespace ZenlaNia.Controls.WordProcessor
   /// Status bar drawing for the word-processing control: the full bar is laid out by DisplayStatus,
   /// and DisplayStatusInfo later rewrites only the numeric fields at the positions it recorded.
   /// </summary>
-  internal class CDraw : COp
+  internal partial class CDraw : COp
   {
     internal bool DisplayStatus()
     {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using ZenlaNia.Controls.Interfaces;
 using COp = ZenlaNia.Controls.WordProcessor.COp;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;

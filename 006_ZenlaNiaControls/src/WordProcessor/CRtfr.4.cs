@@ -1,11 +1,7 @@
 using ZenlaNia.Controls.Properties;
 using System;
 using System.Windows.Forms;
-using static ZenlaNia.Controls.WordProcessor.ClsRtfCtrl;
 using static ZenlaNia.Controls.WordProcessor.tc;
-using static ZenlaNia.Controls.WordProcessor.ClsRtfr;
-using static ZenlaNia.Controls.WordProcessor.ClsWpr;
-using static ZenlaNia.Controls.WordProcessor.ClsTable;
 
 namespace ZenlaNia.Controls.WordProcessor
 {

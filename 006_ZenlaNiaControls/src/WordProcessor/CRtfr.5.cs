@@ -7,23 +7,6 @@ namespace ZenlaNia.Controls.WordProcessor
     using U16 = UInt16;
     using U8 = Byte;
     using U1 = Byte;
-    using rctl_t = tc.ERtfControl;
-    using par_mask_t = tc.ParFlags;
-    using style_type = tc.StyleType;
-    using style_kind = tc.StyleKind;
-    using char_props_t = tc.CharProps;
-    using rtf_inf_kind = tc.ERtfInfoKind;
-    using rtf_inf_flag = tc.ERtfInfoFlags;
-
-    using NativeMethods = Win32.NativeMethods;
-    using gen_mask_t = tc.GenMask;
-    using par_flag_t = tc.ParFlags;
-    using char_mask_t = tc.CharMask;
-    using ppf_mask_t = tc.PpfMask;
-    using encr_t = tc.EncrUsed;
-    using char_flag_t = tc.CharFlag;
-    using table_t = tc.TableProp;
-    using row_mask_t = tc.RowMask;
 
     partial class CRtfr
     {

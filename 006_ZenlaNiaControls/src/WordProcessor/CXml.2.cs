@@ -1,5 +1,4 @@
 using ZenlaNia.Drawing;
-using ZenlaNia.IO;
 using System.IO.Compression;
 using System.Net.Sockets;
 

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using tc = ZenlaNia.Controls.WordProcessor;
 
 namespace ZenlaNia.Controls.WordProcessor
 {

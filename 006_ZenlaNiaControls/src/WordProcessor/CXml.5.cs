@@ -3,14 +3,7 @@ namespace ZenlaNia.Controls.WordProcessor {
 	using System.Drawing;
 	using System.IO;
 
-	internal class CXml : COp {
-
-		internal string AttrArgs;
-		internal string[] AttrString;
-		internal string[] AttrValue;
-		internal char AttrAssignChar;
-		internal char AttrDelim;
-		internal int AttrCount;
+	internal partial class CXml : COp {
 
 		/// <summary>
 		/// Unknown highlight names give CLR_WHITE. Only "white" gives CLR_WHITE_FORCE.

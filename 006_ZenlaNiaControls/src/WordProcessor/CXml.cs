@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-    internal class CXml : COp
+    internal partial class CXml : COp
     {
         internal const int MaxArgStrings = 30;
         internal bool TxmlSearched = false;

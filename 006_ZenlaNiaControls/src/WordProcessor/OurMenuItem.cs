@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using ZenlaNia.Controls.Dialogs;
 using ZenlaNia.Collections;
 
 namespace ZenlaNia.Controls.WordProcessor

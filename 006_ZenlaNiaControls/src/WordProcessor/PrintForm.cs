@@ -470,10 +470,10 @@ namespace ZenlaNia.Controls.WordProcessor
                             // so the font size is left unchanged. The value is rounded to one
                             // decimal and converted back to twips. For example, 10.55 pt becomes
                             // 10.6 pt, which is 212 twips.
-                            float val = Convert.ToSingle((toolbarsManager.Tools["FormatFontSize"] as ComboBoxTool).Value);
-                            val = Convert.ToSingle(Math.Round(val, 1));
+                            float val = System.Convert.ToSingle((toolbarsManager.Tools["FormatFontSize"] as ComboBoxTool).Value);
+                            val = System.Convert.ToSingle(Math.Round(val, 1));
 
-                            rtfEditor.Selection.FontSize = Convert.ToInt32(MeasurementUnit.Points.ConvertValue(val, MeasurementUnitType.Twips));
+                            rtfEditor.Selection.FontSize = System.Convert.ToInt32(MeasurementUnit.Points.ConvertValue(val, MeasurementUnitType.Twips));
                         }
                         catch(Exception e)
                         {
@@ -1341,7 +1341,7 @@ namespace ZenlaNia.Controls.WordProcessor
             this.textExportForm_Fill_Panel = new System.Windows.Forms.Panel();
             this.rtfEditor = new ZenlaNia.Controls.WordProcessor.WordProcessorControl();
             this.redrawPanel = new System.Windows.Forms.Panel();
-            this.toolbarsManager = new ZenlaNia.Controls.WordProcessor.ToolbarsManager(this.components);
+            this.toolbarsManager = new ZenlaNia.Controls.ToolbarsManager(this.components);
             this._PrintForm_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this._PrintForm_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this._PrintForm_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -1405,7 +1405,7 @@ namespace ZenlaNia.Controls.WordProcessor
             // 
             this.toolbarsManager.DesignerFlags = 1;
             this.toolbarsManager.DockWithinContainer = this;
-            this.toolbarsManager.DockWithinContainerBaseType = typeof(ZenlaNia.Controls.WordProcessor.FormBase);
+            this.toolbarsManager.DockWithinContainerBaseType = typeof(ZenlaNia.Controls.FormBase);
             this.toolbarsManager.OptionSets.Add(optionSet_1);
             this.toolbarsManager.OptionSets.Add(optionSet_2);
             this.toolbarsManager.ShowFontNamesInFont = false;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-	internal class CDraw : COp
+	internal partial class CDraw : COp
 	{
 	public	CDraw (WordProcessorControl Tern)
 	  : base (Tern)

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
-using ZenlaNia.Utilities;
 #endregion
 
 namespace ZenlaNia.Controls.WordProcessor

@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using tc;
 
 namespace ZenlaNia.Controls.WordProcessor
 {

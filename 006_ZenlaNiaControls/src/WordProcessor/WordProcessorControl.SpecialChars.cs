@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using ZenlaNia.Resources;
-using tc = ZenlaNia.Controls.WordProcessor.ClsTernT19;
 
 namespace ZenlaNia.Controls.WordProcessor
 {

@@ -383,7 +383,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
     public void Select( int selectionStart, int selectionLength )
     {
-      Editor.Select();
+      Editor.Select( selectionStart, selectionLength );
     }
 
     public void SelectAll()
