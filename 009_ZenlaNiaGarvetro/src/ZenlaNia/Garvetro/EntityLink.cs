@@ -10,6 +10,18 @@ namespace ZenlaNia.Garvetro
 
 		public string Indication { get; set; }
 
+		public EntityLinkRelationType RelationType { get; set; }
+
+		/// <summary>
+		/// Where in the source the link starts, e.g. a page range.
+		/// </summary>
+		public string SourceData { get; set; }
+
+		/// <summary>
+		/// Where in the target the link ends, e.g. a page range.
+		/// </summary>
+		public string TargetData { get; set; }
+
 		public IGarvetroEntity Source { get; set; }
 
 		public IGarvetroEntity Target { get; set; }

@@ -10,6 +10,11 @@ namespace ZenlaNia.Garvetro
 		File,
 		Subheading,
 		Picture,
-		Quotation
+		Quotation,
+		CoreStatement,
+		Footnote,
+		Group,
+		FileFile = File,
+		Image = Picture
 	}
 }

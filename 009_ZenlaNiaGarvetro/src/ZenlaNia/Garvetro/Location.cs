@@ -3,7 +3,7 @@ namespace ZenlaNia.Garvetro
 	/// <summary>
 	/// A place where a document of the project is found (e.g. a PDF file).
 	/// </summary>
-	public class Location
+	public class Location : GarvetroEntity
 	{
 		#region Constructors
 

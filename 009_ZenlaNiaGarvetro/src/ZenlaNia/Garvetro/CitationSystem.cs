@@ -1,0 +1,14 @@
+namespace ZenlaNia.Garvetro
+{
+	/// <summary>
+	/// How a citation style cites in the text.
+	/// </summary>
+	public enum CitationSystem
+	{
+		None,
+		AuthorYear,
+		ReferenceNumbers,
+		FootnoteCitation,
+		Other
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZenlaNia.Garvetro.Citations
+{
+	public class CitationStylePreview
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZenlaNia.Garvetro.Citations
+{
+	public enum WordSectionBibliographyType
+	{
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+using ZenlaNia.Collections;
+
+namespace ZenlaNia.Garvetro
+{
+	/// <summary>
+	/// A project's collection of entities, found by their id or by one of their static ids (the
+	/// ids they had in the project they were copied from). With AutoSort, added entities are
+	/// kept in the order of their names.
+	/// </summary>
+	public class GarvetroEntityCollection<T> : NotificationCollection<T> where T : IGarvetroEntity
+	{
+		#region Properties
+
+		public bool AutoSort { get; set; }
+
+		#endregion Properties
+
+		#region Methods
+
+		public T FindId(Guid id) => this.FirstOrDefault(item => item.Id == id);
+
+		public T FindIdOrStaticId(Guid id)
+		{
+			var item = FindId(id);
+			if (item != null)
+				return item;
+			return this.FirstOrDefault(entity => entity is GarvetroEntity garvetroEntity && garvetroEntity.StaticIds.Contains(id));
+		}
+
+		protected override void InsertItem(int index, T item)
+		{
+			if (AutoSort)
+			{
+				index = 0;
+				while (index < Count && string.Compare(this[index]?.ToString(), item?.ToString(), StringComparison.CurrentCultureIgnoreCase) <= 0)
+					index++;
+			}
+			base.InsertItem(index, item);
+		}
+
+		#endregion Methods
+	}
+}

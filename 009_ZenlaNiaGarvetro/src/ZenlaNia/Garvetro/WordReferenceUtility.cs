@@ -1,0 +1,6 @@
+namespace ZenlaNia.Garvetro
+{
+	public class WordReferenceUtility
+	{
+	}
+}
