@@ -1,6 +1,54 @@
+using System;
+
 namespace ZenlaNia.Garvetro.Citations
 {
+	/// <summary>
+	/// A citation style: how citations in the text and in footnotes and the bibliography are
+	/// written, and the names of its three citation format options.
+	/// </summary>
 	public class CitationStyle
 	{
+		#region Constructors
+
+		public CitationStyle(Guid id, string name)
+		{
+			Id = id;
+			Name = name;
+		}
+
+		#endregion Constructors
+
+		#region Properties
+
+		public RuleSet BibliographyRuleSet { get; } = new RuleSet();
+
+		public string CitationFormatOption1Name { get; set; }
+
+		public string CitationFormatOption2Name { get; set; }
+
+		public string CitationFormatOption3Name { get; set; }
+
+		public CitationSystem CitationSystem { get; set; } = CitationSystem.AuthorYear;
+
+		public RuleSet FootnoteRuleSet { get; } = new RuleSet();
+
+		public Guid Id { get; }
+
+		public RuleSet InTextCitationRuleSet { get; } = new RuleSet();
+
+		/// <summary>
+		/// True where a citation is set off from the text before it by a space.
+		/// </summary>
+		public bool IsSpaceBeforeCitationRequired => CitationSystem == CitationSystem.AuthorYear || CitationSystem == CitationSystem.ReferenceNumbers;
+
+		public string Name { get; }
+
+		#endregion Properties
+
+		#region Methods
+
+		public override string ToString() => Name;
+
+		#endregion Methods
 	}
 }

@@ -1,6 +1,9 @@
 namespace ZenlaNia.Garvetro.Citations
 {
-	public class WordPlaceholder
+	/// <summary>
+	/// A placeholder that stands in a document.
+	/// </summary>
+	public class WordPlaceholder : Placeholder
 	{
 	}
 }
