@@ -38,9 +38,9 @@ namespace ZenlaNia.Controls
 
 		public static bool NeedsScaling => AutoScaleSize.Width != 1f || AutoScaleSize.Height != 1f;
 
-		public static int ScaleX(this int value) => (int)Math.Round(value * AutoScaleSize.Width);
+		public static int ScaleX(int value) => (int)Math.Round(value * AutoScaleSize.Width);
 
-		public static int ScaleY(this int value) => (int)Math.Round(value * AutoScaleSize.Height);
+		public static int ScaleY(int value) => (int)Math.Round(value * AutoScaleSize.Height);
 
 		/// <summary>
 		/// Scales by the smaller of both factors, so a square stays square.

@@ -732,7 +732,7 @@ namespace ZenlaNia.Controls
 			switch (m.Msg)
 			{
 				case NativeMethods.WM_ENABLE:
-					if (!base.Enabled)
+					if (!base.Enabled && !ShowDisabledStateAsGreyText)
 					{
 						m.Result = IntPtr.Zero;
 						return;

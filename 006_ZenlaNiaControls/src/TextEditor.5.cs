@@ -146,6 +146,13 @@ namespace ZenlaNia.Controls
 		}
 
 		/// <summary>
+		/// When true, a disabled editor lets the native control show its disabled (grey) state;
+		/// otherwise the enable message is swallowed while disabled and the text keeps its look.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool ShowDisabledStateAsGreyText { get; set; }
+
+		/// <summary>
 		/// Marks copied and cut text with the "TaggedText" clipboard format, and pastes such text
 		/// with its formatting even where paste is limited to plain text.
 		/// </summary>
