@@ -961,14 +961,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (attributes.UnderlineColor.HasValue)
 				UnderlineColor = attributes.UnderlineColor;
 
-			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "okButton_Click");
+			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "SetCommonCharacterAttributes");
 			_wp.Refresh();
 			_wp.FireUpdateToolbar(_wp);
 		}
 
 		public void SetCommonParagraphAttributes(CommonParagraphAttributes attributes)
 		{
-			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetCommonCharacterAttributes");
+			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetCommonParagraphAttributes");
 
 			if(attributes.Alignment != Alignment.Indeterminate)
 				Alignment = attributes.Alignment;
@@ -992,14 +992,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			Spacing = attributes.Spacing;
 
 
-			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "okButton_Click");
+			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "SetCommonParagraphAttributes");
 			_wp.Refresh();
 			_wp.FireUpdateToolbar(_wp);
 		}
 
 		public void SetCommonSectionAttributes(CommonSectionAttributes attributes)
 		{
-			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetCommonCharacterAttributes");
+			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetCommonSectionAttributes");
 
 			// -1 leaves a margin unchanged; the first argument is passed as -1 too. The return
 			// value is not checked.
@@ -1009,7 +1009,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				!attributes.BottomMargin.HasValue ? -1 : attributes.BottomMargin.Value,
 				!attributes.HeaderMargin.HasValue ? -1 : attributes.HeaderMargin.Value,
 				!attributes.FooterMargin.HasValue ? -1 : attributes.FooterMargin.Value, false);
-			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "okButton_Click");
+			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "SetCommonSectionAttributes");
 			_wp.Refresh();
 			_wp.FireUpdateToolbar(_wp);
 		}
@@ -1059,7 +1059,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		public void SetTabStops(TabStopCollection tabStops)
 		{
-			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetCommonCharacterAttributes");
+			if (!_wp.TerEnableRefresh(false)) throw new WordProcessorException("TerEnableRefresh", "SetTabStops");
 
 			// All tab stops are cleared first, so the passed collection fully replaces the
 			// existing stops; an empty collection removes them all.
@@ -1072,7 +1072,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 			}
 			
-			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "okButton_Click");
+			if (!_wp.TerEnableRefresh(true)) throw new WordProcessorException("TerEnableRefresh", "SetTabStops");
 			_wp.FireUpdateToolbar(_wp);
 		}
 
