@@ -150,7 +150,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Reads the paragraph of the line in the form the selection's setters write it: a
 		/// hanging indent comes back as a positive first line with the left indent of the
 		/// following lines taken off, a negative line spacing as a precise one, a positive one as
-		/// a minimum, and otherwise the percentage over single spacing.
+		/// a minimum, and otherwise the percentage over single spacing (0, 50 and 100 are one, one
+		/// and a half and double lines).
 		/// </summary>
 		private void Initialize(WordProcessorControl wp, int line)
 		{
@@ -185,11 +186,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			else if(spaceBetween > 0)
 				_spacing = new Spacing(spaceBefore, spaceAfter, spaceBetween, LineSpacingType.Minimum);
 			else if(lineSpacing == 0)
-				_spacing = new Spacing(spaceBefore, spaceAfter, null, LineSpacingType.One);
+				_spacing = new Spacing(spaceBefore, spaceAfter, lineSpacing, LineSpacingType.One);
 			else if(lineSpacing == 50)
-				_spacing = new Spacing(spaceBefore, spaceAfter, null, LineSpacingType.OneAndHalf);
+				_spacing = new Spacing(spaceBefore, spaceAfter, lineSpacing, LineSpacingType.OneAndHalf);
 			else if(lineSpacing == 100)
-				_spacing = new Spacing(spaceBefore, spaceAfter, null, LineSpacingType.Double);
+				_spacing = new Spacing(spaceBefore, spaceAfter, lineSpacing, LineSpacingType.Double);
 			else
 				_spacing = new Spacing(spaceBefore, spaceAfter, lineSpacing, LineSpacingType.Multiple);
 		}
