@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Drawing;
@@ -8,6 +9,26 @@ namespace ZenlaNia.Controls.Tests
 {
 	public class SmallControlsAndUtilityTests
 	{
+		[Fact]
+		public void ComboBoxItemsSortByTextAndCarryTheirValue()
+		{
+			// As the add-in fills a list: the entries sorted by their text, "none" put first afterwards.
+			var items = new ComboBoxHelperCollection();
+			items.Add(DayOfWeek.Wednesday, "Wednesday");
+			items.Add(DayOfWeek.Monday, "Monday");
+			items.Add(DayOfWeek.Tuesday, "Tuesday");
+			items.Sort();
+			items.Insert(0, new ComboBoxHelper(DayOfWeek.Sunday, "(none)"));
+
+			using (var comboBox = new ComboBox())
+			{
+				comboBox.Items.AddRange(items.ToArray());
+				comboBox.SelectedIndex = 2;
+				Assert.Equal(new[] { "(none)", "Monday", "Tuesday", "Wednesday" }, new[] { 0, 1, 2, 3 }.Select(i => comboBox.GetItemText(comboBox.Items[i])));
+				Assert.Equal(DayOfWeek.Tuesday, (DayOfWeek)((ComboBoxHelper)comboBox.SelectedItem).Value);
+			}
+		}
+
 		[Fact]
 		public void ThemedControlsFollowTheirStyleAndValue()
 		{
