@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using ZenlaNia.ApplicationInsights;
-using ZenlaNia.Garvetro.Metadata;
 using ZenlaNia.Garvetro.Settings;
 
 namespace ZenlaNia.Garvetro.WordAddIn

@@ -339,12 +339,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
                return;
             }
 
-            // When Context is null, ChangeProject is called with null and then called again below
-            // with the cast result. Both calls run.
             if (o.Context is null)
                UIController.ChangeProject(name, index, null);
-
-            UIController.ChangeProject(name, index, (Window)o.Context);
+            else
+               UIController.ChangeProject(name, index, (Window)o.Context);
          }
          catch (Exception e)
          {

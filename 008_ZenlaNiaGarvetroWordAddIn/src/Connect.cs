@@ -10,7 +10,6 @@ using Microsoft.Office.Interop.Word;
 using stdole;
 using ZenlaNia;
 using ZenlaNia.ApplicationInsights;
-using ZenlaNia.Garvetro.AddIn.Shared;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
@@ -144,6 +143,18 @@ namespace ZenlaNia.Garvetro.WordAddIn
          // when creating a new document, the activation event occurs too late and exceptions are thown by Word
          // when creating a new document this event is fired exactly once...
          Initialize();
+      }
+
+      /// <summary>
+      /// Word hands over itself and the add-in's entry; the add-in starts only with
+      /// <see cref="OnStartupComplete"/> or the first document change.
+      /// </summary>
+      public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+      {
+         WordEngine.Application = (Microsoft.Office.Interop.Word.Application)application;
+         WordEngine.Connect = this;
+         _addInInstance = addInInst;
+         WordEngine.Application.DocumentChange += Application_DocumentChange;
       }
 
       public void OnDisconnection(ext_DisconnectMode disconnectMode, ref Array custom)
@@ -570,6 +581,28 @@ namespace ZenlaNia.Garvetro.WordAddIn
       #endregion
 
       #region AddIn
+
+      /// <summary>
+      /// Shuts the add-in down: lets go of Word's events and the context menus, closes the
+      /// document wrappers, unloads the template and sends the pending telemetry.
+      /// </summary>
+      private void Exit()
+      {
+         if (Closed) return;
+         Closed = true;
+
+         WordEngine.Application.DocumentChange -= Application_DocumentChange;
+         if (_commandBarsIntialized)
+         {
+            ObserveCommandBars(false);
+            _commandBars.Delete();
+            _commandBarsIntialized = false;
+         }
+         WordEngine.Exit();
+         WordAddInTemplate.Unload();
+         if (_telemetryOk)
+            Telemetry.Flush();
+      }
 
       /// <summary>
       /// prevent send email dialog by BackOffice

@@ -15,7 +15,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		internal static void ChangeFieldLocation(DocumentWrapper documentWrapper, bool footnote)
 		{
 			InTextFootnoteConverter itf = new InTextFootnoteConverter(documentWrapper);
-			itf.Direction = footnote ? InTextFootnoteConverterDirection.InTextToFootnote : InTextFootnoteConverterDirection.FootnoteToInText;
+			itf.Direction = footnote ? InTextFootnoteConverterDirection.Footnote : InTextFootnoteConverterDirection.InText;
 			Convert(itf);
 		}
 
@@ -102,7 +102,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				{
 					// Revision tracking is off during conversion and restored in the finally block
 					// even when conversion throws.
-					DocumentUtility.SuspendTrackRevisions(doc, true);
+					Interop.DocumentUtility.SuspendTrackRevisions(doc, true);
 
 					using (var progressDialog = new ProgressDialog())
 					{
@@ -126,7 +126,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				}
 				finally
 				{
-					DocumentUtility.SuspendTrackRevisions(doc, false);
+					Interop.DocumentUtility.SuspendTrackRevisions(doc, false);
 				}
 
 				WordEngine.ActiveDocumentWrapper.Document.Save();

@@ -1,5 +1,7 @@
 using Microsoft.Office.Interop.Word;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using ZenlaNia.ApplicationInsights;
 
 namespace ZenlaNia.Garvetro.WordAddIn
@@ -74,6 +76,82 @@ namespace ZenlaNia.Garvetro.WordAddIn
         return false;
       }
       return true;
+    }
+
+    /// <summary>
+    /// The category or keyword whose chapter bookmark holds the selection, the innermost one
+    /// first; null outside any chapter or without a project.
+    /// </summary>
+    internal static GarvetroEntity GetActiveChapter(Document document, Project project)
+    {
+      if (project == null) return null;
+      try
+      {
+        var selection = document.Application.Selection.Range;
+        var bookmarks = document.Bookmarks;
+        var showHidden = bookmarks.ShowHidden;
+        bookmarks.ShowHidden = true;
+        List<Bookmark> chapters;
+        try
+        {
+          chapters = bookmarks.Cast<Bookmark>()
+            .Where(bookmark => bookmark.Name.StartsWith(Interop.BookmarkConstants.CategoryTag) || bookmark.Name.StartsWith(Interop.BookmarkConstants.KeywordTag))
+            .Where(bookmark => bookmark.Range.StoryType == selection.StoryType && bookmark.Range.Start <= selection.Start && selection.Start <= bookmark.Range.End)
+            .OrderByDescending(bookmark => bookmark.Range.Start)
+            .ToList();
+        }
+        finally
+        {
+          bookmarks.ShowHidden = showHidden;
+        }
+
+        foreach (var chapter in chapters)
+        {
+          if (!Guid.TryParseExact(chapter.Name.Substring(Interop.BookmarkConstants.TagLength + Interop.BookmarkConstants.QuoteCountLength), "N", out var id)) continue;
+          GarvetroEntity entity = project.AllCategories.FindIdOrStaticId(id);
+          if (entity == null) entity = project.Keywords.FindId(id);
+          if (entity != null) return entity;
+        }
+      }
+      catch (Exception ex)
+      {
+        Telemetry.TrackException(ex);
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// The user's bookmarks that begin before the range, in the range's story, in document order.
+    /// </summary>
+    internal static List<Bookmark> GetBookmarksBeforeRange(Document document, Range range)
+    {
+      return document.Bookmarks.Cast<Bookmark>()
+        .Where(bookmark => bookmark.Range.StoryType == range.StoryType && bookmark.Range.Start < range.Start)
+        .ToList();
+    }
+
+    /// <summary>
+    /// The headings (paragraphs with an outline level) of the main text before the range.
+    /// </summary>
+    internal static Interop.WordRangeCollection GetParagraphsBeforeRange(Document document, Range range)
+    {
+      var result = new Interop.WordRangeCollection();
+      foreach (Paragraph paragraph in document.Paragraphs)
+      {
+        var paragraphRange = paragraph.Range;
+        if (paragraphRange.Start >= range.Start) break;
+        if (paragraph.OutlineLevel == WdOutlineLevel.wdOutlineLevelBodyText) continue;
+        result.Add(new Interop.WordRange
+        {
+          Custom1 = string.Empty,
+          Start = paragraphRange.Start,
+          End = paragraphRange.End,
+          Range = paragraphRange,
+          StyleOutlineLevel = paragraph.OutlineLevel,
+          Text = paragraphRange.Text
+        });
+      }
+      return result;
     }
   }
 }

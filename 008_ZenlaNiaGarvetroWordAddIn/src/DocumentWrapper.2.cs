@@ -5,9 +5,6 @@ using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Garvetro.Settings;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Collections;
-using ZenlaNia.Garvetro.Localization;
-using ZenlaNia.Garvetro.Shared.Properties;
-using ZenlaNia.Garvetro.Serialization;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -19,10 +16,8 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using ZenlaNia.ApplicationInsights;
-using ZenlaNia.Garvetro.Bridge.Telemetry;
 using ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe;
 using System.IO.Compression;
-using ZenlaNia.Garvetro.UITracking;
 using ZenlaNia.WordProcessing;
 using Task = System.Threading.Tasks.Task;
 
@@ -31,6 +26,202 @@ namespace ZenlaNia.Garvetro.WordAddIn
     public partial class DocumentWrapper
     {
         #region Methods
+
+        bool _initializing;
+
+        /// <summary>
+        /// Creates the document's publication, observes it and the document, opens the pane and
+        /// the project the document names; nothing happens while it runs already.
+        /// </summary>
+        internal void Initialize()
+        {
+            if (_initializing || Status == DocumentWrapperStatus.Closing) return;
+            _initializing = true;
+            try
+            {
+                InitializeSave();
+            }
+            finally
+            {
+                _initializing = false;
+            }
+        }
+
+        /// <summary>
+        /// Lets go of the document: stops observing it, its publication, project and pane, and
+        /// tells the listeners. With closePane the pane is removed from Word as well.
+        /// </summary>
+        internal void Close(bool closePane)
+        {
+            if (Status == DocumentWrapperStatus.Closing) return;
+            Status = DocumentWrapperStatus.Closing;
+            try
+            {
+                Observe(false);
+                ObservePublication(false);
+                ObserveWorkingProject(false);
+                ObserveVBAEvents(false);
+                ObservePublicationPane(false);
+
+                if (closePane && _taskPane != null && _taskPaneCreateException == null)
+                {
+                    _taskPane.Delete();
+                    _taskPane = null;
+                }
+
+                _information?.Dispose();
+                OnDocumentClosed();
+
+                if (KnownProject != null)
+                    KnownProject.CloseProject(this);
+            }
+            catch (Exception ex)
+            {
+                Telemetry.TrackException(ex, SeverityLevel.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Observes the document's content controls and lets the template report the chapter,
+        /// knowledge item and field changes of the document.
+        /// </summary>
+        private void Observe(bool start)
+        {
+            if (start)
+            {
+                Document.ContentControlAfterAdd += Document_ContentControlAfterAdd;
+                Document.ContentControlBeforeDelete += Document_ContentControlBeforeDelete;
+                Document.ContentControlOnEnter += Document_ContentControlOnEnter;
+                Document.ContentControlOnExit += Document_ContentControlOnExit;
+                Document.ContentControlBeforeStoreUpdate += Document_ContentControlBeforeStoreUpdate;
+                VBABridge.Observe(Document);
+            }
+            else
+            {
+                Document.ContentControlAfterAdd -= Document_ContentControlAfterAdd;
+                Document.ContentControlBeforeDelete -= Document_ContentControlBeforeDelete;
+                Document.ContentControlOnEnter -= Document_ContentControlOnEnter;
+                Document.ContentControlOnExit -= Document_ContentControlOnExit;
+                Document.ContentControlBeforeStoreUpdate -= Document_ContentControlBeforeStoreUpdate;
+            }
+        }
+
+        /// <summary>
+        /// Formats the citations (all, or the given ones) and the bibliography with the citation
+        /// style. While formatting is suspended the request waits for the resume. With
+        /// checkTemporaryContent the placeholders are validated first.
+        /// </summary>
+        internal void FormatPublication(bool checkTemporaryContent = true, List<WordPlaceholder> placeholders = null)
+        {
+            if (_suspendFormatPublication)
+            {
+                _formatPublicationPending = true;
+                return;
+            }
+            if (Status == DocumentWrapperStatus.Closing || _publication == null) return;
+
+            var status = Status;
+            Status = DocumentWrapperStatus.FormattingPublication;
+            WordEngine.SuspendRedraw();
+            Interop.DocumentUtility.SuspendTrackRevisions(Document, true);
+            try
+            {
+                if (checkTemporaryContent)
+                    Publication.ValidatePlaceholders(false);
+
+                Publication.CitationStyle = CitationStyle;
+                Publication.Format(placeholders);
+            }
+            finally
+            {
+                Interop.DocumentUtility.SuspendTrackRevisions(Document, false);
+                Status = status == DocumentWrapperStatus.FormattingPublication ? DocumentWrapperStatus.None : status;
+                WordEngine.ResumeRedraw(true);
+                WordEngine.RefreshUI();
+            }
+        }
+
+        /// <summary>
+        /// <see cref="FormatPublication"/> that reports its failure instead of throwing, and lets
+        /// the next delayed format request through.
+        /// </summary>
+        internal void FormatPublicationSave(bool checkTemporaryContent = true, List<WordPlaceholder> placeholders = null)
+        {
+            try
+            {
+                WordEngine.ExecuteAction(() => FormatPublication(checkTemporaryContent, placeholders));
+            }
+            catch (Exception ex)
+            {
+                Telemetry.TrackException(ex, SeverityLevel.Error);
+                WordEngine.ShowExceptionDialog(ex);
+            }
+            finally
+            {
+                WordEnigneTaskPool.IsFormatPublicationPending = false;
+            }
+        }
+
+        /// <summary>
+        /// Shows the fields of the document as the settings say.
+        /// </summary>
+        internal void ChangeFieldShading()
+        {
+            var window = DocumentUtility.GetActiveWindowSave(Document);
+            if (window != null)
+                window.View.FieldShading = WordEngine.Settings.FieldShading;
+        }
+
+        /// <summary>
+        /// True where the document holds citation fields of the old kind: add-in fields outside a
+        /// content control of the add-in. The answer is kept until a conversion resets it.
+        /// </summary>
+        internal bool HasLegacyGarvetroFields()
+        {
+            if (_hasLegacyGarvetroFields == null)
+            {
+                _hasLegacyGarvetroFields = false;
+                foreach (Range story in Document.StoryRanges)
+                {
+                    foreach (Field field in story.Fields)
+                    {
+                        if (field.Code.Text.IndexOf("garvetro", StringComparison.OrdinalIgnoreCase) < 0) continue;
+                        var tag = field.Result.ParentContentControl?.Tag;
+                        if (tag == null || !tag.StartsWith("Garvetro"))
+                        {
+                            _hasLegacyGarvetroFields = true;
+                            break;
+                        }
+                    }
+                    if (_hasLegacyGarvetroFields == true) break;
+                }
+            }
+            return _hasLegacyGarvetroFields.Value;
+        }
+
+        /// <summary>
+        /// Applies a citation style to the publication. A chosen style (formatPublication) is kept
+        /// in the document and the publication formatted with it; the project's style is applied
+        /// without either.
+        /// </summary>
+        internal void ChangeCitationStyle(CitationStyle citationStyle, bool formatPublication)
+        {
+            if (citationStyle == null) return;
+
+            _citationStyle = citationStyle;
+            if (_publication != null)
+                Publication.CitationStyle = citationStyle;
+
+            if (formatPublication)
+            {
+                DocumentProperties.CitationStyleId = citationStyle.Id.ToString();
+                FormatPublicationSave(true);
+            }
+
+            OnCitationStyleChanged();
+            WordEngine.RefreshUIControl(RibbonControlIdentifier.Garvetro_CitationStyleDropDown);
+        }
+
         internal void InitializeSave()
         {
             StopwatchEx stopwatchEx = new StopwatchEx();
@@ -326,7 +517,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
             {
                 if (Status == DocumentWrapperStatus.Closing) return;
                 WordEngine.ResumeRedraw(true);
-                ApplicationUtility.RegisterVBAEvents(WordEngine.Application);
+                Interop.ApplicationUtility.RegisterVBAEvents(WordEngine.Application);
             }
         }
 
@@ -348,7 +539,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
             try
             {
                 SuspendEvents();
-                DocumentUtility.SuspendTrackRevisions(Document, true);
+                Interop.DocumentUtility.SuspendTrackRevisions(Document, true);
 
                 var wordFields = new List<WordField>();
 
@@ -563,7 +754,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 // Events and revision tracking are restored even when repair fails, otherwise the
                 // document would stay with events suspended.
                 this.ResumeEvents();
-                DocumentUtility.SuspendTrackRevisions(Document, false);
+                Interop.DocumentUtility.SuspendTrackRevisions(Document, false);
             }
         }
 

@@ -3,8 +3,6 @@ using Microsoft.Office.Interop.Word;
 using Newtonsoft.Json;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.CitationStyles.Custom;
-using ZenlaNia.Garvetro.Shell;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
@@ -135,7 +133,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			}
 
 			//Remove Garvetro properties
-			DocumentUtility.RemoveAllGarvetroDocumentProperties(Document);
+			Interop.DocumentUtility.RemoveAllGarvetroDocumentProperties(Document);
 
 			// Clear undo history will prevent an exception thrown when a user removes an empty paragraph at the end of the document.
 			// Do break the "Undo" operations belonging to the publishing process.
@@ -209,10 +207,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			}
 
 			//Prepare final cleanup of the document.
-			DocumentUtility.UnlinkAllFieldsWithHyperlinks(Document);
+			Interop.DocumentUtility.UnlinkAllFieldsWithHyperlinks(Document);
 
 			//Remove Garvetro properties
-			DocumentUtility.RemoveAllGarvetroDocumentProperties(Document);
+			Interop.DocumentUtility.RemoveAllGarvetroDocumentProperties(Document);
 
 			// Clear undo history will prevent an exception thrown when a user removes an empty paragraph at the end of the document.
 			// Do break the "Undo" operations belonging to the publishing process.
@@ -360,7 +358,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 					}
 
 					//Save document with SaveAs2() if Word2010 or higher
-					if (ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
+					if (Interop.ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
 					{
 						//Bug: https://support.office.com/en-us/article/wdsaveformat-enumeration-word-6bada191-e312-9430-1167-cd9686cbb59b#ID0EAABAAA=Word_2010_and_later (16)
 						SaveAs2(saveFileDialog.FileName);

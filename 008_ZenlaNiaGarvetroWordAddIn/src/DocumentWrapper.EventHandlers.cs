@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Settings;
-using ZenlaNia.Garvetro.Shared;
-using ZenlaNia.Garvetro.ViewModels;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Collections;

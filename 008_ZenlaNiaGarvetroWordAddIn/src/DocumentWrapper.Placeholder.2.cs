@@ -36,7 +36,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
             // The seek view is captured before anything is inserted so it can be restored at the
             // end; outside print view it is treated as the main document.
-            Telemetry.TrackTrace("InsertGarvetroEntities Start", properties: new(nameof(activeSeekView), activeSeekView));
+            Telemetry.TrackTrace("InsertGarvetroEntities Start", properties: new (string, object)[] { (nameof(activeSeekView), activeSeekView) });
 
             // Redraw is suspended before the try so the finally block always resumes it, including
             // on the early returns for conflicts or an empty list.
@@ -133,7 +133,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                         Selection sel = ApplicationUtility.GetSelection(Document.Application, Document);
                         sel.SetRange(end, end);
 
-                        var rng = RangeUtility.MoveCursorBehindContentControl(sel.Range);
+                        var rng = RangeUtility.MoveCursorBehindContentControl(sel.Range, false);
 
                         if (rng != null)
                         {

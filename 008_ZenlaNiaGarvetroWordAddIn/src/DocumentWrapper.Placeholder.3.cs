@@ -14,7 +14,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 	{
 		#region Methods
 
-		private bool ValidateInsertLocation(Range range, bool asFootnote, params WdStoryType[] forbiddenStoryTypes)
+		private bool ValidateInsertLocation(Range range, bool asFootnote = false, params WdStoryType[] forbiddenStoryTypes)
 		{
 			try
 			{

@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Serialization;
 using ZenlaNia.Garvetro.Settings;
 using ZenlaNia.Garvetro.WordAddIn;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
@@ -16,7 +15,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Process = ZenlaNia.Garvetro.Process;
 using Task = System.Threading.Tasks.Task;
 
 namespace ZenlaNia.Garvetro.WordAddIn
@@ -424,7 +422,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			try
 			{
 				// A null parameter set, or a single-item layout, inserts only the given category.
-				if (parameters is null || parameters.InsertCategoryLayout == InsertCategoryLayout.InsertCitation || parameters.InsertCategoryLayout == InsertCategoryLayout.InsertCategory)
+				if (parameters is null || parameters.InsertCategoryLayout == InsertCategoryLayout.None || parameters.InsertCategoryLayout == InsertCategoryLayout.InsertCategory)
 				{
 					InsertGarvetroEntities(new List<GarvetroEntity>() { category }, selectionRange);
 				}

@@ -8,13 +8,10 @@ using System.Windows.Forms;
 
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Collections;
 using ZenlaNia.Garvetro.Settings;
-using ZenlaNia.Garvetro.ViewModels;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
-using ZenlaNia.Collections.Generic;
 using ZenlaNia.Collections;
 using ZenlaNia.Resources;
 using Application = System.Windows.Forms.Application;
@@ -262,7 +259,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			{
 				if (_taskPane == null)
 				{
-					var paneName = ApplicationUtility.IsWord2003(WordEngine.Application)
+					var paneName = Interop.ApplicationUtility.IsWord2003(WordEngine.Application)
 						? string.Format("{0} - {1}", Resources.WordAddIn.PublicationPaneName, Document.Name)
 						: Resources.WordAddIn.PublicationPaneName;
 
@@ -355,7 +352,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		/// <param name="undoActionName">Undo action name for display in Undo dialog box</param>
 		private void BeginUndo(string undoActionName)
 		{
-			if (!ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
+			if (!Interop.ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
 				return;
 
 			VBABridge.RunMacro(WordEngine.Application, WordMacro.GarvetroBeginUndoRedo, undoActionName);
@@ -370,7 +367,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		/// </summary>
 		private void EndUndo()
 		{
-			if (!ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
+			if (!Interop.ApplicationUtility.IsWord2010OrHigher(WordEngine.Application))
 				return;
 
 			VBABridge.RunMacro(WordEngine.Application, WordMacro.GarvetroEndUndoRedo);
@@ -517,7 +514,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				var styleVersionMajor = ex.SchemaVersion.Major.ToString();
 				var currentGarvetroVersionMajor = Environment.InformationalVersion.Major.ToString();
 
-				WordEngine.ShowInformationMsgBox(StringUtility.FormatString(Strings.CitationStyleNewerThanGarvetroVersionExceptionMessage, styleName, styleVersionMajor, currentGarvetroVersionMajor), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				WordEngine.ShowInformationMsgBox(System.StringUtility.FormatString(Strings.CitationStyleNewerThanGarvetroVersionExceptionMessage, styleName, styleVersionMajor, currentGarvetroVersionMajor), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				WordEngine.RefreshUIControl(RibbonControlIdentifier.Garvetro_CitationStyleDropDown);
 			}
 			catch (Exception ex)

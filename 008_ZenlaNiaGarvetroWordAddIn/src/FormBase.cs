@@ -64,6 +64,14 @@ namespace ZenlaNia.Garvetro.WordAddIn
     public virtual void Localize()
     { }
 
+    /// <summary>
+    /// Gives the controls their texts in the UI language, looked up by their names.
+    /// </summary>
+    protected void LocalizeControls(params Control[] controls)
+    {
+      ZenlaNia.Controls.LocalizationSupport.LocalizeControls(this, controls);
+    }
+
     private void Initialize()
     {
       Font = WordEngine.Settings.FontDefault;

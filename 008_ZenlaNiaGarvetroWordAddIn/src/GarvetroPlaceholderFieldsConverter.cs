@@ -6,7 +6,6 @@ using System.Linq;
 using System.Xml;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.DataExchange;
 using ZenlaNia.Garvetro.WordAddIn;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Controls;
@@ -85,20 +84,20 @@ namespace ZenlaNia.Garvetro.WordAddIn
                             wordField.Result.Text = "";
 
                             // Put the content control in the place of the result of the garvetro field
-                            var start = wordField.Field.Code.Start;
-                            var end = wordField.Field.Result.End+1;
-                            var rng = wordField.Field.Result.Duplicate;
-                            rng.SetRange(start, end);
+                            var bibliographyStart = wordField.Field.Code.Start;
+                            var bibliographyEnd = wordField.Field.Result.End+1;
+                            var bibliographyRange = wordField.Field.Result.Duplicate;
+                            bibliographyRange.SetRange(bibliographyStart, bibliographyEnd);
 
                             //A bibliography field will be converted to a GarvetroBibliography field and get recognized
                             //when the document is generating/updating citations to build the bibliography
-                            var control = DocumentWrapper.Document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, rng);
-                            control.LockContents = false;
-                            control.Tag = "GarvetroBibliography";
+                            var bibliographyControl = DocumentWrapper.Document.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, bibliographyRange);
+                            bibliographyControl.LockContents = false;
+                            bibliographyControl.Tag = "GarvetroBibliography";
 
                             //Special condition when the field is the last paragraph, we need to add an empty paragraph at the end to prevent issues
                             var paragraph = document.Paragraphs.Last.Range.End;
-                            var nextIsEnd = control.Range.End+2;
+                            var nextIsEnd = bibliographyControl.Range.End+2;
                             if (nextIsEnd == paragraph)
                             {
                                 document.Paragraphs.Last.Range.InsertAfter("\r");
@@ -157,7 +156,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 UnshelveItems();
 
                 //This will also unlock any locked static content controls left over from pre-shelving
-                UnlockContentControlsConverter.Convert(DocumentWrapper, includeStaticContentControls: true);
+                UnlockContentControlsConverter.Convert(DocumentWrapper, skipVersionCheck: true);
 
                 //Word's field code is counted for in C5; it needs to be removed in these documents.
                 DocumentWrapper._hasLegacyGarvetroFields = null;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ZenlaNia.Garvetro.Metadata;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
 
 namespace ZenlaNia.Garvetro.WordAddIn

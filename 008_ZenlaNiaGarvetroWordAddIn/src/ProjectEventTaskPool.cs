@@ -1,7 +1,6 @@
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Collections;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Metadata;
 using ZenlaNia.Garvetro.Settings;
 using System;
 using System.Collections.Concurrent;

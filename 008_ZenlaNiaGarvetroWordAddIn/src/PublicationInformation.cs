@@ -37,6 +37,56 @@ namespace ZenlaNia.Garvetro.WordAddIn
         /// Coleman-Liau style score over 100-word blocks; trailing words that do not fill a block
         /// are left out.
         /// </summary>
+        /// <summary>
+        /// Counts words and characters of the whole main text, of the citations in it and of its
+        /// bibliography; the document's own counts are the whole text less both.
+        /// </summary>
+        internal void Calculate(System.ComponentModel.BackgroundWorker worker)
+        {
+            var content = _documentWrapper.Document.Content;
+            DocumentWithPublicationWordsCount = content.ComputeStatistics(WdStatistic.wdStatisticWords);
+            DocumentWithPublicationCharsCount = content.ComputeStatistics(WdStatistic.wdStatisticCharacters);
+            DocumentWithPublicationCharsCountWithSpaces = content.ComputeStatistics(WdStatistic.wdStatisticCharactersWithSpaces);
+
+            PlaceholdersWordsCount = PlaceholdersCharactersCount = PlaceholdersCharactersCountWithSpaces = 0;
+            BibliographyWordsCount = BibliographyCharactersCount = BibliographyCharactersCountWithSpaces = 0;
+            QuotedReferencesCount = 0;
+
+            var publication = _documentWrapper.Publication;
+            if (publication != null)
+            {
+                var placeholders = publication.WordPlaceholders.ToList();
+                for (int i = 0; i < placeholders.Count; i++)
+                {
+                    var range = placeholders[i].GetRangeSave();
+                    if (range != null && range.StoryType == WdStoryType.wdMainTextStory)
+                    {
+                        PlaceholdersWordsCount += range.ComputeStatistics(WdStatistic.wdStatisticWords);
+                        PlaceholdersCharactersCount += range.ComputeStatistics(WdStatistic.wdStatisticCharacters);
+                        PlaceholdersCharactersCountWithSpaces += range.ComputeStatistics(WdStatistic.wdStatisticCharactersWithSpaces);
+                    }
+                    worker?.ReportProgress((i + 1) * 100 / placeholders.Count);
+                }
+                QuotedReferencesCount = placeholders.SelectMany(placeholder => placeholder.Entries)
+                    .Where(entry => entry.Reference != null)
+                    .Select(entry => entry.ReferenceId)
+                    .Distinct()
+                    .Count();
+
+                var bibliographyRange = publication.Bibliography?.Range;
+                if (bibliographyRange != null)
+                {
+                    BibliographyWordsCount = bibliographyRange.ComputeStatistics(WdStatistic.wdStatisticWords);
+                    BibliographyCharactersCount = bibliographyRange.ComputeStatistics(WdStatistic.wdStatisticCharacters);
+                    BibliographyCharactersCountWithSpaces = bibliographyRange.ComputeStatistics(WdStatistic.wdStatisticCharactersWithSpaces);
+                }
+            }
+
+            DocumentWordsCount = DocumentWithPublicationWordsCount - PlaceholdersWordsCount - BibliographyWordsCount;
+            DocumentCharsCount = DocumentWithPublicationCharsCount - PlaceholdersCharactersCount - BibliographyCharactersCount;
+            DocumentCharsCountWithSpaces = DocumentWithPublicationCharsCountWithSpaces - PlaceholdersCharactersCountWithSpaces - BibliographyCharactersCountWithSpaces;
+        }
+
         private double CalculateColemanLiauIndex()
         {
             int wordNumber = 0;

@@ -267,7 +267,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
 
     public static Word.Range InsertReferences(this Word.Range range, DocumentWrapper document, List<Reference> references, InsertParameters insertPlaceholderParameters,
-      List<WordPlaceholder> insertedPlaceholders, string associateWithPlaceholderTag, List<KnowledgeItem> associateWithQuotations = null)
+      List<WordPlaceholder> insertedPlaceholders, string associateWithPlaceholderTag = null, List<KnowledgeItem> associateWithQuotations = null)
     {
       var dir = Word.WdCollapseDirection.wdCollapseEnd;
       range.Collapse(dir);

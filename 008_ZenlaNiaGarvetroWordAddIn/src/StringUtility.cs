@@ -57,6 +57,14 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			return sb.ToString();
 		}
 
+		/// <summary>
+		/// The text that base64 holds in UTF-8, as the placeholder fields store their JSON.
+		/// </summary>
+		public static string DecodeFrom64(string encodedData)
+		{
+			return Encoding.UTF8.GetString(System.Convert.FromBase64String(encodedData));
+		}
+
 		#endregion
 	}
 }

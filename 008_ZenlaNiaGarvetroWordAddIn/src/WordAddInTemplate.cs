@@ -49,6 +49,39 @@ namespace ZenlaNia.Garvetro.WordAddIn
     /// <summary>
     /// Disables old installed Garvetro Word Add-In Templates that were downgraded by the Addin installer
     /// </summary>
+    /// <summary>
+    /// Installs the template that holds the add-in's macros as a global template of Word, once;
+    /// older copies of it are switched off first.
+    /// </summary>
+    internal static void Load()
+    {
+      try
+      {
+        DisableOldInstalledTemplates();
+
+        AddIn templateAddIn = null;
+        foreach (AddIn addIn in WordEngine.Application.AddIns)
+        {
+          if (string.Equals(Path.Combine(addIn.Path, addIn.Name), TemplatePath, StringComparison.OrdinalIgnoreCase))
+          {
+            templateAddIn = addIn;
+            break;
+          }
+        }
+
+        if (templateAddIn == null)
+          templateAddIn = WordEngine.Application.AddIns.Add(TemplatePath, true);
+        else if (!templateAddIn.Installed)
+          templateAddIn.Installed = true;
+
+        _template = WordEngine.Application.Templates[TemplatePath];
+      }
+      catch (Exception ex)
+      {
+        ZenlaNia.ApplicationInsights.Telemetry.TrackException(ex, ZenlaNia.ApplicationInsights.SeverityLevel.Error);
+      }
+    }
+
     internal static void DisableOldInstalledTemplates()
     {
       try

@@ -101,6 +101,28 @@ namespace ZenlaNia.Garvetro.WordAddIn
     /// Character styles plus the default keyword style, which is appended last even if it is
     /// already in the list or is null.
     /// </summary>
+    /// <summary>
+    /// The paragraph styles of the document, for category headings, and the default category
+    /// style last.
+    /// </summary>
+    internal List<WordStyle> CategoryStyles
+    {
+      get
+      {
+        if (_categoryStyles == null)
+        {
+          _categoryStyles = new List<WordStyle>();
+          foreach (var s in this.All)
+          {
+            if (s.Value.StyleType == Microsoft.Office.Interop.Word.WdStyleType.wdStyleTypeParagraph)
+              _categoryStyles.Add(s.Value);
+          }
+          _categoryStyles.Add(this.DefaultCategoryFormatStyle);
+        }
+        return _categoryStyles;
+      }
+    }
+
     internal List<WordStyle> KeywordStyles
     {
       get
@@ -186,6 +208,45 @@ namespace ZenlaNia.Garvetro.WordAddIn
         return null;
 
       return this.All[nameLocal];
+    }
+
+    /// <summary>
+    /// Reads the styles of the active document; headings are the defaults for categories,
+    /// keywords and subheadings, the normal style for quotations, comments and summaries. A style
+    /// Word cannot read is skipped, and the first such name is kept.
+    /// </summary>
+    internal void Initialize()
+    {
+      var styles = ((Microsoft.Office.Interop.Word._Document)WordEngine.ActiveDocumentWrapper.Document).Styles;
+      var all = new Dictionary<string, WordStyle>();
+      foreach (Microsoft.Office.Interop.Word.Style style in styles)
+      {
+        try
+        {
+          all[style.NameLocal] = new WordStyle(style);
+        }
+        catch (Exception ex)
+        {
+          if (_buggyStyleName == null)
+          {
+            _buggyStyleName = style.NameLocal;
+            ZenlaNia.ApplicationInsights.Telemetry.TrackTrace(ex.Message, ZenlaNia.ApplicationInsights.SeverityLevel.Warning, ("Style", _buggyStyleName));
+          }
+        }
+      }
+      _all = all;
+      _stylesCount = styles.Count;
+
+      WordStyle BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle id)
+        => new WordStyle(styles[id]) { WdBuiltinStyle = id };
+
+      _defaultCategoryFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1);
+      _defaultKeywordFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading2);
+      _defaultSubheadingFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading3);
+      _defaultCommentFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
+      _defaultDirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
+      _defaultIndirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
+      _defaultSummaryFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
     }
 
     internal void Reload(bool forceReload = false)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Button = ZenlaNia.Controls.Button;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {

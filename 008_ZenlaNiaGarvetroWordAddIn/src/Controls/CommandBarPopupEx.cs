@@ -7,8 +7,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Shared.Utils;
-using ZenlaNia.Garvetro.ViewModels.Forms;
 using ZenlaNia.Garvetro.WordAddIn;
 using ZenlaNia.Resources;
 
@@ -478,6 +476,17 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                 }
             }
         }
+        /// <summary>
+        /// Hooks or unhooks the click of one button.
+        /// </summary>
+        private void Observe(CommandBarButton button, bool start)
+        {
+            if (start)
+                button.Click += CommanBarButton_Click;
+            else
+                button.Click -= CommanBarButton_Click;
+        }
+
         /// <summary>
         /// Raises a typed Click only when something is subscribed and no earlier handler has
         /// already cancelled the default action. Setting cancelDefault stops Word from running the

@@ -72,6 +72,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         Suffix,
         ShowEntityLinks,
         ShowKnowledgeItemInPdf,
-        YearOnly
+        YearOnly,
+        Note,
+        DirectCitation
     }
 }

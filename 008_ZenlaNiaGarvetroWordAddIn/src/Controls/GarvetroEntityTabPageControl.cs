@@ -3,9 +3,6 @@ using Newtonsoft.Json.Linq;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Shared;
-using ZenlaNia.Garvetro.Shared.Serialization;
-using ZenlaNia.Garvetro.Shell;
 using ZenlaNia.Garvetro.WordAddIn;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Controls;
@@ -20,7 +17,6 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Reflection;
 using System.Windows.Forms;
-using ZenlaNia.Garvetro.Shared.Latex;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {
@@ -524,9 +520,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                                             catch (Exception)
                                             {
                                                 previewRichTextBox.Select(previewRichTextBox.Text.Length, 0);
-                                                int errorStart = previewRichTextBox.SelectionStart;
+                                                int bitmapErrorStart = previewRichTextBox.SelectionStart;
                                                 previewRichTextBox.AppendText(string.Format(ZenlaNia.Resources.WordAddIn.PublicationPanePreview_noValidBitmap, uri.ToString(UriFormatStyle.Unescaped)));
-                                                previewRichTextBox.Select(errorStart, previewRichTextBox.Text.Length - errorStart);
+                                                previewRichTextBox.Select(bitmapErrorStart, previewRichTextBox.Text.Length - bitmapErrorStart);
                                                 previewRichTextBox.SelectionBackColor = Color.Yellow;
                                                 previewRichTextBox.Select(previewRichTextBox.Text.Length, 0);
                                                 previewRichTextBox.SelectionBackColor = Color.White;

@@ -2,14 +2,12 @@ using Microsoft.Office.Core;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Shared.Specialized;
 using ZenlaNia.Controls;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
-using ZenlaNia.Garvetro.Shared.Extensions;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {

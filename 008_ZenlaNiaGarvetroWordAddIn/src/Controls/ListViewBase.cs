@@ -13,12 +13,10 @@ using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Collections;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Settings;
-using ZenlaNia.Garvetro.Shell;
 using ZenlaNia.Controls;
 using ZenlaNia.Drawing;
 
 using ZenlaNia.Garvetro;
-using ZenlaNia.Garvetro.ProjectStorages;
 
 using ZenlaNia.WordProcessing;
 

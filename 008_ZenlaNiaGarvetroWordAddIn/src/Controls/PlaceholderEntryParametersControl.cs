@@ -1,6 +1,5 @@
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Shared;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
 using ZenlaNia.Controls;
 using ZenlaNia.Drawing;
@@ -10,6 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Button = ZenlaNia.Controls.Button;
 using RadioButton = ZenlaNia.Controls.RadioButton;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
@@ -380,13 +380,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         numberingTypeComboBox.Items.Clear();
 
         numeralSystemComboBox.Items.Add(Resources.Enums.NumeralSystem_Default);
-        numeralSystemComboBox.Items.Add(ResourceHelper.GetEnumName(NumeralSystem.Arabic));
-        numeralSystemComboBox.Items.Add(ResourceHelper.GetEnumName(NumeralSystem.LowerCaseRoman));
-        numeralSystemComboBox.Items.Add(ResourceHelper.GetEnumName(NumeralSystem.UpperCaseRoman));
+        numeralSystemComboBox.Items.Add(ZenlaNia.Resources.ResourceHelper.GetEnumName(NumeralSystem.Arabic));
+        numeralSystemComboBox.Items.Add(ZenlaNia.Resources.ResourceHelper.GetEnumName(NumeralSystem.LowerCaseRoman));
+        numeralSystemComboBox.Items.Add(ZenlaNia.Resources.ResourceHelper.GetEnumName(NumeralSystem.UpperCaseRoman));
 
         foreach (NumberingType value in Enum.GetValues(typeof(NumberingType)))
         {
-          numberingTypeComboBox.Items.Add(ResourceHelper.GetEnumName(value));
+          numberingTypeComboBox.Items.Add(ZenlaNia.Resources.ResourceHelper.GetEnumName(value));
         }
 
         bibliographyComboBox.Items.Clear();
@@ -417,7 +417,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                       // Works only in Swiss-German and the implications of it not being supported elsewhere, is too messy to consider.
           }
 
-          var item = new ComboBoxHelper(o, ResourceHelper.GetEnumName(o));
+          var item = new ComboBoxHelper(o, ZenlaNia.Resources.ResourceHelper.GetEnumName(o));
           this.quotationTypeComboBox.Items.Add(item);
         }
 
@@ -936,7 +936,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
     private void RefreshPageRangeLabel()
     {
       // The caption comes from the numbering type name, with a colon appended.
-      this.pageRangeLabel.Text = ResourceHelper.GetNumberingTypeFormCaption(_placeholderEntry.PageRange.NumberingType.ToString()) + ":";
+      this.pageRangeLabel.Text = ZenlaNia.Resources.ResourceHelper.GetNumberingTypeFormCaption(_placeholderEntry.PageRange.NumberingType.ToString()) + ":";
     }
     private void reassignReferenceButton_Click(object sender, EventArgs e)
     {

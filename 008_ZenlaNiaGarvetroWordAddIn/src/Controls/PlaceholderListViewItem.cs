@@ -1,6 +1,5 @@
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Shared.Globalization;
 using ZenlaNia.Controls;
 using System;
 using System.Collections.Specialized;

@@ -13,7 +13,6 @@ using ZenlaNia;
 using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
-using ZenlaNia.Garvetro.Search;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Controls;
 using ZenlaNia.Drawing;
@@ -543,7 +542,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                     // ("MsoCommandBar" with the pane title) among the grandchildren of the main
                     // window and hooks it. Later resizes skip the lookup once a handle is
                     // assigned.
-                    if (ApplicationUtility.IsWord2007OrHigher(WordEngine.Application))
+                    if (Interop.ApplicationUtility.IsWord2007OrHigher(WordEngine.Application))
                     {
                         if (_taskPaneEvent.Handle == IntPtr.Zero)
                         {

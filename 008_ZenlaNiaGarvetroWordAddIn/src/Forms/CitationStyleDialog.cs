@@ -4,7 +4,6 @@ using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.WordAddIn.Properties;
 using ZenlaNia.Drawing;
 using ZenlaNia.Controls;
-using ZenlaNia.Garvetro.BackOffice;
 using ZenlaNia.Garvetro.WordAddIn.Controls;
 using ZenlaNia.Resources;
 using ComboBox = System.Windows.Forms.ComboBox;

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Button = ZenlaNia.Controls.Button;
+using CheckBox = ZenlaNia.Controls.CheckBox;
 using RadioButton = ZenlaNia.Controls.RadioButton;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Forms

@@ -38,6 +38,7 @@ namespace Microsoft.Office.Interop.Word
 		/// <summary>As in Word, reading the selection while no document is open fails.</summary>
 		public Selection Selection => _active != null ? _selection : throw new System.Runtime.InteropServices.COMException("This command is not available because no document is open.");
 		public AddIns AddIns { get; } = new AddIns();
+		public Templates Templates => new Templates(AddIns);
 		public COMAddIns COMAddIns { get; } = new COMAddIns();
 		public CommandBars CommandBars { get; } = new CommandBars("Fields", "Footnotes", "Spelling", "Text", "Hyperlink Context Menu");
 		/// <summary>Indexed by dialog type, as Application.FileDialog[type] in Word.</summary>
@@ -206,5 +207,20 @@ namespace Microsoft.Office.Interop.Word
 		public string Name { get; }
 		public string Path { get; }
 		public bool Installed { get; set; }
+		internal Template Template { get; } = new Template();
+	}
+
+	/// <summary>The templates Word has loaded: those of the installed add-ins, by full name or name.</summary>
+	public class Templates : IEnumerable
+	{
+		private readonly AddIns _addIns;
+		internal Templates(AddIns addIns) { _addIns = addIns; }
+
+		private IEnumerable<AddIn> Loaded => _addIns.Cast<AddIn>().Where(a => a.Installed);
+		public int Count => Loaded.Count();
+		public Template this[object Index] => Index is string name
+			? Loaded.First(a => System.IO.Path.Combine(a.Path, a.Name).Equals(name, StringComparison.OrdinalIgnoreCase) || a.Name.Equals(name, StringComparison.OrdinalIgnoreCase)).Template
+			: Loaded.ElementAt(Convert.ToInt32(Index) - 1).Template;
+		public IEnumerator GetEnumerator() => Loaded.Select(a => a.Template).ToList().GetEnumerator();
 	}
 }

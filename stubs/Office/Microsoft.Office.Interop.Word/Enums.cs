@@ -21,7 +21,7 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdGoToItem { wdGoToPage = 1 }
 	public enum WdInformation { wdInFootnote = 1 }
 	public enum WdOutlineLevel { wdOutlineLevel1 = 1, wdOutlineLevelBodyText = 10 }
-	public enum WdStatistic { wdStatisticCharacters = 3 }
+	public enum WdStatistic { wdStatisticWords = 0, wdStatisticCharacters = 3, wdStatisticCharactersWithSpaces = 5 }
 	public enum WdStyleType { wdStyleTypeParagraph = 1, wdStyleTypeCharacter = 2 }
 	public enum WdUnits { wdCharacter = 1, wdWord = 2, wdSentence = 3, wdParagraph = 4, wdStory = 6 }
 	public enum WdWindowState { wdWindowStateNormal = 0, wdWindowStateMaximize = 1 }

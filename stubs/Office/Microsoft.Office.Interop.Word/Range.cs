@@ -246,6 +246,8 @@ namespace Microsoft.Office.Interop.Word
 			{
 				case WdStatistic.wdStatisticCharacters:
 					return text.Count(c => !char.IsWhiteSpace(c) && c >= ' ' && c != Story.ControlBegin && c != Story.ControlEnd);
+				case WdStatistic.wdStatisticCharactersWithSpaces:
+					return text.Count(c => (c >= ' ' || c == '\t') && c != Story.ControlBegin && c != Story.ControlEnd);
 				default:
 					return text.Split(new[] { ' ', '\r' }, StringSplitOptions.RemoveEmptyEntries).Length;
 			}

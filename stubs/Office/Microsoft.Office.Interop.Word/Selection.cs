@@ -118,5 +118,6 @@ namespace Microsoft.Office.Interop.Word
 		public WdViewType Type { get; set; } = WdViewType.wdPrintView;
 		public WdSeekView SeekView { get; set; } = WdSeekView.wdSeekMainDocument;
 		public bool ShowFieldCodes { get; set; }
+		public WdFieldShading FieldShading { get; set; } = WdFieldShading.wdFieldShadingWhenSelected;
 	}
 }

@@ -1,0 +1,200 @@
+// Stand-in for the bridge to the desktop program (which cannot be had here): the desktop program
+// is represented by the projects that it has open, kept in memory. Opening a project hands out
+// the one the desktop program holds; the messages the add-in sends to the desktop program are
+// recorded, and nothing answers them.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using ZenlaNia.ApplicationInsights;
+using ZenlaNia.Garvetro.WordAddIn.Interop;
+using ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe;
+
+namespace ZenlaNia.Garvetro.WordAddIn
+{
+	/// <summary>
+	/// Link between the add-in and the running desktop program.
+	/// </summary>
+	internal static class GarvetroBridge
+	{
+		#region Fields
+
+		static readonly object _lock = new object();
+		static readonly List<(KnownProject KnownProject, Project Project)> _openProjects = new List<(KnownProject, Project)>();
+		static readonly List<(WordAddInMessage Message, object Data)> _sentMessages = new List<(WordAddInMessage, object)>();
+		static SynchronizationContext _synchronizationContext;
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// True while the desktop program runs: it has projects open here, or its process is found.
+		/// </summary>
+		internal static bool GarvetroIsRunning
+		{
+			get
+			{
+				lock (_lock)
+				{
+					if (_openProjects.Count > 0)
+						return true;
+				}
+				try
+				{
+					return Process.GetProcessesByName("Garvetro").Length > 0;
+				}
+				catch
+				{
+					return false;
+				}
+			}
+		}
+
+		/// <summary>
+		/// True while the desktop program shows a modal dialog; the stand-in shows none.
+		/// </summary>
+		internal static bool HasModalDialogOpen => false;
+
+		/// <summary>
+		/// The projects that the desktop program has open.
+		/// </summary>
+		internal static IEnumerable<KnownProject> OpenProjects
+		{
+			get
+			{
+				lock (_lock)
+					return _openProjects.Select(item => item.KnownProject).ToList();
+			}
+		}
+
+		/// <summary>
+		/// The messages sent to the desktop program so far, oldest first.
+		/// </summary>
+		internal static IList<(WordAddInMessage Message, object Data)> SentMessages
+		{
+			get
+			{
+				lock (_lock)
+					return _sentMessages.ToList();
+			}
+		}
+
+		#endregion
+
+		#region Methods
+
+		internal static void Start(SynchronizationContext synchronizationContext)
+		{
+			_synchronizationContext = synchronizationContext;
+			Telemetry.TrackTrace("GarvetroBridge started", SeverityLevel.Verbose, ("GarvetroIsRunning", GarvetroIsRunning));
+		}
+
+		/// <summary>
+		/// What the desktop program does when it opens a project: from then on the add-in finds it
+		/// among the open projects.
+		/// </summary>
+		internal static void AddOpenProject(KnownProject knownProject, Project project)
+		{
+			lock (_lock)
+			{
+				_openProjects.RemoveAll(item => item.KnownProject.ConnectionString == knownProject.ConnectionString);
+				_openProjects.Add((knownProject, project));
+			}
+			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
+		}
+
+		/// <summary>
+		/// What the desktop program does when it closes a project.
+		/// </summary>
+		internal static void RemoveOpenProject(string connectionString)
+		{
+			lock (_lock)
+				_openProjects.RemoveAll(item => item.KnownProject.ConnectionString == connectionString);
+			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
+		}
+
+		internal static KnownProject GetOpenProjectByConnectionString(string connectionString)
+		{
+			if (string.IsNullOrEmpty(connectionString)) return null;
+			lock (_lock)
+				return _openProjects.FirstOrDefault(item => string.Equals(item.KnownProject.ConnectionString, connectionString, StringComparison.OrdinalIgnoreCase)).KnownProject;
+		}
+
+		/// <summary>
+		/// Gets the project that the desktop program holds for the known project; null when it has
+		/// not opened it.
+		/// </summary>
+		internal static Project OpenProject(KnownProject knownProject, BackgroundWorker worker, bool updateMRUPlaceholders = false)
+		{
+			Project project;
+			lock (_lock)
+				project = _openProjects.FirstOrDefault(item => string.Equals(item.KnownProject.ConnectionString, knownProject.ConnectionString, StringComparison.OrdinalIgnoreCase)).Project;
+			if (project != null)
+				worker?.ReportProgress(100);
+			Send(WordAddInMessage.Garvetro_OpenProject, knownProject.ConnectionString);
+			return project;
+		}
+
+		/// <summary>
+		/// Starts the desktop program with the project given by its connection string, where the
+		/// program's path is known.
+		/// </summary>
+		internal static void StartGarvetro(string connectionString)
+		{
+			var path = WordEngine.Settings?.GarvetroExecutablePath;
+			if (string.IsNullOrEmpty(path))
+				path = WordEngine.Settings?.FindGarvetroExecutablePath();
+			if (string.IsNullOrEmpty(path) || !File.Exists(path))
+			{
+				Telemetry.TrackTrace("StartGarvetro: program not found", SeverityLevel.Warning, ("ConnectionString", connectionString));
+				return;
+			}
+			Process.Start(path, string.IsNullOrEmpty(connectionString) ? string.Empty : "\"" + connectionString + "\"");
+		}
+
+		internal static void EditGarvetroEntity(Guid id, Project project) => Send(WordAddInMessage.Garvetro_EditGarvetroEntity, id);
+
+		internal static void AddReferences(IEnumerable<Reference> references, Project project, KnownProject knownProject) => Send(WordAddInMessage.Garvetro_AddReferences, references.Select(item => item.Id).ToList());
+
+		internal static void KnowledgeItemUpdateCache(KnowledgeItem knowledgeItem, KnownProject knownProject) => Send(WordAddInMessage.Garvetro_KnowledgeItemUpdateCache, knowledgeItem.Id);
+
+		internal static void UpdateAssignedProjects(DocumentWrapper documentWrapper, bool assigned) => Send(WordAddInMessage.Garvetro_UpdateAssignedProjects, (documentWrapper.Name, assigned));
+
+		internal static void UpdatePublicationReferences(DocumentWrapper documentWrapper, PublicationGarvetroEntitiesChanged info) => Send(WordAddInMessage.Garvetro_UpdatePublicationReferences, info);
+
+		internal static void UpdatePublicationKnowledgeItems(DocumentWrapper documentWrapper, PublicationGarvetroEntitiesChanged info) => Send(WordAddInMessage.Garvetro_UpdatePublicationKnowledgeItems, info);
+
+		/// <summary>
+		/// Asks the desktop program for a value; with no program to answer, there is none.
+		/// </summary>
+		internal static string GetStringData(WordAddInMessage message)
+		{
+			Send(message, null);
+			return null;
+		}
+
+		/// <summary>
+		/// The folder the desktop program keeps backups in: under the user's data folder.
+		/// </summary>
+		internal static string GetBackupFolderPath()
+		{
+			Send(WordAddInMessage.Garvetro_GetBackupFolderPath, null);
+			var folder = WordEngine.Settings?.GarvetroUserDataFolderPath;
+			if (string.IsNullOrEmpty(folder))
+				folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Garvetro");
+			return Path.Combine(folder, "Backup");
+		}
+
+		static void Send(WordAddInMessage message, object data)
+		{
+			lock (_lock)
+				_sentMessages.Add((message, data));
+		}
+
+		#endregion
+	}
+}
