@@ -96,7 +96,7 @@ namespace System
 		/// <summary>
 		/// The value's text, or an empty string for null.
 		/// </summary>
-		public static string ToStringSafe(object value) => value?.ToString() ?? string.Empty;
+		public static string ToStringSafe(this object value) => value?.ToString() ?? string.Empty;
 
 		/// <summary>
 		/// Cuts the text to at most <paramref name="maxLength"/> characters; with <paramref name="addEllipsis"/>

@@ -8,6 +8,8 @@ namespace System
 		/// <summary>Unescaped for display, except characters that would change the URI's meaning.</summary>
 		SafeUnescaped,
 		/// <summary>Fully escaped, as browsers accept it on their command line.</summary>
-		GeckoCompatible
+		GeckoCompatible,
+		/// <summary>Fully unescaped, for display only.</summary>
+		Unescaped
 	}
 }

@@ -80,6 +80,11 @@ namespace System
 		}
 
 		/// <summary>
+		/// True for the URI of a file that exists.
+		/// </summary>
+		public static bool IsExistingFile(this Uri uri) => uri != null && uri.IsAbsoluteUri && uri.IsFile && IO.File.Exists(uri.LocalPath);
+
+		/// <summary>
 		/// The text of the URI in the given style. A relative URI gives its original text.
 		/// </summary>
 		public static string ToString(this Uri uri, UriFormatStyle style)
@@ -93,6 +98,8 @@ namespace System
 			{
 				case UriFormatStyle.GeckoCompatible:
 					return uri.AbsoluteUri;
+				case UriFormatStyle.Unescaped:
+					return uri.GetComponents(UriComponents.AbsoluteUri, UriFormat.Unescaped);
 				default:
 					return uri.GetComponents(UriComponents.AbsoluteUri, UriFormat.SafeUnescaped);
 			}

@@ -6,6 +6,24 @@ namespace System.IO
 	public static class Path2
 	{
 		/// <summary>
+		/// The name with each character that a file name may not hold replaced by an underscore.
+		/// </summary>
+		public static string GetValidFileName(string name)
+		{
+			if (string.IsNullOrEmpty(name))
+				return name;
+
+			var invalid = Path.GetInvalidFileNameChars();
+			var characters = name.ToCharArray();
+			for (var i = 0; i < characters.Length; i++)
+			{
+				if (Array.IndexOf(invalid, characters[i]) >= 0)
+					characters[i] = '_';
+			}
+			return new string(characters);
+		}
+
+		/// <summary>
 		/// The files of the directory that match the pattern; none if the directory does not exist or
 		/// cannot be read.
 		/// </summary>

@@ -70,7 +70,7 @@ namespace ZenlaNia.ApplicationInsights
 
 		#region Traces
 
-		public static void TrackTrace(string message, SeverityLevel severityLevel = SeverityLevel.Verbose, params (string Name, object Value)[] properties)
+		public static void TrackTrace(this string message, SeverityLevel severityLevel = SeverityLevel.Verbose, params (string Name, object Value)[] properties)
 		{
 			var telemetry = new SasTraceTelemetry { Message = message, SeverityLevel = severityLevel };
 			AddProperties(telemetry.Properties, properties);
