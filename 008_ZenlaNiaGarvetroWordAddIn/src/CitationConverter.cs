@@ -140,7 +140,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
           fieldRanges.Add(placeholder.Key);
           fieldCodes.Add("ADDIN GARVETRO.PLACEHOLDER ");
         }
-        WordFieldCollection fields = DocumentUtility.RunMacro<WordFieldCollection>(DocumentWrapper.Document,
+        WordFieldCollection fields = Interop.DocumentUtility.RunMacro<WordFieldCollection>(DocumentWrapper.Document,
                                               WordMacro.AddPlaceholderToField, fieldRanges.ToArray(), fieldCodes.ToArray());
 
         List<WordPlaceholder> addedPlaceholders = new List<WordPlaceholder>();

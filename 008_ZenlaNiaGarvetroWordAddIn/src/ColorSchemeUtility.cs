@@ -15,19 +15,19 @@ namespace ZenlaNia.Garvetro.WordAddIn
             switch (colorSchemeIdentifier)
             {
                 case ColorSchemeIdentifier.Brown:
-                    return team ? Resources.GarvetroTeamProjectBrown16 : Resources.GarvetroProjectBrown16;
+                    return team ? Properties.Resources.GarvetroTeamProjectBrown16 : Properties.Resources.GarvetroProjectBrown16;
                 case ColorSchemeIdentifier.Gray:
-                    return team ? Resources.GarvetroTeamProjectGray16 : Resources.GarvetroProjectGray16;
+                    return team ? Properties.Resources.GarvetroTeamProjectGray16 : Properties.Resources.GarvetroProjectGray16;
                 case ColorSchemeIdentifier.Green:
-                    return team ? Resources.GarvetroTeamProjectGreen16 : Resources.GarvetroProjectGreen16;
+                    return team ? Properties.Resources.GarvetroTeamProjectGreen16 : Properties.Resources.GarvetroProjectGreen16;
                 case ColorSchemeIdentifier.Red:
-                    return team ? Resources.GarvetroTeamProjectRed16 : Resources.GarvetroProjectRed16;
+                    return team ? Properties.Resources.GarvetroTeamProjectRed16 : Properties.Resources.GarvetroProjectRed16;
                 case ColorSchemeIdentifier.Yellow:
-                    return team ? Resources.GarvetroTeamProjectYellow16 : Resources.GarvetroProjectYellow16;
+                    return team ? Properties.Resources.GarvetroTeamProjectYellow16 : Properties.Resources.GarvetroProjectYellow16;
                 // Blue is the fallback for any identifier not listed, including Blue itself and
                 // values added later.
                 default:
-                    return team ? Resources.GarvetroTeamProjectBlue16 : Resources.GarvetroProjectBlue16;
+                    return team ? Properties.Resources.GarvetroTeamProjectBlue16 : Properties.Resources.GarvetroProjectBlue16;
             }
         }
     }

@@ -121,25 +121,25 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
 
     /// <summary>
-    /// The user's bookmarks that begin before the range, in the range's story, in document order.
+    /// The user's bookmarks of the main text that begin before the position, in document order.
     /// </summary>
-    internal static List<Bookmark> GetBookmarksBeforeRange(Document document, Range range)
+    internal static List<Bookmark> GetBookmarksBeforeRange(Document document, int position)
     {
       return document.Bookmarks.Cast<Bookmark>()
-        .Where(bookmark => bookmark.Range.StoryType == range.StoryType && bookmark.Range.Start < range.Start)
+        .Where(bookmark => bookmark.Range.StoryType == WdStoryType.wdMainTextStory && bookmark.Range.Start < position)
         .ToList();
     }
 
     /// <summary>
-    /// The headings (paragraphs with an outline level) of the main text before the range.
+    /// The headings (paragraphs with an outline level) of the main text before the position.
     /// </summary>
-    internal static Interop.WordRangeCollection GetParagraphsBeforeRange(Document document, Range range)
+    internal static Interop.WordRangeCollection GetParagraphsBeforeRange(Document document, int position)
     {
       var result = new Interop.WordRangeCollection();
       foreach (Paragraph paragraph in document.Paragraphs)
       {
         var paragraphRange = paragraph.Range;
-        if (paragraphRange.Start >= range.Start) break;
+        if (paragraphRange.Start >= position) break;
         if (paragraph.OutlineLevel == WdOutlineLevel.wdOutlineLevelBodyText) continue;
         result.Add(new Interop.WordRange
         {

@@ -108,10 +108,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
         /// <summary>
         /// Formats the citations (all, or the given ones) and the bibliography with the citation
-        /// style. While formatting is suspended the request waits for the resume. With
-        /// checkTemporaryContent the placeholders are validated first.
+        /// style, which loadCitationStyle reloads first. While formatting is suspended the request
+        /// waits for the resume.
         /// </summary>
-        internal void FormatPublication(bool checkTemporaryContent = true, List<WordPlaceholder> placeholders = null)
+        internal void FormatPublication(bool loadCitationStyle = false, List<WordPlaceholder> placeholders = null)
         {
             if (_suspendFormatPublication)
             {
@@ -126,10 +126,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
             Interop.DocumentUtility.SuspendTrackRevisions(Document, true);
             try
             {
-                if (checkTemporaryContent)
-                    Publication.ValidatePlaceholders(false);
+                if (loadCitationStyle)
+                    ReloadCitationStyle();
 
-                Publication.CitationStyle = CitationStyle;
                 Publication.Format(placeholders);
             }
             finally
@@ -145,11 +144,11 @@ namespace ZenlaNia.Garvetro.WordAddIn
         /// <see cref="FormatPublication"/> that reports its failure instead of throwing, and lets
         /// the next delayed format request through.
         /// </summary>
-        internal void FormatPublicationSave(bool checkTemporaryContent = true, List<WordPlaceholder> placeholders = null)
+        internal void FormatPublicationSave(bool loadCitationStyle = false, List<WordPlaceholder> placeholders = null)
         {
             try
             {
-                WordEngine.ExecuteAction(() => FormatPublication(checkTemporaryContent, placeholders));
+                WordEngine.ExecuteAction(() => FormatPublication(loadCitationStyle, placeholders));
             }
             catch (Exception ex)
             {

@@ -66,7 +66,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				try
 				{
 					//The CITATIONSLIST-field is the first field within the document.
-					var citationsList = DocumentUtility.RunMacro<Field>(Document, WordMacro.GetHeadLineNumber);
+					var citationsList = Interop.DocumentUtility.RunMacro<Field>(Document, WordMacro.GetHeadLineNumber);
 					if (citationsList != null)
 					{
 						//Before unlinking the field, store the result-range for autoformat.
@@ -111,7 +111,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				try
 				{
 					//The CITATIONSLIST-field is the first field within the document.
-					var citationsList = DocumentUtility.RunMacro<Field>(Document, WordMacro.GetHeadLineNumber);
+					var citationsList = Interop.DocumentUtility.RunMacro<Field>(Document, WordMacro.GetHeadLineNumber);
 					// With tagged output, the list and section bibliographies are removed together
 					// with their contents rather than kept as text.
 					if (citationsList != null)

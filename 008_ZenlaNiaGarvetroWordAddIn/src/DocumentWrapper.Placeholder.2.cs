@@ -63,9 +63,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 // footnote, superscript or subscript citations, but never for a bibliography-only
                 // insert.
                 var asFootnote = (DocumentProperties.InsertPlaceholderLocation == InsertPlaceholderLocation.Footnote ||
-                  Publication.CitationStyle.CitationSystem == Garvetro.BackOffice.CitationSystem.Footnote ||
-                  Publication.CitationStyle.CitationSystem == Garvetro.BackOffice.CitationSystem.SuperScript ||
-                  Publication.CitationStyle.CitationSystem == Garvetro.BackOffice.CitationSystem.Subscript) &&
+                  Publication.CitationStyle.CitationSystem == CitationSystem.Footnote ||
+                  Publication.CitationStyle.CitationSystem == CitationSystem.SuperScript ||
+                  Publication.CitationStyle.CitationSystem == CitationSystem.Subscript) &&
                   !InsertPlaceholderParameters.BibOnly;
 
                 // An explicit insert location in the parameters overrides the document and style
@@ -228,6 +228,37 @@ namespace ZenlaNia.Garvetro.WordAddIn
             // try.
             DocumentUtility.ActivateSave(Document);
         }
+
+			/// <summary>
+			/// Inserts the entities in their order at the range, each run of one kind by the method
+			/// of that kind; returns the range behind the last one.
+			/// </summary>
+			Range InsertGarvetroEntitiesAtRange(List<GarvetroEntity> list, Range range = null, bool asFootnote = false)
+			{
+				var index = 0;
+				while (index < list.Count)
+				{
+					var kind = list[index].GetType();
+					var run = list.Skip(index).TakeWhile(item => item.GetType() == kind).ToList();
+					index += run.Count;
+					switch (run[0])
+					{
+						case Reference _:
+							range = InsertReferencesAtRange(run, range, asFootnote);
+							break;
+						case KnowledgeItem _:
+							range = InsertKnowledgeItemsAtRange(run, range, asFootnote);
+							break;
+						case Category _:
+							range = InsertCategoriesAtRange(run, range, asFootnote);
+							break;
+						case Keyword _:
+							range = InsertKeywordsAtRange(run, range, asFootnote);
+							break;
+					}
+				}
+				return range;
+			}
 
 			Range InsertCategoriesAtRange(List<GarvetroEntity> categories, Range range = null, bool asFootnote = false)
 			{
@@ -627,7 +658,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
                 if (spliPlaceholder == null)
                 {
-                    Telemetry.TrackTrace("SplitWordPlaceholder: Placeholder not found", properties: new ("placholder.Tag", placeholder.Tag));
+                    Telemetry.TrackTrace("SplitWordPlaceholder: Placeholder not found", properties: new (string, object)[] { ("placholder.Tag", placeholder.Tag) });
                     // The early return skips FormatPublicationSave, so the undo record is closed
                     // here.
                     EndUndo();

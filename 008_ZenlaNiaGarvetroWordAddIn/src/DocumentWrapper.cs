@@ -18,7 +18,6 @@ using Application = System.Windows.Forms.Application;
 using Microsoft.Office.Interop.Word;
 using Clipboard = System.Windows.Forms.Clipboard;
 using Font = Microsoft.Office.Interop.Word.Font;
-using IApplication = ZenlaNia.Controls.IApplication;
 using ZenlaNia.Garvetro.WordAddIn.Forms;
 
 namespace ZenlaNia.Garvetro.WordAddIn
@@ -155,7 +154,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			{
 				try
 				{
-					return DocumentUtility.RunMacro<bool>(Document, WordMacro.ContainsChapters);
+					return Interop.DocumentUtility.RunMacro<bool>(Document, WordMacro.ContainsChapters);
 				}
 				catch (Exception ex)
 				{

@@ -15,7 +15,6 @@ namespace ZenlaNia.Garvetro.WordAddIn
     using System.Xml.XPath;
     using Microsoft.Office.Interop.Word;
     using ZenlaNia.Garvetro;
-    using ZenlaNia.Garvetro.DataExchange;
     using ZenlaNia.Resources;
     using ErrorEventArgs = ZenlaNia.Garvetro.Citations.ErrorEventArgs;
 

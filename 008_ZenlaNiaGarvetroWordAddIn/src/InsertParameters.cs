@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ZenlaNia.Resources;
-using ZenlaNia.Controls.Forms;
 using ZenlaNia.Garvetro.Citations;
 
 namespace ZenlaNia.Garvetro.WordAddIn

@@ -97,7 +97,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
       // Resource name is built as ProjectType_{type without "Desktop"}_{color scheme}_32, so a
       // type "XDesktop" with scheme 2 looks up "ProjectType_X_2_32"; a missing resource yields
       // null.
-      return (System.Drawing.Bitmap)Resources.ResourceManager.GetObject("ProjectType_" + knownProject.ProjectType.ToString().Replace("Desktop", string.Empty) + "_" + knownProject.ColorSchemeIdentifier.ToString() + "_32");
+      return (System.Drawing.Bitmap)Properties.Resources.ResourceManager.GetObject("ProjectType_" + knownProject.ProjectType.ToString().Replace("Desktop", string.Empty) + "_" + knownProject.ColorSchemeIdentifier.ToString() + "_32");
     }
     internal static Project GetProject(this KnownProject knownProject)
     {

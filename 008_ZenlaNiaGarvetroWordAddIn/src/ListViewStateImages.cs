@@ -14,10 +14,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
     internal const int TriangleOpenHover = 3;
     internal static void InitializeImageList(ImageList imageList)
     {
-      imageList.Images.Add(Resources.TriangleClosed);
-      imageList.Images.Add(Resources.TriangleClosedHover);
-      imageList.Images.Add(Resources.TriangleOpen);
-      imageList.Images.Add(Resources.TriangleOpenHover);
+      imageList.Images.Add(Properties.Resources.TriangleClosed);
+      imageList.Images.Add(Properties.Resources.TriangleClosedHover);
+      imageList.Images.Add(Properties.Resources.TriangleOpen);
+      imageList.Images.Add(Properties.Resources.TriangleOpenHover);
     }
   }
 }

@@ -73,7 +73,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                     .Distinct()
                     .Count();
 
-                var bibliographyRange = publication.Bibliography?.Range;
+                var bibliographyRange = publication.Bibliography?.ContentControl?.Range;
                 if (bibliographyRange != null)
                 {
                     BibliographyWordsCount = bibliographyRange.ComputeStatistics(WdStatistic.wdStatisticWords);

@@ -1,4 +1,3 @@
-using ZenlaNia.Controls.Dialogs;
 
 namespace ZenlaNia.Garvetro.WordAddIn
 {

@@ -707,10 +707,10 @@ public class InsertKnowledgeItemWithOptionsContextMenuStrip : ContextMenuStripBa
 				switch (comboBox.SelectedIndex)
 				{
 					case 0:
-						Parameters.InsertKnowledgeItemLayout = ContextMenuStrips.InsertKnowledgeItemLayout.CoreStatementAndTextAndCitation;
+						Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CoreStatementAndTextAndCitation;
 						break;
 					case 1:
-						Parameters.InsertKnowledgeItemLayout = ContextMenuStrips.InsertKnowledgeItemLayout.TextAndCitation;
+						Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.TextAndCitation;
 						break;
 					case 2:
 						Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CoreStatementAndCitation;
@@ -803,16 +803,16 @@ public class InsertKnowledgeItemWithOptionsContextMenuStrip : ContextMenuStripBa
 			switch (tag)
 			{
 				case ContextMenuItemKey.InsertKnowledgeItemLayout_CitationOnly:
-					Parameters.InsertKnowledgeItemLayout = ContextMenuStrips.InsertKnowledgeItemLayout.CitationOnly;
+					Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CitationOnly;
 					break;
 				case ContextMenuItemKey.InsertKnowledgeItemLayout_CoreStatementAndTextAndCitation:
-					Parameters.InsertKnowledgeItemLayout = ContextMenuStrips.InsertKnowledgeItemLayout.CoreStatementAndTextAndCitation;
+					Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CoreStatementAndTextAndCitation;
 					break;
 				case ContextMenuItemKey.InsertKnowledgeItemLayout_TextAndCitation:
 					Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.TextAndCitation;
 					break;
 				case ContextMenuItemKey.InsertKnowledgeItemLayout_CoreStatementAndCitation:
-					Parameters.InsertKnowledgeItemLayout = ContextMenuStrips.InsertKnowledgeItemLayout.CoreStatementAndCitation;
+					Parameters.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CoreStatementAndCitation;
 					break;
 				// A quick author/year button resets Parameters first. Any prefix, suffix,
 				// bibliography, format or location choices made in the menu are dropped, and only

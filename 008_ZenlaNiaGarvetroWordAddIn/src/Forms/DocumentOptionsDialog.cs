@@ -7,9 +7,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Button = ZenlaNia.Controls.Button;
-using CheckBox = ZenlaNia.Controls.CheckBox;
-using RadioButton = ZenlaNia.Controls.RadioButton;
+using Button = System.Windows.Forms.Button;
+using CheckBox = System.Windows.Forms.CheckBox;
+using RadioButton = System.Windows.Forms.RadioButton;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Forms
 {

@@ -85,6 +85,13 @@ namespace Microsoft.Office.Interop.Word
 			}
 		}
 
+		/// <summary>Moves the control with its contents to the clipboard.</summary>
+		public void Cut()
+		{
+			if (!IsAlive) throw new InvalidOperationException("The object has been deleted.");
+			new Range(Story, BeginMark, _end.EndCore).Cut();
+		}
+
 		internal int EndMark => _end.StartCore;
 
 		internal Copied Copy(int origin) => new Copied
