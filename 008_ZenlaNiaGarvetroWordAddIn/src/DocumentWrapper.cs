@@ -459,7 +459,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 					{
 						Status = DocumentWrapperStatus.LoadingProject;
 						OnProjectLoading();
-						OpenProject(updateMRUPlaceholders: false);
+						OpenProject(false);
 					}
 					else
 					{

@@ -199,5 +199,40 @@ namespace ZenlaNia.Garvetro.WordAddIn
         }
 
         #endregion
+
+        /// <summary>
+        /// Reads the options of each tagged placeholder in the text, e.g. "{see \Miller, 2001 #12@45-47}":
+        /// text before a backslash is the prefix, text after "\" behind the number or pages the suffix,
+        /// "@" gives the page range; an empty author part means year only, an empty year part person
+        /// only. False where the text holds no tagged placeholder.
+        /// </summary>
+        public static bool TryParse(string text, out System.Collections.Generic.List<InsertParameters> parameters)
+        {
+            parameters = new System.Collections.Generic.List<InsertParameters>();
+            if (string.IsNullOrEmpty(text)) return false;
+
+            var tokenRegex = new System.Text.RegularExpressions.Regex(@"\{(?<INNER>[^{}]*?#\d+[^{}]*?)\}");
+            var partsRegex = new System.Text.RegularExpressions.Regex(@"^(?:(?<PREFIX>[^\\#]*)\\)?(?<AUTHOR>[^,#]*)(?:,(?<YEAR>[^#]*))?#\d+(?:@(?<PAGES>[^\\]*))?(?:\\(?<SUFFIX>.*))?$");
+            foreach (System.Text.RegularExpressions.Match token in tokenRegex.Matches(text))
+            {
+                var match = partsRegex.Match(token.Groups["INNER"].Value);
+                var parameter = new InsertParameters();
+                if (match.Success)
+                {
+                    var prefix = match.Groups["PREFIX"].Value.Trim();
+                    var suffix = match.Groups["SUFFIX"].Value.Trim();
+                    var pages = match.Groups["PAGES"].Value.Trim();
+                    if (prefix.Length > 0) parameter.Prefix = prefix;
+                    if (suffix.Length > 0) parameter.Suffix = suffix;
+                    if (pages.Length > 0) parameter.PageRange = PageRange.Empty.Update(pages);
+                    var author = match.Groups["AUTHOR"].Value.Trim();
+                    var year = match.Groups["YEAR"].Success ? match.Groups["YEAR"].Value.Trim() : null;
+                    if (author.Length == 0 && !string.IsNullOrEmpty(year)) parameter.YearOnly = true;
+                    else if (author.Length > 0 && year != null && year.Length == 0) parameter.PersonOnly = true;
+                }
+                parameters.Add(parameter);
+            }
+            return parameters.Count > 0;
+        }
     }
 }

@@ -3,6 +3,7 @@ using ZenlaNia.ApplicationInsights;
 using ZenlaNia.Garvetro;
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Controls;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;

@@ -999,10 +999,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         /// </summary>
         private void PrepareQueryEngine()
         {
-            var xx =VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceAnyPublisherName);
-            var xx1 =VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceKeywords);
-            var xx2 =VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceAnyPublisherName);
-            var xx3 =VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceCategories);
+            var xx =ZenlaNia.Garvetro.Search.VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceAnyPublisherName);
+            var xx1 =ZenlaNia.Garvetro.Search.VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceKeywords);
+            var xx2 =ZenlaNia.Garvetro.Search.VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceAnyPublisherName);
+            var xx3 =ZenlaNia.Garvetro.Search.VirtualSearchField.GetVirtualSearchField(VirtualSearchFieldType.ReferenceCategories);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using ZenlaNia.ApplicationInsights;
 using Button = ZenlaNia.Controls.Button;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Office.Interop.Word;
