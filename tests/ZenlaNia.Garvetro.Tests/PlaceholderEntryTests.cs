@@ -11,7 +11,7 @@ namespace ZenlaNia.Garvetro.Tests
 		{
 			var project = new Project();
 			var reference = new Reference(project) { Title = "T" };
-			var placeholder = new WordPlaceholder { StoryRangeType = StoryRangeType.Footnote };
+			var placeholder = new WordPlaceholder(null) { StoryRangeType = StoryRangeType.Footnote };
 			var parameters = new PlaceholderParameters { Prefix = "see ", UseStandardSuffix = true, NoPar = true };
 
 			var added = placeholder.Entries.AddRange(new List<Reference> { reference }, parameters);

@@ -64,7 +64,7 @@ namespace ZenlaNia.ApplicationInsights
 		/// <summary>
 		/// Records the exception as an error that was eaten.
 		/// </summary>
-		public static void Track(this Exception exception) => TrackException(exception);
+		public static void Track(this Exception exception, SeverityLevel severityLevel = SeverityLevel.Error) => TrackException(exception, severityLevel);
 
 		#endregion
 

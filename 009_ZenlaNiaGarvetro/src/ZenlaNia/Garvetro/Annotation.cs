@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZenlaNia.Pdf.Analysis;
@@ -35,6 +36,11 @@ namespace ZenlaNia.Garvetro
 			}
 		}
 
+		/// <summary>
+		/// The id of the annotation's location, as stored with the annotation.
+		/// </summary>
+		public Guid? DataContractLocationId => Location?.Id;
+
 		public Location Location { get; }
 
 		public List<Quad> Quads { get; set; } = new List<Quad>();
@@ -42,5 +48,21 @@ namespace ZenlaNia.Garvetro
 		public bool Visible { get; set; } = true;
 
 		#endregion Properties
+
+		#region Methods
+
+		/// <summary>
+		/// A copy at another location (e.g. the same document in another project).
+		/// </summary>
+		public Annotation Clone(Location location, GarvetroEntityCloneOptions options)
+		{
+			var clone = new Annotation(location) { Quads = new List<Quad>(Quads), Visible = Visible };
+			clone.StaticIds = StaticIds.Count > 0 ? StaticIds.ToList() : new List<Guid> { Id };
+			if (options != null && !options.CreateNewId)
+				clone.Id = Id;
+			return clone;
+		}
+
+		#endregion Methods
 	}
 }

@@ -23,6 +23,22 @@ namespace ZenlaNia.Garvetro
 
 		public List<Category> Categories { get; } = new List<Category>();
 
+		/// <summary>
+		/// The category's number in the outline, e.g. "2.1".
+		/// </summary>
+		public string Classification
+		{
+			get
+			{
+				var siblings = ParentCategory?.Categories ?? Project?.AllCategories.Where(category => category.ParentCategory == null).ToList();
+				var index = siblings?.IndexOf(this) ?? -1;
+				if (index < 0)
+					return string.Empty;
+				var number = (index + 1).ToString();
+				return ParentCategory == null ? number : ParentCategory.Classification + "." + number;
+			}
+		}
+
 		public bool HasChildren => Categories.Count > 0;
 
 		/// <summary>
@@ -56,6 +72,17 @@ namespace ZenlaNia.Garvetro
 				foreach (var subcategory in category.GetCategoriesDeep())
 					yield return subcategory;
 			}
+		}
+
+		/// <summary>
+		/// The names of the category and its parents, the outermost first: "Methods > Interviews".
+		/// </summary>
+		public string GetPath()
+		{
+			var path = Name;
+			for (var parent = ParentCategory; parent != null; parent = parent.ParentCategory)
+				path = parent.Name + " > " + path;
+			return path;
 		}
 
 		public bool HasKnowledgeItems(bool includeSubcategories)

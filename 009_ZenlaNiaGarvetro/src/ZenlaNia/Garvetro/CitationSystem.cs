@@ -9,6 +9,9 @@ namespace ZenlaNia.Garvetro
 		AuthorYear,
 		ReferenceNumbers,
 		FootnoteCitation,
-		Other
+		Other,
+		SuperScript,
+		Subscript,
+		Footnote = FootnoteCitation
 	}
 }

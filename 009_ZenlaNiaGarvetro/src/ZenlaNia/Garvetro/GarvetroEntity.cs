@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
 
 namespace ZenlaNia.Garvetro
 {
@@ -19,8 +20,15 @@ namespace ZenlaNia.Garvetro
 
 		#region Properties
 
+		/// <summary>
+		/// The entity's name as it is shown in full (e.g. a person's first and last name).
+		/// </summary>
+		public virtual string FullName => ToString();
+
+		[JsonProperty]
 		public Guid Id { get; protected internal set; } = Guid.NewGuid();
 
+		[JsonProperty]
 		public List<Guid> StaticIds { get; set; } = new List<Guid>();
 
 		#endregion Properties

@@ -19,6 +19,19 @@ namespace ZenlaNia.Garvetro
 
 		#region Methods
 
+		/// <summary>
+		/// Adds the entity unless the collection holds one of its id; returns the one it holds.
+		/// </summary>
+		public new T Add(T item)
+		{
+			var existing = item == null ? default : FindId(item.Id);
+			if (existing != null)
+				return existing;
+
+			base.Add(item);
+			return item;
+		}
+
 		public T FindId(Guid id) => this.FirstOrDefault(item => item.Id == id);
 
 		public T FindIdOrStaticId(Guid id)

@@ -24,6 +24,8 @@ namespace ZenlaNia.Garvetro
 
 		#region Methods
 
+		public static implicit operator string(Isbn isbn) => isbn?.Text;
+
 		public static explicit operator Isbn(string text) => text == null ? null : new Isbn(text);
 
 		public override string ToString() => Text ?? string.Empty;

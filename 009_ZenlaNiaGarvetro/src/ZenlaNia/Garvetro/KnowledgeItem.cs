@@ -52,17 +52,41 @@ namespace ZenlaNia.Garvetro
 		#region Methods
 
 		/// <summary>
-		/// A copy for another project; it keeps this item's id as a static id, or the id itself
-		/// with RetainOriginalId.
+		/// A copy for another project; it keeps this item's id as a static id, and the id itself
+		/// unless the options ask for a new one.
 		/// </summary>
 		public KnowledgeItem Clone(Project project, GarvetroEntityCloneOptions options)
 		{
 			var clone = (KnowledgeItem)MemberwiseClone();
 			clone.Project = project;
 			clone.StaticIds = StaticIds.Count > 0 ? StaticIds.ToList() : new List<System.Guid> { Id };
-			if (options != GarvetroEntityCloneOptions.RetainOriginalId)
+			if (options == null || options.CreateNewId)
 				clone.Id = System.Guid.NewGuid();
 			return clone;
+		}
+
+		/// <summary>
+		/// Takes over the content of an edited copy of this item; changed tells whether any differed.
+		/// </summary>
+		public void ReplaceContentByEditItem(KnowledgeItem editItem, out bool changed)
+		{
+			changed = Address != editItem.Address || CoreStatement != editItem.CoreStatement || KnowledgeItemType != editItem.KnowledgeItemType
+				|| PageRange != editItem.PageRange || QuotationType != editItem.QuotationType || Reference != editItem.Reference
+				|| Text != editItem.Text || TextRtf != editItem.TextRtf
+				|| !Categories.SequenceEqual(editItem.Categories) || !Keywords.SequenceEqual(editItem.Keywords);
+
+			Address = editItem.Address;
+			CoreStatement = editItem.CoreStatement;
+			KnowledgeItemType = editItem.KnowledgeItemType;
+			PageRange = editItem.PageRange;
+			QuotationType = editItem.QuotationType;
+			Reference = editItem.Reference;
+			Text = editItem.Text;
+			TextRtf = editItem.TextRtf;
+			Categories.Clear();
+			Categories.AddRange(editItem.Categories);
+			Keywords.Clear();
+			Keywords.AddRange(editItem.Keywords);
 		}
 
 		/// <summary>

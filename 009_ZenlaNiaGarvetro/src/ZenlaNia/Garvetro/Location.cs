@@ -16,6 +16,8 @@ namespace ZenlaNia.Garvetro
 
 		#region Properties
 
+		public GarvetroEntityCollection<Annotation> Annotations { get; } = new GarvetroEntityCollection<Annotation>();
+
 		public Project Project { get; }
 
 		#endregion Properties

@@ -1,11 +1,19 @@
+using Newtonsoft.Json;
+
 namespace ZenlaNia.Garvetro
 {
 	/// <summary>
 	/// A journal or newspaper that references appeared in.
 	/// </summary>
+	[JsonObject(MemberSerialization.OptIn)]
 	public class Periodical : GarvetroEntity
 	{
 		#region Constructors
+
+		[JsonConstructor]
+		Periodical()
+		{
+		}
 
 		public Periodical(Project project, string name)
 		{
@@ -17,9 +25,13 @@ namespace ZenlaNia.Garvetro
 
 		#region Properties
 
+		[JsonProperty]
+		public string Issn { get; set; }
+
+		[JsonProperty]
 		public string Name { get; set; }
 
-		public Project Project { get; }
+		public Project Project { get; private set; }
 
 		#endregion Properties
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ZenlaNia.Collections;
 
 namespace ZenlaNia.Garvetro
@@ -22,7 +23,8 @@ namespace ZenlaNia.Garvetro
 		public Project()
 		{
 			ProjectSettings = new ProjectSettings(this);
-			AllCategories.CollectionChanged += (sender, e) => CategoriesChanged?.Invoke(this, new ProjectCategoriesEventArgs(e.ChangeType));
+			AllCategories.CollectionChanged += (sender, e) => CategoriesChanged?.Invoke(this, new ProjectCategoriesEventArgs(e.ChangeType, e.Records.ToArray()));
+			References.CollectionChanged += References_CollectionChanged;
 		}
 
 		#endregion Constructors
@@ -91,6 +93,21 @@ namespace ZenlaNia.Garvetro
 		internal void OnSettingsChanged(ProjectSettingsType projectSettingsType) => SettingsChanged?.Invoke(this, new ProjectSettingsEventArgs(projectSettingsType));
 
 		public override string ToString() => Name ?? string.Empty;
+
+		/// <summary>
+		/// An added reference without a sequence number gets the next one.
+		/// </summary>
+		void References_CollectionChanged(object sender, CollectionChangedEventArgs<Reference> e)
+		{
+			if (e.ChangeType != CollectionChangeType.Added)
+				return;
+
+			foreach (var record in e.Records)
+			{
+				if (record.Item.SequenceNumber == 0)
+					record.Item.SequenceNumber = References.Max(reference => reference.SequenceNumber) + 1;
+			}
+		}
 
 		#endregion Methods
 	}

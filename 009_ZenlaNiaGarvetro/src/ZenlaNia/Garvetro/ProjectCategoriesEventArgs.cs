@@ -1,4 +1,3 @@
-using System;
 using ZenlaNia.Collections;
 
 namespace ZenlaNia.Garvetro
@@ -6,13 +5,11 @@ namespace ZenlaNia.Garvetro
 	/// <summary>
 	/// Reports a change of a project's categories.
 	/// </summary>
-	public class ProjectCategoriesEventArgs : EventArgs
+	public class ProjectCategoriesEventArgs : CollectionChangedEventArgs<Category>
 	{
-		public ProjectCategoriesEventArgs(CollectionChangeType changeType)
+		public ProjectCategoriesEventArgs(CollectionChangeType changeType, params CollectionChangeRecord<Category>[] records)
+			: base(changeType, records)
 		{
-			ChangeType = changeType;
 		}
-
-		public CollectionChangeType ChangeType { get; }
 	}
 }

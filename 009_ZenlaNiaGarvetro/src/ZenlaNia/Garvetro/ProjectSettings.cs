@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using ZenlaNia.Collections;
 using ZenlaNia.Drawing;
 using ZenlaNia.Garvetro.Citations;
 
@@ -14,7 +14,7 @@ namespace ZenlaNia.Garvetro
 
 		readonly Project _project;
 		BibliographyGroupingSet _activeBibliographyGroupingSet;
-		List<BibliographyGroupingSet> _bibliographyGroupingSets = new List<BibliographyGroupingSet>();
+		NotificationCollection<BibliographyGroupingSet> _bibliographyGroupingSets = new NotificationCollection<BibliographyGroupingSet>();
 		ColorSchemeIdentifier _colorSchemeIdentifier = ColorSchemeIdentifier.Brown;
 
 		#endregion Fields
@@ -40,20 +40,25 @@ namespace ZenlaNia.Garvetro
 			}
 		}
 
-		public List<BibliographyGroupingSet> BibliographyGroupingSets
+		public NotificationCollection<BibliographyGroupingSet> BibliographyGroupingSets
 		{
 			get => _bibliographyGroupingSets;
 			set
 			{
-				_bibliographyGroupingSets = value ?? new List<BibliographyGroupingSet>();
+				_bibliographyGroupingSets = value ?? new NotificationCollection<BibliographyGroupingSet>();
 				_project.OnSettingsChanged(ProjectSettingsType.BibliographyGroupingSets);
 			}
 		}
 
 		/// <summary>
 		/// The scheme the project is shown in: blue for the blue scheme, else the default one.
+		/// Setting a scheme sets its identifier.
 		/// </summary>
-		public ColorScheme ColorScheme => ColorSchemeIdentifier == ColorSchemeIdentifier.Blue ? ColorSchemes.Blue : ColorSchemes.Default;
+		public ColorScheme ColorScheme
+		{
+			get => ColorSchemeIdentifier == ColorSchemeIdentifier.Blue ? ColorSchemes.Blue : ColorSchemes.Default;
+			set => ColorSchemeIdentifier = value == ColorSchemes.Blue ? ColorSchemeIdentifier.Blue : ColorSchemeIdentifier.Brown;
+		}
 
 		public ColorSchemeIdentifier ColorSchemeIdentifier
 		{

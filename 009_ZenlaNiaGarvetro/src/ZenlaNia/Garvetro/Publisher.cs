@@ -1,11 +1,19 @@
+using Newtonsoft.Json;
+
 namespace ZenlaNia.Garvetro
 {
 	/// <summary>
 	/// A publisher of references.
 	/// </summary>
+	[JsonObject(MemberSerialization.OptIn)]
 	public class Publisher : GarvetroEntity
 	{
 		#region Constructors
+
+		[JsonConstructor]
+		Publisher()
+		{
+		}
 
 		public Publisher(Project project, string name)
 		{
@@ -17,9 +25,10 @@ namespace ZenlaNia.Garvetro
 
 		#region Properties
 
+		[JsonProperty]
 		public string Name { get; set; }
 
-		public Project Project { get; }
+		public Project Project { get; private set; }
 
 		#endregion Properties
 

@@ -1,6 +1,134 @@
+// Stand-in for the engine's citation style service, which loads styles from the user's style
+// files and searches the online style library (neither can be had here): it offers three
+// built-in styles, one per citation system, searches them as the online library would, and
+// has no help texts.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
 namespace ZenlaNia.Garvetro.Citations
 {
+	/// <summary>
+	/// The citation styles the user can choose, and the search for more.
+	/// </summary>
 	public class CitationStyleManager
 	{
+		#region Fields
+
+		readonly List<CitationStyle> _citationStyles;
+
+		#endregion Fields
+
+		#region Constructors
+
+		public CitationStyleManager()
+		{
+			_citationStyles = new List<CitationStyle>
+			{
+				new CitationStyle(new Guid("6f1c3a52-41d4-4c39-9c4e-2a8f5b7d0e11"), "Author-Year") { CitationSystem = CitationSystem.AuthorYear },
+				new CitationStyle(new Guid("0b7d93e4-58a2-4f0c-8d61-3e2c9a4f7b22"), "Numbered") { CitationSystem = CitationSystem.ReferenceNumbers },
+				new CitationStyle(new Guid("c4e8a1f7-2d3b-4a96-b05e-7f1d6c8e9a33"), "Footnotes") { CitationSystem = CitationSystem.FootnoteCitation }
+			};
+			KnownCitationStyles = _citationStyles.Select(style => new KnownCitationStyle(style.Id, style.Name, style.CitationSystem)).ToList();
+		}
+
+		#endregion Constructors
+
+		#region Properties
+
+		public int CitationStylesOnlineCount => _citationStyles.Count;
+
+		public CitationStyle GarvetroDefaultCitationStyle => _citationStyles[0];
+
+		public string GarvetroDefaultCitationStyleId => GarvetroDefaultCitationStyle.Id.ToString();
+
+		public List<KnownCitationStyle> KnownCitationStyles { get; }
+
+		#endregion Properties
+
+		#region Methods
+
+		/// <summary>
+		/// The citation style of the id; null where there is none.
+		/// </summary>
+		public CitationStyle Get(Guid id) => _citationStyles.FirstOrDefault(style => style.Id == id);
+
+		public CitationStyle Get(KnownCitationStyle knownCitationStyle) => knownCitationStyle == null ? null : Get(knownCitationStyle.Id);
+
+		/// <summary>
+		/// The styles that match every part of the query that is set.
+		/// </summary>
+		public Task<IEnumerable<KnownCitationStyle>> FindAsync(CitationStyleInfoQuery query, CancellationToken cancellationToken)
+		{
+			cancellationToken.ThrowIfCancellationRequested();
+			var result = KnownCitationStyles.Where(style =>
+				(string.IsNullOrWhiteSpace(query.Name) || style.Name.IndexOf(query.Name, StringComparison.CurrentCultureIgnoreCase) >= 0)
+				&& (query.CitationSystem.Count == 0 || query.CitationSystem.Contains(style.CitationSystem))
+				&& (query.ConcentrationArea == ConcentrationArea.None || style.ConcentrationArea == query.ConcentrationArea)
+				&& (string.IsNullOrWhiteSpace(query.Culture) || style.Culture == null || string.Equals(style.Culture, query.Culture, StringComparison.OrdinalIgnoreCase)))
+				.ToList();
+			return Task.FromResult<IEnumerable<KnownCitationStyle>>(result);
+		}
+
+		/// <summary>
+		/// The languages styles can be searched by: "all languages" first, then the cultures of
+		/// the styles, else the neutral cultures.
+		/// </summary>
+		public Task<List<GarvetroCultureInfo>> GetCitationStyleCulturesOnlineAsync(CancellationToken cancellationToken, string allLanguages)
+		{
+			cancellationToken.ThrowIfCancellationRequested();
+			var cultureNames = KnownCitationStyles.Where(style => style.Culture != null).Select(style => style.Culture).Distinct().ToList();
+			var cultures = cultureNames.Count > 0
+				? cultureNames.Select(name => new CultureInfo(name))
+				: CultureInfo.GetCultures(CultureTypes.NeutralCultures).Where(culture => !string.IsNullOrEmpty(culture.Name));
+			var result = new List<GarvetroCultureInfo> { new GarvetroCultureInfo(allLanguages) };
+			result.AddRange(cultures.OrderBy(culture => culture.DisplayName).Select(culture => new GarvetroCultureInfo(culture)));
+			return Task.FromResult(result);
+		}
+
+		/// <summary>
+		/// The style's help text as RTF; the built-in styles have none.
+		/// </summary>
+		public Task<string> GetCitationStyleHelpContextAsync(KnownCitationStyle knownCitationStyle, CancellationToken cancellationToken) => Task.FromResult<string>(null);
+
+		/// <summary>
+		/// Sample citations and bibliography entries of the style, written from sample references.
+		/// </summary>
+		public CitationStylePreview GetCitationStylePreview(KnownCitationStyle knownCitationStyle)
+		{
+			var style = Get(knownCitationStyle) ?? GarvetroDefaultCitationStyle;
+			var project = new Project();
+			var book = new Reference(project, ReferenceType.GetReferenceType(ReferenceTypeId.Book)) { Title = "The Art of Citing", Year = "2018", PlaceOfPublication = "Boston" };
+			book.Authors.Add(new Person(project, "Miller", "Anna"));
+			book.Publishers.Add(new Publisher(project, "Example Press"));
+			var article = new Reference(project, ReferenceType.GetReferenceType(ReferenceTypeId.JournalArticle)) { Title = "Notes on Notes", Year = "2021", Volume = "12", Periodical = new Periodical(project, "Journal of Examples"), PageRange = PageRange.Empty.Update("33-47") };
+			article.Authors.Add(new Person(project, "Smith", "Ben"));
+			article.Authors.Add(new Person(project, "Jones", "Cleo"));
+			var contribution = new Reference(project, ReferenceType.GetReferenceType(ReferenceTypeId.BookSection)) { Title = "A Chapter", Year = "2019", ParentReference = book, PageRange = PageRange.Empty.Update("1-20") };
+			contribution.Authors.Add(new Person(project, "Lee", "Dan"));
+
+			var numbering = new Dictionary<Guid, int> { { book.Id, 1 } };
+			var options = new PreviewCompositionOptions { CitationStyle = style };
+			return new CitationStylePreview
+			{
+				BookCitationPreview = CitationManager.ComposePreview(new[] { book }, options),
+				ContributionCitationPreview = CitationManager.ComposePreview(new[] { contribution }, options),
+				FootnoteCitation = CitationManager.ToRtf(new[] { CitationManager.ComposeCitation(SampleCitation(book, StoryRangeType.Footnote), style, numbering) }),
+				InTextCitation = CitationManager.ToRtf(new[] { CitationManager.ComposeCitation(SampleCitation(book, StoryRangeType.MainText), style, numbering) }),
+				JournalArticleCitationPreview = CitationManager.ComposePreview(new[] { article }, options)
+			};
+		}
+
+		static Placeholder SampleCitation(Reference reference, StoryRangeType storyRangeType)
+		{
+			var placeholder = new Placeholder { StoryRangeType = storyRangeType };
+			placeholder.Entries.AddRange(new List<Reference> { reference }, new PlaceholderParameters { PageRange = PageRange.Empty.Update("12") });
+			return placeholder;
+		}
+
+		#endregion Methods
 	}
 }

@@ -1,6 +1,17 @@
+using System;
+
 namespace ZenlaNia.Garvetro.Citations
 {
-	public class ErrorEventArgs
+	/// <summary>
+	/// Reports an error of the citation engine.
+	/// </summary>
+	public class ErrorEventArgs : EventArgs
 	{
+		public ErrorEventArgs(Exception exception)
+		{
+			Exception = exception;
+		}
+
+		public Exception Exception { get; }
 	}
 }

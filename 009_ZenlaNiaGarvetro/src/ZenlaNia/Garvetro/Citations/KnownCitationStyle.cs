@@ -9,15 +9,27 @@ namespace ZenlaNia.Garvetro.Citations
 	{
 		#region Constructors
 
-		public KnownCitationStyle(Guid id, string name)
+		public KnownCitationStyle(Guid id, string name, CitationSystem citationSystem = CitationSystem.AuthorYear, string culture = null, ConcentrationArea concentrationArea = ConcentrationArea.None)
 		{
 			Id = id;
 			Name = name;
+			CitationSystem = citationSystem;
+			Culture = culture;
+			ConcentrationArea = concentrationArea;
 		}
 
 		#endregion Constructors
 
 		#region Properties
+
+		public CitationSystem CitationSystem { get; }
+
+		public ConcentrationArea ConcentrationArea { get; }
+
+		/// <summary>
+		/// The culture name the style is written for; null for any.
+		/// </summary>
+		public string Culture { get; }
 
 		public Guid Id { get; }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Linq;
+using Newtonsoft.Json;
 
 namespace ZenlaNia.Garvetro.Citations
 {
@@ -7,6 +8,7 @@ namespace ZenlaNia.Garvetro.Citations
 	/// The pages a citation or reference spans ("12-14"), with how they are numbered and written.
 	/// A page range does not change; Update returns a new one.
 	/// </summary>
+	[JsonConverter(typeof(PageRangeJsonConverter))]
 	public sealed class PageRange : IEquatable<PageRange>
 	{
 		#region Constructors

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace ZenlaNia.Garvetro.Citations
 {
@@ -8,6 +9,7 @@ namespace ZenlaNia.Garvetro.Citations
 	/// reported by PropertyChanged, unless events are suspended: then the changes are reported
 	/// once, in order, when they resume.
 	/// </summary>
+	[JsonObject(MemberSerialization.OptIn)]
 	public class PlaceholderEntry
 	{
 		#region Fields
@@ -50,40 +52,56 @@ namespace ZenlaNia.Garvetro.Citations
 
 		#region Properties
 
+		[JsonProperty]
 		public Guid? AssociateWithKnowledgeItemId { get; set; }
 
+		[JsonProperty]
 		public bool BibOnly { get => _bibOnly; set => Set(ref _bibOnly, value, PlaceholderEntryPropertyType.BibOnly); }
 
+		[JsonProperty]
 		public bool HasTemporaryReference { get; set; }
 
+		[JsonProperty]
 		public Guid Id { get; set; } = Guid.NewGuid();
 
 		public bool IsDirty { get; set; }
 
+		[JsonProperty]
 		public bool IsManuallyAssigned { get; set; }
 
+		[JsonProperty]
 		public bool IsNonrecurringReferenceInMultipleCitation { get; set; }
 
+		[JsonProperty]
 		public bool NoBib { get => _noBib; set => Set(ref _noBib, value, PlaceholderEntryPropertyType.NoBib); }
 
+		[JsonProperty]
 		public bool NoPar { get => _noPar; set => Set(ref _noPar, value, PlaceholderEntryPropertyType.NoPar); }
 
+		[JsonProperty]
 		public bool Option1 { get => _option1; set => Set(ref _option1, value, PlaceholderEntryPropertyType.Options); }
 
+		[JsonProperty]
 		public bool Option2 { get => _option2; set => Set(ref _option2, value, PlaceholderEntryPropertyType.Options); }
 
+		[JsonProperty]
 		public bool Option3 { get => _option3; set => Set(ref _option3, value, PlaceholderEntryPropertyType.Options); }
 
+		[JsonProperty]
 		public PageRange PageRange { get => _pageRange; set => Set(ref _pageRange, value ?? PageRange.Empty, PlaceholderEntryPropertyType.PageRange); }
 
+		[JsonProperty]
 		public bool PersonOnly { get => _personOnly; set => Set(ref _personOnly, value, PlaceholderEntryPropertyType.PersonOnly); }
 
 		public Placeholder Placeholder { get; internal set; }
 
+		[JsonProperty]
 		public string Prefix { get => _prefix; set => Set(ref _prefix, value ?? string.Empty, PlaceholderEntryPropertyType.Prefix); }
 
+		[JsonProperty]
 		public QuotationType QuotationType { get => _quotationType; set => Set(ref _quotationType, value, PlaceholderEntryPropertyType.QuotationType); }
 
+		[JsonProperty]
 		public Reference Reference
 		{
 			get => _reference;
@@ -95,20 +113,27 @@ namespace ZenlaNia.Garvetro.Citations
 			}
 		}
 
+		[JsonProperty]
 		public Guid ReferenceId { get; set; }
 
+		[JsonProperty]
 		public RuleSetOverride RuleSetOverride { get => _ruleSetOverride; set => Set(ref _ruleSetOverride, value, PlaceholderEntryPropertyType.RuleSetOverride); }
 
+		[JsonProperty]
 		public string Suffix { get => _suffix; set => Set(ref _suffix, value ?? string.Empty, PlaceholderEntryPropertyType.Suffix); }
 
+		[JsonProperty]
 		public bool UseNumberingTypeOfParentDocument { get; set; }
 
+		[JsonProperty]
 		public bool UseStandardPrefix { get => _useStandardPrefix; set => Set(ref _useStandardPrefix, value, PlaceholderEntryPropertyType.Prefix); }
 
+		[JsonProperty]
 		public bool UseStandardSuffix { get => _useStandardSuffix; set => Set(ref _useStandardSuffix, value, PlaceholderEntryPropertyType.Suffix); }
 
 		public WordPlaceholder WordPlaceholder => Placeholder as WordPlaceholder;
 
+		[JsonProperty]
 		public bool YearOnly { get => _yearOnly; set => Set(ref _yearOnly, value, PlaceholderEntryPropertyType.YearOnly); }
 
 		#endregion Properties

@@ -1,3 +1,6 @@
+using Microsoft.Office.Interop.Word;
+using Newtonsoft.Json;
+
 namespace ZenlaNia.Garvetro.Citations
 {
 	/// <summary>
@@ -6,6 +9,12 @@ namespace ZenlaNia.Garvetro.Citations
 	public class WordPlaceholderEntry : PlaceholderEntry
 	{
 		#region Constructors
+
+		[JsonConstructor]
+		WordPlaceholderEntry()
+			: base(null)
+		{
+		}
 
 		public WordPlaceholderEntry(Placeholder placeholder)
 			: base(placeholder)
@@ -21,5 +30,14 @@ namespace ZenlaNia.Garvetro.Citations
 		public int RangeStart { get; set; }
 
 		#endregion Properties
+
+		#region Methods
+
+		/// <summary>
+		/// True where the range touches this entry's citation in the document.
+		/// </summary>
+		public bool InRange(Range range) => range != null && range.Start <= RangeStart + RangeLength && range.End >= RangeStart;
+
+		#endregion Methods
 	}
 }

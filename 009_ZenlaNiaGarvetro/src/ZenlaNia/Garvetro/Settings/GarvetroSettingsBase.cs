@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -62,6 +65,26 @@ namespace ZenlaNia.Garvetro.Settings
 				_values[name] = (typeof(T), value);
 				return value;
 			}
+		}
+
+		/// <summary>
+		/// Returns the value stored under the name; where there is none, the value that the
+		/// [DefaultValue] of the settings class's property of that name gives (else the type's default).
+		/// </summary>
+		protected T GetValue<T>(string name)
+		{
+			lock (_lock)
+			{
+				if (TryGetValue<T>(name, out var value))
+					return value;
+			}
+
+			var attribute = GetType().GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetCustomAttribute<DefaultValueAttribute>();
+			if (attribute?.Value is T defaultValue)
+				return defaultValue;
+			if (attribute?.Value != null)
+				return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFrom(null, CultureInfo.InvariantCulture, attribute.Value);
+			return default;
 		}
 
 		protected void SetValue<T>(T value, [CallerMemberName] string name = null)

@@ -1,6 +1,0 @@
-namespace ZenlaNia.Garvetro
-{
-	public class VirtualSearchField
-	{
-	}
-}
