@@ -230,11 +230,13 @@ namespace ZenlaNia.Garvetro.WordAddIn
         }
 
 			/// <summary>
-			/// Inserts the entities in their order at the range, each run of one kind by the method
-			/// of that kind; returns the range behind the last one.
+			/// Inserts the entities in their order at the range, or at the selection, each run of one
+			/// kind by the method of that kind; returns the range behind the last one.
 			/// </summary>
 			Range InsertGarvetroEntitiesAtRange(List<GarvetroEntity> list, Range range = null, bool asFootnote = false)
 			{
+				if (range == null)
+					range = ApplicationUtility.GetSelectionRange(Document.Application, Document);
 				var index = 0;
 				while (index < list.Count)
 				{

@@ -212,7 +212,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
             if (string.IsNullOrEmpty(text)) return false;
 
             var tokenRegex = new System.Text.RegularExpressions.Regex(@"\{(?<INNER>[^{}]*?#\d+[^{}]*?)\}");
-            var partsRegex = new System.Text.RegularExpressions.Regex(@"^(?:(?<PREFIX>[^\\#]*)\\)?(?<AUTHOR>[^,#]*)(?:,(?<YEAR>[^#]*))?#\d+(?:@(?<PAGES>[^\\]*))?(?:\\(?<SUFFIX>.*))?$");
+            var partsRegex = new System.Text.RegularExpressions.Regex(@"^(?:(?<PREFIX>[^\\#]*)\\)?(?<AUTHOR>[^,#]*)(?:,(?<YEAR>[^#]*))?#\d+\s*(?:@(?<PAGES>[^\\]*))?\s*(?:\\(?<SUFFIX>.*))?$");
             foreach (System.Text.RegularExpressions.Match token in tokenRegex.Matches(text))
             {
                 var match = partsRegex.Match(token.Groups["INNER"].Value);

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Configuration.Internal;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Extensibility;
+using Microsoft.Office.Interop.Word;
+using Xunit;
+using ZenlaNia.Garvetro.Citations;
+
+// The engine, the bridge and Connect keep static state, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public class WordAddInTests
+	{
+		/// <summary>
+		/// What the host does for the add-in, once per process as Word does: Word with a document,
+		/// Connect connected and started. Word runs add-ins on the .NET Framework, whose
+		/// application settings the add-in changes in memory; Mono hands out read-only copies, so
+		/// one changeable collection stands in.
+		/// </summary>
+		private static readonly Lazy<(Application Word, Connect Connect)> AddIn = new Lazy<(Application, Connect)>(() =>
+		{
+			var field = typeof(ConfigurationManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic)
+				.FirstOrDefault(f => f.FieldType == typeof(IInternalConfigSystem));
+			if (field?.GetValue(null) is IInternalConfigSystem inner && !(inner is ChangeableAppSettings))
+				field.SetValue(null, new ChangeableAppSettings(inner));
+
+			WordEngine.IsUnitTest = true;
+			var word = new Application();
+			word.Documents.Add().Content.Text = "Before after";
+			var connect = new Connect();
+			Array custom = new object[0];
+			connect.OnConnection(word, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+			connect.OnStartupComplete(ref custom);
+			return (word, connect);
+		});
+
+		private sealed class ChangeableAppSettings : IInternalConfigSystem
+		{
+			private readonly IInternalConfigSystem _inner;
+			private readonly NameValueCollection _appSettings;
+
+			internal ChangeableAppSettings(IInternalConfigSystem inner)
+			{
+				_inner = inner;
+				_appSettings = new NameValueCollection(inner.GetSection("appSettings") as NameValueCollection ?? new NameValueCollection());
+			}
+
+			public bool SupportsUserConfig => _inner.SupportsUserConfig;
+			public object GetSection(string configKey) => configKey == "appSettings" ? _appSettings : _inner.GetSection(configKey);
+			public void RefreshConfig(string sectionName) => _inner.RefreshConfig(sectionName);
+		}
+
+		[Fact]
+		public void StartingTheAddInLoadsItsTemplateSettingsContextMenusAndRibbon()
+		{
+			var (word, connect) = AddIn.Value;
+
+			Assert.Same(word, WordEngine.Application);
+			Assert.NotNull(WordEngine.Settings);
+			Assert.Contains(word.AddIns.Cast<AddIn>(), addIn => addIn.Name == WordAddInTemplate.TEMPLATENAME && addIn.Installed);
+			// The context menu of text holds the add-in's popup with its buttons.
+			var textMenu = word.CommandBars["Text"];
+			Assert.Contains(textMenu.Controls.Cast<Microsoft.Office.Core.CommandBarControl>(), control => control is Microsoft.Office.Core.CommandBarPopup);
+
+			// The ribbon XML names every control the add-in knows, each with a callback of Connect.
+			var ribbon = XElement.Parse(connect.GetCustomUI("Microsoft.Word.Document"));
+			var ids = ribbon.Descendants().Select(e => (string)e.Attribute("id")).Where(id => id != null).ToList();
+			Assert.Equal(Enum.GetNames(typeof(RibbonControlIdentifier)).OrderBy(n => n), ids.OrderBy(n => n));
+			var callbacks = ribbon.DescendantsAndSelf().SelectMany(e => e.Attributes()).Where(a => a.Name.LocalName.StartsWith("get") || a.Name.LocalName.StartsWith("on")).Select(a => a.Value).Distinct();
+			Assert.All(callbacks, name => Assert.NotNull(typeof(Connect).GetMethod(name)));
+		}
+
+		[Fact]
+		public void AReferenceOfTheOpenProjectIsInsertedAsCitationAndTheRibbonListsTheProject()
+		{
+			var (word, connect) = AddIn.Value;
+			var project = new Project { Name = "Thesis" };
+			var reference = new Reference(project) { Title = "On Citing", Year = "2001" };
+			reference.Authors.Add(new Person(project, "Miller", "Ann"));
+			project.References.Add(reference);
+			var projectFile = System.IO.Path.GetTempFileName();
+			var knownProject = new KnownProject { Name = "Thesis", ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
+			GarvetroBridge.AddOpenProject(knownProject, project);
+
+			// Word's own process has a main window, which the wrapper collection asks for and Mono
+			// cannot tell, and Initialize registers a COM message filter (Ole32), so the wrapper is
+			// joined here as the collection and Initialize do it.
+			var documentWrapper = new DocumentWrapper(word.ActiveDocument);
+			WordEngine.DocumentWrappers.Add(documentWrapper);
+			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, word.ActiveDocument);
+			documentWrapper.ChangeProject(knownProject, true);
+			SpinUntil(() => documentWrapper.Project == project);
+
+			word.ActiveDocument.Range(6, 6).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
+
+			Assert.Single(documentWrapper.Publication.WordPlaceholders);
+			Assert.Contains("Miller", word.ActiveDocument.Content.Text);
+			Assert.Equal(1, UIController.GetKnownProjectsCount());
+			Assert.Equal("Thesis", UIController.GetKnownProjectName(0));
+			Assert.Equal(knownProject.ConnectionString, UIController.GetDocumentWrapperProjectId());
+		}
+
+		private static void SpinUntil(Func<bool> condition)
+		{
+			var until = DateTime.Now.AddSeconds(20);
+			while (!condition() && DateTime.Now < until)
+			{
+				System.Windows.Forms.Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
+		[Fact]
+		public void ChapterBookmarksAreFoundByKindAndIdAndRemovedWithTheirRange()
+		{
+			var document = new Application().Documents.Add();
+			document.Content.Text = "Introduction text";
+			var id = Guid.NewGuid();
+			var range = document.Range(0, 12);
+
+			var first = RangeUtility.AddBookmark(range, BookmarkTargetType.Category, id.ToString());
+			var second = RangeUtility.AddBookmark(document.Range(13, 17), BookmarkTargetType.Category, id.ToString());
+
+			// Several marks of one entity get their own count in the name.
+			Assert.NotEqual(first.Name, second.Name);
+			Assert.Equal(id, RangeUtility.GetGarvetroBookmarkInfo(range, BookmarkTargetType.Category, true).TargetId);
+			Assert.Null(RangeUtility.GetGarvetroBookmarkInfo(range, BookmarkTargetType.Keyword));
+			Assert.Equal(2, document.GetCategoryRanges().Count());
+
+			RangeUtility.DeleteGarvetroBookmarkInfo(range);
+			Assert.Null(RangeUtility.GetGarvetroBookmarkInfo(range, BookmarkTargetType.Category, true));
+			Assert.Single(document.GetCategoryRanges());
+		}
+
+		[Fact]
+		public void TaggedPlaceholderOptionsAreReadPerToken()
+		{
+			Assert.True(InsertParameters.TryParse("{see \\Miller, 2001 #12@45-47}; {, 1999 #3}{Smith, #4 \\ff.}", out var parameters));
+
+			Assert.Equal(3, parameters.Count);
+			Assert.Equal("see", parameters[0].Prefix);
+			Assert.Equal("45-47", parameters[0].PageRange.ToString());
+			Assert.True(parameters[1].YearOnly);
+			Assert.True(parameters[2].PersonOnly);
+			Assert.Equal("ff.", parameters[2].Suffix);
+			Assert.False(InsertParameters.TryParse("No tagged placeholder", out _));
+		}
+
+		[Fact]
+		public void TheProcessorOfAnExecutableIsReadFromItsHeader()
+		{
+			Assert.Equal(NativeMethods.PePlatform.x86, NativeMethods.GetExecutablePlatformSave(typeof(WordAddInTests).Assembly.Location));
+			Assert.Equal(NativeMethods.PePlatform.Unknown, NativeMethods.GetExecutablePlatformSave("missing.exe"));
+		}
+	}
+}
