@@ -31,6 +31,32 @@ namespace ZenlaNia.Garvetro.Tests
 			public Dictionary<string, Bounds> Panes => GetValueOrCreateInstance<Dictionary<string, Bounds>>();
 		}
 
+		// Shaped like the add-in's settings: named values with their defaults.
+		class EngineSettings : GarvetroSettingsBase
+		{
+			public EngineSettings(GarvetroSettingsProvider provider) : base(provider) { }
+
+			[System.ComponentModel.DefaultValue(true)]
+			public bool ShowPane
+			{
+				get => GetValue<bool>(nameof(ShowPane));
+				set => SetValue(value);
+			}
+
+			[System.ComponentModel.DefaultValue(DayOfWeek.Friday)]
+			public DayOfWeek Day
+			{
+				get => GetValue<DayOfWeek>(nameof(Day));
+				set => SetValue(value);
+			}
+
+			public string Path
+			{
+				get => GetValue<string>(nameof(Path));
+				set => SetValue(value);
+			}
+		}
+
 		class OtherSettings : GarvetroSettingsBase
 		{
 			public OtherSettings(GarvetroSettingsProvider provider) : base(provider) { }
@@ -129,6 +155,25 @@ namespace ZenlaNia.Garvetro.Tests
 
 			Assert.Equal(5, settings.Windows["Main"].Width);
 			Assert.Equal(7, settings.Panes["Left"].Width);
+		}
+
+		[Fact]
+		public void NamedValuesFallBackToTheirDefaultUntilSetAndStored()
+		{
+			var path = System.IO.Path.Combine(_folder, "engine.xml");
+			var settings = new EngineSettings(XmlProvider(path));
+			Assert.True(settings.ShowPane);
+			Assert.Equal(DayOfWeek.Friday, settings.Day);
+			Assert.Null(settings.Path);
+
+			settings.ShowPane = false;
+			settings.Day = DayOfWeek.Monday;
+			settings.SaveAsync().Wait();
+
+			var reloaded = new EngineSettings(XmlProvider(path));
+			reloaded.LoadAsync().Wait();
+			Assert.False(reloaded.ShowPane);
+			Assert.Equal(DayOfWeek.Monday, reloaded.Day);
 		}
 	}
 }
