@@ -107,9 +107,10 @@ namespace ZenlaNia.Collections
 
 		/// <summary>
 		/// Applies a change that another collection reported to this one: added items are added
-		/// (unless already here), deleted items removed, moved items moved, changed items replaced by
-		/// the reported ones (an item equal to one here, e.g. by id, takes its place). Returns whether
-		/// this collection changed.
+		/// (unless already here), deleted items removed, moved items moved, replaced items put in
+		/// place of the ones here; a change of an item here is reported as a change of this
+		/// collection. Items are matched by <see cref="FindIndex"/>. Returns whether this
+		/// collection changed.
 		/// </summary>
 		public bool ReproduceCollectionChange(CollectionChangedEventArgs<T> e, ReproduceCollectionChangeOption option = ReproduceCollectionChangeOption.None)
 		{
@@ -122,7 +123,7 @@ namespace ZenlaNia.Collections
 			{
 				foreach (var record in e.Records)
 				{
-					var index = IndexOf(record.Item);
+					var index = FindIndex(record.Item);
 					switch (e.ChangeType)
 					{
 						case CollectionChangeType.Added:
@@ -147,6 +148,12 @@ namespace ZenlaNia.Collections
 							break;
 
 						case CollectionChangeType.Changed:
+							if (index < 0)
+								break;
+							OnCollectionChanged(new CollectionChangedEventArgs<T>(CollectionChangeType.Changed, new CollectionChangeRecord<T>(Items[index], index, index, record.Trigger)));
+							changed = true;
+							break;
+
 						case CollectionChangeType.Replace:
 							if (index < 0)
 								break;
@@ -163,6 +170,11 @@ namespace ZenlaNia.Collections
 			}
 			return changed;
 		}
+
+		/// <summary>
+		/// The index of the item here that stands for the given one (by default the same item); -1 where there is none.
+		/// </summary>
+		protected virtual int FindIndex(T item) => IndexOf(item);
 
 		protected virtual void OnCollectionChanged(CollectionChangedEventArgs<T> e)
 		{

@@ -42,6 +42,17 @@ namespace ZenlaNia.Garvetro
 			return this.FirstOrDefault(entity => entity is GarvetroEntity garvetroEntity && garvetroEntity.StaticIds.Contains(id));
 		}
 
+		/// <summary>
+		/// The entity here of the same id, or one that keeps its id as a static id (a copy of it).
+		/// </summary>
+		protected override int FindIndex(T item)
+		{
+			if (item == null)
+				return -1;
+			var found = FindIdOrStaticId(item.Id);
+			return found == null ? -1 : IndexOf(found);
+		}
+
 		protected override void InsertItem(int index, T item)
 		{
 			if (AutoSort)
