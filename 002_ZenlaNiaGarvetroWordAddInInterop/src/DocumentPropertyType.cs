@@ -1,8 +1,7 @@
 namespace ZenlaNia.Garvetro.WordAddIn.Interop
 {
 	/// <summary>
-	/// The numbers are the stored identifiers, not an order; ContentControlAppearance and
-	/// ActiveBibliographyGroupingSetId share 29, so the two cannot be told apart by value.
+	/// The numbers are the stored identifiers, not an order.
 	/// </summary>
 	public enum DocumentPropertyType
 	{
@@ -15,7 +14,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop
 		CategoryFormatStyle = 11,
 		CitationStyle = 0,
 		GarvetroVersion = 1,
-		ContentControlAppearance = 29,
+		ContentControlAppearance = 32,
 		CommentFormatStyle = 12,
 		DirectQuotationFormatStyle = 13,
 		IndirectQuotationFormatStyle = 15,

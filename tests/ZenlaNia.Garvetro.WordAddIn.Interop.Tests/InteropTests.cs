@@ -40,6 +40,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.Tests
 			Assert.True(document.GetDocumentProperty<bool>(DocumentPropertyType.PublicationPaneVisible));
 			Assert.Equal(WdStoryType.wdFootnotesStory, document.GetDocumentProperty<WdStoryType>(DocumentPropertyType.InsertPlaceholderLocation));
 
+			// The content-control appearance and the active grouping set are kept apart.
+			document.SetDocumentProperty(DocumentPropertyType.ActiveBibliographyGroupingSetId, "set-1");
+			document.SetDocumentProperty(DocumentPropertyType.ContentControlAppearance, (int)WdContentControlAppearance.Hidden);
+			Assert.Equal("set-1", document.GetDocumentProperty<string>(DocumentPropertyType.ActiveBibliographyGroupingSetId));
+			Assert.Equal(WdContentControlAppearance.Hidden, document.GetDocumentProperty<WdContentControlAppearance>(DocumentPropertyType.ContentControlAppearance));
+
 			// An undefined enum number is logged and read as the default.
 			document.SetDocumentProperty(DocumentPropertyType.NumeralSystem, 999);
 			Assert.Equal(default(WdStoryType), document.GetDocumentProperty<WdStoryType>(DocumentPropertyType.NumeralSystem));
