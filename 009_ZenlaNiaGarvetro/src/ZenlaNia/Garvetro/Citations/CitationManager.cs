@@ -61,10 +61,12 @@ namespace ZenlaNia.Garvetro.Citations
 
 		/// <summary>
 		/// The citation of a placeholder. Entries with BibOnly are left out; the numbers of
-		/// numbered citations come from the numbering (reference id to number).
+		/// numbered citations come from the numbering (reference id to number). Without a style,
+		/// citations are written author-year.
 		/// </summary>
 		public static string ComposeCitation(Placeholder placeholder, CitationStyle citationStyle, IDictionary<System.Guid, int> numbering)
 		{
+			citationStyle ??= new CitationStyle(System.Guid.Empty, string.Empty);
 			var footnote = placeholder.StoryRangeType == StoryRangeType.Footnote || citationStyle.CitationSystem == CitationSystem.FootnoteCitation;
 			var parts = new List<string>();
 			var noParentheses = false;
