@@ -108,8 +108,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
         /// <summary>
         /// Formats the citations (all, or the given ones) and the bibliography with the citation
-        /// style, which loadCitationStyle reloads first. While formatting is suspended the request
-        /// waits for the resume.
+        /// style, which loadCitationStyle reloads first, and leaves the wrapper idle with the
+        /// template's events on. While formatting is suspended the request waits for the resume.
         /// </summary>
         internal void FormatPublication(bool loadCitationStyle = false, List<WordPlaceholder> placeholders = null)
         {
@@ -120,7 +120,6 @@ namespace ZenlaNia.Garvetro.WordAddIn
             }
             if (Status == DocumentWrapperStatus.Closing || _publication == null) return;
 
-            var status = Status;
             Status = DocumentWrapperStatus.FormattingPublication;
             WordEngine.SuspendRedraw();
             Interop.DocumentUtility.SuspendTrackRevisions(Document, true);
@@ -134,8 +133,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
             finally
             {
                 Interop.DocumentUtility.SuspendTrackRevisions(Document, false);
-                Status = status == DocumentWrapperStatus.FormattingPublication ? DocumentWrapperStatus.None : status;
+                if (Status != DocumentWrapperStatus.Closing)
+                    Status = DocumentWrapperStatus.None;
                 WordEngine.ResumeRedraw(true);
+                Interop.ApplicationUtility.RegisterVBAEvents(WordEngine.Application);
                 WordEngine.RefreshUI();
             }
         }

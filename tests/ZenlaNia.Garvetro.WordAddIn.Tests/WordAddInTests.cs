@@ -80,7 +80,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		[Fact]
 		public void AReferenceOfTheOpenProjectIsInsertedAsCitationAndTheRibbonListsTheProject()
 		{
-			var (word, connect) = AddIn.Value;
+			var word = AddIn.Value.Word;
+			var document = word.Documents.Add();
+			document.Content.Text = "Before after";
 			var project = new Project { Name = "Thesis" };
 			var reference = new Reference(project) { Title = "On Citing", Year = "2001" };
 			reference.Authors.Add(new Person(project, "Miller", "Ann"));
@@ -92,20 +94,94 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			// Word's own process has a main window, which the wrapper collection asks for and Mono
 			// cannot tell, and Initialize registers a COM message filter (Ole32), so the wrapper is
 			// joined here as the collection and Initialize do it.
-			var documentWrapper = new DocumentWrapper(word.ActiveDocument);
+			var documentWrapper = new DocumentWrapper(document);
 			WordEngine.DocumentWrappers.Add(documentWrapper);
-			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, word.ActiveDocument);
+			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
 			documentWrapper.ChangeProject(knownProject, true);
 			SpinUntil(() => documentWrapper.Project == project);
 
-			word.ActiveDocument.Range(6, 6).Select();
+			document.Range(6, 6).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 
 			Assert.Single(documentWrapper.Publication.WordPlaceholders);
-			Assert.Contains("Miller", word.ActiveDocument.Content.Text);
-			Assert.Equal(1, UIController.GetKnownProjectsCount());
-			Assert.Equal("Thesis", UIController.GetKnownProjectName(0));
-			Assert.Equal(knownProject.ConnectionString, UIController.GetDocumentWrapperProjectId());
+			Assert.Contains("Miller", document.Content.Text);
+			var index = Enumerable.Range(0, UIController.GetKnownProjectsCount()).Single(i => UIController.GetKnownProjectId(i) == knownProject.ConnectionString);
+			Assert.Equal("Thesis", UIController.GetKnownProjectName(index));
+			Assert.Equal(knownProject.ConnectionString, UIController.GetDocumentWrapperProjectId(documentWrapper.Document.ActiveWindow));
+		}
+
+		/// <summary>
+		/// A new document of the running Word, linked to a project with one reference that the
+		/// desktop program has open, with the reference cited at the position.
+		/// </summary>
+		private static (DocumentWrapper DocumentWrapper, Reference Reference) CiteInNewDocument(string text, int position)
+		{
+			var word = AddIn.Value.Word;
+			var document = word.Documents.Add();
+			document.Content.Text = text;
+			var project = new Project { Name = "Paper" + Guid.NewGuid().ToString("N") };
+			var reference = new Reference(project) { Title = "On Citing", Year = "2001" };
+			reference.Authors.Add(new Person(project, "Miller", "Ann"));
+			project.References.Add(reference);
+			var projectFile = System.IO.Path.GetTempFileName();
+			var knownProject = new KnownProject { Name = project.Name, ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
+			GarvetroBridge.AddOpenProject(knownProject, project);
+
+			var documentWrapper = new DocumentWrapper(document);
+			WordEngine.DocumentWrappers.Add(documentWrapper);
+			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
+			documentWrapper.ChangeProject(knownProject, true);
+			SpinUntil(() => documentWrapper.Project == project);
+			document.Range(position, position).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
+			return (documentWrapper, reference);
+		}
+
+		[Fact]
+		public void TheContextMenuDeletesTheSelectedCitation()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var placeholder = documentWrapper.Publication.WordPlaceholders.Single();
+			var range = placeholder.GetRangeSave();
+			document.Range(range.Start + 1, range.Start + 1).Select();
+
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			var delete = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.DeletePlaceholder));
+			delete.Execute();
+
+			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
+			Assert.DoesNotContain(document.GetAllContentControls(), control => control.IsGarvetroPlaceholder());
+		}
+
+		[Fact]
+		public void TheRibbonRefreshFormatsTheCitationsAnew()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			reference.Authors[0].LastName = "Walker";
+
+			var connect = AddIn.Value.Connect;
+			var refresh = new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), document.ActiveWindow);
+			Assert.True(connect.GetRibbonControlEnabledState(refresh));
+			connect.PerformRibbonCommand(refresh);
+
+			Assert.Contains("Walker", document.Content.Text);
+			Assert.DoesNotContain("Miller", document.Content.Text);
+		}
+
+		private sealed class RibbonControl : IRibbonControl
+		{
+			internal RibbonControl(string id, string tag, object context)
+			{
+				Id = id;
+				Tag = tag;
+				Context = context;
+			}
+
+			public string Id { get; }
+			public object Context { get; }
+			public string Tag { get; }
 		}
 
 		private static void SpinUntil(Func<bool> condition)
