@@ -170,6 +170,24 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.DoesNotContain("Miller", document.Content.Text);
 		}
 
+		[Fact]
+		public void TheRibbonsStyleListChangesTheDocumentsCitationStyle()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var before = document.Content.Text;
+			var connect = AddIn.Value.Connect;
+			var list = new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_CitationStyleDropDown), null, document.ActiveWindow);
+			var count = connect.GetCitationStylesCount(list);
+			var index = Enumerable.Range(0, count).First(i => connect.GetCitationStyleId(list, i) != connect.GetSelectedCitationStyleId(list));
+
+			connect.CitationStyleListClick(list, connect.GetCitationStyleName(list, index), index);
+
+			Assert.Equal(connect.GetCitationStyleId(list, index), connect.GetSelectedCitationStyleId(list));
+			Assert.Equal(connect.GetCitationStyleId(list, index), documentWrapper.DocumentProperties.CitationStyleId);
+			Assert.NotEqual(before, document.Content.Text);
+		}
+
 		private sealed class RibbonControl : IRibbonControl
 		{
 			internal RibbonControl(string id, string tag, object context)
