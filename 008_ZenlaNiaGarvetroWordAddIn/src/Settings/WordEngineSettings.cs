@@ -33,7 +33,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
         #region Properties
 
         [DataMember]
-        public Interop.WdContentControlAppearance ContentControlAppearance { get; set; }
+        public Interop.WdContentControlAppearance ContentControlAppearance
+        {
+            get => GetValue<Interop.WdContentControlAppearance>(nameof(ContentControlAppearance));
+            set => SetValue(value);
+        }
 
         [DataMember]
         [DefaultValue(WdFieldShading.wdFieldShadingWhenSelected)]
