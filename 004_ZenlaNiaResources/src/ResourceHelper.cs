@@ -13,8 +13,8 @@ namespace ZenlaNia.Resources;
 public static class ResourceHelper
 {
 	/// <summary>
-	/// Gets the display name of an enum value, read from Enums under "{EnumType}_{Member}". A value
-	/// with no entry gives its member name. A combination of flags that no member names gives the
+	/// Gets the display name of an enum value, read from Enums under "{EnumType}_{Member}" (for a
+	/// value with several names, under any of them). A value with no entry gives its member name. A combination of flags that no member names gives the
 	/// texts of the members it holds, joined by ", ", leaving out the members in
 	/// <paramref name="omitValues"/>.
 	/// </summary>
@@ -23,7 +23,13 @@ public static class ResourceHelper
 	public static string GetEnumName(this Enum value, List<int> omitValues = null)
 	{
 		var type = value.GetType();
-		if (Enum.IsDefined(type, value) || !type.IsDefined(typeof(FlagsAttribute), false))
+		if (Enum.IsDefined(type, value))
+		{
+			// A value with several names (aliases) takes the text of whichever name has an entry.
+			var names = Enum.GetNames(type).Where(name => Equals(Enum.Parse(type, name), value));
+			return names.Select(name => Enums.ResourceManager.GetString($"{type.Name}_{name}", Enums.Culture)).FirstOrDefault(text => text != null) ?? value.ToString();
+		}
+		if (!type.IsDefined(typeof(FlagsAttribute), false))
 			return GetEnumMemberName(type, value.ToString());
 
 		var flags = Convert.ToInt64(value);

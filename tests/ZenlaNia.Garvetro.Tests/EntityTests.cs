@@ -37,5 +37,14 @@ namespace ZenlaNia.Garvetro.Tests
 			Assert.DoesNotContain(Guid.Empty, ids);
 			Assert.Equal(ids.Count, ids.Distinct().Count());
 		}
+
+		[Fact]
+		public void ValuesWithSeveralNamesShowTheTextOfTheNamedEntry()
+		{
+			// DirectQuote and Direct name the same value as DirectQuotation, whose text the resources hold.
+			Assert.Equal(ZenlaNia.Resources.Enums.QuotationType_DirectQuotation, ZenlaNia.Resources.ResourceHelper.GetEnumName(QuotationType.DirectQuote));
+			Assert.Equal(ZenlaNia.Resources.Enums.QuotationType_None, ZenlaNia.Resources.ResourceHelper.GetEnumName(QuotationType.Undefined));
+			Assert.Equal("Verbatim", ZenlaNia.Resources.ResourceHelper.GetEnumName(QuotationType.Verbatim));
+		}
 	}
 }

@@ -12,6 +12,6 @@ namespace ZenlaNia.Garvetro
 		Other,
 		SuperScript,
 		Subscript,
-		Footnote = FootnoteCitation
+		Footnote
 	}
 }

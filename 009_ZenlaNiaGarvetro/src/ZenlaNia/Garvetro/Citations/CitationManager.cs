@@ -67,7 +67,7 @@ namespace ZenlaNia.Garvetro.Citations
 		public static string ComposeCitation(Placeholder placeholder, CitationStyle citationStyle, IDictionary<System.Guid, int> numbering)
 		{
 			citationStyle ??= new CitationStyle(System.Guid.Empty, string.Empty);
-			var footnote = placeholder.StoryRangeType == StoryRangeType.Footnote || citationStyle.CitationSystem == CitationSystem.FootnoteCitation;
+			var footnote = placeholder.StoryRangeType == StoryRangeType.Footnote || citationStyle.CitationSystem == CitationSystem.FootnoteCitation || citationStyle.CitationSystem == CitationSystem.Footnote;
 			var parts = new List<string>();
 			var noParentheses = false;
 			foreach (var entry in placeholder.Entries.Where(entry => !entry.BibOnly))
