@@ -11,6 +11,7 @@ namespace ZenlaNia.Garvetro
 		#region Fields
 
 		static readonly object _startLock = new object();
+		static GarvetroEngine _current;
 
 		#endregion Fields
 
@@ -37,7 +38,6 @@ namespace ZenlaNia.Garvetro
 				return _current;
 			}
 		}
-		static GarvetroEngine _current;
 
 		public DesktopEngineConfiguration DesktopEngineConfiguration { get; } = new DesktopEngineConfiguration();
 
