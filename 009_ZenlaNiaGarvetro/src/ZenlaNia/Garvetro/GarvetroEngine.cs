@@ -1,3 +1,7 @@
+// Stand-in for the start of the desktop program's engine, which reads the program's configuration
+// and the user's settings from the desktop program's data (not had here): the engine starts with
+// default settings held in memory, the data folder under the local application data, and the
+// citation style service stand-in.
 using ZenlaNia.Garvetro.Citations;
 using ZenlaNia.Garvetro.Settings;
 
