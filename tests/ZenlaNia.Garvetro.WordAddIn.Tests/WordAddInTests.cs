@@ -188,6 +188,63 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.NotEqual(before, document.Content.Text);
 		}
 
+		[Fact]
+		public void ThePaneListsTheProjectsReferences()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
+			var factory = new TaskPaneFactory();
+			AddIn.Value.Connect.CTPFactoryAvailable(factory);
+			WordEngine.IsUnitTest = false;
+			try
+			{
+				documentWrapper.ShowPane(true, PublicationPaneWorkspace.Reference);
+			}
+			finally
+			{
+				WordEngine.IsUnitTest = true;
+			}
+
+			var pane = Assert.IsType<Controls.PublicationPaneEx>(factory.Pane.ContentControl);
+			Assert.True(factory.Pane.Visible);
+			Assert.Same(documentWrapper, pane.DocumentWrapper);
+			var references = pane.Controls.Find("referenceControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity == reference && item.Quoted);
+		}
+
+		/// <summary>
+		/// The host's factory: creates the control the ProgId names and keeps the pane.
+		/// </summary>
+		private sealed class TaskPaneFactory : ICTPFactory
+		{
+			internal TaskPane Pane { get; private set; }
+
+			public CustomTaskPane CreateCTP(string CTPAxID, string CTPTitle, object CTPParentWindow = null)
+			{
+				var type = typeof(Connect).Assembly.GetTypes().Single(t => t.GetCustomAttribute<System.Runtime.InteropServices.ProgIdAttribute>()?.Value == CTPAxID);
+				Pane = new TaskPane((System.Windows.Forms.Control)Activator.CreateInstance(type));
+				return Pane;
+			}
+		}
+
+		private sealed class TaskPane : CustomTaskPane
+		{
+			private bool _visible;
+			internal TaskPane(System.Windows.Forms.Control control) { ContentControl = control; }
+
+			public string Title => string.Empty;
+			public object Application => null;
+			public object Window => null;
+			public object ContentControl { get; }
+			public bool Visible { get => _visible; set { _visible = value; VisibleStateChange?.Invoke(this); } }
+			public int Height { get; set; }
+			public int Width { get; set; }
+			public MsoCTPDockPosition DockPosition { get; set; } = MsoCTPDockPosition.msoCTPDockPositionRight;
+			public MsoCTPDockPositionRestrict DockPositionRestrict { get; set; }
+			public void Delete() { }
+			public event CustomTaskPaneEvents_DockPositionStateChangeEventHandler DockPositionStateChange;
+			public event CustomTaskPaneEvents_VisibleStateChangeEventHandler VisibleStateChange;
+		}
+
 		private sealed class RibbonControl : IRibbonControl
 		{
 			internal RibbonControl(string id, string tag, object context)
