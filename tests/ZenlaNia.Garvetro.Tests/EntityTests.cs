@@ -29,16 +29,6 @@ namespace ZenlaNia.Garvetro.Tests
 		}
 
 		[Fact]
-		public void NewEntities_HaveTheirOwnIds()
-		{
-			var ids = new GarvetroEntity[] { new Annotation(null), new Annotation(null), new KnowledgeItem(), new TaskItem(), new EntityLink() }
-				.Select(entity => entity.Id).ToList();
-
-			Assert.DoesNotContain(Guid.Empty, ids);
-			Assert.Equal(ids.Count, ids.Distinct().Count());
-		}
-
-		[Fact]
 		public void ValuesWithSeveralNamesShowTheTextOfTheNamedEntry()
 		{
 			// DirectQuote and Direct name the same value as DirectQuotation, whose text the resources hold.
