@@ -236,6 +236,7 @@ namespace Infragistics.Win.UltraWinTree
 		private bool _enabled = true;
 		private bool _indeterminate;
 		private Override _override;
+		private TreeNodesCollection _nodes;
 
 		public UltraTreeNode() { }
 
@@ -280,18 +281,23 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		public Override Override => _override ??= new Override();
+
+		/// <summary>The children of the node, sorted as the tree that holds the node sorts.</summary>
+		public new TreeNodesCollection Nodes => _nodes ??= new TreeNodesCollection(null, base.Nodes, this);
 	}
 
-	/// <summary>The nodes at the top of a tree.</summary>
+	/// <summary>The nodes at the top of a tree, or the children of a node.</summary>
 	public class TreeNodesCollection : IEnumerable<UltraTreeNode>
 	{
 		private readonly UltraTree _tree;
 		private readonly TreeNodeCollection _nodes;
+		private readonly UltraTreeNode _parent;
 
-		internal TreeNodesCollection(UltraTree tree, TreeNodeCollection nodes)
+		internal TreeNodesCollection(UltraTree tree, TreeNodeCollection nodes, UltraTreeNode parent = null)
 		{
 			_tree = tree;
 			_nodes = nodes;
+			_parent = parent;
 		}
 
 		public int Count => _nodes.Count;
@@ -316,9 +322,9 @@ namespace Infragistics.Win.UltraWinTree
 		public void Clear() => _nodes.Clear();
 
 		/// <summary>While the tree sorts, the node goes where its text belongs.</summary>
-		private void Add(UltraTreeNode node)
+		public void Add(UltraTreeNode node)
 		{
-			var sort = _tree.SortResolved;
+			var sort = (_tree ?? _parent.TreeView as UltraTree)?.SortResolved ?? SortType.None;
 			if (sort != SortType.Ascending && sort != SortType.Descending)
 			{
 				_nodes.Add(node);
