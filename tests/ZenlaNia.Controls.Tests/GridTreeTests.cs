@@ -22,9 +22,20 @@ namespace ZenlaNia.Controls.Tests
 
 		private class CityWrapper : BindingCollectionWrapper<City, CityItem>
 		{
-			public CityWrapper(UltraGrid grid, NotificationCollection<City> source) : base(grid, source) { }
+			public CityWrapper(UltraGrid grid, NotificationCollection<City> source, IBindingCollectionFilter<City> filter = null) : base(grid, source, filter) { }
 
 			protected override bool ShouldIgnoreSourceCollectionChange(CollectionChangedEventArgs<City> e) => false;
+		}
+
+		private class NameFilter : IBindingCollectionFilter<City>
+		{
+			private readonly string _prefix;
+
+			public NameFilter(string prefix) => _prefix = prefix;
+
+			public bool IsMatch(City item, bool requery = false) => item.Name.StartsWith(_prefix);
+			public bool ForceCheck => false;
+			public bool IsEmpty => false;
 		}
 
 		private class Grid : UltraGrid
@@ -80,6 +91,30 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void FilterHidesTheRowsOfItemsItDoesNotMatch()
+		{
+			using (var form = new Form())
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				form.Controls.Add(grid);
+				var source = new NotificationCollection<City> { new City { Name = "Berlin" }, new City { Name = "Paris" } };
+				var wrapper = new CityWrapper(grid, source, new NameFilter("P"));
+				grid.DataSource = wrapper;
+				form.Show();
+				UI.Pump(50);
+				string[] Shown() => grid.Rows.Where(row => !row.Hidden).Select(row => ((CityItem)row.ListObject).Name).ToArray();
+
+				Assert.Equal(new[] { "Paris" }, Shown());
+
+				// An inserted item is filtered, the rows after it keep their items' states, and a new filter resets the list.
+				source.Insert(0, new City { Name = "Bonn" });
+				Assert.Equal(new[] { "Paris" }, Shown());
+				wrapper.Filter = new NameFilter("B");
+				Assert.Equal(new[] { "Bonn", "Berlin" }, Shown());
+			}
+		}
+
+		[Fact]
 		public void TreeGivesTheTagsOfItsSelectedNodes()
 		{
 			using (var form = new Form())
@@ -88,8 +123,7 @@ namespace ZenlaNia.Controls.Tests
 				tree.BeginInit();
 				tree.Override.NodeStyle = NodeStyle.CheckBox;
 				var root = tree.Nodes.Add("root", "Root");
-				var child = new UltraTreeNode("child", "Child");
-				root.Nodes.Add(child);
+				var child = root.Nodes.Add("child", "Child");
 				child.Tag = 42;
 				tree.EndInit();
 				form.Controls.Add(tree);

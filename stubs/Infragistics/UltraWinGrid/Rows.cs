@@ -72,12 +72,14 @@ namespace Infragistics.Win.UltraWinGrid
 				}
 				catch (InvalidOperationException)
 				{
-					// A bound row at the binding position cannot be hidden while binding runs.
-					if (_grid.BindingContext?[_grid.DataSource, _grid.DataMember] is CurrencyManager currencyManager)
+					// A bound row at the binding position cannot be hidden: the position moves to the nearest shown row
+					// first. With no other row shown, the row stays.
+					var nearest = Enumerable.Range(0, _grid.GridRows.Count).Where(i => i != Index && _grid.GridRows[i].Visible)
+						.OrderBy(i => Math.Abs(i - Index)).DefaultIfEmpty(-1).First();
+					if (nearest >= 0 && _grid.BindingContext?[_grid.DataSource, _grid.DataMember] is CurrencyManager currencyManager)
 					{
-						currencyManager.SuspendBinding();
+						currencyManager.Position = nearest;
 						GridRow.Visible = !value;
-						currencyManager.ResumeBinding();
 					}
 				}
 			}

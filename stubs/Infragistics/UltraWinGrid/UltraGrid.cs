@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraGrid : DataGridView, ISupportInitialize
 	{
 		private int _updateCount;
-		private bool _layoutPending;
+		private object _layoutSource;
 		private IBindingList _boundList;
 
 		public UltraGrid()
@@ -135,43 +135,71 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected override void OnDataSourceChanged(EventArgs e)
 		{
+			base.OnDataSourceChanged(e);
+			HookBoundList();
+		}
+
+		/// <summary>
+		/// Mono binds the rows before it raises DataSourceChanged, binds them again when the grid gets its binding context
+		/// or handle, and raises no RowsAdded for bound rows: each binding initializes the layout (once per data source)
+		/// and every row.
+		/// </summary>
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			base.OnDataBindingComplete(e);
+			if (DataSource is null)
+				return;
+			HookBoundList();
+			if (_layoutSource != DataSource)
+			{
+				_layoutSource = DataSource;
+				OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
+			}
+			InitializeRows(0, base.Rows.Count);
+		}
+
+		/// <summary>Rows added to a grid without a data source; bound rows are initialized from the binding and the list.</summary>
+		protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+		{
+			base.OnRowsAdded(e);
+			if (DataSource is null)
+				InitializeRows(e.RowIndex, e.RowCount);
+		}
+
+		private void InitializeRows(int index, int count)
+		{
+			for (var i = index; i < index + count && i < base.Rows.Count; i++)
+				OnInitializeRow(new InitializeRowEventArgs(UltraGridRow.For(this, base.Rows[i])));
+		}
+
+		/// <summary>Listens to the bound list after the grid's own binding did, so that the rows are there when it is told.</summary>
+		private void HookBoundList()
+		{
 			if (_boundList is not null)
 				_boundList.ListChanged -= BoundList_ListChanged;
 			_boundList = DataSource as IBindingList;
 			if (_boundList is not null)
 				_boundList.ListChanged += BoundList_ListChanged;
-			_layoutPending = true;
-			base.OnDataSourceChanged(e);
 		}
 
-		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
-		{
-			base.OnDataBindingComplete(e);
-			if (!_layoutPending)
-				return;
-			_layoutPending = false;
-			OnInitializeLayout(new InitializeLayoutEventArgs(DisplayLayout));
-			foreach (var row in Rows)
-				OnInitializeRow(new InitializeRowEventArgs(row));
-		}
-
-		protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
-		{
-			base.OnRowsAdded(e);
-			if (_layoutPending)
-				return;
-			for (var i = e.RowIndex; i < e.RowIndex + e.RowCount && i < base.Rows.Count; i++)
-				OnInitializeRow(new InitializeRowEventArgs(UltraGridRow.For(this, base.Rows[i])));
-		}
-
-		/// <summary>A changed item of the data source initializes its row again.</summary>
+		/// <summary>
+		/// A reset list initializes all its rows again, a changed item its row. Mono's rows keep their places when items
+		/// are added, deleted or moved and show the items that now stand there: the rows from the first changed place on
+		/// are initialized again.
+		/// </summary>
 		private void BoundList_ListChanged(object sender, ListChangedEventArgs e)
 		{
-			if (e.ListChangedType != ListChangedType.ItemChanged || e.NewIndex < 0 || e.NewIndex >= base.Rows.Count)
-				return;
 			if (InvokeRequired)
 				return;
-			OnInitializeRow(new InitializeRowEventArgs(UltraGridRow.For(this, base.Rows[e.NewIndex])));
+			if (e.ListChangedType == ListChangedType.Reset)
+				InitializeRows(0, base.Rows.Count);
+			else if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0)
+				InitializeRows(e.NewIndex, 1);
+			else if (e.ListChangedType is ListChangedType.ItemAdded or ListChangedType.ItemDeleted or ListChangedType.ItemMoved)
+			{
+				var first = Math.Max(0, e.ListChangedType == ListChangedType.ItemMoved ? Math.Min(e.OldIndex, e.NewIndex) : e.NewIndex);
+				InitializeRows(first, base.Rows.Count - first);
+			}
 		}
 
 		protected override void Dispose(bool disposing)
