@@ -65,6 +65,41 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void OpeningALinkedFileThatIsMissingNamesItsPath()
+		{
+			var (form, editor) = Show(e => e.DetectLinks = true);
+			using (form)
+			{
+				var path = "/tmp/no-such-file-" + Guid.NewGuid().ToString("N") + ".txt";
+				editor.Text = "See \"" + path + "\" here.";
+				editor.Leave();
+
+				// Mono's message box keeps its text in a field of its form; the box is closed once read.
+				string message = null;
+				var timer = new Timer { Interval = 100 };
+				timer.Tick += (sender, e) =>
+				{
+					var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+					if (box == null) return;
+					message = string.Join("\n", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+						.Where(field => field.FieldType == typeof(string)).Select(field => field.GetValue(box)));
+					box.Close();
+				};
+				timer.Start();
+				try
+				{
+					Assert.False(editor.OpenActiveLinkFile());
+				}
+				finally
+				{
+					timer.Dispose();
+				}
+
+				Assert.Contains(path, message);
+			}
+		}
+
+		[Fact]
 		public void TaggedLinksBecomeTextWithLinksAndTheEditorReadOnly()
 		{
 			var (form, editor) = Show();

@@ -211,6 +211,41 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity == reference && item.Quoted);
 		}
 
+		[Fact]
+		public void TheRibbonsOpenProjectButtonShowsTheFileDialogWithTheProjectFilter()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var open = new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_OpenAndChangeProject), nameof(PerformCommandType.OpenAndChangeProject), documentWrapper.Document.ActiveWindow);
+
+			// Each window that opens is read (the choices of its lists) and cancelled.
+			var windows = new List<string>();
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+				{
+					windows.Add(form.GetType().Name + ": " + string.Join(" / ", Descendants(form).OfType<System.Windows.Forms.ComboBox>().SelectMany(box => box.Items.Cast<object>())));
+					form.Close();
+				}
+			};
+			WordEngine.IsUnitTest = false;
+			timer.Start();
+			try
+			{
+				AddIn.Value.Connect.PerformRibbonCommand(open);
+			}
+			finally
+			{
+				timer.Dispose();
+				WordEngine.IsUnitTest = true;
+			}
+
+			Assert.Contains("Garvetro (*.garvetro)", Assert.Single(windows));
+		}
+
+		private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
+			=> control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
 		/// <summary>
 		/// The host's factory: creates the control the ProgId names and keeps the pane.
 		/// </summary>
