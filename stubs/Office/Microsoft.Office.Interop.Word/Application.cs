@@ -149,7 +149,7 @@ namespace Microsoft.Office.Interop.Word
 		public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
 			=> _application.CreateDocument(null, string.Empty);
 
-		/// <summary>Opens a file: the XML the stand-in saves, or else the file's text.</summary>
+		/// <summary>Opens a file: the XML the stand-in saves, an RTF file's text (read by the RTF reader of the Aspose.Words stand-in), or else the file's text.</summary>
 		public Document Open(object FileName, object ConfirmConversions = null, object ReadOnly = null, object AddToRecentFiles = null,
 			object PasswordDocument = null, object PasswordTemplate = null, object Revert = null, object WritePasswordDocument = null,
 			object WritePasswordTemplate = null, object Format = null)
@@ -158,6 +158,11 @@ namespace Microsoft.Office.Interop.Word
 			var text = System.IO.File.ReadAllText(path);
 			string main = text;
 			Dictionary<string, string> properties = null;
+			var rtf = text.TrimStart().StartsWith("{\\rtf");
+			if (rtf)
+				using (var stream = System.IO.File.OpenRead(path))
+					main = new Aspose.Words.Document(stream).ToString(Aspose.Words.SaveFormat.Text);
+			if (rtf && main.EndsWith("\r\n")) main = main.Substring(0, main.Length - 2);
 			var root = text.TrimStart().StartsWith("<") ? System.Xml.Linq.XElement.Parse(text) : null;
 			if (root?.Name == "document")
 			{
@@ -169,6 +174,7 @@ namespace Microsoft.Office.Interop.Word
 			var document = _application.CreateDocument(path, main);
 			if (properties != null)
 				foreach (var p in properties) document.CustomProperties[p.Key] = p.Value;
+			if (rtf) document.SaveFormat = (int)WdSaveFormat.wdFormatRTF;
 			document.Saved = true;
 			return document;
 		}

@@ -60,7 +60,7 @@ namespace Microsoft.Office.Interop.Word
 		public string Path => System.IO.Path.GetDirectoryName(FullName) ?? string.Empty;
 		public bool Saved { get; set; }
 		/// <summary>The file format number (a WdSaveFormat value).</summary>
-		public int SaveFormat { get; private set; } = (int)WdSaveFormat.wdFormatDocumentDefault;
+		public int SaveFormat { get; internal set; } = (int)WdSaveFormat.wdFormatDocumentDefault;
 		public bool IsMasterDocument => false;
 		public bool TrackRevisions { get; set; }
 		public Subdocuments Subdocuments { get; } = new Subdocuments();
@@ -149,15 +149,33 @@ namespace Microsoft.Office.Interop.Word
 
 		/// <summary>
 		/// Writes the stories (base64, since Word's marks are no XML characters) and the custom
-		/// properties as XML, so the file holds what the model holds.
+		/// properties as XML, so the file holds what the model holds; in the RTF format, the main story's text.
 		/// </summary>
 		private void WriteTo(string path)
 		{
+			Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+			if (SaveFormat == (int)WdSaveFormat.wdFormatRTF)
+			{
+				File.WriteAllText(path, ToRtf(), System.Text.Encoding.ASCII);
+				return;
+			}
 			var root = new XElement("document",
 				_stories.Values.Select(s => new XElement("story", new XAttribute("type", s.Type), System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(s.Text.ToString())))),
 				CustomProperties.Select(p => new XElement("property", new XAttribute("name", p.Key), p.Value)));
-			Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
 			root.Save(path);
+		}
+
+		/// <summary>RTF of the main story: one \par per paragraph; \, { and } escaped, other than ASCII as \uN.</summary>
+		private string ToRtf()
+		{
+			var rtf = new System.Text.StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Times New Roman;}}" + "\r\n");
+			foreach (var paragraph in MainStory.Substring(0, MainStory.Length - 1).Split(Story.ParagraphMark))
+			{
+				foreach (var c in paragraph)
+					rtf.Append(c == '\\' || c == '{' || c == '}' ? "\\" + c : c > 127 ? "\\u" + (short)c + "?" : c.ToString());
+				rtf.Append("\\par\r\n");
+			}
+			return rtf.Append('}').ToString();
 		}
 		#endregion
 

@@ -85,7 +85,7 @@ namespace ZenlaNia.Tests.WordProcessing
 			Assert.Equal(1, documents.Calls);
 		}
 
-		// Waits for the Word stand-in to take Documents.Open with its ten arguments, SaveAs with its eleven and Quit.
+		// Waits for the Word stand-in to take Documents.Open with its ten arguments, SaveAs with its eleven and Quit, and to read and write RTF.
 		[Fact]
 		public void ToDocAndToRtfConvertThroughWord()
 		{
@@ -94,18 +94,20 @@ namespace ZenlaNia.Tests.WordProcessing
 			try
 			{
 				var source = Path.Combine(folder, "source.rtf");
-				File.WriteAllText(source, "Quarterly report");
+				var sourceRtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 Quarterly \b report\b0\par Costs \{net\}\par}";
+				File.WriteAllText(source, sourceRtf);
 				var doc = Path.Combine(folder, "target.doc");
 				var rtf = Path.Combine(folder, "back.rtf");
 
 				WordConverter.ToDoc(new FileInfo(source), doc, false, false, null);
 				WordConverter.ToRtf(doc, rtf, null);
 
-				// Word wrote both files: it reads them back with the text of the source.
+				// Word took the RTF's text, not its markup, and wrote it back as RTF.
 				var word = new Microsoft.Office.Interop.Word.Application();
-				Assert.Equal("Quarterly report", word.Documents.Open(doc).Content.Text.TrimEnd('\r'));
-				Assert.Equal("Quarterly report", word.Documents.Open(rtf).Content.Text.TrimEnd('\r'));
-				Assert.Equal("Quarterly report", File.ReadAllText(source));
+				Assert.Equal("Quarterly report\rCosts {net}", word.Documents.Open(doc).Content.Text.TrimEnd('\r'));
+				Assert.StartsWith(@"{\rtf", File.ReadAllText(rtf));
+				Assert.Equal("Quarterly report\r\nCosts {net}", System.RtfUtility.RtfToPlainText(File.ReadAllText(rtf)));
+				Assert.Equal(sourceRtf, File.ReadAllText(source));
 			}
 			finally
 			{
