@@ -23,9 +23,21 @@ namespace PdfExample
 			Console.WriteLine("File: " + path);
 
 			Console.WriteLine("== Open and check");
-			Console.WriteLine("IsValid: " + Document.IsValid(path));
-			Console.WriteLine("IsSecuried: " + Document.IsSecuried(path));
+			var valid = Document.IsValid(path);
+			Console.WriteLine("IsValid: " + valid);
+			if (!valid)
+			{
+				Console.WriteLine("The file is no PDF that opens: nothing more to show.");
+				return 1;
+			}
+			var secured = Document.IsSecuried(path);
+			Console.WriteLine("IsSecuried: " + secured);
 			Console.WriteLine("Permissions: " + Document.GetDocumentPermissions(path));
+			if (secured)
+			{
+				Console.WriteLine("The file opens only with its password: nothing more to show.");
+				return 1;
+			}
 
 			using (var document = new Document(path))
 			{
