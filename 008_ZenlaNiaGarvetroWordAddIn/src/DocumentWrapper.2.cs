@@ -229,7 +229,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
             // The message filter is registered for the whole initialization so Word calls that are
             // rejected while Word is busy are handled; it is always revoked in the finally block.
-            WinWordMessageFilter.Register();
+            ZenlaNia.WordProcessing.WinWord.WinWordMessageFilter.Register();
 
             try
             {
@@ -379,7 +379,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
             }
             finally
             {
-                WinWordMessageFilter.Revoke();
+                ZenlaNia.WordProcessing.WinWord.WinWordMessageFilter.Revoke();
 
                 stopwatch1.Stop();
                 stopwatchEx.Stop();

@@ -95,7 +95,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
 		/// <summary>
 		/// What the desktop program does when it opens a project: from then on the add-in finds it
-		/// among the open projects.
+		/// among the open projects, and among the known projects of the user's settings.
 		/// </summary>
 		internal static void AddOpenProject(KnownProject knownProject, Project project)
 		{
@@ -104,6 +104,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				_openProjects.RemoveAll(item => item.KnownProject.ConnectionString == knownProject.ConnectionString);
 				_openProjects.Add((knownProject, project));
 			}
+			if (!WordEngine.KnownProjects.Any(item => item.ConnectionString == knownProject.ConnectionString))
+				WordEngine.KnownProjects.Add(knownProject);
 			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
 		}
 

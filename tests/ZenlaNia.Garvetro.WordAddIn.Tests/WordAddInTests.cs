@@ -78,7 +78,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
-		public void AReferenceOfTheOpenProjectIsInsertedAsCitationAndTheRibbonListsTheProject()
+		public void TheRibbonListsTheOpenProjectWhoseReferenceIsThenCitedInTheDocument()
 		{
 			var word = AddIn.Value.Word;
 			var document = word.Documents.Add();
@@ -90,24 +90,34 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var projectFile = System.IO.Path.GetTempFileName();
 			var knownProject = new KnownProject { Name = "Thesis", ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
+			var documentWrapper = Join(document);
 
-			// Word's own process has a main window, which the wrapper collection asks for and Mono
-			// cannot tell, and Initialize registers a COM message filter (Ole32), so the wrapper is
-			// joined here as the collection and Initialize do it.
-			var documentWrapper = new DocumentWrapper(document);
-			WordEngine.DocumentWrappers.Add(documentWrapper);
-			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
-			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project);
+			// The ribbon's project list offers the project the desktop program has open; choosing it links the document.
+			var connect = AddIn.Value.Connect;
+			var list = new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ProjectList), null, document.ActiveWindow);
+			var index = Enumerable.Range(0, connect.GetKnownProjectsCount(list)).Single(i => connect.GetKnownProjectId(list, i) == knownProject.ConnectionString);
+			Assert.Equal("Thesis", connect.GetKnownProjectName(list, index));
+			connect.ChangeProject(list, "Thesis", index);
+			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 
 			document.Range(6, 6).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 
 			Assert.Single(documentWrapper.Publication.WordPlaceholders);
 			Assert.Contains("Miller", document.Content.Text);
-			var index = Enumerable.Range(0, UIController.GetKnownProjectsCount()).Single(i => UIController.GetKnownProjectId(i) == knownProject.ConnectionString);
-			Assert.Equal("Thesis", UIController.GetKnownProjectName(index));
 			Assert.Equal(knownProject.ConnectionString, UIController.GetDocumentWrapperProjectId(documentWrapper.Document.ActiveWindow));
+		}
+
+		/// <summary>
+		/// Joins the document as the wrapper collection's Add does after its check for Word's main
+		/// window, which Mono cannot tell.
+		/// </summary>
+		private static DocumentWrapper Join(Document document)
+		{
+			var documentWrapper = new DocumentWrapper(document);
+			WordEngine.DocumentWrappers.Add(documentWrapper);
+			documentWrapper.Initialize();
+			return documentWrapper;
 		}
 
 		/// <summary>
@@ -127,11 +137,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var knownProject = new KnownProject { Name = project.Name, ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
 
-			var documentWrapper = new DocumentWrapper(document);
-			WordEngine.DocumentWrappers.Add(documentWrapper);
-			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
+			var documentWrapper = Join(document);
 			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project);
+			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 			document.Range(position, position).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 			return (documentWrapper, reference);

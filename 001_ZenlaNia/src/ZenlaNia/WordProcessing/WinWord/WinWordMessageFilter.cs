@@ -8,7 +8,7 @@ namespace ZenlaNia.WordProcessing.WinWord
 	/// returns the result of CoRegisterMessageFilter; where there is no COM (not Windows) there is nothing to
 	/// filter and it returns S_OK.
 	/// </summary>
-	internal class WinWordMessageFilter : IOleMessageFilter
+	public class WinWordMessageFilter : IOleMessageFilter
 	{
 		#region Static fields
 
