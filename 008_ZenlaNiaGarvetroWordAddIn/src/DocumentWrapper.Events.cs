@@ -309,6 +309,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
       try
       {
+        // The selection moved into the control: the context menu's buttons follow it.
+        WordEngine.Connect?.UpdateCommandBar(ApplicationUtility.GetSelectionRange(WordEngine.Application, this));
+
         if (ContentControl.IsGarvetroPlaceholder())
         {
           var wp = Publication.WordPlaceholders.FirstOrDefault(i => i.Tag == ContentControl.Tag);

@@ -163,6 +163,29 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			var personOnly = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.PersonOnlyButton));
+			void SelectCitation()
+			{
+				document.Range(0, 0).Select();
+				document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
+			}
+
+			SelectCitation();
+			personOnly.Execute();
+			Assert.True(entry.PersonOnly);
+			SelectCitation();
+			Assert.Equal(Microsoft.Office.Core.MsoButtonState.msoButtonDown, personOnly.State);
+			personOnly.Execute();
+			Assert.False(entry.PersonOnly);
+		}
+
+		[Fact]
 		public void TheRibbonRefreshFormatsTheCitationsAnew()
 		{
 			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
