@@ -54,5 +54,32 @@ namespace ZenlaNia.Garvetro.Tests
 			Assert.True(reread.WordPlaceholders.FindTag(first.Tag).Entries.Single().HasTemporaryReference);
 			Assert.Equal("Citing", reread.WordPlaceholders.FindTag(first.Tag).Entries.Single().Reference.Title);
 		}
+
+		[Fact]
+		public void TheBibliographyListsAReferenceCitedTwiceOnceAndNothingOnceTheLastCitationIsGone()
+		{
+			var project = new Project { Name = "P" };
+			var miller = new Reference(project) { Title = "Citing", Year = "2018" };
+			miller.Authors.Add(new Person(project, "Miller", "Anna"));
+			project.References.Add(miller);
+			var engine = GarvetroEngine.Current;
+			var document = new Application().Documents.Add();
+			document.Content.Text = "Text one. Text two.";
+			var publication = new WordPublication(engine, null, document);
+			publication.Load(project);
+
+			var first = publication.WordPlaceholders.Add(document.Range(8, 8), new List<Reference> { miller }, new PlaceholderParameters(), null);
+			var second = publication.WordPlaceholders.Add(document.Range(18, 18), new List<Reference> { miller }, new PlaceholderParameters(), null);
+			// A converted citation cites the project's reference itself, not the publication's copy.
+			second.Entries.Single().Reference = miller;
+			publication.Format();
+			Assert.Equal("Miller, Anna (2018): Citing.", publication.Bibliography.Range.Fields[1].Result.Text);
+
+			publication.RemovePlaceholderEntry(first.Entries.Single());
+			publication.RemovePlaceholderEntry(second.Entries.Single());
+			publication.Format();
+			Assert.Empty(publication.WordPlaceholders);
+			Assert.Equal(string.Empty, publication.Bibliography.Range.Fields[1].Result.Text);
+		}
 	}
 }

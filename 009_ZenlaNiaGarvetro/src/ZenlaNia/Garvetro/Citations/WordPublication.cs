@@ -163,9 +163,9 @@ namespace ZenlaNia.Garvetro.Citations
 			{
 				bibliography?.Write(Enumerable.Empty<string>());
 			}
-			else if (ordered.Count > 0)
+			else
 			{
-				if (bibliography == null && SectionBibliographies.Count == 0)
+				if (bibliography == null && SectionBibliographies.Count == 0 && ordered.Count > 0)
 					bibliography = InsertBibliography();
 				bibliography?.Write(GetBibliographyEntries(ordered, numbering));
 			}
@@ -428,7 +428,8 @@ namespace ZenlaNia.Garvetro.Citations
 			var references = placeholders.SelectMany(placeholder => placeholder.Entries)
 				.Where(entry => !entry.NoBib && entry.Reference != null)
 				.Select(entry => entry.Reference)
-				.Distinct()
+				.GroupBy(reference => reference.Id)
+				.Select(group => group.First())
 				.ToList();
 
 			if (CitationStyle?.CitationSystem == CitationSystem.ReferenceNumbers)
