@@ -556,7 +556,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                // placeholder.
                PlaceholderToTextConverter conv = new PlaceholderToTextConverter(WordEngine.ActiveDocumentWrapper);
                // remove the selected single placeholder field from citation and convert it to text:
-               conv.ConvertToStaticText(WordEngine.ActiveDocumentWrapper.SelectedPlaceholder);
+               conv.ConvertToStaticText(new System.Collections.Generic.List<WordPlaceholder> { WordEngine.ActiveDocumentWrapper.SelectedPlaceholder });
                // force update (without checking temp content):
                WordEngine.ActiveDocumentWrapper.FormatPublication(false);
                break;

@@ -130,7 +130,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = word.Documents.Add();
 			document.Content.Text = text;
 			var project = new Project { Name = "Paper" + Guid.NewGuid().ToString("N") };
-			var reference = new Reference(project) { Title = "On Citing", Year = "2001" };
+			var reference = new Reference(project) { Title = "On Citing", Year = "2001", SequenceNumber = 1 };
 			reference.Authors.Add(new Person(project, "Miller", "Ann"));
 			project.References.Add(reference);
 			var projectFile = System.IO.Path.GetTempFileName();
@@ -160,6 +160,21 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
 			Assert.DoesNotContain(document.GetAllContentControls(), control => control.IsGarvetroPlaceholder());
+		}
+
+		[Fact]
+		public void TheContextMenuUnlinksTheSelectedCitationIntoText()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+			document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
+
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.UnlinkPlaceholderField)).Execute();
+
+			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
+			Assert.Contains("(Miller 2001)", document.Content.Text);
 		}
 
 		[Fact]
