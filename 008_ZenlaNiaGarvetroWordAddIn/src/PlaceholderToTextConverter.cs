@@ -1,5 +1,6 @@
 using ZenlaNia.Garvetro.Citations;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Word = Microsoft.Office.Interop.Word;
@@ -43,9 +44,19 @@ namespace ZenlaNia.Garvetro.WordAddIn
                     // bibliography are left alone, but the finally block still resumes events.
                     if (rng == null) return; //Converting the placeholder failed.
 
+                    // Each entry in the tagged form the add-in reads back: {prefix \author, year #number@pages \suffix}.
                     StringBuilder finalName = new StringBuilder();
                     foreach (var entry in placeholder.Entries)
                     {
+                        finalName.Append('{');
+                        if (!string.IsNullOrEmpty(entry.Prefix)) finalName.Append(entry.Prefix).Append(" \\");
+                        if (!entry.YearOnly) finalName.Append(entry.Reference?.AuthorsOrEditorsOrOrganizations.FirstOrDefault()?.LastName);
+                        finalName.Append(", ");
+                        if (!entry.PersonOnly) finalName.Append(entry.Reference?.YearResolved);
+                        finalName.Append(" #").Append(entry.Reference?.SequenceNumber);
+                        if (!string.IsNullOrEmpty(entry.PageRange.ToString())) finalName.Append('@').Append(entry.PageRange);
+                        if (!string.IsNullOrEmpty(entry.Suffix)) finalName.Append(" \\").Append(entry.Suffix);
+                        finalName.Append('}');
                     }
 
                     rng.Text = finalName.ToString();

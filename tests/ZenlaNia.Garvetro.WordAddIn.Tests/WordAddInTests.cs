@@ -178,6 +178,21 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void ExportWithTaggedPlaceholdersWritesEachCitationAsTheAddInReadsItBack()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			documentWrapper.Publication.WordPlaceholders.Single().Entries.Single().PageRange = PageRange.Empty.Update("12");
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithPlaceholder);
+
+			Assert.Contains("{Miller, 2001 #1@12}", document.Content.Text);
+			Assert.True(InsertParameters.TryParse(document.Content.Text, out var parameters));
+			Assert.Equal("12", parameters.Single().PageRange.ToString());
+		}
+
+		[Fact]
 		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
@@ -303,6 +318,46 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			public string Id { get; }
 			public object Context { get; }
 			public string Tag { get; }
+		}
+
+		/// <summary>
+		/// Answers the Save As dialog that a conversion shows with the given file, and notes a
+		/// progress dialog left open after the conversion (closing it, so the test goes on).
+		/// </summary>
+		internal sealed class DialogAnswerer : IDisposable
+		{
+			private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+			private DateTime? _progressShown;
+
+			internal DialogAnswerer(string path)
+			{
+				_timer.Tick += (sender, e) =>
+				{
+					foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+					{
+						if (form is Forms.ProgressDialog)
+						{
+							_progressShown = _progressShown ?? DateTime.Now;
+							if (DateTime.Now - _progressShown > TimeSpan.FromSeconds(10))
+							{
+								ProgressDialogLeftOpen = true;
+								form.Close();
+							}
+						}
+						else if (form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) is System.Windows.Forms.SaveFileDialog dialog)
+						{
+							// Mono's dialog: the file name typed in, then its Save button.
+							((System.Windows.Forms.ComboBox)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+							typeof(System.Windows.Forms.FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+						}
+					}
+				};
+				_timer.Start();
+			}
+
+			internal bool ProgressDialogLeftOpen { get; private set; }
+
+			public void Dispose() => _timer.Dispose();
 		}
 
 		private static void SpinUntil(Func<bool> condition)
