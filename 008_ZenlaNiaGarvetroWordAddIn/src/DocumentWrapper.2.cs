@@ -94,6 +94,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 Document.ContentControlOnEnter += Document_ContentControlOnEnter;
                 Document.ContentControlOnExit += Document_ContentControlOnExit;
                 Document.ContentControlBeforeStoreUpdate += Document_ContentControlBeforeStoreUpdate;
+                DocumentProperties.DocumentPropertyChanged += DocumentProperties_DocumentPropertyChanged;
                 VBABridge.Observe(Document);
             }
             else
@@ -103,6 +104,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 Document.ContentControlOnEnter -= Document_ContentControlOnEnter;
                 Document.ContentControlOnExit -= Document_ContentControlOnExit;
                 Document.ContentControlBeforeStoreUpdate -= Document_ContentControlBeforeStoreUpdate;
+                DocumentProperties.DocumentPropertyChanged -= DocumentProperties_DocumentPropertyChanged;
             }
         }
 
@@ -288,7 +290,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
                 // The publication must exist before observing, showing the pane or changing the
                 // project, since all of these use it.
-                _publication = new WordPublication(WordEngine.GarvetroEngine, citationStyleId, Document);
+                _publication = new WordPublication(WordEngine.GarvetroEngine, citationStyleId, Document) { SuppressBibliography = DocumentProperties.SuppressBibliography };
                 stopwatch1.Log("Create WordPublication", true);
                 Telemetry.TrackTrace("DocumentWrapper Create WordPublication End");
 

@@ -391,7 +391,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
 					case PerformCommandType.ShowDocumentOptionsDialog:
 						using (var dialog = new DocumentOptionsDialog())
+						{
 							ShowDialog(dialog);
+							if (dialog.FormatPublication) documentWrapper.FormatPublicationSave();
+						}
 						break;
 
 					case PerformCommandType.OpenAndChangeProject:

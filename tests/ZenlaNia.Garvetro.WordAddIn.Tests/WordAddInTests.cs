@@ -232,6 +232,42 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheDocumentOptionsSuppressTheBibliographyAlsoOnRefresh()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			Assert.Contains("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
+			var connect = AddIn.Value.Connect;
+
+			// The user ticks "no bibliography" in the dialog and confirms.
+			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Forms.DocumentOptionsDialog>().ToList())
+					{
+						((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true;
+						((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+					}
+				};
+				timer.Start();
+				WordEngine.IsUnitTest = false;
+				try
+				{
+					connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow));
+				}
+				finally
+				{
+					WordEngine.IsUnitTest = true;
+				}
+			}
+			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
+
+			connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), document.ActiveWindow));
+			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
+		}
+
+		[Fact]
 		public void TheRibbonsStyleListChangesTheDocumentsCitationStyle()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
