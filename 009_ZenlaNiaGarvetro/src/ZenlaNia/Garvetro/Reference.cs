@@ -71,8 +71,12 @@ namespace ZenlaNia.Garvetro
 		[JsonProperty]
 		public string Language { get; set; }
 
+		/// <summary>
+		/// Empty, not null, where the reference has no notes.
+		/// </summary>
 		[JsonProperty]
-		public string Notes { get; set; }
+		public string Notes { get => _notes ?? string.Empty; set => _notes = value; }
+		string _notes;
 
 		[JsonProperty]
 		public string Number { get; set; }
