@@ -118,9 +118,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
 							citationConverter.Convert(WordEngine.ActiveDocumentWrapper.Document);
 						});
 
-						// The worker is started before the modal dialog, which blocks here and
-						// reports the converter's progress events.
-						backgroundWorker.RunWorkerAsync();
+						// The worker starts once the modal dialog is shown, which blocks here and
+						// reports the converter's progress events (it drops those before it has its handle).
+						progressDialog.Shown += delegate { backgroundWorker.RunWorkerAsync(); };
 						progressDialog.ShowDialog(WordEngine.ActiveDocumentWrapper.DocumentWindow, Resources.WordAddIn.ConvertCitationsProgress);
 					}
 				}

@@ -82,7 +82,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.Tests
 				Assert.Equal("Cited", field.Result.Text);
 				field.Field.Unlink();
 				Assert.Equal(new[] { 1, 0 }, counts);
-				Assert.StartsWith("New: \uE000Cited\uE001 here.", document.Content.Text);
+				Assert.StartsWith("New: Cited here.", document.Content.Text);
 
 				// Suspended events reach nobody.
 				VBABridge.SuspendEvents();

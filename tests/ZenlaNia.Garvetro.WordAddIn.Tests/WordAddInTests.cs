@@ -209,6 +209,29 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void CitationsMoveIntoFootnotesAndBackIntoTheTextWithTheProgressDialogClosingAfterEach()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			void Convert(RibbonControlIdentifier id, PerformCommandType command)
+			{
+				using (var answerer = new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				{
+					AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(id.ToString(), command.ToString(), document.ActiveWindow));
+					Assert.False(answerer.ProgressDialogLeftOpen);
+				}
+			}
+
+			Convert(RibbonControlIdentifier.Garvetro_ConvertPlaceholderLocation_Footnote, PerformCommandType.ConvertPlaceholderLocation_Footnote);
+			Assert.Equal(1, document.Footnotes.Count);
+			Assert.Equal(WdStoryType.wdFootnotesStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
+
+			Convert(RibbonControlIdentifier.Garvetro_ConvertPlaceholderLocation_InText, PerformCommandType.ConvertPlaceholderLocation_InText);
+			Assert.Equal(0, document.Footnotes.Count);
+			Assert.Equal(WdStoryType.wdMainTextStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
+		}
+
+		[Fact]
 		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);

@@ -27,7 +27,7 @@ namespace Microsoft.Office.Interop.Word
 		/// <summary>Inserts a field with the given code at the range, replacing it; its result is the range's text.</summary>
 		public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
 		{
-			var result = Range.Text;
+			var result = Range.Story.Substring(Range.StartCore, Range.EndCore);
 			var start = Range.StartCore;
 			var code = Text == null || Text == System.Type.Missing ? string.Empty : Text.ToString();
 			var whole = Story.FieldBegin + code + Story.FieldSeparator + result + Story.FieldEnd;

@@ -111,7 +111,7 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		internal int ReferenceStart => _reference.StartCore;
-		internal bool IsAlive => _reference.EndCore > _reference.StartCore && _mark.EndCore > _mark.StartCore;
+		internal bool IsAlive => _reference.EndCore > _reference.StartCore && _reference.Story.Text[_reference.StartCore] == Story.NoteMark && _mark.EndCore > _mark.StartCore;
 
 		/// <summary>End of the footnote's text: before the paragraph mark that precedes the next footnote's mark.</summary>
 		internal int TextEnd
@@ -125,7 +125,8 @@ namespace Microsoft.Office.Interop.Word
 			}
 		}
 
-		public Range Reference => _reference.Duplicate;
+		/// <summary>As in Word, a deleted footnote (its reference mark gone) has no reference any more.</summary>
+		public Range Reference => _document.NoteList.Contains(this) ? _reference.Duplicate : throw new System.Runtime.InteropServices.COMException("The object has been deleted.");
 		public Range Range => new Range(_mark.Story, _mark.EndCore, TextEnd);
 
 		public void Delete()

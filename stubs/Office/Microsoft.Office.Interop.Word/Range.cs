@@ -177,7 +177,8 @@ namespace Microsoft.Office.Interop.Word
 		#region Text
 		public string Text
 		{
-			get => Story.Substring(StartCore, EndCore);
+			// As in Word, the text holds no content-control marks.
+			get => Story.Substring(StartCore, EndCore).Replace(Story.ControlBegin.ToString(), string.Empty).Replace(Story.ControlEnd.ToString(), string.Empty);
 			set
 			{
 				var start = StartCore;
@@ -220,7 +221,7 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		/// <summary>Copies the text with the content controls that lie wholly inside it.</summary>
-		public void Copy() => Application.Clipboard = new Clip(Text, Document.ControlsOf(Story)
+		public void Copy() => Application.Clipboard = new Clip(Story.Substring(StartCore, EndCore), Document.ControlsOf(Story)
 			.Where(c => StartCore <= c.BeginMark && c.ContentEnd < EndCore)
 			.Select(c => c.Copy(StartCore)).ToList());
 
