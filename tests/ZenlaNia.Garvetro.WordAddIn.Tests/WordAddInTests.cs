@@ -78,7 +78,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
-		public void AReferenceOfTheOpenProjectIsInsertedAsCitationAndTheRibbonListsTheProject()
+		public void TheRibbonListsTheOpenProjectWhoseReferenceIsThenCitedInTheDocument()
 		{
 			var word = AddIn.Value.Word;
 			var document = word.Documents.Add();
@@ -90,24 +90,34 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var projectFile = System.IO.Path.GetTempFileName();
 			var knownProject = new KnownProject { Name = "Thesis", ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
+			var documentWrapper = Join(document);
 
-			// Word's own process has a main window, which the wrapper collection asks for and Mono
-			// cannot tell, and Initialize registers a COM message filter (Ole32), so the wrapper is
-			// joined here as the collection and Initialize do it.
-			var documentWrapper = new DocumentWrapper(document);
-			WordEngine.DocumentWrappers.Add(documentWrapper);
-			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
-			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project);
+			// The ribbon's project list offers the project the desktop program has open; choosing it links the document.
+			var connect = AddIn.Value.Connect;
+			var list = new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ProjectList), null, document.ActiveWindow);
+			var index = Enumerable.Range(0, connect.GetKnownProjectsCount(list)).Single(i => connect.GetKnownProjectId(list, i) == knownProject.ConnectionString);
+			Assert.Equal("Thesis", connect.GetKnownProjectName(list, index));
+			connect.ChangeProject(list, "Thesis", index);
+			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 
 			document.Range(6, 6).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 
 			Assert.Single(documentWrapper.Publication.WordPlaceholders);
 			Assert.Contains("Miller", document.Content.Text);
-			var index = Enumerable.Range(0, UIController.GetKnownProjectsCount()).Single(i => UIController.GetKnownProjectId(i) == knownProject.ConnectionString);
-			Assert.Equal("Thesis", UIController.GetKnownProjectName(index));
 			Assert.Equal(knownProject.ConnectionString, UIController.GetDocumentWrapperProjectId(documentWrapper.Document.ActiveWindow));
+		}
+
+		/// <summary>
+		/// Joins the document as the wrapper collection's Add does after its check for Word's main
+		/// window, which Mono cannot tell.
+		/// </summary>
+		private static DocumentWrapper Join(Document document)
+		{
+			var documentWrapper = new DocumentWrapper(document);
+			WordEngine.DocumentWrappers.Add(documentWrapper);
+			documentWrapper.Initialize();
+			return documentWrapper;
 		}
 
 		/// <summary>
@@ -120,18 +130,16 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = word.Documents.Add();
 			document.Content.Text = text;
 			var project = new Project { Name = "Paper" + Guid.NewGuid().ToString("N") };
-			var reference = new Reference(project) { Title = "On Citing", Year = "2001" };
+			var reference = new Reference(project) { Title = "On Citing", Year = "2001", SequenceNumber = 1 };
 			reference.Authors.Add(new Person(project, "Miller", "Ann"));
 			project.References.Add(reference);
 			var projectFile = System.IO.Path.GetTempFileName();
 			var knownProject = new KnownProject { Name = project.Name, ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
 
-			var documentWrapper = new DocumentWrapper(document);
-			WordEngine.DocumentWrappers.Add(documentWrapper);
-			documentWrapper._publication = new WordPublication(WordEngine.GarvetroEngine, null, document);
+			var documentWrapper = Join(document);
 			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project);
+			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 			document.Range(position, position).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 			return (documentWrapper, reference);
@@ -155,6 +163,98 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheContextMenuUnlinksTheSelectedCitationIntoText()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+			document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
+
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.UnlinkPlaceholderField)).Execute();
+
+			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
+			Assert.Contains("(Miller 2001)", document.Content.Text);
+		}
+
+		[Fact]
+		public void ExportWithTaggedPlaceholdersWritesEachCitationAsTheAddInReadsItBack()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			documentWrapper.Publication.WordPlaceholders.Single().Entries.Single().PageRange = PageRange.Empty.Update("12");
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithPlaceholder);
+
+			Assert.Contains("{Miller, 2001 #1@12}", document.Content.Text);
+			Assert.True(InsertParameters.TryParse(document.Content.Text, out var parameters));
+			Assert.Equal("12", parameters.Single().PageRange.ToString());
+		}
+
+		[Fact]
+		public void EndNoteCitationsAreConvertedWhenAReferenceOfTheProjectHasNoNotes()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var end = document.Content.End - 1;
+			document.Fields.Add(document.Range(end, end), Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
+				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations), nameof(PerformCommandType.ConvertEndNoteCitations), document.ActiveWindow));
+
+			Assert.DoesNotContain("EN.CITE", document.Content.Text);
+			Assert.Contains(documentWrapper.Publication.WordPlaceholders, placeholder => placeholder.Text.Contains("Smith"));
+		}
+
+		[Fact]
+		public void CitationsMoveIntoFootnotesAndBackIntoTheTextWithTheProgressDialogClosingAfterEach()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			void Convert(RibbonControlIdentifier id, PerformCommandType command)
+			{
+				using (var answerer = new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				{
+					AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(id.ToString(), command.ToString(), document.ActiveWindow));
+					Assert.False(answerer.ProgressDialogLeftOpen);
+				}
+			}
+
+			Convert(RibbonControlIdentifier.Garvetro_ConvertPlaceholderLocation_Footnote, PerformCommandType.ConvertPlaceholderLocation_Footnote);
+			Assert.Equal(1, document.Footnotes.Count);
+			Assert.Equal(WdStoryType.wdFootnotesStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
+
+			Convert(RibbonControlIdentifier.Garvetro_ConvertPlaceholderLocation_InText, PerformCommandType.ConvertPlaceholderLocation_InText);
+			Assert.Equal(0, document.Footnotes.Count);
+			Assert.Equal(WdStoryType.wdMainTextStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
+		}
+
+		[Fact]
+		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			var personOnly = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.PersonOnlyButton));
+			void SelectCitation()
+			{
+				document.Range(0, 0).Select();
+				document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
+			}
+
+			SelectCitation();
+			personOnly.Execute();
+			Assert.True(entry.PersonOnly);
+			SelectCitation();
+			Assert.Equal(Microsoft.Office.Core.MsoButtonState.msoButtonDown, personOnly.State);
+			personOnly.Execute();
+			Assert.False(entry.PersonOnly);
+		}
+
+		[Fact]
 		public void TheRibbonRefreshFormatsTheCitationsAnew()
 		{
 			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
@@ -168,6 +268,42 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Contains("Walker", document.Content.Text);
 			Assert.DoesNotContain("Miller", document.Content.Text);
+		}
+
+		[Fact]
+		public void TheDocumentOptionsSuppressTheBibliographyAlsoOnRefresh()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			Assert.Contains("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
+			var connect = AddIn.Value.Connect;
+
+			// The user ticks "no bibliography" in the dialog and confirms.
+			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Forms.DocumentOptionsDialog>().ToList())
+					{
+						((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true;
+						((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+					}
+				};
+				timer.Start();
+				WordEngine.IsUnitTest = false;
+				try
+				{
+					connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow));
+				}
+				finally
+				{
+					WordEngine.IsUnitTest = true;
+				}
+			}
+			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
+
+			connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), document.ActiveWindow));
+			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
 		}
 
 		[Fact]
@@ -292,6 +428,46 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			public string Id { get; }
 			public object Context { get; }
 			public string Tag { get; }
+		}
+
+		/// <summary>
+		/// Answers the Save As dialog that a conversion shows with the given file, and notes a
+		/// progress dialog left open after the conversion (closing it, so the test goes on).
+		/// </summary>
+		internal sealed class DialogAnswerer : IDisposable
+		{
+			private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
+			private DateTime? _progressShown;
+
+			internal DialogAnswerer(string path)
+			{
+				_timer.Tick += (sender, e) =>
+				{
+					foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+					{
+						if (form is Forms.ProgressDialog)
+						{
+							_progressShown = _progressShown ?? DateTime.Now;
+							if (DateTime.Now - _progressShown > TimeSpan.FromSeconds(10))
+							{
+								ProgressDialogLeftOpen = true;
+								form.Close();
+							}
+						}
+						else if (form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) is System.Windows.Forms.SaveFileDialog dialog)
+						{
+							// Mono's dialog: the file name typed in, then its Save button.
+							((System.Windows.Forms.ComboBox)typeof(System.Windows.Forms.FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+							typeof(System.Windows.Forms.FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+						}
+					}
+				};
+				_timer.Start();
+			}
+
+			internal bool ProgressDialogLeftOpen { get; private set; }
+
+			public void Dispose() => _timer.Dispose();
 		}
 
 		private static void SpinUntil(Func<bool> condition)
