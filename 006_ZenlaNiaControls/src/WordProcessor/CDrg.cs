@@ -12,7 +12,7 @@ namespace ZenlaNia.Controls.WordProcessor
   /// <summary>
   /// Summary description for CDrg.
   /// </summary>
-  internal class CDrg : COp
+  internal partial class CDrg : COp
   {
     // Interface and TernTdn
 

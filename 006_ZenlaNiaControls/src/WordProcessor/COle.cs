@@ -3,7 +3,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-    class COle : COp
+    partial class COle : COp
     {
         internal COle(WordProcessorControl Tern)
             : base(Tern)
