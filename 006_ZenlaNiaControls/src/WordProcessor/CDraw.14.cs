@@ -15,9 +15,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void AutoSpellCheck(int j) { throw new NotImplementedException(); }
 		internal bool CheckForCommentChange(bool p0, int line, int len1, bool p3, int p4, int p5, bool p6) { throw new NotImplementedException(); }
 		internal int ColToUnits(int begCol, int lineNo, int p2) { throw new NotImplementedException(); }
-		internal void CompressCfmt(int j) { throw new NotImplementedException(); }
 		internal void CreateCellDragObj(int p0, int rowId, int p2, int frame_top, int frame_bottom) { throw new NotImplementedException(); }
-		internal int CreateCommentFont(System.Drawing.Graphics gr, int id, bool p2) { throw new NotImplementedException(); }
 		internal void CreateRowDragObj(int p0, int cellId, int p2, int p3, int frame_bottom) { throw new NotImplementedException(); }
 		internal void DeleteDragObjects(int p0, int p1) { throw new NotImplementedException(); }
 		internal void DisposeBkPictBM() { throw new NotImplementedException(); }
@@ -27,7 +25,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void DrawDragPictRect() { throw new NotImplementedException(); }
 		internal void DrawHlSegs(System.Drawing.Graphics gr) { throw new NotImplementedException(); }
 		internal void EnableVScrollBar(bool ischanged) { throw new NotImplementedException(); }
-		internal void ExpandCfmt(int j) { throw new NotImplementedException(); }
 		internal void ExpandRowArrays(int p0) { throw new NotImplementedException(); }
 		internal int ExtractFootnote(System.Drawing.Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotImplementedException(); }
 		internal void FrameNoRotateDC(System.Drawing.Graphics gr) { throw new NotImplementedException(); }
@@ -38,31 +35,16 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotImplementedException(); }
 		internal int GetCellSpacing(int cellId) { throw new NotImplementedException(); }
 		internal int GetCharSeg(int line, int col, int TotalSegs, tc.StrLineSeg[] seg) { throw new NotImplementedException(); }
-		internal int GetCurPage(int curLine) { throw new NotImplementedException(); }
 		internal int GetDragObjectSlot() { throw new NotImplementedException(); }
-		internal int GetFirstIndent(int j, out int firstIndent, out bool hasBullet, out int extCharSpaceW, bool p4) { throw new NotImplementedException(); }
 		internal int GetFrame(int line) { throw new NotImplementedException(); }
 		internal void GetFrameSpace(int p0, COp.RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotImplementedException(); }
-		internal ushort[] GetLineCharWidth(int j) { throw new NotImplementedException(); }
-		internal int GetLineHeight(int j, out int baseHeight, out int tmpHeight) { throw new NotImplementedException(); }
 		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotImplementedException(); }
 		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x) { throw new NotImplementedException(); }
 		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags) { throw new NotImplementedException(); }
-		internal void GetLineSpacing(int curLine, int lineHt, out int spaceBefore, out int spaceAfter, bool p4) { throw new NotImplementedException(); }
-		internal void GetLineSpacing2(int j, int p1, out int spcBef, out int spcAft, out int paraSpcBef, out int paraSpcAft, bool p6) { throw new NotImplementedException(); }
-		internal int GetLineWidth2(int j, bool p1, bool useSideBearingHilite, bool p3) { throw new NotImplementedException(); }
 		internal bool GetListLevelPtr(int ls0, int lvl, out tc.StrListLevel ls2) { throw new NotImplementedException(); }
-		internal int GetNewColor(ushort p0, int p1, int p2, string p3, int lineNo, int p5) { throw new NotImplementedException(); }
-		internal int GetNewFont(System.Drawing.Graphics gr, int CurFont, string TypeFace, int TwipsSize, int style, System.Drawing.Color TextColor, System.Drawing.Color TextBkColor, System.Drawing.Color UlineColor, int FieldId, int AuxId, int Aux1Id, int CharStyId, int ParaStyId, int expand, int TempStyle, int lang, string FieldCode, int offset, int ScaleX, int CharFlags, int TextAngle) { throw new NotImplementedException(); }
-		internal int GetObjSpcBef(int j, bool p1) { throw new NotImplementedException(); }
-		internal int GetRowHeight(int curLine) { throw new NotImplementedException(); }
 		internal int GetRulerLine() { throw new NotImplementedException(); }
 		internal int GetScrPageHt(int page) { throw new NotImplementedException(); }
-		internal void GetTabPos(int pfmt, tc.StrTab p1, int nX, out int rtl_id3, out int rtl_id4, out byte flags, bool p6) { throw new NotImplementedException(); }
-		internal int[] GetTextCharWidth(int curFmtId, char[] vscancut, int count, ushort[] pWidth) { throw new NotImplementedException(); }
-		internal int GetTextHeight(char[] text, ushort[] cfmt, int len, bool screen, out int BaseHeight, out int ExtLead) { throw new NotImplementedException(); }
 		internal bool HasComments(int font) { throw new NotImplementedException(); }
-		internal bool HiddenText(int p0) { throw new NotImplementedException(); }
 		internal bool HideControl(int i) { throw new NotImplementedException(); }
 		internal bool HilightCellFrame(int l) { throw new NotImplementedException(); }
 		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotImplementedException(); }
@@ -76,28 +58,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool IsDynField(int fieldId) { throw new NotImplementedException(); }
 		internal bool IsEval() { throw new NotImplementedException(); }
 		internal bool IsFirstTableRow(int r) { throw new NotImplementedException(); }
-		internal bool IsHiddenLine(int lineNo) { throw new NotImplementedException(); }
 		internal bool IsLastTableRow(int r) { throw new NotImplementedException(); }
-		internal bool IsLineVisible(int i) { throw new NotImplementedException(); }
 		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotImplementedException(); }
 		internal bool IsTrackChangePara(int pfmt) { throw new NotImplementedException(); }
 		internal int LastScrollBeginLine() { throw new NotImplementedException(); }
-		internal bool LineEndsInBreak(int p0) { throw new NotImplementedException(); }
-		internal bool LineSelected(int i) { throw new NotImplementedException(); }
-		internal int LineTextAngle(int p0) { throw new NotImplementedException(); }
 		internal int LineToUnits(int p0) { throw new NotImplementedException(); }
-		internal int LwrCharWidth(int p0, bool p1, char p2) { throw new NotImplementedException(); }
 		internal int MinTableLevel(int tmpHilightBegRow, int tmpHilightEndRow) { throw new NotImplementedException(); }
 		internal System.Drawing.Color PageColor() { throw new NotImplementedException(); }
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotImplementedException(); }
-		internal int PageTextWidth() { throw new NotImplementedException(); }
 		internal void PaintPrintPreview() { throw new NotImplementedException(); }
 		internal void PgmPageVert(int p0) { throw new NotImplementedException(); }
 		internal int PointsToScrX(int p0) { throw new NotImplementedException(); }
 		internal int PointsToUnitX(int p0) { throw new NotImplementedException(); }
 		internal void PreviewPageVert(int p0) { throw new NotImplementedException(); }
 		internal void PrintOneLine(int line, System.Drawing.Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotImplementedException(); }
-		internal void RecreateFonts(System.Drawing.Graphics gr) { throw new NotImplementedException(); }
 		internal void RefreshFrames(bool doPolish) { throw new NotImplementedException(); }
 		internal void ReposPageHdrFtr(bool p0) { throw new NotImplementedException(); }
 		internal int ResetTerOpFlag(int p0) { throw new NotImplementedException(); }
@@ -107,24 +81,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void RtlRect(ref COp.RECT rect, int curFrame, tc.StrLineSeg p2) { throw new NotImplementedException(); }
 		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3) { throw new NotImplementedException(); }
 		internal bool SameColorApprox(System.Drawing.Color color, System.Drawing.Color textBkColor) { throw new NotImplementedException(); }
-		internal int ScrLineHeight(int tline, bool p1) { throw new NotImplementedException(); }
 		internal void ScrollText() { throw new NotImplementedException(); }
 		internal int ScrToUnitX(int extra_fix) { throw new NotImplementedException(); }
 		internal int ScrToUnitY(int p0) { throw new NotImplementedException(); }
 		internal void SetAnimTimer(int pict) { throw new NotImplementedException(); }
-		internal int SetCurLangFont2(int CurFont, System.Windows.Forms.InputLanguage lang) { throw new NotImplementedException(); }
 		internal void SetParaBorder(int j) { throw new NotImplementedException(); }
 		internal void SetScrollBars() { throw new NotImplementedException(); }
 		internal void ShowControlDragObjects(int pict) { throw new NotImplementedException(); }
 		internal void ShowPictureDragObjects(int fmtid) { throw new NotImplementedException(); }
 		internal int SumPageScrHeight(int p0, int totalPages) { throw new NotImplementedException(); }
 		internal bool TableHilighted() { throw new NotImplementedException(); }
-		internal int TableLevel(int tline) { throw new NotImplementedException(); }
 		internal void TerMousePos(int lParam, bool p1) { throw new NotImplementedException(); }
 		internal void TerPosLine2(int p0, bool p1) { throw new NotImplementedException(); }
 		internal void TerSetCursorShape(int lParam, bool p1) { throw new NotImplementedException(); }
 		internal int TerTextExtentX(System.Drawing.Graphics gr, string text, int len) { throw new NotImplementedException(); }
-		internal int TerWrapWidth(int curLine, int p1) { throw new NotImplementedException(); }
 		internal bool TrackingComment(int mouseStopLine, int mouseStopCol, out string msg) { throw new NotImplementedException(); }
 		internal int TwipsToOrigScrX(int p0) { throw new NotImplementedException(); }
 		internal int TwipsToOrigScrY(int p0) { throw new NotImplementedException(); }

@@ -8,7 +8,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal CFnt(WordProcessorControl Tern) : base(Tern) { }
 		internal bool GetFontInfo(int fontId, out string typeFace, out int pointSize, out int style) { throw new NotImplementedException(); }
 		internal bool GetFontInfo2(int fontId, out string typeFace, out int twipsSize, out int style) { throw new NotImplementedException(); }
-		internal bool HiddenText(ushort fontIndex) { throw new NotImplementedException(); }
 		internal int SetFontFlags(ushort p0, int noProofingLanguageId, bool p2) { throw new NotImplementedException(); }
 		internal bool SetTerBkColorHtml(string color, bool repaint) { throw new NotImplementedException(); }
 		internal bool SetTerColorHtml(string color, bool repaint) { throw new NotImplementedException(); }

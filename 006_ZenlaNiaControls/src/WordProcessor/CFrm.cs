@@ -6,7 +6,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CFrm : COp
 	{
 		internal CFrm(WordProcessorControl Tern) : base(Tern) { }
-		internal int LineTextAngle(int curLine) { throw new NotImplementedException(); }
 		internal bool TerConnectTextBoxes(int fromFID, int toFID) { throw new NotImplementedException(); }
 		internal int TerCreateShape(int shapeId, int x, int y, int width, int height, int parentFID, int thickness, System.Drawing.Color color, int flags, int flags2, bool insert, out int paraFID, bool repaint) { throw new NotImplementedException(); }
 		internal int TerGetFrameParam(int frameId, int type) { throw new NotImplementedException(); }

@@ -16,7 +16,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool CopyRtfRow(tc.ClsRtf rtf, tc.StrRtfGroup[] grp, int level) { throw new NotImplementedException(); }
 		internal void CopyToOutBuf(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void CreateFakeMetafile(ref tc.StrRtfPict pict) { throw new NotImplementedException(); }
-		internal bool CreateOneFont(System.Drawing.Graphics gr, int FontId, bool screen) { throw new NotImplementedException(); }
 		internal bool CreateRtfCell(tc.ClsRtf rtf, tc.StrRtfGroup[] group, int groupLevel) { throw new NotImplementedException(); }
 		internal void DeleteTerObject(int f) { throw new NotImplementedException(); }
 		internal void DelExistingCells(int rtfCurRowId) { throw new NotImplementedException(); }
@@ -80,8 +79,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int SetTag(int line, int col, int flags, string name, string AuxText, int AuxInt) { throw new NotImplementedException(); }
 		internal int SkipRtfGroup(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void ToggleViewHdrFtr() { throw new NotImplementedException(); }
-		internal int TwipsToScrX(int linkPictWidth) { throw new NotImplementedException(); }
-		internal int TwipsToScrY(int linkPictHeight) { throw new NotImplementedException(); }
 		internal void UpdateRtfStylesheet(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void UpdateToolBar(bool p0) { throw new NotImplementedException(); }
 		internal void XlateSizeForPrt(int pict) { throw new NotImplementedException(); }
