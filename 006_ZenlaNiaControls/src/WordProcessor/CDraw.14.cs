@@ -49,7 +49,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool HilightCellFrame(int l) { throw new NotImplementedException(); }
 		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotImplementedException(); }
 		internal void HorScrollCheck() { throw new NotImplementedException(); }
-		internal float InchesToMm(int p0) { throw new NotImplementedException(); }
 		internal bool InSameTable(int cid0, int cid1) { throw new NotImplementedException(); }
 		internal bool InvokeTextLink(bool p0, int mouseStopLine, int mouseStopCol) { throw new NotImplementedException(); }
 		internal bool IsAccentChar(char p0) { throw new NotImplementedException(); }
@@ -68,8 +67,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotImplementedException(); }
 		internal void PaintPrintPreview() { throw new NotImplementedException(); }
 		internal void PgmPageVert(int p0) { throw new NotImplementedException(); }
-		internal int PointsToScrX(int p0) { throw new NotImplementedException(); }
-		internal int PointsToUnitX(int p0) { throw new NotImplementedException(); }
 		internal void PreviewPageVert(int p0) { throw new NotImplementedException(); }
 		internal void PrintOneLine(int line, System.Drawing.Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotImplementedException(); }
 		internal void RefreshFrames(bool doPolish) { throw new NotImplementedException(); }
@@ -82,8 +79,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3) { throw new NotImplementedException(); }
 		internal bool SameColorApprox(System.Drawing.Color color, System.Drawing.Color textBkColor) { throw new NotImplementedException(); }
 		internal void ScrollText() { throw new NotImplementedException(); }
-		internal int ScrToUnitX(int extra_fix) { throw new NotImplementedException(); }
-		internal int ScrToUnitY(int p0) { throw new NotImplementedException(); }
 		internal void SetAnimTimer(int pict) { throw new NotImplementedException(); }
 		internal void SetParaBorder(int j) { throw new NotImplementedException(); }
 		internal void SetScrollBars() { throw new NotImplementedException(); }
@@ -96,13 +91,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void TerSetCursorShape(int lParam, bool p1) { throw new NotImplementedException(); }
 		internal int TerTextExtentX(System.Drawing.Graphics gr, string text, int len) { throw new NotImplementedException(); }
 		internal bool TrackingComment(int mouseStopLine, int mouseStopCol, out string msg) { throw new NotImplementedException(); }
-		internal int TwipsToOrigScrX(int p0) { throw new NotImplementedException(); }
-		internal int TwipsToOrigScrY(int p0) { throw new NotImplementedException(); }
-		internal int TwipsToUnitX(int maxwidth) { throw new NotImplementedException(); }
-		internal int TwipsToUnitY(int ht) { throw new NotImplementedException(); }
 		internal int UnitsToLine(int x, int terWinOrgY) { throw new NotImplementedException(); }
-		internal int UnitToScrX(int x) { throw new NotImplementedException(); }
-		internal int UnitToScrY(int botBorderHeight) { throw new NotImplementedException(); }
 		internal void UpdateDynField(int j, int p1) { throw new NotImplementedException(); }
 		internal bool WordBeingEdited() { throw new NotImplementedException(); }
 		internal System.Drawing.Color XOrColor(System.Drawing.Color color, System.Drawing.Color pROTECT_COLOR) { throw new NotImplementedException(); }

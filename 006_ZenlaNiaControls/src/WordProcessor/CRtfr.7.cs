@@ -46,7 +46,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void MergeRtfLinePieces(int p0, int p1) { throw new NotImplementedException(); }
 		internal void MoveLineArrays(int l, int p1, char p2) { throw new NotImplementedException(); }
 		internal void MoveLineData(int pictFrameLine, int pictFrameCol, int p2, char p3) { throw new NotImplementedException(); }
-		internal int PointsToTwips(int intParam) { throw new NotImplementedException(); }
 		internal int ReadRtfBookmark(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal int ReadRtfBullet(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal int ReadRtfFontTable(tc.ClsRtf rtf) { throw new NotImplementedException(); }
