@@ -6,7 +6,13 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CCtl : COp
 	{
 		internal CCtl(WordProcessorControl Tern) : base(Tern) { }
-		internal bool IsImeMessage(int messageId, int wParam, int lParam) { throw new NotImplementedException(); }
+		/// <summary>An input method's composed character (WM_IME_CHAR) is typed like a key's character.</summary>
+		internal bool IsImeMessage(int messageId, int wParam, int lParam)
+		{
+			if (messageId != 0x286) return false;
+			OnKeyPress(new System.Windows.Forms.KeyPressEventArgs((char)wParam));
+			return true;
+		}
 		internal void OnDoubleClick(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
 		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { throw new NotImplementedException(); }
 		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { throw new NotImplementedException(); }

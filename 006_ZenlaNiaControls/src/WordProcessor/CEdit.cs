@@ -6,7 +6,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CEdit : COp
 	{
 		internal CEdit(WordProcessorControl Tern) : base(Tern) { }
-		internal void MoveLineData(int lineNumber, int wordIndex, int p2, char p3) { throw new NotImplementedException(); }
 		internal void PaintTer() { throw new NotImplementedException(); }
 		internal bool TerLineSelected(int lineNo) { throw new NotImplementedException(); }
 		internal bool TerSelectParaText(bool repaint) { throw new NotImplementedException(); }

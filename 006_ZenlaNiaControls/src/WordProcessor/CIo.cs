@@ -1,23 +1,159 @@
 using System;
 using System.Drawing;
+using System.Text;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>Text in and out of the document.</summary>
 	internal partial class CIo : COp
 	{
 		internal CIo(WordProcessorControl Tern) : base(Tern) { }
-		internal bool SetTerBuffer(byte[] docxData, string name) { throw new NotImplementedException(); }
-		internal bool TerAppendTextEx2(string text, int fontId, int paraId, int cellId, int paraFID, int insertBefCell, int insertBefFrame, bool repaint) { throw new NotImplementedException(); }
-		internal int TerGetLineParam(int lineNo, int type) { throw new NotImplementedException(); }
-		internal string TerGetLineText(int lineNo) { throw new NotImplementedException(); }
-		internal string TerGetTextSel() { throw new NotImplementedException(); }
-		internal bool TerInsertLine(string text, int fontId, int paraId, int cellId, int paraFID, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerInsertText(string text, int fontId, int paraId, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerInternetGet(string url, string outFile) { throw new NotImplementedException(); }
-		internal bool TerSetDefDir(string defDir, int type) { throw new NotImplementedException(); }
-		internal bool TerSetLine(int lineNo, string text, int[] font) { throw new NotImplementedException(); }
-		internal bool TerSetLinkPictDir(string pictDir) { throw new NotImplementedException(); }
-		internal bool TerSetPlaceHolderPict(string path) { throw new NotImplementedException(); }
-		internal bool TerSetWebFolder(string folder) { throw new NotImplementedException(); }
+
+		/// <summary>The character a document character is in plain text: a paragraph mark "\n", a cell end "\t", a line break "\v".</summary>
+		internal char PlainChar(char ch)
+		{
+			if (ch == e.ParaChar) return '\n';
+			if (ch == e.CellChar) return '\t';
+			if (ch == 15) return '\v';
+			return ch;
+		}
+
+		/// <summary>
+		/// The plain text from (line1, col1) up to (line2, col2) exclusive; with dropLastMark the
+		/// document's last paragraph mark is left out.
+		/// </summary>
+		internal string GetPlainText(int line1, int col1, int line2, int col2, bool dropLastMark)
+		{
+			StringBuilder sb = new StringBuilder();
+			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
+			{
+				int from = l == line1 ? col1 : 0;
+				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
+				for (int i = from; i < to; i++) sb.Append(PlainChar(e.text[l].txt[i]));
+			}
+			if (dropLastMark && line2 >= e.TotalLines && sb.Length > 0 && sb[sb.Length - 1] == '\n')
+			{
+				int last = e.TotalLines - 1;
+				if (e.text[last].len > 0 && e.text[last].txt[e.text[last].len - 1] == e.ParaChar) sb.Length--;
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>Replaces the document with plain text, one paragraph per line, in the default formats.</summary>
+		internal bool SetPlainText(string text)
+		{
+			for (int i = 0; i < e.TotalLines; i++) e.init.FreeLine(i);
+			e.TotalLines = 1;
+			InitLine(0);
+			e.CurLine = e.CurCol = e.BeginLine = 0;
+			e.HilightType = HI_NONE;
+			e.WinYOffset = 0;
+			e.TerWinOrgY = 0;
+			InsertChars(0, 0, text, 0);
+			e.text[0].flags |= 4;
+			WordWrap(0, e.TotalLines);
+			e.CurLine = e.CurCol = e.BeginLine = 0;
+			e.TerArg.modified = 0;
+			e.PaintFlag = 4;
+			if (e.IsHandleCreated && e.TerArg.open) e.Invalidate();
+			return true;
+		}
+
+		/// <summary>
+		/// Puts plain text into line l before col in format font, without wrapping: "\r\n", "\n" and "\r"
+		/// become paragraph marks, "\v" line breaks. Returns the number of characters put in.
+		/// </summary>
+		internal int InsertChars(int l, int col, string text, int font)
+		{
+			StringBuilder sb = new StringBuilder(text.Length);
+			for (int i = 0; i < text.Length; i++)
+			{
+				char ch = text[i];
+				if (ch == '\r')
+				{
+					if (i + 1 < text.Length && text[i + 1] == '\n') i++;
+					sb.Append(e.ParaChar);
+				}
+				else if (ch == '\n') sb.Append(e.ParaChar);
+				else if (ch == '\v') sb.Append((char)15);
+				else sb.Append(ch);
+			}
+			int count = sb.Length;
+			if (count == 0) return 0;
+			int len = e.text[l].len;
+			if (col > len) col = len;
+			if (e.text[l].fmt == null && len > 0 && e.text[l].UniFmt != font) OpenCfmt(l);
+			if (len == 0 && e.text[l].fmt == null) e.text[l].UniFmt = (ushort)font;
+			MoveLineData(l, col, count, 'B');
+			for (int i = 0; i < count; i++)
+			{
+				e.text[l].txt[col + i] = sb[i];
+				if (e.text[l].fmt != null) e.text[l].fmt[col + i] = (ushort)font;
+			}
+			tc.ResetUintFlag(ref e.text[l].flags2, 1);
+			return count;
+		}
+
+		/// <summary>The format new text at the cursor takes: the one chosen for input, else the character's before the cursor.</summary>
+		internal int InputFont()
+		{
+			if (e.InputFontId > 0 && e.InputFontId < e.TotalFonts && e.TerFont[e.InputFontId].InUse) return e.InputFontId;
+			int l = e.CurLine, col = e.CurCol;
+			if (col > 0) return GetCurCfmt(l, col - 1);
+			if (l > 0 && (e.text[l - 1].flags & 3) == 0) return GetCurCfmt(l - 1, e.text[l - 1].len - 1);
+			return GetCurCfmt(l, col);
+		}
+
+		/// <summary>
+		/// Puts text in at the cursor, in format FontId (or the input format when -1), and moves the
+		/// cursor after it. A paragraph format id, when not -1, is given to the paragraphs it touches.
+		/// </summary>
+		internal bool TerInsertText(string text, int FontId, int ParaId, bool repaint)
+		{
+			if (text == null || text.Length == 0) return true;
+			if (e.CurLine >= e.TotalLines) e.CurLine = e.TotalLines - 1;
+			int font = FontId >= 0 && FontId < e.TotalFonts ? FontId : InputFont();
+			int count = InsertChars(e.CurLine, e.CurCol, text, font);
+			int line = e.CurLine;
+			e.CurCol += count;
+			if (ParaId >= 0 && ParaId < e.TotalPfmts) e.text[line].pfmt = ParaId;
+			e.HilightType = HI_NONE;
+			WordWrap(line, 1);
+			e.TerArg.modified++;
+			e.WrapFlag = 0;
+			e.PaintFlag = 4;
+			if (repaint && e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+
+		/// <summary>The selected text as plain text; "" when nothing is selected.</summary>
+		internal string TerGetTextSel()
+		{
+			if (e.HilightType == HI_NONE) return "";
+			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
+			if (begRow > endRow || (begRow == endRow && begCol > endCol))
+			{
+				SwapInts(ref begRow, ref endRow);
+				SwapInts(ref begCol, ref endCol);
+			}
+			if (e.HilightType == 1)
+			{
+				begCol = 0;
+				endCol = e.text[endRow].len;
+			}
+			return GetPlainText(begRow, begCol, endRow, endCol, false);
+		}
+
+		internal bool SetTerBuffer(byte[] docxData, string name) { throw new NotSupportedException("DOCX: word processor 2 of 5"); }
+		internal bool TerAppendTextEx2(string text, int fontId, int paraId, int cellId, int paraFID, int insertBefCell, int insertBefFrame, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
+		internal int TerGetLineParam(int lineNo, int type) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
+		internal string TerGetLineText(int lineNo) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
+		internal bool TerInsertLine(string text, int fontId, int paraId, int cellId, int paraFID, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
+		internal bool TerInternetGet(string url, string outFile) { throw new NotSupportedException("directories: word processor 5 of 5"); }
+		internal bool TerSetDefDir(string defDir, int type) { throw new NotSupportedException("directories: word processor 5 of 5"); }
+		internal bool TerSetLine(int lineNo, string text, int[] font) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
+		internal bool TerSetLinkPictDir(string pictDir) { throw new NotSupportedException("directories: word processor 5 of 5"); }
+		internal bool TerSetPlaceHolderPict(string path) { throw new NotSupportedException("directories: word processor 5 of 5"); }
+		internal bool TerSetWebFolder(string folder) { throw new NotSupportedException("directories: word processor 5 of 5"); }
 	}
 }

@@ -91,7 +91,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>number * numerator / denominator, rounded, as the Windows MulDiv; -1 when the denominator is 0.</summary>
-		internal int MulDiv(int number, int numerator, int denominator)
+		internal static int MulDiv(int number, int numerator, int denominator)
 		{
 			if (denominator == 0) return -1;
 			return (int)Math.Round((double)number * numerator / denominator, MidpointRounding.AwayFromZero);

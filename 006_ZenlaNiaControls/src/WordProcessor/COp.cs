@@ -8,8 +8,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class COp
 	{
 		#region Constants
-		// Line flags that mark header and footer lines (free bits of text[].flags, TableRow.flags and the reader's flags1).
-		internal const int LFLAG_HDR = 0x40000, LFLAG_FTR = 0x100000, LFLAG_FHDR = 0x800000, LFLAG_FFTR = 0x4000000;
+		// Line flags of header and footer lines (the values of LineFlags.Is*Page*Header/Footer).
+		internal const int LFLAG_HDR = 524288, LFLAG_FTR = 1048576, LFLAG_FHDR = 131072, LFLAG_FFTR = 262144;
 		internal const int BOR_BOTTOM = 2;
 		internal const int BOR_LEFT = 4;
 		internal const int BOR_RIGHT = 8;
@@ -58,6 +58,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal const int WM_KEYUP = 0x101;
 		internal const int WM_LBUTTONUP = 0x202;
 		internal const int WM_VSCROLL = 0x115;
+		// Commands that move the cursor (600 to 613 are the ones a protected form allows).
+		internal const int ID_PGUP = 600, ID_LEFT = 604, ID_RIGHT = 605, ID_DEL = 606, ID_BACK_SPACE = 607, ID_NEXT_CELL = 608, ID_PREV_CELL = 609,
+			ID_LINE_BEGIN = 610, ID_FILE_BEGIN = 612, ID_FILE_END = 613, ID_NEXT_WORD = 620, ID_PREV_WORD = 621, ID_SELECT_ALL = 625;
 		// Messages of the external API, in the order CDrg.TerApi dispatches them (3024 to 3046).
 		internal const int API_TerInsertText = 3024;
 		internal const int API_TerCommand = 3025;

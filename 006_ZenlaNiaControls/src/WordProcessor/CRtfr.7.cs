@@ -12,7 +12,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool BuildRtfAnimSeq(ref tc.StrRtfGroup group, tc.StrRtfPict pic, int obj) { throw new NotImplementedException(); }
 		internal void BuildRtfPictFrame(ref tc.StrRtfGroup group, int obj) { throw new NotImplementedException(); }
 		internal bool BuildRtfPicture(ref tc.StrRtfGroup group, tc.StrRtfPict pict, int obj) { throw new NotImplementedException(); }
-		internal bool CheckLineLimit(int p0) { throw new NotImplementedException(); }
 		internal bool CopyRtfRow(tc.ClsRtf rtf, tc.StrRtfGroup[] grp, int level) { throw new NotImplementedException(); }
 		internal void CopyToOutBuf(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void CreateFakeMetafile(ref tc.StrRtfPict pict) { throw new NotImplementedException(); }
@@ -20,9 +19,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void DeleteTerObject(int f) { throw new NotImplementedException(); }
 		internal void DelExistingCells(int rtfCurRowId) { throw new NotImplementedException(); }
 		internal void DoRtfUnicodeChar(tc.ClsRtf rtf, int level) { throw new NotImplementedException(); }
-		internal void ExpandFontTable(int nsize) { throw new NotImplementedException(); }
 		internal void ExpandSectArray(int p0) { throw new NotImplementedException(); }
-		internal void FarMove(char[] p0, char[] text, int len) { throw new NotImplementedException(); }
 		internal int FindOpenSlot() { throw new NotImplementedException(); }
 		internal void FixNegativeIndents(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void FixStyleList(tc.ClsRtf rtf) { throw new NotImplementedException(); }
@@ -34,18 +31,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void GetRtfCommentInfo(tc.ClsRtf rtf, int p1) { throw new NotImplementedException(); }
 		internal int HexCharToInt(char p0) { throw new NotImplementedException(); }
 		internal void HideHiddenParaMarkers() { throw new NotImplementedException(); }
-		internal void InitLine(int l) { throw new NotImplementedException(); }
-		internal void InitTerObject(int newFont) { throw new NotImplementedException(); }
 		internal bool IsAsianLang(int lang) { throw new NotImplementedException(); }
 		internal bool IsHexChar(char p0) { throw new NotImplementedException(); }
 		internal bool IsSameFieldCode(string code1, string code2) { throw new NotImplementedException(); }
 		internal bool IsSameStoryIds(string ids1, string ids2) { throw new NotImplementedException(); }
 		internal bool IsSectionBorder(int borderType) { throw new NotImplementedException(); }
-		internal void LineAlloc(int l, int p1, int len) { throw new NotImplementedException(); }
 		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int p3, int p4) { throw new NotImplementedException(); }
 		internal void MergeRtfLinePieces(int p0, int p1) { throw new NotImplementedException(); }
-		internal void MoveLineArrays(int l, int p1, char p2) { throw new NotImplementedException(); }
-		internal void MoveLineData(int pictFrameLine, int pictFrameCol, int p2, char p3) { throw new NotImplementedException(); }
 		internal int ReadRtfBookmark(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal int ReadRtfBullet(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal int ReadRtfFontTable(tc.ClsRtf rtf) { throw new NotImplementedException(); }
@@ -66,7 +58,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void SendRtfSpecChar(tc.ClsRtf rtf, char p1, int p2) { throw new NotImplementedException(); }
 		internal int SetFontFieldId(int FontId, int FieldId, string FieldCode) { throw new NotImplementedException(); }
 		internal void SetHdrFtrLineFlags(int l, char p1) { throw new NotImplementedException(); }
-		internal int SetParaParam(int pfmt, int p1, int p2) { throw new NotImplementedException(); }
 		internal void SetRowPrefWidth(tc.ClsRtf rtf, int rtfCurRowId) { throw new NotImplementedException(); }
 		internal void SetRtfDocPaperSize(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void SetRtfFootnote(ref tc.StrRtfGroup group, int p1) { throw new NotImplementedException(); }

@@ -1,23 +1,82 @@
 using System;
+using System.ComponentModel;
+using System.Text;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// The control's text as plain text, the ITextEditor calls, and the entry points that load and
+	/// return the document.
+	/// </summary>
 	public partial class WordProcessorControl
 	{
-		public bool CanCopy { get { throw new NotImplementedException(); } }
-		public bool CanCut { get { throw new NotImplementedException(); } }
-		public bool CanUndo { get { throw new NotImplementedException(); } }
-		public bool CanRedo { get { throw new NotImplementedException(); } }
-		public bool CanPaste() { throw new NotImplementedException(); }
-		public void Copy() { throw new NotImplementedException(); }
-		public void Cut() { throw new NotImplementedException(); }
-		public void Paste() { throw new NotImplementedException(); }
-		public void Delete() { throw new NotImplementedException(); }
-		public void Redo() { throw new NotImplementedException(); }
-		public void PerformCommand(string key) { throw new NotImplementedException(); }
-		public string Rtf { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-		internal bool SetTerBuffer(string buffer) { throw new NotImplementedException(); }
-		internal bool SetTerBuffer(byte[] DocxData) { throw new NotImplementedException(); }
-		internal bool SaveFile(bool prompt, string FileName) { throw new NotImplementedException(); }
+		/// <summary>
+		/// The document as plain text: a paragraph mark is "\n", a cell end "\t", a line break "\v";
+		/// the document's last paragraph mark is left out. Setting it replaces the document with
+		/// one paragraph per line of the value, in the default format.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public override string Text
+		{
+			get
+			{
+				if (misc == null) return "";
+				return io.GetPlainText(0, 0, TotalLines, 0, true);
+			}
+			set
+			{
+				if (misc == null) return;
+				SetTerBuffer(value ?? "");
+			}
+		}
+
+		public bool CanCopy { get { throw new NotSupportedException("clipboard: word processor 2 of 5"); } }
+		public bool CanCut { get { throw new NotSupportedException("clipboard: word processor 2 of 5"); } }
+		public bool CanUndo { get { throw new NotSupportedException("undo: word processor 2 of 5"); } }
+		public bool CanRedo { get { throw new NotSupportedException("undo: word processor 2 of 5"); } }
+		public bool CanPaste() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
+		public void Copy() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
+		public void Cut() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
+		public void Paste() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
+		public void Delete() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
+		public void Redo() { throw new NotSupportedException("undo: word processor 2 of 5"); }
+
+		/// <summary>Carries out the command named by key: a MenuCommand name (FormatCharacterBold, Undo, ...).</summary>
+		public void PerformCommand(string key)
+		{
+			MenuCommand command;
+			if (!Enum.TryParse(key, out command))
+				throw new ArgumentException(key, "key");
+			Command = (int)command;
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public string Rtf
+		{
+			get { throw new NotSupportedException("RTF: word processor 2 of 5"); }
+			set { throw new NotSupportedException("RTF: word processor 2 of 5"); }
+		}
+
+		/// <summary>Replaces the document with buffer: RTF when it starts as RTF does, plain text otherwise.</summary>
+		internal bool SetTerBuffer(string buffer)
+		{
+			if (buffer == null) buffer = "";
+			if (buffer.StartsWith("{\\rtf", StringComparison.Ordinal))
+				throw new NotSupportedException("RTF: word processor 2 of 5");
+			return io.SetPlainText(buffer);
+		}
+
+		/// <summary>Replaces the document with a .docx document.</summary>
+		internal bool SetTerBuffer(byte[] DocxData)
+		{
+			return io.SetTerBuffer(DocxData, null);
+		}
+
+		internal bool SaveFile(bool prompt, string FileName)
+		{
+			throw new NotSupportedException("files: word processor 2 of 5");
+		}
 	}
 }

@@ -40,7 +40,17 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal COp.RECT ClipRect;
 		internal int ClipTblLevel;
 		internal bool CloseDC;
-		internal void CloseTer(bool p0) { throw new NotImplementedException(); }
+		/// <summary>Ends the instance: the host hears that it closes, the timers stop and the window's graphics are let go.</summary>
+		internal void CloseTer(bool destroy)
+		{
+			if (!TerArg.open) return;
+			SendMessageToParent(2724, (int)hTerWnd, 0, false);
+			TerArg.open = false;
+			draw.TerDestroyCaret();
+			if (TerGr != null) TerGr.Dispose();
+			TerGr = null;
+			hTerWnd = IntPtr.Zero;
+		}
 		internal int CommandId;
 		internal bool CommentBegin;
 		internal System.Drawing.Color CommentBkColor;
@@ -120,8 +130,22 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool FrameTabsHilighted;
 		internal bool FullCellHilight;
 		internal CharacterAttributes GetCurrentCharacterAttributes() { throw new NotImplementedException(); }
-		internal string GetTerBuffer() { throw new NotImplementedException(); }
-		internal void GetTerCursorPos(out int _lastCurLine, ref int _lastCurCol) { throw new NotImplementedException(); }
+		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
+		internal string GetTerBuffer()
+		{
+			if (TerArg.SaveFormat == 2) throw new NotSupportedException("RTF: word processor 2 of 5");
+			return io.GetPlainText(0, 0, TotalLines, 0, true);
+		}
+		/// <summary>The cursor's line and column; when col comes in as -1, line is the absolute offset and col stays -1.</summary>
+		internal void GetTerCursorPos(out int line, ref int col)
+		{
+			if (col == -1) line = pos.RowColToAbs(CurLine, CurCol);
+			else
+			{
+				line = CurLine;
+				col = CurCol;
+			}
+		}
 		internal bool HasOverlayingFrames;
 		internal System.IntPtr hBkPictBM;
 		internal System.IntPtr hBkPictDC;
@@ -161,7 +185,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool InRtfRead;
 		internal bool InsertMode;
 		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint) { throw new NotImplementedException(); }
-		internal bool InsertTerText(string value, bool p1) { throw new NotImplementedException(); }
+		internal bool InsertTerText(string text, bool repaint) { return io.TerInsertText(text, -1, -1, repaint); }
 		internal bool InUndo;
 		internal bool IsAutoSpellCheckEnabled;
 		internal bool IsPortrait;
@@ -309,7 +333,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool SetTerBkColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
 		internal bool SetTerCharStyle(int p0, bool onOff, bool p2) { throw new NotImplementedException(); }
 		internal bool SetTerColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
-		internal bool SetTerCursorPos(int value, int p1, bool p2) { throw new NotImplementedException(); }
+		/// <summary>Puts the cursor at (line, col), or at the absolute offset line when col is -1, and drops the selection.</summary>
+		internal bool SetTerCursorPos(int line, int col, bool repaint)
+		{
+			if (col == -1) pos.AbsToRowCol(line, out line, out col);
+			if (line < 0 || line >= TotalLines) return false;
+			if (col < 0) col = 0;
+			if (col > text[line].len) col = text[line].len;
+			CurLine = line;
+			CurCol = col;
+			HilightType = COp.HI_NONE;
+			PaintFlag = 4;
+			if (repaint && IsHandleCreated) draw.PaintTer();
+			return true;
+		}
 		internal bool SetTerFont(string value, bool p1) { throw new NotImplementedException(); }
 		internal bool SetTerParaFmt(int p0, bool p1, bool p2) { throw new NotImplementedException(); }
 		internal bool SetTerPointSize(int value, bool p1) { throw new NotImplementedException(); }
@@ -358,7 +395,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal tc.StrArg TerArg;
 		internal tc.StrBlt[] TerBlt;
 		internal int TerClassName;
-		internal void TerCommand(int p0) { throw new NotImplementedException(); }
+		/// <summary>Carries out a command (a MenuCommand or navigation id) as the menu would.</summary>
+		internal void TerCommand(int id)
+		{
+			if (!TerArg.open) return;
+			int save = CommandId;
+			CommandId = id;
+			try { mnu.ProcessCommand(id); }
+			finally { CommandId = save; }
+		}
 		internal void TerCreateTable(int rows, int columns, bool p2) { throw new NotImplementedException(); }
 		internal System.Drawing.Font TerCurFont;
 		internal char[] TerFileToMem(string fileName, out int size) { throw new NotImplementedException(); }
@@ -374,7 +419,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal tc.StrFont[] TerFont;
 		internal int TerGetFontSpace(int fontId) { throw new NotImplementedException(); }
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
-		internal bool TerGetReadOnly() { throw new NotImplementedException(); }
+		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal string TerGetRtfSel() { throw new NotImplementedException(); }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
@@ -388,7 +433,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerPastePicture(string file, System.Drawing.Image image, int width, int height, bool undo) { throw new NotImplementedException(); }
 		internal void TerPictLinkName(int curObject, bool p1, ref string tstr) { throw new NotImplementedException(); }
 		internal COp.RECT TerRect;
-		internal void TerRepaint(bool p0) { throw new NotImplementedException(); }
+		internal void TerRepaint(bool ClearBackground) { draw.TerRepaint(ClearBackground); }
 		internal bool TerSearchReplace(ref string search, string replace, int flags, int startPos, ref int endPos, out int replaceCount) { throw new NotImplementedException(); }
 		internal int TerSearchReplace2(string searchString, string empty, int p2, int pos, int p4) { throw new NotImplementedException(); }
 		internal tc.StrSect[] TerSect;
@@ -396,15 +441,38 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void TerSelectCol(bool p0) { throw new NotImplementedException(); }
 		internal void TerSetBkPictId(int pictId, int p1, bool p2) { throw new NotImplementedException(); }
 		internal void TerSetCharSpace(bool p0, int value, bool p2) { throw new NotImplementedException(); }
-		internal void TerSetLicenseKey(string value) { throw new NotImplementedException(); }
-		internal void TerSetModify(bool p0) { throw new NotImplementedException(); }
+		/// <summary>Keeps the key it is given. The rule that makes a key valid is in no file, so no key is accepted and the control stays an evaluation copy.</summary>
+		internal void TerSetLicenseKey(string key) { tc.UserKey = key; }
+		internal void TerSetModify(bool modified) { TerArg.modified = modified ? Math.Max(TerArg.modified, 1) : 0; }
 		internal bool TerSetParaSpacing(int before, int after, int p2, bool p3) { throw new NotImplementedException(); }
 		internal bool TerSetParaSpacing2(int before, int after, int p2, int p3, bool p4) { throw new NotImplementedException(); }
 		internal void TerSetParaTextFlow(bool p0, int p1, bool p2) { throw new NotImplementedException(); }
 		internal bool TerSetPflags(int p0, bool value, bool p2) { throw new NotImplementedException(); }
 		internal void TerSetPictSize(int pict, int p1, int p2) { throw new NotImplementedException(); }
-		internal void TerSetReadOnly(bool value) { throw new NotImplementedException(); }
-		internal void TerSetZoom(int p0) { throw new NotImplementedException(); }
+		internal void TerSetReadOnly(bool value)
+		{
+			TerArg.ReadOnly = InitArg.ReadOnly = value;
+			PaintFlag = 4;
+			if (IsHandleCreated) Invalidate();
+		}
+		/// <summary>Shows the document at percent of its size (10 to 500): the screen resolution, fonts, indents and rows follow.</summary>
+		internal void TerSetZoom(int percent)
+		{
+			if (percent < 10) percent = 10;
+			if (percent > 500) percent = 500;
+			ZoomPercent = percent;
+			ScrResX = COp.MulDiv(OrigScrResX, percent, 100);
+			ScrResY = COp.MulDiv(OrigScrResY, percent, 100);
+			if (!TerArg.PrintView)
+			{
+				UnitResX = ScrResX;
+				UnitResY = ScrResY;
+			}
+			fnt.RecreateFonts(TerGr);
+			wrp.WordWrap(0, TotalLines);
+			PaintFlag = 4;
+			if (IsHandleCreated) Invalidate();
+		}
 		internal tc.StrTab[] TerTab;
 		internal COp.TEXTMETRIC TerTextMet;
 		internal System.Windows.Forms.Control TerTlb;
@@ -487,5 +555,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool WrapPending;
 		internal int WrapSect;
 		internal int ZoomPercent;
+		// Hidden text is shown (its characters take room); a wrap width set in twips outside page mode (0 = the window).
+		internal bool ShowHiddenText;
+		internal int WrapWidthTwips;
 	}
 }

@@ -588,6 +588,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		internal partial struct StrPfmt
 		{
+			internal int Aux1Id;
+			internal int AuxId;
 			internal System.Drawing.Color BkColor;
 			internal int BltId;
 			internal System.Drawing.Color BorderColor;
@@ -601,6 +603,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int SpaceBefore;
 			internal int StyId;
 			internal int TabId;
+			// Twips values the screen values above are made from, and the values no screen field holds.
+			internal int LeftIndentTwips;
+			internal int RightIndentTwips;
+			internal int FirstIndentTwips;
+			internal int SpaceAfter;
+			internal int SpaceBetween;
+			internal int LineSpacing;
+			internal int flow;
 		}
 		internal partial struct StrReviewer
 		{
