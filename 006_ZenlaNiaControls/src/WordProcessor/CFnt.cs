@@ -44,7 +44,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerLocateFontFlags(int flags, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
 		internal bool TerLocateStyle(int style, ref int startLine, ref int startCol, out int stringLen) { throw new NotImplementedException(); }
 		internal bool TerLocateStyleChar(int style, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
-		internal void TerMousePos(int xy, bool p1) { throw new NotImplementedException(); }
+		internal void TerMousePos(int xy, bool p1) { e.pos.MousePos(xy, p1); }
 		internal bool TerRestrictFont(int inMinSize, int inMaxSize, int inRestrictStyles, bool updateToolbar) { throw new NotImplementedException(); }
 		internal bool TerSetCharAuxId(int auxId, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetCharFlow(int flow, bool repaint) { throw new NotImplementedException(); }

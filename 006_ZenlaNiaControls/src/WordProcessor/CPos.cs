@@ -3,26 +3,387 @@ using System.Drawing;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// Positions: row and column against absolute offsets, the cursor (caret) position, and pixels
+	/// against text positions through the rows the last paint laid out (e.RowX/RowY/RowHeight of the
+	/// frames). Pixel positions are relative to the screen (rel 0), the control's client area
+	/// (rel 1) or the text window's top-left corner (rel 2).
+	/// </summary>
 	internal partial class CPos : COp
 	{
 		internal CPos(WordProcessorControl Tern) : base(Tern) { }
-		internal int TerAbsToRowCol(int abs, out int row, out int col) { throw new NotImplementedException(); }
-		internal bool TerEngageCaret(bool atCursorLoc) { throw new NotImplementedException(); }
-		internal int TerGetCaretPos() { throw new NotImplementedException(); }
-		internal bool TerGetLineCol(bool next, ref int line, ref int col) { throw new NotImplementedException(); }
-		internal int TerGetLineWidth(int lineNo) { throw new NotImplementedException(); }
-		internal int TerGetVisibleCol(int line, int col) { throw new NotImplementedException(); }
-		internal int TerLineSpaceAfter(int lin) { throw new NotImplementedException(); }
-		internal bool TerPixToTextPos(int rel, int x, int y, out int line, ref int col) { throw new NotImplementedException(); }
-		internal bool TerPosBodyText(int sect, int posType, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerPosLineAtTop(int line, bool top) { throw new NotImplementedException(); }
-		internal int TerRowColToAbs(int row, int col) { throw new NotImplementedException(); }
-		internal int TerScrLineHeight(int line) { throw new NotImplementedException(); }
-		internal bool TerScrToTwipsX(int scrX, out int twipsX) { throw new NotImplementedException(); }
-		internal bool TerScrToTwipsY(int scrY, out int twipsY) { throw new NotImplementedException(); }
-		internal bool TerSetCaretPos(int newPos) { throw new NotImplementedException(); }
-		internal bool TerSetCaretWidth(int width) { throw new NotImplementedException(); }
-		internal bool TerTextPosToPix(int rel, int line, int col, out int pX, out int pY) { throw new NotImplementedException(); }
-		internal bool UseCaret() { throw new NotImplementedException(); }
+
+		/// <summary>The width of the caret in pixels; 0 takes the system's caret width.</summary>
+		internal int CaretWidth;
+
+		internal int TerAbsToRowCol(int abs, out int row, out int col)
+		{
+			AbsToRowCol(abs, out row, out col);
+			return row;
+		}
+
+		internal int TerRowColToAbs(int row, int col) { return RowColToAbs(row, col); }
+
+		/// <summary>The cursor as an absolute offset; -1 when the cursor is not on a line.</summary>
+		internal int TerGetCaretPos()
+		{
+			if (e.CurLine < 0 || e.CurLine >= e.TotalLines) return -1;
+			return RowColToAbs(e.CurLine, e.CurCol);
+		}
+
+		internal bool TerSetCaretPos(int newPos) { return e.SetTerCursorPos(newPos, -1, true); }
+
+		/// <summary>
+		/// Steps (line, col) to the next character position (or the previous one); false at the end
+		/// (or the start) of the document. The document's last paragraph mark is never stepped over.
+		/// </summary>
+		internal bool TerGetLineCol(bool next, ref int line, ref int col)
+		{
+			if (line < 0 || line >= e.TotalLines) return false;
+			int len = e.text[line].len;
+			if (next)
+			{
+				if (col + 1 < len) col++;
+				else if (line + 1 < e.TotalLines) { line++; col = 0; }
+				else return false;
+			}
+			else
+			{
+				if (col > 0) col = Math.Min(col, len) - 1;
+				else if (line > 0) { line--; col = Math.Max(e.text[line].len - 1, 0); }
+				else return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The column nearest to col on the line that is not hidden text: the first visible one at or
+		/// after col, else the last visible one before it.
+		/// </summary>
+		internal int TerGetVisibleCol(int line, int col)
+		{
+			if (line < 0 || line >= e.TotalLines) return col;
+			int len = e.text[line].len;
+			for (int i = Math.Max(col, 0); i < len; i++)
+				if (!HiddenText(GetCurCfmt(line, i))) return i;
+			for (int i = Math.Min(col, len) - 1; i >= 0; i--)
+				if (!HiddenText(GetCurCfmt(line, i))) return i;
+			return col;
+		}
+
+		/// <summary>The width of the text of a line (without its trailing spaces and marks), in twips; -1 for no such line.</summary>
+		internal int TerGetLineWidth(int lineNo)
+		{
+			if (lineNo < 0 || lineNo >= e.TotalLines) return -1;
+			return ScrToTwipsX(GetLineWidth2(lineNo, true, false, true));
+		}
+
+		/// <summary>The space below a line (its paragraph's space after and line spacing), in twips.</summary>
+		internal int TerLineSpaceAfter(int lin)
+		{
+			if (lin < 0 || lin >= e.TotalLines) return -1;
+			int b, x, before, after;
+			GetLineSpacing(lin, GetLineHeight(lin, out b, out x), out before, out after, true);
+			return ScrToTwipsY(after);
+		}
+
+		/// <summary>The height of a line on the screen with its spacing, in pixels.</summary>
+		internal int TerScrLineHeight(int line)
+		{
+			if (line < 0 || line >= e.TotalLines) return 0;
+			return ScrLineHeight(line, false);
+		}
+
+		internal bool TerScrToTwipsX(int scrX, out int twipsX)
+		{
+			twipsX = ScrToTwipsX(scrX);
+			return e.ScrResX > 0;
+		}
+
+		internal bool TerScrToTwipsY(int scrY, out int twipsY)
+		{
+			twipsY = ScrToTwipsY(scrY);
+			return e.ScrResY > 0;
+		}
+
+		#region Pixels and text positions
+		/// <summary>A point given relative to rel as a point in the painted document (the coordinates the rows are laid out in).</summary>
+		private Point ToDocPoint(int rel, int x, int y)
+		{
+			if (rel == 0)
+			{
+				Point p = e.PointToClient(new Point(x, y));
+				x = p.X;
+				y = p.Y;
+				rel = 1;
+			}
+			if (rel == 1)
+			{
+				x -= e.TerWinRect.left;
+				y -= e.TerWinRect.top;
+			}
+			return new Point(x + e.TerWinOrgX, y + e.TerWinOrgY);
+		}
+
+		/// <summary>A point of the painted document as a point relative to rel.</summary>
+		private Point FromDocPoint(int rel, int x, int y)
+		{
+			x -= e.TerWinOrgX;
+			y -= e.TerWinOrgY;
+			if (rel == 2) return new Point(x, y);
+			Point p = new Point(x + e.TerWinRect.left, y + e.TerWinRect.top);
+			return rel == 1 ? p : e.PointToScreen(p);
+		}
+
+		/// <summary>The painted frames that hold text rows: frame 0 outside page mode.</summary>
+		private int PaintedFrames()
+		{
+			if (e.PaintId == 0 || e.frame == null) return 0;
+			return e.TerArg.PageMode ? Math.Min(e.TotalFrames, e.frame.Length) : 1;
+		}
+
+		/// <summary>The frame and the index into RowX/RowY/RowHeight that line was painted in; false when it is not on the screen.</summary>
+		internal bool PaintedRow(int line, out int frame, out int row)
+		{
+			row = -1;
+			for (frame = 0; frame < PaintedFrames(); frame++)
+			{
+				tc.StrFrame f = e.frame[frame];
+				if (f.ScrFirstLine < 0 || line < f.ScrFirstLine || line > f.ScrLastLine) continue;
+				row = f.RowOffset + line - f.ScrFirstLine;
+				if (row >= 0 && row + 1 < e.RowY.Length) return true;
+			}
+			return false;
+		}
+
+		/// <summary>The x of column col of a painted row, in document coordinates.</summary>
+		private int ColX(int frame, int row, int line, int col)
+		{
+			ushort[] widths = GetLineCharWidth(line);
+			int x = e.frame[frame].ScrX + e.RowX[row];
+			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
+			return x;
+		}
+
+		/// <summary>
+		/// The x of column col of a line from the left of its frame: as the line was painted, or, off
+		/// the screen, from its indents.
+		/// </summary>
+		internal int LineX(int line, int col)
+		{
+			int frame, row;
+			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col) - e.frame[frame].ScrX;
+			ushort[] widths = GetLineCharWidth(line);
+			int x = e.frame[0].SpaceLeft + RowTextStart(line);
+			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
+			return x;
+		}
+
+		/// <summary>The column of a line under x (from the left of its frame): the character x falls on, the last one past the end.</summary>
+		internal int ColAtX(int line, int x)
+		{
+			int len = e.text[line].len, col = 0;
+			ushort[] widths = GetLineCharWidth(line);
+			for (int at = LineX(line, 0); col < len - 1 && x >= at + widths[col]; col++) at += widths[col];
+			return col;
+		}
+
+		/// <summary>A character of a word: a letter, a digit or an underscore.</summary>
+		internal bool IsWordChar(char ch) { return char.IsLetterOrDigit(ch) || ch == '_'; }
+
+		/// <summary>The word around (line, col): from its first character to the position after its last; false when no word is there.</summary>
+		internal bool WordBounds(int line, int col, out int line1, out int col1, out int line2, out int col2)
+		{
+			line1 = line2 = line;
+			col1 = col2 = col;
+			if (line < 0 || line >= e.TotalLines || col >= e.text[line].len || !IsWordChar(e.text[line].txt[col])) return false;
+			for (int l = line, c = col; TerGetLineCol(false, ref l, ref c) && c < e.text[l].len && IsWordChar(e.text[l].txt[c]);)
+			{
+				line1 = l;
+				col1 = c;
+			}
+			for (int l = line, c = col; TerGetLineCol(true, ref l, ref c);)
+			{
+				line2 = l;
+				col2 = c;
+				if (c >= e.text[l].len || !IsWordChar(e.text[l].txt[c])) break;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The pixel at the top left of the text at (line, col) (col -1: line is an absolute offset),
+		/// relative to rel; false when that line is not on the screen.
+		/// </summary>
+		internal bool TerTextPosToPix(int rel, int line, int col, out int pX, out int pY)
+		{
+			pX = pY = 0;
+			if (col == -1) AbsToRowCol(line, out line, out col);
+			int frame, row;
+			if (line < 0 || line >= e.TotalLines || !PaintedRow(line, out frame, out row)) return false;
+			int before, after;
+			GetLineSpacing(line, e.RowHeight[row], out before, out after, true);
+			Point p = FromDocPoint(rel, ColX(frame, row, line, col), e.RowY[row] + before);
+			pX = p.X;
+			pY = p.Y;
+			return true;
+		}
+
+		/// <summary>
+		/// The text position under a pixel given relative to rel: the row whose band holds the pixel
+		/// (the first or last row on the screen when it lies above or below them) and the character
+		/// under it (the last one when it lies past the end of the row). When col comes in as -1, line
+		/// is given as an absolute offset and col stays -1. False when nothing has been painted.
+		/// </summary>
+		internal bool TerPixToTextPos(int rel, int x, int y, out int line, ref int col)
+		{
+			char overShoot;
+			Point p = ToDocPoint(rel, x, y);
+			int c;
+			if (!DocPointToText(p.X, p.Y, out line, out c, out overShoot)) return false;
+			if (col == -1) line = RowColToAbs(line, c);
+			else col = c;
+			return true;
+		}
+
+		private bool DocPointToText(int x, int y, out int line, out int col, out char overShoot)
+		{
+			line = col = 0;
+			overShoot = ' ';
+			int frame = -1, row = -1;
+			for (int f = 0; f < PaintedFrames() && row < 0; f++)
+			{
+				tc.StrFrame fr = e.frame[f];
+				int last = Math.Min(fr.ScrLastLine, e.TotalLines - 1) - fr.ScrFirstLine + fr.RowOffset;
+				if (fr.ScrFirstLine < 0 || last < fr.RowOffset) continue;
+				if (e.TerArg.PageMode && (x < fr.ScrX || x >= fr.ScrX + fr.ScrWidth || y < fr.ScrY || y >= fr.ScrY + fr.ScrHeight)) continue;
+				if (last + 1 >= e.RowY.Length) last = e.RowY.Length - 2;
+				// The first row whose bottom lies below the pixel, else the last row.
+				for (row = fr.RowOffset; row < last && y >= e.RowY[row + 1]; row++) ;
+				frame = f;
+				line = fr.ScrFirstLine + row - fr.RowOffset;
+			}
+			if (row < 0) return false;
+			int len = e.text[line].len;
+			int at = e.frame[frame].ScrX + e.RowX[row];
+			ushort[] widths = GetLineCharWidth(line);
+			col = 0;
+			while (col < len && x >= at + widths[col])
+			{
+				at += widths[col];
+				col++;
+			}
+			if (col >= len) col = Math.Max(len - 1, 0);
+			int top = e.TerWinOrgY, left = e.TerWinOrgX;
+			if (y < top) overShoot = 'U';
+			else if (y >= top + e.TerWinHeight) overShoot = 'D';
+			else if (x < left) overShoot = 'L';
+			else if (x >= left + e.TerWinWidth) overShoot = 'R';
+			return true;
+		}
+
+		/// <summary>
+		/// Takes the text position under the mouse (lParam: client x in the low word, y in the high
+		/// word) into e.MouseLine/MouseCol. e.MouseOnTextLine tells whether the pointer lies over a
+		/// row's text; with overShoot, e.MouseOverShoot gives the side of the text window the pointer
+		/// lies beyond ('U', 'D', 'L', 'R'), a space when it is inside.
+		/// </summary>
+		internal void MousePos(int lParam, bool overShoot)
+		{
+			Point p = ToDocPoint(1, (short)LOWORD(lParam), (short)HIWORD(lParam));
+			int line, col;
+			char side;
+			e.MouseOverShoot = ' ';
+			e.MouseOnTextLine = false;
+			if (!DocPointToText(p.X, p.Y, out line, out col, out side))
+			{
+				e.MouseLine = e.CurLine;
+				e.MouseCol = e.CurCol;
+				return;
+			}
+			e.MouseLine = line;
+			e.MouseCol = col;
+			int frame, row;
+			if (PaintedRow(line, out frame, out row))
+				e.MouseOnTextLine = p.Y >= e.RowY[row] && p.Y < e.RowY[row + 1]
+					&& p.X >= e.frame[frame].ScrX + e.RowX[row] && p.X < ColX(frame, row, line, e.text[line].len);
+			if (overShoot) e.MouseOverShoot = side;
+		}
+		#endregion
+
+		#region The view and the caret
+		/// <summary>Scrolls the view so that line is the first on the screen (or, with top false, the last), the cursor kept on the screen.</summary>
+		internal bool TerPosLineAtTop(int line, bool top)
+		{
+			if (line < 0 || line >= e.TotalLines) return false;
+			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+			int rows = Math.Max(e.WinHeight, 1);
+			e.BeginLine = top ? line : Math.Max(line - (rows - 1), 0);
+			if (e.CurLine < e.BeginLine || e.CurLine >= e.BeginLine + rows)
+			{
+				e.CurLine = line;
+				e.CurCol = 0;
+			}
+			e.CurRow = e.CurLine - e.BeginLine;
+			e.PaintFlag = 4;
+			if (e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+
+		/// <summary>
+		/// Moves the cursor out of a header or footer into the body text of section sect (a negative
+		/// sect: the cursor's section), at the body's first line. The cursor stays where it is when it
+		/// already is in that section's body.
+		/// </summary>
+		internal bool TerPosBodyText(int sect, int posType, bool repaint)
+		{
+			if (e.TerArg.PageMode) throw new NotSupportedException("headers and footers in page mode: word processor 4 of 5");
+			if (sect < 0) sect = GetSection(e.CurLine);
+			if (sect >= e.TotalSects) return false;
+			bool inHdrFtr = (e.PfmtId[e.text[e.CurLine].pfmt].flags & PAGE_HDR_FTR) != 0;
+			if (!inHdrFtr && GetSection(e.CurLine) == sect) return true;
+			for (int l = 0; l < e.TotalLines; l++)
+				if (GetSection(l) == sect && (e.PfmtId[e.text[l].pfmt].flags & PAGE_HDR_FTR) == 0)
+					return e.SetTerCursorPos(l, 0, repaint);
+			return false;
+		}
+
+		/// <summary>The control shows a caret: its window exists and has the focus, outside print preview.</summary>
+		internal bool UseCaret()
+		{
+			return e.UseWin && e.TerArg.open && e.IsHandleCreated && e.Focused && !e.InPrintPreview && !e.InPrinting;
+		}
+
+		/// <summary>
+		/// Makes the view follow the caret again: at the cursor's place (the view scrolls back to it),
+		/// or, with atCursorLoc false, by putting the cursor on the first line of the view.
+		/// </summary>
+		internal bool TerEngageCaret(bool atCursorLoc)
+		{
+			if (!atCursorLoc && e.BeginLine >= 0 && e.BeginLine < e.TotalLines)
+			{
+				e.CurLine = e.BeginLine;
+				e.CurCol = 0;
+				e.HilightType = HI_NONE;
+			}
+			e.CaretEngaged = true;
+			e.PaintFlag = 4;
+			if (e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+
+		/// <summary>Sets the caret's width in pixels and shows the caret again with it.</summary>
+		internal bool TerSetCaretWidth(int width)
+		{
+			if (width < 0) return false;
+			CaretWidth = width;
+			if (e.CaretEnabled)
+			{
+				TerDestroyCaret();
+				InitCaret();
+			}
+			return true;
+		}
+		#endregion
 	}
 }
