@@ -9,7 +9,92 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int GetDocHeight() { throw new NotImplementedException(); }
 		internal int TerCreateHtmlRule(int x, int width, int thickness, System.Drawing.Color color, int flags) { throw new NotImplementedException(); }
 		internal int TerCreateHtmlRule2(int x, int width, int thickness, System.Drawing.Color color, int flags, bool insert, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerDeleteBlock(bool repaint) { throw new NotImplementedException(); }
+		/// <summary>Deletes the selected text; false when nothing is selected or the text may not be changed.</summary>
+		internal bool TerDeleteBlock(bool repaint)
+		{
+			int begRow, begCol, endRow, endCol;
+			if (!e.draw.TerGetSelection(out begRow, out begCol, out endRow, out endCol)) return false;
+			if (begRow > endRow || (begRow == endRow && begCol > endCol))
+			{
+				SwapInts(ref begRow, ref endRow);
+				SwapInts(ref begCol, ref endCol);
+			}
+			if (begRow == endRow && begCol == endCol)
+			{
+				e.HilightType = HI_NONE;
+				return false;
+			}
+			return DeleteText(begRow, begCol, endRow, endCol, repaint);
+		}
+
+		/// <summary>
+		/// Deletes the text from (line1, col1) up to (line2, col2) exclusive and wraps the paragraph
+		/// again; the cursor goes to where the text was. The document's last paragraph mark and the
+		/// marks that hold the document's structure (cell and row ends, section breaks, header and
+		/// footer marks) stay. Nothing is deleted in a read-only control or when protected text lies
+		/// in the range.
+		/// </summary>
+		internal bool DeleteText(int line1, int col1, int line2, int col2, bool repaint)
+		{
+			int last = e.TotalLines - 1;
+			if (line2 > last || (line2 == last && col2 >= e.text[last].len))
+			{
+				line2 = last;
+				col2 = e.text[last].len - 1;
+			}
+			if (line1 < 0 || line1 > line2 || (line1 == line2 && col1 >= col2)) return false;
+			if (e.TerArg.ReadOnly) return RefuseEdit("MSG_READ_ONLY");
+			bool single = line1 == line2 && col1 + 1 == col2;
+			for (int l = line1; l <= line2; l++)
+				for (int i = l == line1 ? col1 : 0; i < (l == line2 ? col2 : e.text[l].len); i++)
+					if ((e.TerFont[GetCurCfmt(l, i)].style & (int)CharacterStyles.Protected) != 0)
+						return RefuseEdit(single ? "MSG_PROTECTED" : "MSG_SEL_PROTECTED");
+
+			int deleted = 0;
+			for (int l = line2; l >= line1; l--)
+			{
+				int from = l == line1 ? col1 : 0, i = l == line2 ? col2 : e.text[l].len;
+				char[] txt = e.text[l].txt;
+				while (i > from)
+				{
+					int runEnd = i;
+					while (i > from && !StructureMark(txt[i - 1])) i--;
+					if (runEnd > i) MoveLineData(l, i, runEnd - i, 'D');
+					deleted += runEnd - i;
+					while (i > from && StructureMark(txt[i - 1])) i--;
+				}
+				int len = e.text[l].len;
+				char end = len > 0 ? e.text[l].txt[len - 1] : '\0';
+				if (len == 0 || (end != e.ParaChar && end != e.CellChar && !LineEndsInBreak(l) && !IsHdrFtrChar(end)))
+					e.text[l].flags &= ~3;
+				if (len == 0 && l < e.TotalLines - 1) MoveLineArrays(l, 1, 'D');
+			}
+			if (deleted == 0) return false;
+			e.CurLine = line1;
+			e.CurCol = col1;
+			if (e.BeginLine > line1) e.BeginLine = line1;
+			e.HilightType = HI_NONE;
+			e.StretchHilight = false;
+			WordWrap(line1, 1);
+			e.TerArg.modified++;
+			e.PaintFlag = 4;
+			if (repaint && e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+
+		/// <summary>Marks a deletion keeps: they hold tables, sections, headers and footers together.</summary>
+		private bool StructureMark(char ch)
+		{
+			return ch == e.CellChar || ch == 18 || ch == 20 || IsHdrFtrChar(ch);
+		}
+
+		/// <summary>Refuses an edit: the message is kept as the last one (TerGetLastMessage) and false returned.</summary>
+		internal bool RefuseEdit(string msg)
+		{
+			e.TerLastMsg = CMisc.MessageId(msg);
+			e.TerLastDebugMsg = "edit refused";
+			return false;
+		}
 		internal bool TerDeleteObject(int idx) { throw new NotImplementedException(); }
 		internal int TerGetBkPictId() { throw new NotImplementedException(); }
 		internal System.Drawing.Image TerGetImage(int pictId) { throw new NotImplementedException(); }
