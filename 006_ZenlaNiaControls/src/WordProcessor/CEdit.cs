@@ -6,8 +6,23 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CEdit : COp
 	{
 		internal CEdit(WordProcessorControl Tern) : base(Tern) { }
-		internal void PaintTer() { throw new NotImplementedException(); }
-		internal bool TerLineSelected(int lineNo) { throw new NotImplementedException(); }
-		internal bool TerSelectParaText(bool repaint) { throw new NotImplementedException(); }
+		internal void PaintTer() { e.draw.PaintTer(); }
+
+		/// <summary>Line lineNo lies in the selection.</summary>
+		internal bool TerLineSelected(int lineNo)
+		{
+			return lineNo >= 0 && lineNo < e.TotalLines && LineSelected(lineNo);
+		}
+
+		/// <summary>Selects the paragraph the cursor is in, its paragraph mark with it.</summary>
+		internal bool TerSelectParaText(bool repaint)
+		{
+			int first = e.CurLine, last = e.CurLine;
+			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
+			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
+			e.CurLine = last;
+			e.CurCol = Math.Max(e.text[last].len - 1, 0);
+			return e.draw.SelectTerText(first, 0, last, e.text[last].len, repaint);
+		}
 	}
 }
