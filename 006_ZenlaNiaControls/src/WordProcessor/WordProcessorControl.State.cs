@@ -426,8 +426,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
 		internal void TerInsertTableCol(bool p0, bool p1, bool p2) { throw new NotImplementedException(); }
 		internal void TerInsertTableRow(bool p0, bool p1) { throw new NotImplementedException(); }
-		internal bool TerMenuEnable2(int p0) { throw new NotImplementedException(); }
-		internal bool TerMenuSelect2(int p0) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
 		internal int TerOpFlags2;
 		internal int TerPastePicture(string file, System.Drawing.Image image, int width, int height, bool undo) { throw new NotImplementedException(); }
