@@ -1,11 +1,21 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// The control's input: keys and typed characters, the mouse (click, drag selection, double
+	/// click, wheel), the scroll bars, focus and timers. Text changes go through the model (CIo,
+	/// CBlk); cursor moves through the commands of CMnu.
+	/// </summary>
 	internal partial class CCtl : COp
 	{
 		internal CCtl(WordProcessorControl Tern) : base(Tern) { }
+
+		/// <summary>The left button went down in the text and has not come up yet.</summary>
+		private bool mouseDown;
+
 		/// <summary>An input method's composed character (WM_IME_CHAR) is typed like a key's character.</summary>
 		internal bool IsImeMessage(int messageId, int wParam, int lParam)
 		{
@@ -13,22 +23,352 @@ namespace ZenlaNia.Controls.WordProcessor
 			OnKeyPress(new System.Windows.Forms.KeyPressEventArgs((char)wParam));
 			return true;
 		}
-		internal void OnDoubleClick(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnDragLeave(System.EventArgs ev) { throw new NotImplementedException(); }
-		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnGotFocus(System.EventArgs ev) { throw new NotImplementedException(); }
-		internal void OnHScroll(int wParam) { throw new NotImplementedException(); }
-		internal void OnKeyDown(System.Windows.Forms.KeyEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnKeyPress(System.Windows.Forms.KeyPressEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnKeyUp(System.Windows.Forms.KeyEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnLostFocus(System.EventArgs ev) { throw new NotImplementedException(); }
-		internal void OnMouseDown(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnMouseMove(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnMouseUp(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnMouseWheel(System.Windows.Forms.MouseEventArgs ev) { throw new NotImplementedException(); }
-		internal void OnTimer(int wParam, int lParam) { throw new NotImplementedException(); }
-		internal void OnVScroll(int wParam) { throw new NotImplementedException(); }
+
+		/// <summary>A mouse position as the message parameter the engine reads: x in the low word, y in the high word.</summary>
+		private static int MouseParam(int x, int y) { return (y << 16) | (x & 0xFFFF); }
+
+		#region Keys
+		/// <summary>A typed character goes into the text at the cursor; control characters other than Enter and Tab come as keys (OnKeyDown).</summary>
+		internal void OnKeyPress(System.Windows.Forms.KeyPressEventArgs ev)
+		{
+			char ch = ev.KeyChar;
+			if (!e.TerArg.open || (ch < ' ' && ch != '\r' && ch != '\t') || ch == 127) return;
+			ev.Handled = true;
+			TypeChar(ch);
+		}
+
+		/// <summary>
+		/// Puts a typed character in at the cursor, in the input format: it replaces the selection; in
+		/// overwrite mode it replaces the character at the cursor (never a paragraph or other mark); Enter
+		/// makes a paragraph mark. A read-only control and protected text take nothing.
+		/// </summary>
+		internal bool TypeChar(char ch)
+		{
+			if (e.TerArg.ReadOnly) return e.blk.RefuseEdit("MSG_READ_ONLY");
+			if (e.HilightType != HI_NONE && !e.blk.TerDeleteBlock(false) && e.HilightType != HI_NONE) return false;
+			if ((e.TerFont[e.io.InputFont()].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
+			int line = e.CurLine, col = e.CurCol;
+			if (!e.InsertMode && ch != '\r' && col < e.text[line].len && e.text[line].txt[col] >= ' ')
+			{
+				if ((e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
+				MoveLineData(line, col, 1, 'D');
+			}
+			return e.io.TerInsertText(ch.ToString(), -1, -1, true);
+		}
+
+		/// <summary>The keys that move the cursor, delete, select all, switch insert and overwrite mode and open the context menu.</summary>
+		internal void OnKeyDown(System.Windows.Forms.KeyEventArgs ev)
+		{
+			if (!e.TerArg.open || ev.Alt) return;
+			bool ctrl = ev.Control;
+			int id = 0;
+			switch (ev.KeyCode)
+			{
+				case Keys.Left: id = ctrl ? ID_PREV_WORD : ID_LEFT; break;
+				case Keys.Right: id = ctrl ? ID_NEXT_WORD : ID_RIGHT; break;
+				case Keys.Up: id = ID_UP; break;
+				case Keys.Down: id = ID_DOWN; break;
+				case Keys.PageUp: id = ID_PGUP; break;
+				case Keys.PageDown: id = ID_PGDN; break;
+				case Keys.Home: id = ctrl ? ID_FILE_BEGIN : ID_LINE_BEGIN; break;
+				case Keys.End: id = ctrl ? ID_FILE_END : ID_LINE_END; break;
+				case Keys.Delete: if (!ev.Shift) id = ID_DEL; break;
+				case Keys.Back: id = ID_BACK_SPACE; break;
+				case Keys.A: if (ctrl && !ev.Shift) id = ID_SELECT_ALL; break;
+				case Keys.Insert:
+					if (ctrl || ev.Shift) return;
+					e.InsertMode = !e.InsertMode;
+					ev.Handled = true;
+					return;
+				case Keys.F10:
+					if (!ev.Shift || ctrl) return;
+					ShowMenuAtCaret();
+					ev.Handled = true;
+					return;
+			}
+			if (id == 0) return;
+			ev.Handled = true;
+			e.mnu.KeyCommand(id, ev.Shift);
+		}
+
+		/// <summary>The menu key opens the context menu at the cursor when it comes up.</summary>
+		internal void OnKeyUp(System.Windows.Forms.KeyEventArgs ev)
+		{
+			if (!e.TerArg.open || ev.KeyCode != Keys.Apps) return;
+			ShowMenuAtCaret();
+			ev.Handled = true;
+		}
+
+		private void ShowMenuAtCaret()
+		{
+			int x, y;
+			if (!e.pos.TerTextPosToPix(1, e.CurLine, e.CurCol, out x, out y)) x = y = 1;
+			else y += e.pos.TerScrLineHeight(e.CurLine);
+			e.mnu.ShowSubMenu(x, y, 0);
+		}
+		#endregion
+
+		#region Mouse
+		/// <summary>
+		/// The left button puts the cursor on the character under the pointer (with Shift it stretches
+		/// the selection there) and starts a drag selection; the middle button starts or ends the
+		/// wheel mode of scrolling.
+		/// </summary>
+		internal void OnMouseDown(System.Windows.Forms.MouseEventArgs ev)
+		{
+			if (!e.TerArg.open) return;
+			int lParam = MouseParam(ev.X, ev.Y);
+			if (e.WheelShowing)
+			{
+				e.draw.ResetWheel();
+				return;
+			}
+			if (ev.Button == MouseButtons.Middle)
+			{
+				e.draw.ActivateWheel(lParam);
+				return;
+			}
+			if (!e.Focused) e.Focus();
+			if (ev.Button != MouseButtons.Left) return;
+			e.draw.KillHilightTimer();
+			e.MouseX = ev.X;
+			e.MouseY = ev.Y;
+			e.pos.MousePos(lParam, true);
+			if (True(GetKeyState(VK_SHIFT) & 0x8000))
+			{
+				if (e.HilightType != 2)
+				{
+					e.HilightType = 2;
+					e.HilightBegRow = e.CurLine;
+					e.HilightBegCol = e.CurCol;
+				}
+				e.HilightEndRow = e.MouseLine;
+				e.HilightEndCol = e.MouseCol;
+				e.StretchHilight = true;
+			}
+			else
+			{
+				e.HilightType = HI_NONE;
+				e.StretchHilight = false;
+			}
+			e.DblClickHilight = false;
+			e.InputFontId = -1;
+			SetCursor(e.MouseLine, e.MouseCol);
+			mouseDown = true;
+			e.Capture = true;
+		}
+
+		/// <summary>A double click selects the word under the pointer; dragging on stretches the selection by words' ends.</summary>
+		internal void OnDoubleClick(System.Windows.Forms.MouseEventArgs ev)
+		{
+			if (!e.TerArg.open || ev.Button != MouseButtons.Left) return;
+			e.MouseX = ev.X;
+			e.MouseY = ev.Y;
+			e.pos.MousePos(MouseParam(ev.X, ev.Y), true);
+			int line1, col1, line2, col2;
+			if (!e.pos.WordBounds(e.MouseLine, e.MouseCol, out line1, out col1, out line2, out col2))
+			{
+				OnMouseDown(ev);
+				return;
+			}
+			e.HilightType = 2;
+			e.HilightBegRow = line1;
+			e.HilightBegCol = col1;
+			e.HilightEndRow = e.DblClickEndRow = line2;
+			e.HilightEndCol = e.DblClickEndCol = col2;
+			e.DblClickHilight = true;
+			e.StretchHilight = true;
+			mouseDown = true;
+			e.Capture = true;
+			SetCursor(line2, col2);
+		}
+
+		/// <summary>Dragging with the left button stretches the selection; the wheel mode follows the pointer; otherwise the pointer's shape and its stop (tooltips) are kept up.</summary>
+		internal void OnMouseMove(System.Windows.Forms.MouseEventArgs ev)
+		{
+			if (!e.TerArg.open) return;
+			int lParam = MouseParam(ev.X, ev.Y);
+			if (e.WheelShowing) e.draw.SetWheelTimer(lParam, false);
+			else if (mouseDown && ev.Button == MouseButtons.Left) e.draw.TerSetHilight(ev.Button, lParam, false);
+			else if (ev.Button == MouseButtons.None) e.draw.SetMouseStopTimer(lParam);
+			e.draw.TerSetCursorShape(lParam, false);
+		}
+
+		/// <summary>The end of a drag: the selection stops stretching (an empty one goes). The right button opens the context menu.</summary>
+		internal void OnMouseUp(System.Windows.Forms.MouseEventArgs ev)
+		{
+			if (!e.TerArg.open) return;
+			if (ev.Button == MouseButtons.Left && mouseDown)
+			{
+				EndDrag();
+				e.PaintFlag = 4;
+				e.draw.PaintTer();
+				e.draw.AdjustHilight();
+			}
+			else if (ev.Button == MouseButtons.Right && e.ContextMenu == null && e.ContextMenuStrip == null)
+				e.mnu.ShowSubMenu(ev.X, ev.Y, 0);
+		}
+
+		private void EndDrag()
+		{
+			mouseDown = false;
+			e.Capture = false;
+			e.draw.KillHilightTimer();
+			e.DblClickHilight = false;
+			if (e.HilightType == 2 && e.StretchHilight)
+			{
+				e.StretchHilight = false;
+				if (e.HilightBegRow == e.HilightEndRow && e.HilightBegCol == e.HilightEndCol) e.HilightType = HI_NONE;
+			}
+		}
+
+		private void SetCursor(int line, int col)
+		{
+			e.CurLine = line;
+			e.CurCol = col;
+			e.CurRow = e.CurLine - e.BeginLine;
+			e.PaintFlag = 4;
+			e.draw.PaintTer();
+		}
+
+		/// <summary>The wheel scrolls by the system's number of lines a notch.</summary>
+		internal void OnMouseWheel(System.Windows.Forms.MouseEventArgs ev)
+		{
+			if (!e.TerArg.open) return;
+			if (e.WheelShowing) e.draw.ResetWheel();
+			int lines = SystemInformation.MouseWheelScrollLines;
+			if (lines <= 0) lines = 3;
+			ScrollLines(-ev.Delta * lines / 120);
+		}
+		#endregion
+
+		#region Scrolling
+		/// <summary>
+		/// Scrolls the view by count lines (outside page mode). The cursor stays on its line while
+		/// that line is on the screen, else it moves to the nearest line on the screen.
+		/// </summary>
+		internal void ScrollLines(int count)
+		{
+			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+			int begin = Math.Min(Math.Max(e.BeginLine + count, 0), Math.Max(e.TotalLines - 1, 0));
+			if (begin == e.BeginLine) return;
+			e.BeginLine = begin;
+			int rows = Math.Max(e.WinHeight, 1);
+			int line = e.CurLine;
+			if (line < begin) line = begin;
+			else if (line >= begin + rows) line = Math.Min(begin + rows - 1, e.TotalLines - 1);
+			if (line != e.CurLine)
+			{
+				e.CurLine = line;
+				e.CurCol = Math.Min(e.CurCol, Math.Max(e.text[line].len - 1, 0));
+			}
+			e.CurRow = e.CurLine - e.BeginLine;
+			e.PaintFlag = 4;
+			e.draw.PaintTer();
+		}
+
+		/// <summary>The vertical scroll bar (WM_VSCROLL): lines, pages, the thumb, the top and the bottom.</summary>
+		internal void OnVScroll(int wParam)
+		{
+			int page = Math.Max(e.WinHeight - 1, 1);
+			switch (LOWORD(wParam))
+			{
+				case 0: ScrollLines(-1); break;
+				case 1: ScrollLines(1); break;
+				case 2: ScrollLines(-page); break;
+				case 3: ScrollLines(page); break;
+				case 4: e.draw.VerThumbPos(wParam); break;
+				case 5: if (!e.draw.DrawPageBox(e.TerGr, HIWORD(wParam))) e.draw.VerThumbPos(wParam); break;
+				case 6: ScrollLines(-e.BeginLine); break;
+				case 7: ScrollLines(e.TotalLines); break;
+				case 8: if (e.PageBoxShowing) e.draw.PaintTer(); break;
+			}
+		}
+
+		/// <summary>
+		/// The horizontal scroll bar (WM_HSCROLL): the view's left edge moves by a quarter inch, half a
+		/// window, to the thumb (0 to 1000 over the document's width less the window's) or to an end.
+		/// </summary>
+		internal void OnHScroll(int wParam)
+		{
+			int max = Math.Max(DocWidth() - e.TerWinWidth, 0), x = e.TerWinOrgX;
+			switch (LOWORD(wParam))
+			{
+				case 0: x -= TwipsToScrX(360); break;
+				case 1: x += TwipsToScrX(360); break;
+				case 2: x -= e.TerWinWidth / 2; break;
+				case 3: x += e.TerWinWidth / 2; break;
+				case 4:
+				case 5: x = MulDiv(HIWORD(wParam), max, 1000); break;
+				case 6: x = 0; break;
+				case 7: x = max; break;
+				default: return;
+			}
+			x = Math.Min(Math.Max(x, 0), max);
+			if (x == e.TerWinOrgX) return;
+			e.TerWinOrgX = x;
+			e.draw.SetTerWindowOrg();
+			e.PaintFlag = 4;
+			e.draw.PaintTer();
+		}
+
+		/// <summary>The width of the document's widest line, from the left of the frame.</summary>
+		private int DocWidth()
+		{
+			int width = 0;
+			for (int l = 0; l < e.TotalLines; l++) width = Math.Max(width, e.pos.LineX(l, e.text[l].len));
+			return width + e.frame[0].SpaceRight;
+		}
+		#endregion
+
+		#region Focus and timers
+		internal void OnGotFocus(System.EventArgs ev)
+		{
+			e.FocusLost = false;
+			if (e.pos.UseCaret() && !e.CaretEnabled) InitCaret();
+		}
+
+		internal void OnLostFocus(System.EventArgs ev)
+		{
+			e.FocusLost = true;
+			if (mouseDown) EndDrag();
+			if (e.WheelShowing) e.draw.ResetWheel();
+			if (e.CaretEnabled) TerDestroyCaret();
+		}
+
+		/// <summary>
+		/// WM_TIMER: the drag selection scrolling past the window, the stop of the mouse (tooltips), the
+		/// wheel mode's scrolling, the frames of animated pictures. The evaluation copy's message shows
+		/// at the first timer.
+		/// </summary>
+		internal void OnTimer(int wParam, int lParam)
+		{
+			if (e.EvalTimerCount == 0 && !e.draw.DrawEval()) return;
+			switch (wParam)
+			{
+				case TIMER_HILIGHT:
+					if (!mouseDown) e.draw.KillHilightTimer();
+					else
+					{
+						Point p = e.PointToClient(Control.MousePosition);
+						e.draw.TerSetHilight(MouseButtons.Left, MouseParam(p.X, p.Y), true);
+					}
+					break;
+				case TIMER_MOUSE_STOP: e.draw.MouseStopAction(); break;
+				case TIMER_WHEEL_UP: ScrollLines(-1); break;
+				case TIMER_WHEEL_DOWN: ScrollLines(1); break;
+				default: if (wParam >= TIMER_ANIM) e.draw.DrawAnimPict(wParam); break;
+			}
+		}
+		#endregion
+
+		#region Drag and drop
+		// Dropping text and objects into the document is word processor 5 of 5: until then a drag
+		// over the control is refused, so no drop arrives.
+		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
+		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
+		internal void OnDragLeave(System.EventArgs ev) { }
+		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { throw new NotSupportedException("drag and drop: word processor 5 of 5"); }
+		#endregion
 	}
 }
