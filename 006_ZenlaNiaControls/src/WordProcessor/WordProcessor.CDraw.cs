@@ -412,6 +412,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// </summary>
 	internal unsafe bool ResetBufBM ()
 		{
+		if (!COp.Win32.IsWindows)
+			return OldResetBufBM ();
 		dm ("ResetBufBM");
 
 		if (True (e.BufGr))
@@ -1101,6 +1103,11 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// </summary>
 	internal void BlastToScreen ()
 		{
+		if (!COp.Win32.IsWindows)
+			{
+			OldBlastToScreen ();
+			return;
+			}
 		IntPtr hScreenDC = GetOpDC (e.TerGr);
 
 		if (e.PaintFlag == 2 || e.PaintFlag == 3)
