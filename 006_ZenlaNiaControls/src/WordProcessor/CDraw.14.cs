@@ -1,99 +1,846 @@
 using System;
 using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.Windows.Forms;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// The drawing module's own helpers: positions of rows and columns on the screen, the scroll
+	/// bars, colours, selections over tables, comments and tracked changes at a character, drag
+	/// objects, list numbers. Jobs of later word-processor issues throw NotSupportedException.
+	/// </summary>
 	internal partial class CDraw : COp
 	{
-		internal void AdjustBlockForTable(ref int tmpHilightBegRow, ref int tmpHilightBegCol, ref int tmpHilightEndRow, ref int tmpHilightEndCol, bool p4) { throw new NotImplementedException(); }
-		internal bool AdjustBlockForTable(bool p0) { throw new NotImplementedException(); }
-		internal void AdjustHiddenPos() { throw new NotImplementedException(); }
-		internal void AdjustHtmlPictWidth() { throw new NotImplementedException(); }
-		internal void AdjustHtmlRulerWidth() { throw new NotImplementedException(); }
-		internal bool AllSelected() { throw new NotImplementedException(); }
-		internal string AlphaFormat(int numBul, bool p1) { throw new NotImplementedException(); }
-		internal void AutoSpellCheck(int j) { throw new NotImplementedException(); }
-		internal bool CheckForCommentChange(bool p0, int line, int len1, bool p3, int p4, int p5, bool p6) { throw new NotImplementedException(); }
-		internal int ColToUnits(int begCol, int lineNo, int p2) { throw new NotImplementedException(); }
-		internal void CreateCellDragObj(int p0, int rowId, int p2, int frame_top, int frame_bottom) { throw new NotImplementedException(); }
-		internal void CreateRowDragObj(int p0, int cellId, int p2, int p3, int frame_bottom) { throw new NotImplementedException(); }
-		internal void DeleteDragObjects(int p0, int p1) { throw new NotImplementedException(); }
-		internal void DisposeBkPictBM() { throw new NotImplementedException(); }
-		internal bool DoAutoSpellCheck() { throw new NotImplementedException(); }
-		internal bool DocFitsInWindow() { throw new NotImplementedException(); }
-		internal void DrawDragFrameTabs() { throw new NotImplementedException(); }
-		internal void DrawDragPictRect() { throw new NotImplementedException(); }
-		internal void DrawHlSegs(System.Drawing.Graphics gr) { throw new NotImplementedException(); }
-		internal void EnableVScrollBar(bool ischanged) { throw new NotImplementedException(); }
-		internal void ExpandRowArrays(int p0) { throw new NotImplementedException(); }
-		internal int ExtractFootnote(System.Drawing.Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotImplementedException(); }
-		internal void FrameNoRotateDC(System.Drawing.Graphics gr) { throw new NotImplementedException(); }
-		internal void FrameRotateDC(System.Drawing.Graphics gr, int curFrame) { throw new NotImplementedException(); }
-		internal void FrameRotateRect(ref COp.RECT rect, int curFrame) { throw new NotImplementedException(); }
-		internal int FrameRotateX(int x1, int y1, int curFrame) { throw new NotImplementedException(); }
-		internal int FrameRotateY(int x1, int y1, int curFrame) { throw new NotImplementedException(); }
-		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotImplementedException(); }
-		internal int GetCellSpacing(int cellId) { throw new NotImplementedException(); }
-		internal int GetCharSeg(int line, int col, int TotalSegs, tc.StrLineSeg[] seg) { throw new NotImplementedException(); }
-		internal int GetDragObjectSlot() { throw new NotImplementedException(); }
-		internal int GetFrame(int line) { throw new NotImplementedException(); }
-		internal void GetFrameSpace(int p0, COp.RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotImplementedException(); }
-		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotImplementedException(); }
-		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x) { throw new NotImplementedException(); }
-		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags) { throw new NotImplementedException(); }
-		internal bool GetListLevelPtr(int ls0, int lvl, out tc.StrListLevel ls2) { throw new NotImplementedException(); }
-		internal int GetRulerLine() { throw new NotImplementedException(); }
-		internal int GetScrPageHt(int page) { throw new NotImplementedException(); }
-		internal bool HasComments(int font) { throw new NotImplementedException(); }
-		internal bool HideControl(int i) { throw new NotImplementedException(); }
-		internal bool HilightCellFrame(int l) { throw new NotImplementedException(); }
-		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotImplementedException(); }
-		internal void HorScrollCheck() { throw new NotImplementedException(); }
-		internal bool InSameTable(int cid0, int cid1) { throw new NotImplementedException(); }
-		internal bool InvokeTextLink(bool p0, int mouseStopLine, int mouseStopCol) { throw new NotImplementedException(); }
-		internal bool IsAccentChar(char p0) { throw new NotImplementedException(); }
-		internal bool IsControl(int pict) { throw new NotImplementedException(); }
-		internal bool IsDefLangRtl() { throw new NotImplementedException(); }
-		internal bool IsDynField(int fieldId) { throw new NotImplementedException(); }
-		internal bool IsEval() { throw new NotImplementedException(); }
-		internal bool IsFirstTableRow(int r) { throw new NotImplementedException(); }
-		internal bool IsLastTableRow(int r) { throw new NotImplementedException(); }
-		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotImplementedException(); }
-		internal bool IsTrackChangePara(int pfmt) { throw new NotImplementedException(); }
-		internal int LastScrollBeginLine() { throw new NotImplementedException(); }
-		internal int LineToUnits(int p0) { throw new NotImplementedException(); }
-		internal int MinTableLevel(int tmpHilightBegRow, int tmpHilightEndRow) { throw new NotImplementedException(); }
-		internal System.Drawing.Color PageColor() { throw new NotImplementedException(); }
-		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotImplementedException(); }
-		internal void PaintPrintPreview() { throw new NotImplementedException(); }
-		internal void PgmPageVert(int p0) { throw new NotImplementedException(); }
-		internal void PreviewPageVert(int p0) { throw new NotImplementedException(); }
-		internal void PrintOneLine(int line, System.Drawing.Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotImplementedException(); }
-		internal void RefreshFrames(bool doPolish) { throw new NotImplementedException(); }
-		internal void ReposPageHdrFtr(bool p0) { throw new NotImplementedException(); }
-		internal int ResetTerOpFlag(int p0) { throw new NotImplementedException(); }
-		internal void ResetTerOpFlag2(int p0) { throw new NotImplementedException(); }
-		internal System.Drawing.Color ReverseColor(System.Drawing.Color textBkColor) { throw new NotImplementedException(); }
-		internal string romanize(int numBul, bool p1) { throw new NotImplementedException(); }
-		internal void RtlRect(ref COp.RECT rect, int curFrame, tc.StrLineSeg p2) { throw new NotImplementedException(); }
-		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3) { throw new NotImplementedException(); }
-		internal bool SameColorApprox(System.Drawing.Color color, System.Drawing.Color textBkColor) { throw new NotImplementedException(); }
-		internal void ScrollText() { throw new NotImplementedException(); }
-		internal void SetAnimTimer(int pict) { throw new NotImplementedException(); }
-		internal void SetParaBorder(int j) { throw new NotImplementedException(); }
-		internal void SetScrollBars() { throw new NotImplementedException(); }
-		internal void ShowControlDragObjects(int pict) { throw new NotImplementedException(); }
-		internal void ShowPictureDragObjects(int fmtid) { throw new NotImplementedException(); }
-		internal int SumPageScrHeight(int p0, int totalPages) { throw new NotImplementedException(); }
-		internal bool TableHilighted() { throw new NotImplementedException(); }
-		internal void TerMousePos(int lParam, bool p1) { throw new NotImplementedException(); }
-		internal void TerPosLine2(int p0, bool p1) { throw new NotImplementedException(); }
-		internal void TerSetCursorShape(int lParam, bool p1) { throw new NotImplementedException(); }
-		internal int TerTextExtentX(System.Drawing.Graphics gr, string text, int len) { throw new NotImplementedException(); }
-		internal bool TrackingComment(int mouseStopLine, int mouseStopCol, out string msg) { throw new NotImplementedException(); }
-		internal int UnitsToLine(int x, int terWinOrgY) { throw new NotImplementedException(); }
-		internal void UpdateDynField(int j, int p1) { throw new NotImplementedException(); }
-		internal bool WordBeingEdited() { throw new NotImplementedException(); }
-		internal System.Drawing.Color XOrColor(System.Drawing.Color color, System.Drawing.Color pROTECT_COLOR) { throw new NotImplementedException(); }
+		#region Selection
+
+		/// <summary>
+		/// Widens a block whose ends lie in different cells: an end inside a table deeper than the
+		/// block itself takes the whole table row it is in, so whole rows are selected.
+		/// </summary>
+		internal void AdjustBlockForTable(ref int tmpHilightBegRow, ref int tmpHilightBegCol, ref int tmpHilightEndRow, ref int tmpHilightEndCol, bool p4)
+		{
+			if (tmpHilightBegRow < 0 || tmpHilightEndRow < 0 || tmpHilightBegRow >= e.TotalLines || tmpHilightEndRow >= e.TotalLines) return;
+			if (e.text[tmpHilightBegRow].cid == e.text[tmpHilightEndRow].cid) return;
+			bool forward = tmpHilightBegRow < tmpHilightEndRow || (tmpHilightBegRow == tmpHilightEndRow && tmpHilightBegCol <= tmpHilightEndCol);
+			int level = MinTableLevel(tmpHilightBegRow, tmpHilightEndRow);
+			RowEnd(ref tmpHilightBegRow, ref tmpHilightBegCol, level, !forward);
+			RowEnd(ref tmpHilightEndRow, ref tmpHilightEndCol, level, forward);
+		}
+
+		/// <summary>Moves a position inside a table below the given level to the start or the end of its table row.</summary>
+		private void RowEnd(ref int line, ref int col, int level, bool end)
+		{
+			if (e.text[line].cid == 0 || TableLevel(line) <= level) return;
+			int row = e.cell[LevelCell(level + 1, line)].row;
+			int step = end ? 1 : -1;
+			while (line + step >= 0 && line + step < e.TotalLines && e.text[line + step].cid > 0 && TableLevel(line + step) > level
+				&& e.cell[LevelCell(level + 1, line + step)].row == row)
+				line += step;
+			col = end ? e.text[line].len : 0;
+		}
+
+		/// <summary>Widens the selection itself for tables; true when it changed.</summary>
+		internal bool AdjustBlockForTable(bool p0)
+		{
+			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
+			AdjustBlockForTable(ref begRow, ref begCol, ref endRow, ref endCol, p0);
+			if (begRow == e.HilightBegRow && begCol == e.HilightBegCol && endRow == e.HilightEndRow && endCol == e.HilightEndCol) return false;
+			e.HilightBegRow = begRow;
+			e.HilightBegCol = begCol;
+			e.HilightEndRow = endRow;
+			e.HilightEndCol = endCol;
+			return true;
+		}
+
+		/// <summary>The lowest table level of the lines from one row to the other (0 when one is outside tables).</summary>
+		internal int MinTableLevel(int tmpHilightBegRow, int tmpHilightEndRow)
+		{
+			int first = Math.Max(Math.Min(tmpHilightBegRow, tmpHilightEndRow), 0);
+			int last = Math.Min(Math.Max(tmpHilightBegRow, tmpHilightEndRow), e.TotalLines - 1);
+			int level = int.MaxValue;
+			for (int l = first; l <= last && level > 0; l++)
+				level = Math.Min(level, e.text[l].cid == 0 ? 0 : TableLevel(l));
+			return level == int.MaxValue ? 0 : level;
+		}
+
+		/// <summary>Whether a selection runs across cells: its ends lie in different cells, at least one in a table.</summary>
+		internal bool TableHilighted()
+		{
+			if (e.HilightType == 0 || e.HilightBegRow < 0 || e.HilightEndRow < 0 || e.HilightBegRow >= e.TotalLines || e.HilightEndRow >= e.TotalLines) return false;
+			int cid1 = e.text[e.HilightBegRow].cid, cid2 = e.text[e.HilightEndRow].cid;
+			return cid1 != cid2 && (cid1 > 0 || cid2 > 0);
+		}
+
+		/// <summary>The first row of the table a cell is in (its outermost table).</summary>
+		private int TableFirstRow(int cellId)
+		{
+			for (int n = 0; n <= e.TotalCells && e.cell[cellId].ParentCell > 0; n++) cellId = e.cell[cellId].ParentCell;
+			int row = e.cell[cellId].row;
+			for (int n = 0; n <= e.TotalTableRows && e.TableRow[row].PrevRow > 0; n++) row = e.TableRow[row].PrevRow;
+			return row;
+		}
+
+		internal bool InSameTable(int cid0, int cid1)
+		{
+			return cid0 > 0 && cid1 > 0 && TableFirstRow(cid0) == TableFirstRow(cid1);
+		}
+
+		/// <summary>Whether a table row has no row before it (or after it) in its table.</summary>
+		internal bool IsFirstTableRow(int r) { return r > 0 && e.TableRow[r].PrevRow <= 0; }
+		internal bool IsLastTableRow(int r) { return r > 0 && e.TableRow[r].NextRow <= 0; }
+
+		/// <summary>Whether the whole document is selected.</summary>
+		internal bool AllSelected()
+		{
+			if (e.HilightType == 0 || e.TotalLines == 0) return false;
+			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
+			if (begRow > endRow || (begRow == endRow && begCol > endCol))
+			{
+				SwapInts(ref begRow, ref endRow);
+				SwapInts(ref begCol, ref endCol);
+			}
+			return begRow <= 0 && begCol <= 0 && endRow >= e.TotalLines - 1 && endCol >= e.text[e.TotalLines - 1].len;
+		}
+
+		private bool HiddenAt(int line, int col)
+		{
+			return col < e.text[line].len && HiddenText(GetCurCfmt(line, col));
+		}
+
+		/// <summary>Drops a selection that holds hidden text only and moves the cursor off hidden characters.</summary>
+		internal void AdjustHiddenPos()
+		{
+			if (e.CurLine < 0 || e.CurLine >= e.TotalLines) return;
+			if (e.HilightType == 2 && e.HilightBegRow >= 0 && e.HilightEndRow >= 0 && e.HilightBegRow < e.TotalLines && e.HilightEndRow < e.TotalLines)
+			{
+				int line = e.HilightBegRow, col = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
+				if (line > endRow || (line == endRow && col > endCol))
+				{
+					SwapInts(ref line, ref endRow);
+					SwapInts(ref col, ref endCol);
+				}
+				bool hidden = line != endRow || col != endCol;
+				for (; hidden && (line < endRow || (line == endRow && col < endCol)); col++)
+				{
+					if (col >= e.text[line].len)
+					{
+						if (++line > endRow) break;
+						col = -1;
+						continue;
+					}
+					hidden = HiddenAt(line, col);
+				}
+				if (hidden) e.HilightType = 0;
+			}
+			if (!HiddenAt(e.CurLine, e.CurCol)) return;
+			for (int l = e.CurLine, c = e.CurCol; l < e.TotalLines; l++, c = 0)
+				for (; c < e.text[l].len; c++)
+					if (!HiddenAt(l, c))
+					{
+						e.CurLine = l;
+						e.CurCol = c;
+						return;
+					}
+			for (int l = e.CurLine, c = e.CurCol; l >= 0; l--, c = l >= 0 ? e.text[l].len - 1 : 0)
+				for (; c >= 0; c--)
+					if (!HiddenAt(l, c))
+					{
+						e.CurLine = l;
+						e.CurCol = c;
+						return;
+					}
+		}
+
+		/// <summary>Inverts the selected areas that painting recorded (HlSeg), on the Graphics or the screen.</summary>
+		internal void DrawHlSegs(Graphics gr)
+		{
+			if (gr == null) gr = e.TerGr;
+			for (int i = 0; i < e.TotalHlSegs; i++)
+				InvertArea(gr, new System.Drawing.Rectangle(e.HlSeg[i].x, e.HlSeg[i].y, e.HlSeg[i].width, e.HlSeg[i].height));
+		}
+
+		internal bool HilightCellFrame(int l) { throw new NotSupportedException("page mode, cells of a page's frames: word processor 4 of 5"); }
+		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotSupportedException("tables, column selection: word processor 3 of 5"); }
+		#endregion
+
+		#region Rows, columns and scrolling
+
+		/// <summary>The frame showing a line: 0 outside page mode; in page mode the one whose lines and level hold it, else -1.</summary>
+		internal int GetFrame(int line)
+		{
+			if (!e.TerArg.PageMode) return 0;
+			if (line < 0 || line >= e.TotalLines) return -1;
+			int level = e.text[line].cid == 0 ? 0 : TableLevel(line);
+			for (int i = 0; i < e.TotalFrames; i++)
+				if (!e.frame[i].empty && line >= e.frame[i].PageFirstLine && line <= e.frame[i].PageLastLine
+					&& e.frame[i].level == level && e.frame[i].ParaFrameId == e.text[line].fid)
+					return i;
+			return -1;
+		}
+
+		/// <summary>
+		/// The x of a column of a line as the last paint laid the line out: its left edge (mode 0) or
+		/// its right edge (mode 2).
+		/// </summary>
+		internal int ColToUnits(int begCol, int lineNo, int p2)
+		{
+			int f = GetFrame(lineNo);
+			if (f < 0) f = 0;
+			int x = e.frame[f].ScrX;
+			int row = e.frame[f].RowOffset + lineNo - e.frame[f].ScrFirstLine;
+			if (e.RowX != null && row >= 0 && row < e.RowX.Length) x += e.RowX[row];
+			ushort[] width = GetLineCharWidth(lineNo);
+			int len = Math.Min(e.text[lineNo].len, width == null ? 0 : width.Length);
+			int col = Math.Min(begCol, len);
+			for (int i = 0; i < col; i++) x += width[i];
+			if (p2 == 2 && begCol >= 0 && begCol < len) x += width[begCol];
+			return x;
+		}
+
+		/// <summary>The y of a screen row as the last paint placed it; row -1 is the top of the status bar.</summary>
+		internal int LineToUnits(int p0)
+		{
+			if (p0 < 0) return e.TerWinOrgY + e.TerRect.bottom - e.StatusBarHeight - e.TerWinRect.top;
+			return e.RowY != null && p0 < e.RowY.Length ? e.RowY[p0] : e.TerWinOrgY + e.TerWinHeight;
+		}
+
+		/// <summary>The line at the point x,y of the text window's coordinates.</summary>
+		internal int UnitsToLine(int x, int terWinOrgY)
+		{
+			if (e.TotalLines == 0) return 0;
+			int line, top;
+			if (!e.TerArg.PageMode)
+			{
+				line = Math.Max(e.BeginLine, 0);
+				top = e.frame[0].ScrY - e.WinYOffset;
+			}
+			else
+			{
+				int f = -1;
+				for (int i = 0; i < e.TotalFrames; i++)
+				{
+					if (e.frame[i].empty || e.frame[i].y + e.frame[i].height <= terWinOrgY) continue;
+					if (x >= e.frame[i].x && x < e.frame[i].x + e.frame[i].width && terWinOrgY >= e.frame[i].y) { f = i; break; }
+					if (f < 0 || e.frame[i].y < e.frame[f].y) f = i;
+				}
+				if (f < 0) return e.TotalLines - 1;
+				line = Math.Max(e.frame[f].PageFirstLine, 0);
+				top = e.frame[f].y + e.frame[f].SpaceTop;
+				for (; line < e.frame[f].PageLastLine; line++)
+				{
+					if (TableLevel(line) != e.frame[f].level) continue;
+					int height = ScrLineHeight(line, false);
+					if (terWinOrgY < top + height) break;
+					top += height;
+				}
+				return Math.Min(line, e.TotalLines - 1);
+			}
+			for (; line < e.TotalLines - 1; line++)
+			{
+				int height = ScrLineHeight(line, false);
+				if (terWinOrgY < top + height) break;
+				top += height;
+			}
+			return line;
+		}
+
+		/// <summary>Whether the whole document fits in the text window from its first line.</summary>
+		internal bool DocFitsInWindow()
+		{
+			int height = 0;
+			for (int l = 0; l < e.TotalLines; l++)
+			{
+				height += ScrLineHeight(l, false);
+				if (height > e.TerWinHeight) return false;
+			}
+			return true;
+		}
+
+		/// <summary>The last line that can begin the window: from it on the rest of the document fills the window.</summary>
+		internal int LastScrollBeginLine()
+		{
+			int height = 0;
+			for (int l = e.TotalLines - 1; l >= 0; l--)
+			{
+				height += ScrLineHeight(l, false);
+				if (height > e.TerWinHeight) return Math.Min(l + 1, e.TotalLines - 1);
+			}
+			return 0;
+		}
+
+		/// <summary>Puts the cursor at the start of a line given from 1, and repaints on request.</summary>
+		internal void TerPosLine2(int p0, bool p1)
+		{
+			e.CurLine = Math.Max(0, Math.Min(p0 - 1, e.TotalLines - 1));
+			e.CurCol = 0;
+			e.CurRow = e.CurLine - e.BeginLine;
+			if (p1) PaintTer();
+		}
+
+		/// <summary>Scrolls the window horizontally so that the cursor column, followed by the caret, is inside it.</summary>
+		internal void HorScrollCheck()
+		{
+			if (!e.CaretEngaged || e.CurLine < 0 || e.CurLine >= e.TotalLines || e.TerWinWidth <= 0) return;
+			int x = ColToUnits(e.CurCol, e.CurLine, 0);
+			int orgX = e.TerWinOrgX;
+			if (x < orgX) orgX = Math.Max(x - e.TerWinWidth / 4, 0);
+			else if (x >= orgX + e.TerWinWidth - e.CaretWidth) orgX = x - e.TerWinWidth * 3 / 4;
+			if (orgX == e.TerWinOrgX) return;
+			e.TerWinOrgX = orgX;
+			SetTerWindowOrg();
+			e.PaintFlag = 4;
+		}
+
+		/// <summary>
+		/// While dragging past the text window (e.MouseOverShoot 'T' above, 'B' below, 'L' left, 'R'
+		/// right of it), scrolls the window one step that way and moves the cursor along.
+		/// </summary>
+		internal void ScrollText()
+		{
+			if (e.TotalLines == 0) return;
+			int step = ScrLineHeight(Math.Max(0, Math.Min(e.CurLine, e.TotalLines - 1)), false);
+			switch (e.MouseOverShoot)
+			{
+				case 'T':
+					if (e.TerArg.PageMode)
+					{
+						e.TerWinOrgY = Math.Max(e.TerWinOrgY - step, 0);
+						SetTerWindowOrg();
+						e.CurLine = UnitsToLine(e.TerWinOrgX, e.TerWinOrgY);
+					}
+					else
+					{
+						if (e.BeginLine > 0) e.BeginLine--;
+						e.CurLine = e.BeginLine;
+					}
+					break;
+				case 'B':
+					if (e.TerArg.PageMode)
+					{
+						e.TerWinOrgY += step;
+						SetTerWindowOrg();
+						e.CurLine = UnitsToLine(e.TerWinOrgX, e.TerWinOrgY + e.TerWinHeight - 1);
+					}
+					else
+					{
+						if (e.BeginLine < LastScrollBeginLine()) e.BeginLine++;
+						e.CurLine = Math.Min(e.BeginLine + Math.Max(e.WinHeight - 1, 0), e.TotalLines - 1);
+					}
+					break;
+				case 'L':
+					if (e.TerWinOrgX > 0)
+					{
+						e.TerWinOrgX = Math.Max(e.TerWinOrgX - e.TerWinWidth / 8, 0);
+						SetTerWindowOrg();
+					}
+					if (e.CurCol > 0) e.CurCol--;
+					break;
+				case 'R':
+					e.TerWinOrgX += Math.Max(e.TerWinWidth / 8, 1);
+					SetTerWindowOrg();
+					if (e.CurCol < e.text[e.CurLine].len - 1) e.CurCol++;
+					break;
+				default:
+					return;
+			}
+			if (e.CurCol >= e.text[e.CurLine].len) e.CurCol = Math.Max(e.text[e.CurLine].len - 1, 0);
+			e.CurRow = e.CurLine - e.BeginLine;
+		}
+
+		/// <summary>
+		/// Sets the control's scroll bars from the view: the vertical one in thousandths (thumb
+		/// e.VerThumbSize, position e.VerScrollPos from 0 to 1000 less the thumb), the horizontal one in
+		/// pixels of the text width (position e.TerWinOrgX).
+		/// </summary>
+		internal void SetScrollBars()
+		{
+			e.ShowScrollBar(true, e.TerArg.ShowVerBar);
+			e.ShowScrollBar(false, e.TerArg.ShowHorBar);
+			if (e.TerArg.ShowVerBar)
+			{
+				int thumb, pos;
+				if (e.TerArg.PageMode)
+				{
+					int docHeight = SumPageScrHeight(0, e.TotalPages);
+					thumb = docHeight > 0 ? MulDiv(e.TerWinHeight, 1000, docHeight) : 1000;
+					int range = docHeight - e.TerWinHeight;
+					pos = range > 0 ? MulDiv(e.TerWinOrgY, 1000 - Math.Min(thumb, 1000), range) : 0;
+				}
+				else
+				{
+					thumb = e.TotalLines > 0 ? MulDiv(Math.Max(e.WinHeight, 1), 1000, e.TotalLines) : 1000;
+					int last = LastScrollBeginLine();
+					pos = last > 0 ? MulDiv(e.BeginLine, 1000 - Math.Min(thumb, 1000), last) : 0;
+				}
+				thumb = Math.Max(Math.Min(thumb, 1000), Math.Max(e.MinThumbHt, 1));
+				e.VerThumbSize = thumb;
+				e.VerScrollPos = Math.Max(0, Math.Min(pos, 1000 - thumb));
+				e.SetScrollBar(true, 999, e.VerThumbSize, e.VerScrollPos);
+			}
+			if (e.TerArg.ShowHorBar)
+			{
+				int width = Math.Max(PageTextWidth(), e.TerWinOrgX + e.TerWinWidth);
+				e.SetScrollBar(false, width - 1, e.TerWinWidth, e.TerWinOrgX);
+			}
+		}
+
+		/// <summary>Shows or hides the vertical scroll bar.</summary>
+		internal void EnableVScrollBar(bool ischanged)
+		{
+			e.TerArg.ShowVerBar = ischanged;
+			e.ShowScrollBar(true, ischanged);
+		}
+
+		/// <summary>Grows the per-row arrays (RowX, RowY, RowHeight) to hold row p0 and the one after it.</summary>
+		internal void ExpandRowArrays(int p0)
+		{
+			int size = Math.Max(p0 + 1, e.MaxLinesPerWin) + 50;
+			e.RowX = ReAlloc(e.RowX, size);
+			e.RowY = ReAlloc(e.RowY, size);
+			e.RowHeight = ReAlloc(e.RowHeight, size);
+			e.MaxLinesPerWin = size;
+		}
+
+		/// <summary>The line whose paragraph the ruler shows: the cursor's.</summary>
+		internal int GetRulerLine()
+		{
+			return Math.Max(0, Math.Min(e.CurLine, e.TotalLines - 1));
+		}
+
+		/// <summary>Width of a string in the Graphics' current font.</summary>
+		internal int TerTextExtentX(Graphics gr, string text, int len)
+		{
+			SIZE size;
+			GetTextExtentPoint(gr, e.TerCurFont, text, len, out size);
+			return size.cx;
+		}
+
+		/// <summary>The mouse cursor for the point lParam (client x in the low word, y in the high word).</summary>
+		internal void TerSetCursorShape(int lParam, bool p1)
+		{
+			Cursor cursor;
+			if (e.WheelShowing && e.WheelCur != null) cursor = e.WheelCur;
+			else
+			{
+				int x = (short)LOWORD(lParam), y = (short)HIWORD(lParam);
+				bool inText = x >= e.TerWinRect.left && x < e.TerWinRect.right && y >= e.TerWinRect.top && y < e.TerWinRect.bottom;
+				cursor = inText ? Cursors.IBeam : Cursors.Default;
+			}
+			if (e.Cursor != cursor) e.Cursor = cursor;
+		}
+
+		/// <summary>The mouse position as a line and column (e.MouseLine, e.MouseCol ...): the font module does it.</summary>
+		internal void TerMousePos(int lParam, bool p1)
+		{
+			e.fnt.TerMousePos(lParam, p1);
+		}
+
+		internal void PgmPageVert(int p0) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
+		internal void PreviewPageVert(int p0) { throw new NotSupportedException("print preview: word processor 4 of 5"); }
+		internal int GetScrPageHt(int page) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
+		internal int SumPageScrHeight(int p0, int totalPages) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
+		#endregion
+
+		#region Colours
+
+		/// <summary>The page colour: the document's background when it has one, else the control's (white on paper).</summary>
+		internal Color PageColor()
+		{
+			if (e.PageBkColor.A != 0 && !IsSameColor(e.PageBkColor, tc.CLR_WHITE)) return e.PageBkColor;
+			if (e.InPrinting || e.TextDefBkColor.A == 0) return tc.CLR_WHITE;
+			return e.TextDefBkColor;
+		}
+
+		internal Color ReverseColor(Color textBkColor)
+		{
+			return ToColor(255 - textBkColor.R, 255 - textBkColor.G, 255 - textBkColor.B);
+		}
+
+		internal Color XOrColor(Color color, Color pROTECT_COLOR)
+		{
+			return ToColor(color.R ^ pROTECT_COLOR.R, color.G ^ pROTECT_COLOR.G, color.B ^ pROTECT_COLOR.B);
+		}
+
+		/// <summary>Colours hard to tell apart: no red, green or blue part differs by more than 32.</summary>
+		internal bool SameColorApprox(Color color, Color textBkColor)
+		{
+			return Math.Abs(color.R - textBkColor.R) <= 32 && Math.Abs(color.G - textBkColor.G) <= 32 && Math.Abs(color.B - textBkColor.B) <= 32;
+		}
+		#endregion
+
+		#region Right to left and rotation
+
+		/// <summary>The index of the display segment that holds a column.</summary>
+		internal int GetCharSeg(int line, int col, int TotalSegs, tc.StrLineSeg[] seg)
+		{
+			for (int i = 0; i < TotalSegs && i < seg.Length; i++)
+				if (col < seg[i].col + seg[i].count) return i;
+			return Math.Max(Math.Min(TotalSegs, seg.Length) - 1, 0);
+		}
+
+		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
+		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
+
+		/// <summary>An x of a right-to-left line mirrored in its frame; unchanged on left-to-right lines.</summary>
+		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3)
+		{
+			if (!e.ScrRtl) return x1;
+			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+		}
+
+		internal void RtlRect(ref RECT rect, int curFrame, tc.StrLineSeg p2)
+		{
+			if (!e.ScrRtl) return;
+			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+		}
+
+		/// <summary>The text angle of a frame's cell or paragraph frame.</summary>
+		private int FrameAngle(int frameNo)
+		{
+			if (frameNo < 0 || frameNo >= e.TotalFrames) return 0;
+			if (e.frame[frameNo].CellId > 0) return e.cell[e.frame[frameNo].CellId].TextAngle;
+			if (e.frame[frameNo].ParaFrameId > 0) return e.ParaFrame[e.frame[frameNo].ParaFrameId].TextAngle;
+			return 0;
+		}
+
+		internal int FrameRotateX(int x1, int y1, int curFrame)
+		{
+			if (FrameAngle(curFrame) == 0) return x1;
+			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+		}
+
+		internal int FrameRotateY(int x1, int y1, int curFrame)
+		{
+			if (FrameAngle(curFrame) == 0) return y1;
+			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+		}
+
+		internal void FrameRotateRect(ref RECT rect, int curFrame)
+		{
+			if (FrameAngle(curFrame) == 0) return;
+			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+		}
+
+		internal void FrameRotateDC(Graphics gr, int curFrame)
+		{
+			if (FrameAngle(curFrame) == 0) return;
+			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+		}
+
+		/// <summary>Turns the Graphics back from a frame's rotation; nothing is turned while no frame is rotated.</summary>
+		internal void FrameNoRotateDC(Graphics gr)
+		{
+			if (e.ScrFrameAngle == 0) return;
+			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+		}
+
+		/// <summary>Whether the default language is written right to left.</summary>
+		internal bool IsDefLangRtl()
+		{
+			try
+			{
+				return e.DefLang > 0 && new CultureInfo(e.DefLang).TextInfo.IsRightToLeft;
+			}
+			catch (ArgumentException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>Combining marks, which are drawn over the character before them and may reach past its box.</summary>
+		internal bool IsAccentChar(char p0)
+		{
+			UnicodeCategory category = CharUnicodeInfo.GetUnicodeCategory(p0);
+			return category == UnicodeCategory.NonSpacingMark || category == UnicodeCategory.EnclosingMark || category == UnicodeCategory.SpacingCombiningMark;
+		}
+		#endregion
+
+		#region Paragraphs, lists, spelling
+
+		/// <summary>
+		/// The borders of a boxed paragraph line (e.TextBorder, in the bits of the paragraph's flags):
+		/// the sides, double and thick on every line; the top on the first line of a box, the bottom on
+		/// its last, the line between on the other paragraph ends. A box is a run of lines with the
+		/// same borders in the same cell and frame.
+		/// </summary>
+		internal void SetParaBorder(int j)
+		{
+			int flags = e.PfmtId[e.text[j].pfmt].flags;
+			e.TextBorder |= flags & (64 | 128 | 256 | 512);
+			if (True(flags & 16) && (j == 0 || !SameBox(j - 1, j))) e.TextBorder |= 16;
+			bool boxEnd = j + 1 >= e.TotalLines || !SameBox(j, j + 1);
+			if (True(flags & 32) && boxEnd) e.TextBorder |= 32;
+			if (True(flags & 65536) && !boxEnd && True(e.text[j].flags & 1)) e.TextBorder |= 65536;
+		}
+
+		private bool SameBox(int l1, int l2)
+		{
+			const int BoxFlags = PARA_BOX | 256 | 512 | 65536;
+			return (e.PfmtId[e.text[l1].pfmt].flags & BoxFlags) == (e.PfmtId[e.text[l2].pfmt].flags & BoxFlags)
+				&& e.text[l1].cid == e.text[l2].cid && e.text[l1].fid == e.text[l2].fid;
+		}
+
+		/// <summary>The level of a list override (or of its list, where the override does not change the level).</summary>
+		internal bool GetListLevelPtr(int ls0, int lvl, out tc.StrListLevel ls2)
+		{
+			ls2 = default(tc.StrListLevel);
+			if (ls0 < 0 || ls0 >= e.TotalListOr || lvl < 0 || !e.ListOr[ls0].InUse) return false;
+			if (e.ListOr[ls0].level != null && lvl < e.ListOr[ls0].LevelCount && lvl < e.ListOr[ls0].level.Length)
+			{
+				ls2 = e.ListOr[ls0].level[lvl];
+				return true;
+			}
+			int list = e.ListOr[ls0].ListIdx;
+			if (list < 0 || list >= e.TotalLists || !e.list[list].InUse || e.list[list].level == null) return false;
+			if (lvl >= e.list[list].LevelCount || lvl >= e.list[list].level.Length) return false;
+			ls2 = e.list[list].level[lvl];
+			return true;
+		}
+
+		/// <summary>A list number as letters: a to z, then aa, bb ... (upper case on request).</summary>
+		internal string AlphaFormat(int numBul, bool p1)
+		{
+			if (numBul <= 0) return "";
+			char letter = (char)((p1 ? 'A' : 'a') + (numBul - 1) % 26);
+			return new string(letter, (numBul - 1) / 26 + 1);
+		}
+
+		/// <summary>A list number in roman numerals (upper case on request).</summary>
+		internal string romanize(int numBul, bool p1)
+		{
+			int[] values = { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
+			string[] digits = { "m", "cm", "d", "cd", "c", "xc", "l", "xl", "x", "ix", "v", "iv", "i" };
+			StringBuilder roman = new StringBuilder();
+			for (int i = 0; i < values.Length && numBul > 0; i++)
+				while (numBul >= values[i])
+				{
+					roman.Append(digits[i]);
+					numBul -= values[i];
+				}
+			return p1 ? roman.ToString().ToUpperInvariant() : roman.ToString();
+		}
+
+		/// <summary>Whether lines are spell-checked as they are painted.</summary>
+		internal bool DoAutoSpellCheck()
+		{
+			return e.IsAutoSpellCheckEnabled && e.SpellEngine != null;
+		}
+
+		internal void AutoSpellCheck(int j)
+		{
+			e.PerformAutoSpellCheck(j);
+		}
+
+		/// <summary>Whether the cursor is still in the word being typed, which is spell-checked once it is left.</summary>
+		internal bool WordBeingEdited()
+		{
+			return e.IsWordBeingEdited();
+		}
+
+		/// <summary>
+		/// Whether a paragraph format is a tracked change. Changes are tracked only with reviewers (entry 0
+		/// is none) or with tracking on; tracked paragraph formats belong to the tracking job.
+		/// </summary>
+		internal bool IsTrackChangePara(int pfmt)
+		{
+			if (e.TotalReviewers <= 1 && !e.TrackChanges) return false;
+			throw new NotSupportedException("tracked changes: word processor 5 of 5");
+		}
+		#endregion
+
+		#region Comments, tracked changes and links at a character
+
+		private int FontAt(int line, int col)
+		{
+			return e.text[line].fmt != null && col < e.text[line].fmt.Length ? e.text[line].fmt[col] : e.text[line].UniFmt;
+		}
+
+		/// <summary>The comment stories a font's StoryIds list (story numbers written in decimal).</summary>
+		private System.Collections.Generic.List<int> CommentIds(int font)
+		{
+			System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+			if (font < 0 || font >= e.TotalFonts) return ids;
+			string list = e.TerFont[font].StoryIds;
+			if (string.IsNullOrEmpty(list)) return ids;
+			for (int i = 0; i < list.Length; i++)
+			{
+				if (!char.IsDigit(list[i])) continue;
+				int id = 0;
+				for (; i < list.Length && char.IsDigit(list[i]); i++) id = id * 10 + (list[i] - '0');
+				if (id < e.TotalStories && e.story[id] != null && e.story[id].InUse && e.story[id].type == StoryType.Comment && !ids.Contains(id))
+					ids.Add(id);
+			}
+			return ids;
+		}
+
+		internal bool HasComments(int font)
+		{
+			return CommentIds(font).Count > 0;
+		}
+
+		/// <summary>
+		/// Whether a comment begins at a character (the one before is outside it) or, with p0 false, ends
+		/// there (the one after is outside it). With p3 an ending comment records where its end mark is
+		/// drawn (line, column and x4,y5) for the comment boxes.
+		/// </summary>
+		internal bool CheckForCommentChange(bool p0, int line, int len1, bool p3, int p4, int p5, bool p6)
+		{
+			if (e.TotalStories <= 1 || line < 0 || line >= e.TotalLines || len1 < 0 || len1 >= e.text[line].len) return false;
+			System.Collections.Generic.List<int> ids = CommentIds(FontAt(line, len1));
+			if (ids.Count == 0) return false;
+			int l = line, c = len1;
+			if (p0)
+			{
+				if (--c < 0 && --l >= 0) c = e.text[l].len - 1;
+			}
+			else if (++c >= e.text[l].len && ++l < e.TotalLines) c = 0;
+			System.Collections.Generic.List<int> next = l >= 0 && l < e.TotalLines && c >= 0 && c < e.text[l].len ? CommentIds(FontAt(l, c)) : new System.Collections.Generic.List<int>();
+			bool changed = false;
+			foreach (int id in ids)
+			{
+				if (next.Contains(id)) continue;
+				changed = true;
+				if (!p3) continue;
+				e.story[id].line = line;
+				e.story[id].col = len1;
+				e.story[id].x1 = p4;
+				e.story[id].y1 = p5;
+				if (e.FirstComment < 0) e.FirstComment = id;
+				e.LastComment = id;
+			}
+			return changed;
+		}
+
+		/// <summary>The tip for a character: the text of its comments, or who inserted, deleted or formatted it.</summary>
+		internal bool TrackingComment(int mouseStopLine, int mouseStopCol, out string msg)
+		{
+			msg = "";
+			if (mouseStopLine < 0 || mouseStopLine >= e.TotalLines || mouseStopCol < 0 || mouseStopCol >= e.text[mouseStopLine].len) return false;
+			int font = FontAt(mouseStopLine, mouseStopCol);
+			foreach (int id in CommentIds(font))
+				if (!string.IsNullOrEmpty(e.story[id].text)) msg += (msg.Length > 0 ? "\n" : "") + e.story[id].text;
+			if (msg.Length > 0) return true;
+			if (e.HideChanges || font < 0 || font >= e.TotalFonts) return false;
+			if (e.TerFont[font].InsRev > 0) msg = ChangeTip(Properties.WordProcessorResources.MSG_INSERTED_BY, e.TerFont[font].InsRev, e.TerFont[font].InsTime);
+			else if (e.TerFont[font].DelRev > 0) msg = ChangeTip(Properties.WordProcessorResources.MSG_DELETED_BY, e.TerFont[font].DelRev, e.TerFont[font].DelTime);
+			else if (e.TerFont[font].FmtRev > 0) msg = ChangeTip(Properties.WordProcessorResources.MSG_FMT_BY, e.TerFont[font].FmtRev, e.TerFont[font].FmtTime);
+			return msg.Length > 0;
+		}
+
+		private string ChangeTip(string what, int reviewer, tc.ClsDateTime time)
+		{
+			string tip = what + " " + (reviewer < e.TotalReviewers ? e.reviewer[reviewer].name : "");
+			if (time != null) tip += "\n" + time.dt.ToString(CultureInfo.CurrentCulture);
+			return tip;
+		}
+
+		/// <summary>Whether a character is in a link; with p0 the link is followed.</summary>
+		internal bool InvokeTextLink(bool p0, int mouseStopLine, int mouseStopCol)
+		{
+			if (mouseStopLine < 0 || mouseStopLine >= e.TotalLines || mouseStopCol < 0 || mouseStopCol >= e.text[mouseStopLine].len) return false;
+			int font = FontAt(mouseStopLine, mouseStopCol);
+			if (font < 0 || font >= e.TotalFonts || e.TerFont[font].FieldId != (int)TerFieldCode.TROSEFHYPER) return false;
+			if (!p0) return true;
+			throw new NotSupportedException("links: word processor 5 of 5");
+		}
+		#endregion
+
+		#region Flags, licence, background picture
+
+		/// <summary>Clears bits of e.TerOpFlags and returns the flags left.</summary>
+		internal int ResetTerOpFlag(int p0)
+		{
+			e.TerOpFlags &= ~p0;
+			return e.TerOpFlags;
+		}
+
+		internal void ResetTerOpFlag2(int p0)
+		{
+			e.TerOpFlags2 &= ~p0;
+		}
+
+		/// <summary>
+		/// True while the control runs as an evaluation copy, that is while no licence key was accepted.
+		/// No key setter accepts a key (the rule for keys is in no file) and tc records no accepted key:
+		/// tc.eval, tc.expired, tc.ServerLicense and the evaluation days only choose what DrawEval says.
+		/// </summary>
+		internal bool IsEval()
+		{
+			return true;
+		}
+
+		/// <summary>Lets go of the copy of the painted background picture, which is made again when needed.</summary>
+		internal void DisposeBkPictBM()
+		{
+			if (e.BkPictGr != null)
+			{
+				if (e.hBkPictDC != IntPtr.Zero)
+				{
+					Win32.SelectObject(e.hBkPictDC, e.hPrevBkPictBM);
+					e.BkPictGr.ReleaseHdc(e.hBkPictDC);
+				}
+				e.BkPictGr.Dispose();
+			}
+			if (e.hBkPictBM != IntPtr.Zero) Win32.DeleteObject(e.hBkPictBM);
+			if (e.BkPictBM != null) e.BkPictBM.Dispose();
+			e.BkPictGr = null;
+			e.BkPictBM = null;
+			e.hBkPictDC = e.hBkPictBM = e.hPrevBkPictBM = IntPtr.Zero;
+		}
+		#endregion
+
+		#region Drag objects
+
+		/// <summary>Drops the drag objects (ruler markers, handles) whose type is from p0 to p1.</summary>
+		internal void DeleteDragObjects(int p0, int p1)
+		{
+			if (e.DragObj == null) return;
+			for (int i = 0; i < e.DragObj.Length; i++)
+				if (e.DragObj[i].InUse && e.DragObj[i].type >= p0 && e.DragObj[i].type <= p1) e.DragObj[i].InUse = false;
+		}
+
+		/// <summary>A free drag object slot, emptied, with room for one hot rectangle and five points.</summary>
+		internal int GetDragObjectSlot()
+		{
+			int slot = 0;
+			while (e.DragObj != null && slot < e.DragObj.Length && e.DragObj[slot].InUse) slot++;
+			if (e.DragObj == null || slot >= e.DragObj.Length) e.DragObj = ReAlloc(e.DragObj, slot + 10);
+			e.DragObj[slot].type = e.DragObj[slot].id1 = e.DragObj[slot].HotRectCount = e.DragObj[slot].ObjPointCount = 0;
+			if (e.DragObj[slot].HotRect == null) e.DragObj[slot].HotRect = new RECT[1];
+			if (e.DragObj[slot].ObjPoint == null) e.DragObj[slot].ObjPoint = new Point[5];
+			return slot;
+		}
+
+		internal void CreateCellDragObj(int p0, int rowId, int p2, int frame_top, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
+		internal void CreateRowDragObj(int p0, int cellId, int p2, int p3, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
+		internal void DrawDragFrameTabs() { throw new NotSupportedException("frames: word processor 5 of 5"); }
+		internal void DrawDragPictRect() { throw new NotSupportedException("pictures: word processor 5 of 5"); }
+		internal void ShowControlDragObjects(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
+		internal void ShowPictureDragObjects(int fmtid) { throw new NotSupportedException("pictures: word processor 5 of 5"); }
+		#endregion
+
+		#region Jobs of later issues
+
+		internal void AdjustHtmlPictWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
+		internal void AdjustHtmlRulerWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
+		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
+		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
+		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
+		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotSupportedException("page mode, table borders: word processor 4 of 5"); }
+		internal int GetCellSpacing(int cellId) { throw new NotSupportedException("tables, cell spacing: word processor 3 of 5"); }
+		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotSupportedException("page mode, rows split over pages: word processor 4 of 5"); }
+		internal bool HideControl(int i) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
+		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
+		internal bool IsDynField(int fieldId) { throw new NotSupportedException("fields: word processor 5 of 5"); }
+		internal void UpdateDynField(int j, int p1) { throw new NotSupportedException("fields: word processor 5 of 5"); }
+		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
+		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
+		internal void PaintPrintPreview() { throw new NotSupportedException("print preview: word processor 4 of 5"); }
+		internal void PrintOneLine(int line, Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotSupportedException("printing: word processor 4 of 5"); }
+		internal void RefreshFrames(bool doPolish) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
+		internal void ReposPageHdrFtr(bool p0) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
+		#endregion
 	}
 }
