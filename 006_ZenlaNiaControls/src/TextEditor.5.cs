@@ -408,6 +408,41 @@ namespace ZenlaNia.Controls
 		}
 
 		/// <summary>
+		/// The value of the selected list item (the Value of a ComboBoxHelper, else the item
+		/// itself), or null. Setting it selects the item holding that value and shows its text,
+		/// without dropping the list down; a value no item holds (or null) clears both.
+		/// </summary>
+		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public object SelectedItem
+		{
+			get => SelectedIndex == -1 ? null : ItemValue(ListBox.SelectedItem);
+			set
+			{
+				var index = -1;
+				for (var i = 0; i < _listItems.Count && index == -1; i++)
+					if (Equals(ItemValue(_listItems[i]), value)) index = i;
+				ListBox.SelectedIndex = index;
+				Text = index == -1 ? string.Empty : System.Convert.ToString(_listItems[index]);
+			}
+		}
+
+		private static object ItemValue(object item) => item is ComboBoxHelper helper ? helper.Value : item;
+
+		/// <summary>
+		/// Fills the list with the members of an enum, each shown with its text from the Enums
+		/// resources, leaving out <paramref name="excludedValues"/>; sorted orders them by text.
+		/// </summary>
+		public void SetListItemsFromEnum(Type enumType, bool sorted, params object[] excludedValues)
+		{
+			var items = new ComboBoxHelperCollection();
+			foreach (Enum value in Enum.GetValues(enumType))
+				if (Array.IndexOf(excludedValues, value) == -1)
+					items.Add(value, ZenlaNia.Resources.ResourceHelper.GetEnumName(value));
+			if (sorted) items.Sort();
+			ListItems = items;
+		}
+
+		/// <summary>
 		/// Separates the entries of an OpenClose list, e.g. "a; b".
 		/// </summary>
 		[DefaultValue(';')]

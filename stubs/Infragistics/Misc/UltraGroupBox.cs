@@ -1,6 +1,7 @@
 // Stands in for the Infragistics library (Infragistics.Win.Misc), written from the callers in 006: a group box, a
 // Windows Forms GroupBox that draws the rectangular solid border in its content area's border color and the caption in
 // its header's text color.
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -17,7 +18,7 @@ namespace Infragistics.Win.Misc
 		Default
 	}
 
-	public class UltraGroupBox : GroupBox
+	public class UltraGroupBox : GroupBox, ISupportInitialize
 	{
 		private GroupBoxBorderStyle _borderStyle;
 		private AppearanceBase _appearance, _contentAreaAppearance, _headerAppearance;
@@ -48,6 +49,10 @@ namespace Infragistics.Win.Misc
 		public AppearanceBase ContentAreaAppearance => _contentAreaAppearance ??= Watch(new Appearance());
 
 		public AppearanceBase HeaderAppearance => _headerAppearance ??= Watch(new Appearance());
+
+		void ISupportInitialize.BeginInit() { }
+
+		void ISupportInitialize.EndInit() { }
 
 		private AppearanceBase Watch(AppearanceBase appearance)
 		{

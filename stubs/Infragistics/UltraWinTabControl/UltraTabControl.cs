@@ -32,6 +32,10 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>The list of all tabs; a Windows Forms TabControl shows none.</summary>
 		public DefaultableBoolean ShowTabListButton { get; set; }
 
+		/// <summary>Kept and not called: the tabs draw as those of a Windows Forms TabControl.</summary>
+		[Browsable(false)]
+		public IUIElementDrawFilter DrawFilter { get; set; }
+
 		void ISupportInitialize.BeginInit() { }
 
 		void ISupportInitialize.EndInit()
