@@ -33,7 +33,7 @@ namespace ZenlaNia.Resources.Tests
 		{
 			var classes = typeof(Localization).Assembly.GetTypes()
 				.Where(t => t.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic) != null).ToList();
-			Assert.Equal(24, classes.Count);
+			Assert.Equal(25, classes.Count);
 			foreach (var type in classes)
 				foreach (var property in type.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 					if (property.Name != "ResourceManager" && property.Name != "Culture")
