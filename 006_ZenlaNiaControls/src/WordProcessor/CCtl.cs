@@ -131,8 +131,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!e.Focused) e.Focus();
 			if (ev.Button != MouseButtons.Left) return;
 			e.draw.KillHilightTimer();
-			e.MouseX = ev.X;
-			e.MouseY = ev.Y;
 			e.pos.MousePos(lParam, true);
 			if (True(GetKeyState(VK_SHIFT) & 0x8000))
 			{
@@ -162,8 +160,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void OnDoubleClick(System.Windows.Forms.MouseEventArgs ev)
 		{
 			if (!e.TerArg.open || ev.Button != MouseButtons.Left) return;
-			e.MouseX = ev.X;
-			e.MouseY = ev.Y;
 			e.pos.MousePos(MouseParam(ev.X, ev.Y), true);
 			int line1, col1, line2, col2;
 			if (!e.pos.WordBounds(e.MouseLine, e.MouseCol, out line1, out col1, out line2, out col2))
@@ -244,16 +240,17 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Scrolling
 		/// <summary>
-		/// Scrolls the view by count lines (outside page mode). The cursor stays on its line while
-		/// that line is on the screen, else it moves to the nearest line on the screen.
+		/// Scrolls the view by count lines (outside page mode), no further than the last window full.
+		/// The cursor stays on its line while that line is on the screen, else it moves to the nearest
+		/// line on the screen.
 		/// </summary>
 		internal void ScrollLines(int count)
 		{
 			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
-			int begin = Math.Min(Math.Max(e.BeginLine + count, 0), Math.Max(e.TotalLines - 1, 0));
+			int rows = e.pos.VisibleRows();
+			int begin = Math.Min(Math.Max(e.BeginLine + count, 0), e.draw.LastScrollBeginLine());
 			if (begin == e.BeginLine) return;
 			e.BeginLine = begin;
-			int rows = Math.Max(e.WinHeight, 1);
 			int line = e.CurLine;
 			if (line < begin) line = begin;
 			else if (line >= begin + rows) line = Math.Min(begin + rows - 1, e.TotalLines - 1);
@@ -270,7 +267,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The vertical scroll bar (WM_VSCROLL): lines, pages, the thumb, the top and the bottom.</summary>
 		internal void OnVScroll(int wParam)
 		{
-			int page = Math.Max(e.WinHeight - 1, 1);
+			int page = Math.Max(e.pos.VisibleRows() - 1, 1);
 			switch (LOWORD(wParam))
 			{
 				case 0: ScrollLines(-1); break;

@@ -114,7 +114,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case ID_DOWN:
 				case ID_PGUP:
 				case ID_PGDN:
-					int rows = id == ID_UP || id == ID_DOWN ? 1 : Math.Max(e.WinHeight - 1, 1);
+					int rows = id == ID_UP || id == ID_DOWN ? 1 : Math.Max(e.pos.VisibleRows() - 1, 1);
 					if (id == ID_UP || id == ID_PGUP) rows = -rows;
 					int x = e.pos.LineX(line, col);
 					line = Math.Min(Math.Max(line + rows, 0), last);

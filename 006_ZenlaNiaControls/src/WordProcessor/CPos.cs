@@ -13,9 +13,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	{
 		internal CPos(WordProcessorControl Tern) : base(Tern) { }
 
-		/// <summary>The width of the caret in pixels; 0 takes the system's caret width.</summary>
-		internal int CaretWidth;
-
 		internal int TerAbsToRowCol(int abs, out int row, out int col)
 		{
 			AbsToRowCol(abs, out row, out col);
@@ -283,14 +280,17 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// Takes the text position under the mouse (lParam: client x in the low word, y in the high
-		/// word) into e.MouseLine/MouseCol. e.MouseOnTextLine tells whether the pointer lies over a
-		/// row's text; with overShoot, e.MouseOverShoot gives the side of the text window the pointer
-		/// lies beyond ('U', 'D', 'L', 'R'), a space when it is inside.
+		/// Takes the mouse's position (lParam: client x in the low word, y in the high word) into
+		/// e.MouseX/MouseY and the text position under it into e.MouseLine/MouseCol.
+		/// e.MouseOnTextLine tells whether the pointer lies over a row's text; with overShoot,
+		/// e.MouseOverShoot gives the side of the text window the pointer lies beyond ('U', 'D', 'L',
+		/// 'R'), a space when it is inside.
 		/// </summary>
 		internal void MousePos(int lParam, bool overShoot)
 		{
-			Point p = ToDocPoint(1, (short)LOWORD(lParam), (short)HIWORD(lParam));
+			e.MouseX = (short)LOWORD(lParam);
+			e.MouseY = (short)HIWORD(lParam);
+			Point p = ToDocPoint(1, e.MouseX, e.MouseY);
 			int line, col;
 			char side;
 			e.MouseOverShoot = ' ';
@@ -312,12 +312,21 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region The view and the caret
+		/// <summary>The number of rows the window shows whole: as the last paint laid them out, else as the window's height gives.</summary>
+		internal int VisibleRows()
+		{
+			int rows = e.WinHeight;
+			if (PaintedFrames() > 0 && e.frame[0].ScrLastLine >= e.frame[0].ScrFirstLine)
+				rows = e.frame[0].ScrLastLine - e.frame[0].ScrFirstLine + 1;
+			return Math.Max(rows, 1);
+		}
+
 		/// <summary>Scrolls the view so that line is the first on the screen (or, with top false, the last), the cursor kept on the screen.</summary>
 		internal bool TerPosLineAtTop(int line, bool top)
 		{
 			if (line < 0 || line >= e.TotalLines) return false;
 			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
-			int rows = Math.Max(e.WinHeight, 1);
+			int rows = VisibleRows();
 			e.BeginLine = top ? line : Math.Max(line - (rows - 1), 0);
 			if (e.CurLine < e.BeginLine || e.CurLine >= e.BeginLine + rows)
 			{
@@ -376,7 +385,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSetCaretWidth(int width)
 		{
 			if (width < 0) return false;
-			CaretWidth = width;
+			e.CaretWidth = width;
 			if (e.CaretEnabled)
 			{
 				TerDestroyCaret();
