@@ -18,6 +18,13 @@ namespace ZenlaNia.Controls.Tests
 
 			public void Key(Keys keys) => OnKeyDown(new KeyEventArgs(keys));
 
+			/// <summary>A key as the message loop hands it on: the form's key processing first, then the window.</summary>
+			public void KeyMessage(Keys key)
+			{
+				var message = Message.Create(Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+				if (!PreProcessMessage(ref message)) WndProc(ref message);
+			}
+
 			public void Click(int x, int y, int clicks = 1)
 			{
 				OnMouseDown(new MouseEventArgs(MouseButtons.Left, clicks, x, y, 0));
@@ -95,6 +102,24 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(7, wp.Start);
 				wp.Key(Keys.Control | Keys.Home);
 				Assert.Equal(0, wp.Start);
+			}
+		}
+
+		[Fact]
+		public void ArrowsStayWithTheTextWhenTheFormHasOtherControls()
+		{
+			var (form, wp) = Show("abc");
+			using (form)
+			{
+				form.Controls.Add(new System.Windows.Forms.Button { Dock = DockStyle.Bottom });
+				wp.Focus();
+				UI.Pump(50);
+
+				wp.KeyMessage(Keys.Right);
+				wp.KeyMessage(Keys.Right);
+				wp.KeyMessage(Keys.Left);
+				Assert.Equal(1, wp.Start);
+				Assert.True(wp.Focused);
 			}
 		}
 

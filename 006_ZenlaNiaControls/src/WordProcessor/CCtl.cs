@@ -319,8 +319,46 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Focus and timers
+		/// <summary>
+		/// The default speed keys (taken before the form's own keys, ProcessCmdKey): the keys that move
+		/// the cursor, alone and with Shift (which stretches the selection), Ctrl with the arrows, Home
+		/// and End, Delete, Backspace and Ctrl+A. Set up when the control first gets the focus: keys
+		/// come only to a focused control.
+		/// </summary>
+		internal void InitSpeedKeys()
+		{
+			AddSpeedKey(Keys.PageUp, ID_PGUP);
+			AddSpeedKey(Keys.PageDown, ID_PGDN);
+			AddSpeedKey(Keys.Up, ID_UP);
+			AddSpeedKey(Keys.Down, ID_DOWN);
+			AddSpeedKey(Keys.Left, ID_LEFT);
+			AddSpeedKey(Keys.Right, ID_RIGHT);
+			AddSpeedKey(Keys.Home, ID_LINE_BEGIN);
+			AddSpeedKey(Keys.End, ID_LINE_END);
+			AddSpeedKey(Keys.Control | Keys.Home, ID_FILE_BEGIN);
+			AddSpeedKey(Keys.Control | Keys.End, ID_FILE_END);
+			AddSpeedKey(Keys.Control | Keys.Right, ID_NEXT_WORD);
+			AddSpeedKey(Keys.Control | Keys.Left, ID_PREV_WORD);
+			AddSpeedKey(Keys.Delete, ID_DEL);
+			AddSpeedKey(Keys.Back, ID_BACK_SPACE);
+			AddSpeedKey(Keys.Control | Keys.A, ID_SELECT_ALL);
+		}
+
+		/// <summary>A speed key for a command; a key that moves the cursor gets its Shift form too.</summary>
+		private void AddSpeedKey(Keys keys, int cmd)
+		{
+			for (int shift = 0; shift < (CMnu.IsNavigation(cmd) ? 2 : 1) && e.TotalSpeedKeys < e.MaxSpeedKeys; shift++)
+			{
+				e.SpeedKey[e.TotalSpeedKeys] = shift == 0 ? keys : keys | Keys.Shift;
+				e.SpeedKeyCmd[e.TotalSpeedKeys] = cmd;
+				e.SpeedKeyEnabled[e.TotalSpeedKeys] = true;
+				e.TotalSpeedKeys++;
+			}
+		}
+
 		internal void OnGotFocus(System.EventArgs ev)
 		{
+			if (e.TotalSpeedKeys == 0) InitSpeedKeys();
 			e.FocusLost = false;
 			if (e.pos.UseCaret() && !e.CaretEnabled) InitCaret();
 		}

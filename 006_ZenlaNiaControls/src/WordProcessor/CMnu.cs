@@ -19,11 +19,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Carries out command id; Shift (the keyboard's state) makes a navigation command extend the selection.</summary>
 		internal bool ProcessCommand(int id)
 		{
-			bool extend = IsNavigation(id) && True(GetKeyState(VK_SHIFT) & 0x8000);
-			return RunCommand(id, extend);
+			return KeyCommand(id, True(GetKeyState(VK_SHIFT) & 0x8000));
 		}
 
-		/// <summary>Carries out command id for a key; extend: the key came with Shift.</summary>
+		/// <summary>Carries out command id (e.CommandId while it runs); extend: Shift is held, a navigation command stretches the selection.</summary>
 		internal bool KeyCommand(int id, bool extend)
 		{
 			int save = e.CommandId;
