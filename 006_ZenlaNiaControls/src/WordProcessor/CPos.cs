@@ -272,8 +272,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (col >= len) col = Math.Max(len - 1, 0);
 			int top = e.TerWinOrgY, left = e.TerWinOrgX;
-			if (y < top) overShoot = 'U';
-			else if (y >= top + e.TerWinHeight) overShoot = 'D';
+			if (y < top) overShoot = 'T';
+			else if (y >= top + e.TerWinHeight) overShoot = 'B';
 			else if (x < left) overShoot = 'L';
 			else if (x >= left + e.TerWinWidth) overShoot = 'R';
 			return true;
@@ -283,7 +283,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Takes the mouse's position (lParam: client x in the low word, y in the high word) into
 		/// e.MouseX/MouseY and the text position under it into e.MouseLine/MouseCol.
 		/// e.MouseOnTextLine tells whether the pointer lies over a row's text; with overShoot,
-		/// e.MouseOverShoot gives the side of the text window the pointer lies beyond ('U', 'D', 'L',
+		/// e.MouseOverShoot gives the side of the text window the pointer lies beyond ('T', 'B', 'L',
 		/// 'R'), a space when it is inside.
 		/// </summary>
 		internal void MousePos(int lParam, bool overShoot)
