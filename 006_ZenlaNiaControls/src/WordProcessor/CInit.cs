@@ -43,6 +43,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.StatusLineWidth = 1;
 			e.SectLine = -1;
 			e._lastCurCol = -1;
+			e.InputFontId = -1;
+			e.EditLine = -1;
+			e.LineWidth = 32000;
 			e.WinYOffsetLine = -1;
 			e.DefInpLang = InputLanguage.CurrentInputLanguage;
 			e.DefLang = e.DefInpLang == null ? 1033 : e.DefInpLang.Culture.LCID;

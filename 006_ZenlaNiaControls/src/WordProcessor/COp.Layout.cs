@@ -258,7 +258,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool SameFont(ref tc.StrFont f, ref tc.StrFont w)
 		{
 			return (f.style & FNT_PICT) == 0
-				&& f.TwipsSize == w.TwipsSize && f.style == w.style && strcmpi(f.TypeFace, w.TypeFace) == 0
+				&& f.TwipsSize == w.TwipsSize && f.style == w.style && f.flags == w.flags && strcmpi(f.TypeFace, w.TypeFace) == 0
 				&& f.TextColor.ToArgb() == w.TextColor.ToArgb() && f.TextBkColor.ToArgb() == w.TextBkColor.ToArgb()
 				&& f.UlineColor.ToArgb() == w.UlineColor.ToArgb()
 				&& f.FieldId == w.FieldId && f.AuxId == w.AuxId && f.CharStyId == w.CharStyId && f.ParaStyId == w.ParaStyId
