@@ -753,7 +753,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!e.IsHandleCreated)
 				e.TerCreateControl();
 
-			pEndCol = pEndLine = pBegCol = pBegLine = 0;
+			// With nothing selected both ends are the cursor, whose line the paragraph and tab
+			// attributes read.
+			pEndCol = pBegCol = e.CurCol;
+			pEndLine = pBegLine = e.CurLine;
 			if (e.HilightType == 0)
 				return false;
 			pBegLine = e.HilightBegRow;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace ZenlaNia.Controls.WordProcessor
@@ -6,12 +7,47 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CFnt : COp
 	{
 		internal CFnt(WordProcessorControl Tern) : base(Tern) { }
-		internal bool GetFontInfo(int fontId, out string typeFace, out int pointSize, out int style) { throw new NotImplementedException(); }
-		internal bool GetFontInfo2(int fontId, out string typeFace, out int twipsSize, out int style) { throw new NotImplementedException(); }
-		internal int SetFontFlags(ushort p0, int noProofingLanguageId, bool p2) { throw new NotImplementedException(); }
+		/// <summary>The typeface, size in points and style bits of format fontId; false for a format not in use.</summary>
+		internal bool GetFontInfo(int fontId, out string typeFace, out int pointSize, out int style)
+		{
+			int twipsSize;
+			bool found = GetFontInfo2(fontId, out typeFace, out twipsSize, out style);
+			pointSize = twipsSize / 20;
+			return found;
+		}
+		/// <summary>The typeface, size in twips and style bits of format fontId; false for a format not in use.</summary>
+		internal bool GetFontInfo2(int fontId, out string typeFace, out int twipsSize, out int style)
+		{
+			typeFace = null;
+			twipsSize = style = 0;
+			if (!IsFont(fontId)) return false;
+			typeFace = e.TerFont[fontId].TypeFace;
+			twipsSize = e.TerFont[fontId].TwipsSize;
+			style = e.TerFont[fontId].style;
+			return true;
+		}
+		/// <summary>The format like font with the flags bits set or cleared (NoProofingLanguageId marks a misspelt word).</summary>
+		internal int SetFontFlags(ushort font, int flags, bool set)
+		{
+			return ChangedFont(font, (ref tc.StrFont f) => f.flags = set ? f.flags | flags : f.flags & ~flags);
+		}
 		internal bool SetTerBkColorHtml(string color, bool repaint) { throw new NotImplementedException(); }
 		internal bool SetTerColorHtml(string color, bool repaint) { throw new NotImplementedException(); }
-		internal bool SetTerDefaultFont(string value0, int p1, int p2, System.Drawing.Color value3, System.Globalization.CultureInfo p4, bool p5) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Changes the default format (format 0, the one of text without a format of its own): the
+		/// typeface (null or empty keeps it), the size in points or, negative, in twips (0 keeps it), the
+		/// style bits, the text colour and the language (null keeps it). The document is wrapped again.
+		/// </summary>
+		internal bool SetTerDefaultFont(string typeFace, int pointSize, int style, System.Drawing.Color textColor, System.Globalization.CultureInfo culture, bool repaint)
+		{
+			if (!string.IsNullOrEmpty(typeFace)) e.TerFont[0].TypeFace = typeFace;
+			if (pointSize != 0) e.TerFont[0].TwipsSize = pointSize < 0 ? -pointSize : PointsToTwips(pointSize);
+			e.TerFont[0].style = style;
+			e.TerFont[0].TextColor = textColor;
+			if (culture != null) e.TerFont[0].lang = culture.LCID;
+			if (!CreateOneFont(MeasureGraphics(), 0, true)) return false;
+			return Reformat(0, e.TotalLines, repaint);
+		}
 		internal bool SetTerDefaultFontHtml(string typeFace, int pointSize, int style, string textColor, bool repaint) { throw new NotImplementedException(); }
 		internal int TerApplyComment(bool showDialog, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
 		internal int TerCreateFont(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId) { throw new NotImplementedException(); }
@@ -19,16 +55,30 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerCreateFont3(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId, int newCharStyId, int newParaStyId, int newExpand, int newCharSet) { throw new NotImplementedException(); }
 		internal int TerDeleteTag(int line, int col, int type, string name) { throw new NotImplementedException(); }
 		internal bool TerEditComment(bool showDialog, int id, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
-		internal int TerGetCurFont(int line, int col) { throw new NotImplementedException(); }
-		internal int TerGetEffectiveFont() { throw new NotImplementedException(); }
+		/// <summary>The format of the character at (line, col).</summary>
+		internal int TerGetCurFont(int line, int col) { return GetCurCfmt(line, col); }
+		/// <summary>The format text typed at the cursor takes.</summary>
+		internal int TerGetEffectiveFont() { return e.io.InputFont(); }
 		internal int TerGetFieldFont(int font, int fieldId, string fieldCode) { throw new NotImplementedException(); }
 		internal int TerGetFlowFont(int curFont, int flow) { throw new NotImplementedException(); }
 		internal int TerGetFontAux1Id(int curFont) { throw new NotImplementedException(); }
 		internal bool TerGetFontFieldCode(int font, out string fieldCode) { throw new NotImplementedException(); }
 		internal int TerGetFontFieldId(int font) { throw new NotImplementedException(); }
-		internal int TerGetFontLang(int font) { throw new NotImplementedException(); }
-		internal int TerGetFontParam(int fontId, int type) { throw new NotImplementedException(); }
-		internal bool TerGetFontParam(int fontId, int type, out System.Drawing.Color color) { throw new NotImplementedException(); }
+		/// <summary>The language (LCID) of format font; 0 for a format not in use.</summary>
+		internal int TerGetFontLang(int font) { return IsFont(font) ? e.TerFont[font].lang : 0; }
+		/// <summary>A value of format fontId: type 10 is its offset from the base line in twips.</summary>
+		internal int TerGetFontParam(int fontId, int type)
+		{
+			if (type != 10) throw new NotSupportedException("font parameters: word processor 5 of 5");
+			return IsFont(fontId) ? e.TerFont[fontId].offset : 0;
+		}
+		/// <summary>A colour of format fontId: type 5 is its underline colour.</summary>
+		internal bool TerGetFontParam(int fontId, int type, out System.Drawing.Color color)
+		{
+			if (type != 5) throw new NotSupportedException("font parameters: word processor 5 of 5");
+			color = IsFont(fontId) ? e.TerFont[fontId].UlineColor : tc.CLR_AUTO;
+			return IsFont(fontId);
+		}
 		internal int TerGetFontStyleId(int fontId) { throw new NotImplementedException(); }
 		internal int TerGetTag(int line, int col, out string name, out string auxText, out int auxInt, out int flags) { throw new NotImplementedException(); }
 		internal int TerGetTagEx(int line, int col, int tagType, out string name, out string auxText, out int auxInt, out int flags) { throw new NotImplementedException(); }
@@ -36,7 +86,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetTagName(int tagId, out string name, out int tagType) { throw new NotImplementedException(); }
 		internal int TerGetTagPos(int tagId, string name, int type) { throw new NotImplementedException(); }
 		internal bool TerGetTagPos2(int tagId, string name, int type, out int line, out int col) { throw new NotImplementedException(); }
-		internal bool TerGetTextColor(int fontId, out System.Drawing.Color textColor, out System.Drawing.Color textBackColor) { throw new NotImplementedException(); }
+		/// <summary>The text and background colours of format fontId.</summary>
+		internal bool TerGetTextColor(int fontId, out System.Drawing.Color textColor, out System.Drawing.Color textBackColor)
+		{
+			bool found = IsFont(fontId);
+			if (!found) fontId = 0;
+			textColor = e.TerFont[fontId].TextColor;
+			textBackColor = e.TerFont[fontId].TextBkColor;
+			return found;
+		}
 		internal bool TerIsAvailableFont(string typeFace) { throw new NotImplementedException(); }
 		internal bool TerIsMixPara(int line) { throw new NotImplementedException(); }
 		internal bool TerLoadExtFont(string typeface, string fontFile, bool updateToolbar) { throw new NotImplementedException(); }
@@ -44,31 +102,148 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerLocateFontFlags(int flags, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
 		internal bool TerLocateStyle(int style, ref int startLine, ref int startCol, out int stringLen) { throw new NotImplementedException(); }
 		internal bool TerLocateStyleChar(int style, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
-		internal void TerMousePos(int xy, bool p1) { throw new NotImplementedException(); }
+		/// <summary>The line and column under the mouse point xy (y in the high word): the engine's own TerMousePos.</summary>
+		internal void TerMousePos(int xy, bool p1) { e.draw.TerMousePos(xy, p1); }
 		internal bool TerRestrictFont(int inMinSize, int inMaxSize, int inRestrictStyles, bool updateToolbar) { throw new NotImplementedException(); }
 		internal bool TerSetCharAuxId(int auxId, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetCharFlow(int flow, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetCharLang(int lCID, bool p1) { throw new NotImplementedException(); }
+		/// <summary>Gives the selected text (or the text typed next) the language lcid; 1024 is no proofing.</summary>
+		internal bool TerSetCharLang(int lcid, bool repaint)
+		{
+			return ApplyFontChange((ref tc.StrFont f) => f.lang = lcid, repaint);
+		}
 		internal bool TerSetCharOffset(int offset, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetCharScaleX(bool dialog, int scaleX, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetCharSet(byte charSet) { throw new NotImplementedException(); }
 		internal bool TerSetCustomFontList(string fonts, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetDefTextColor(System.Drawing.Color foreColor, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetEffectiveFont(int newFont) { throw new NotImplementedException(); }
+		/// <summary>Makes format newFont the one text typed at the cursor takes.</summary>
+		internal bool TerSetEffectiveFont(int newFont)
+		{
+			if (!IsFont(newFont)) return false;
+			e.InputFontId = newFont;
+			return true;
+		}
 		internal bool TerSetFontEtc(string typeFace, int twipsSize, int onStyles, int offStyles, bool setColor, System.Drawing.Color textColor, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetFontField(int font, int fieldId, string fieldCode) { throw new NotImplementedException(); }
 		internal bool TerSetFontId(int fontId) { throw new NotImplementedException(); }
-		internal int TerSetFontStyle(int curFont, int style, bool set) { throw new NotImplementedException(); }
+		/// <summary>The format like curFont with the style bits set or cleared.</summary>
+		internal int TerSetFontStyle(int curFont, int style, bool set)
+		{
+			return ChangedFont(curFont, (ref tc.StrFont f) => f.style = set ? f.style | style : f.style & ~style);
+		}
 		internal bool TerSetFontStyleId(int fontId, int charStyId, int paraStyId) { throw new NotImplementedException(); }
 		internal bool TerSetInitTypeface(string typeface) { throw new NotImplementedException(); }
 		internal bool TerSetNextFontAux1Id(int aux1Id) { throw new NotImplementedException(); }
 		internal int TerSetTag(int line, int col, string name, string auxText, int auxInt, int flags) { throw new NotImplementedException(); }
 		internal int TerSetTag(int line, int col, string name, string auxText, int auxInt, object obj, int flags) { throw new NotImplementedException(); }
 		internal bool TerSetTextCase(bool caseType, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetUlineColor(bool dialog, System.Drawing.Color color, bool repaint) { throw new NotImplementedException(); }
+		/// <summary>Gives the selected text (or the text typed next) the underline colour; the colour is the one passed (no file holds a colour dialog, and callers pass false).</summary>
+		internal bool TerSetUlineColor(bool dialog, System.Drawing.Color color, bool repaint)
+		{
+			return ApplyFontChange((ref tc.StrFont f) => f.UlineColor = color, repaint);
+		}
 		internal bool TerSetUlineColorHtml(bool dialog, string color, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetWaveUnderline(int lineNo, int startCol, int endCol, bool set, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetWaveUnderline2(System.Drawing.Color ulineColor, int lineNo, int startCol, int endCol, bool set, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerShrinkFontTable() { throw new NotImplementedException(); }
+
+		#region Formatting the selection
+		/// <summary>A format id of the table that is in use.</summary>
+		internal bool IsFont(int fontId) { return fontId >= 0 && fontId < e.TotalFonts && e.TerFont[fontId].InUse; }
+
+		/// <summary>Changes a copy of a format.</summary>
+		internal delegate void FontChange(ref tc.StrFont font);
+
+		/// <summary>The format like curFont after change: an equal one of the table, else a new one. A picture keeps its format.</summary>
+		internal int ChangedFont(int curFont, FontChange change)
+		{
+			if (!IsFont(curFont)) curFont = 0;
+			if ((e.TerFont[curFont].style & FNT_PICT) != 0) return curFont;
+			tc.StrFont want = e.TerFont[curFont];
+			change(ref want);
+			return FindOrAddFont(MeasureGraphics(), ref want);
+		}
+
+		/// <summary>
+		/// Gives each selected character the format change makes of its own; with nothing selected the
+		/// changed format is the one text typed next takes. The rows of the selection are wrapped again.
+		/// </summary>
+		internal bool ApplyFontChange(FontChange change, bool repaint)
+		{
+			int from, to;
+			if (!SelectedRange(out from, out to))
+			{
+				e.InputFontId = ChangedFont(e.io.InputFont(), change);
+				return true;
+			}
+			Dictionary<int, int> made = new Dictionary<int, int>();
+			int firstLine, col, lastLine, endCol;
+			AbsToRowCol(from, out firstLine, out col);
+			AbsToRowCol(to, out lastLine, out endCol);
+			for (int l = firstLine; l <= lastLine; l++, col = 0)
+			{
+				int end = l == lastLine ? endCol : e.text[l].len;
+				if (col >= end) continue;
+				ushort[] fmt = OpenCfmt(l);
+				for (int i = col; i < end; i++)
+				{
+					int font;
+					if (!made.TryGetValue(fmt[i], out font)) made[fmt[i]] = font = ChangedFont(fmt[i], change);
+					fmt[i] = (ushort)font;
+				}
+				CloseCfmt(l);
+			}
+			return Reformat(firstLine, lastLine - firstLine + 1, repaint);
+		}
+
+		/// <summary>Whether every selected character but pictures has all the style bits; without a selection, the format typed text takes.</summary>
+		internal bool HasStyle(int style)
+		{
+			int from, to;
+			if (!SelectedRange(out from, out to)) return (e.TerFont[e.io.InputFont()].style & style) == style;
+			int firstLine, col, lastLine, endCol;
+			AbsToRowCol(from, out firstLine, out col);
+			AbsToRowCol(to, out lastLine, out endCol);
+			for (int l = firstLine; l <= lastLine; l++, col = 0)
+				for (int i = col; i < (l == lastLine ? endCol : e.text[l].len); i++)
+				{
+					int font = GetCurCfmt(l, i);
+					if ((e.TerFont[font].style & FNT_PICT) == 0 && (e.TerFont[font].style & style) != style) return false;
+				}
+			return true;
+		}
+
+		/// <summary>The selection as absolute offsets, from before to (both the cursor's when nothing is selected); false when the range is empty.</summary>
+		internal bool SelectedRange(out int from, out int to)
+		{
+			if (e.HilightType == HI_NONE)
+			{
+				from = to = RowColToAbs(e.CurLine, e.CurCol);
+				return false;
+			}
+			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
+			if (e.HilightType == 1)
+			{
+				if (begRow > endRow) SwapInts(ref begRow, ref endRow);
+				begCol = 0;
+				endCol = e.text[endRow].len;
+			}
+			from = RowColToAbs(begRow, begCol);
+			to = RowColToAbs(endRow, endCol);
+			if (from > to) SwapInts(ref from, ref to);
+			return from < to;
+		}
+
+		/// <summary>After a change of formats: count rows from first on are wrapped again, the document counts as modified and is repainted when asked.</summary>
+		internal bool Reformat(int first, int count, bool repaint)
+		{
+			WordWrap(first, count);
+			e.TerArg.modified++;
+			e.PaintFlag = 4;
+			if (repaint && e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+		#endregion
 	}
 }

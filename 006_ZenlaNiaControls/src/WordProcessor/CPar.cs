@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace ZenlaNia.Controls.WordProcessor
@@ -7,25 +8,118 @@ namespace ZenlaNia.Controls.WordProcessor
 	{
 		internal CPar(WordProcessorControl Tern) : base(Tern) { }
 		internal bool ClearTab(int pos, bool repaint) { throw new NotImplementedException(); }
-		internal bool ParaIndentTwips(int deltaLeft, int deltaRight, int deltaFirst, bool repaint) { throw new NotImplementedException(); }
+		/// <summary>Moves the indents of the paragraphs the selection touches by the twips given; the left indent stays at 0 or more, and the first line does not start left of 0.</summary>
+		internal bool ParaIndentTwips(int deltaLeft, int deltaRight, int deltaFirst, bool repaint)
+		{
+			return ApplyParaChange(pfmt =>
+			{
+				tc.StrPfmt want = e.PfmtId[pfmt];
+				want.LeftIndentTwips = Math.Max(want.LeftIndentTwips + deltaLeft, 0);
+				want.RightIndentTwips += deltaRight;
+				want.FirstIndentTwips = Math.Max(want.FirstIndentTwips + deltaFirst, -want.LeftIndentTwips);
+				return GetParaId(ref want);
+			}, repaint);
+		}
 		internal bool TerBulletToText(bool all, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerCancelEditStyle() { throw new NotImplementedException(); }
 		internal int TerCreateListBulletId2(int curListOr, int level, int bltType) { throw new NotImplementedException(); }
-		internal int TerCreateTabId(tc.StrTab pTabRec) { throw new NotImplementedException(); }
+		/// <summary>The id of a tab table equal to tabs (its stops in the order of their positions), adding it when there is none; 0 for no stops.</summary>
+		internal int TerCreateTabId(tc.StrTab tabs)
+		{
+			if (tabs.count <= 0) return 0;
+			tc.StrTab sorted = new tc.StrTab { count = tabs.count, pos = new int[tabs.count], type = new int[tabs.count], flags = new int[tabs.count] };
+			int[] order = new int[tabs.count];
+			for (int k = 0; k < tabs.count; k++) order[k] = k;
+			Array.Sort(CopyArray(tabs.pos, 0, tabs.count), order);
+			for (int k = 0; k < tabs.count; k++)
+			{
+				sorted.pos[k] = tabs.pos[order[k]];
+				sorted.type[k] = tabs.type == null ? 0 : tabs.type[order[k]];
+				sorted.flags[k] = tabs.flags == null ? 0 : tabs.flags[order[k]];
+			}
+			int free = -1;
+			for (int id = 1; id < e.TerTab.Length; id++)
+			{
+				if (e.TerTab[id].pos == null)
+				{
+					if (free < 0) free = id;
+				}
+				else if (SameTabs(e.TerTab[id], sorted)) return id;
+			}
+			if (free < 0)
+			{
+				free = e.TerTab.Length;
+				e.TerTab = ReAlloc(e.TerTab, free + free / 2 + 1);
+			}
+			e.TerTab[free] = sorted;
+			return free;
+		}
 		internal int TerGetBulletInfo(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int flags) { throw new NotImplementedException(); }
 		internal int TerGetBulletInfo2(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int listOr, out int flags) { throw new NotImplementedException(); }
 		internal int TerGetBulletInfo3(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int listOr, out int flags, out string listText) { throw new NotImplementedException(); }
 		internal int TerGetListId(string name) { throw new NotImplementedException(); }
 		internal int TerGetListLine(int line) { throw new NotImplementedException(); }
 		internal int TerGetParaAux1Id(int curPara) { throw new NotImplementedException(); }
-		internal bool TerGetParaInfo(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags) { throw new NotImplementedException(); }
-		internal bool TerGetParaInfo2(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor) { throw new NotImplementedException(); }
-		internal bool TerGetParaInfo3(int lineNo, bool isStyleItem, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor) { throw new NotImplementedException(); }
-		internal bool TerGetParaInfo4(int lineNo, bool isStyleItem, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor, out int lineSpacing) { throw new NotImplementedException(); }
+		internal bool TerGetParaInfo(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags)
+		{
+			int aux1Id;
+			System.Drawing.Color bkColor;
+			return TerGetParaInfo2(lineNo, out leftIndent, out rightIndent, out firstIndent, out tabId, out styId, out auxId, out shading, out pflags, out spaceBefore, out spaceAfter, out spaceBetween, out flags, out aux1Id, out bkColor);
+		}
+		internal bool TerGetParaInfo2(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor)
+		{
+			return TerGetParaInfo3(lineNo, false, out leftIndent, out rightIndent, out firstIndent, out tabId, out styId, out auxId, out shading, out pflags, out spaceBefore, out spaceAfter, out spaceBetween, out flags, out aux1Id, out bkColor);
+		}
+		internal bool TerGetParaInfo3(int lineNo, bool isStyleItem, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor)
+		{
+			int lineSpacing;
+			return TerGetParaInfo4(lineNo, isStyleItem, out leftIndent, out rightIndent, out firstIndent, out tabId, out styId, out auxId, out shading, out pflags, out spaceBefore, out spaceAfter, out spaceBetween, out flags, out aux1Id, out bkColor, out lineSpacing);
+		}
+		/// <summary>
+		/// The paragraph format of line lineNo: indents, spacing before, after and between lines in
+		/// twips (spacing between negative for an exact height), the line spacing in percent above
+		/// single, flags (ParagraphInfo), pflags and the ids of its tabs, style and others. False for a
+		/// line not in the document. Style items (isStyleItem) come with the styles.
+		/// </summary>
+		internal bool TerGetParaInfo4(int lineNo, bool isStyleItem, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor, out int lineSpacing)
+		{
+			if (isStyleItem) throw new NotSupportedException("paragraph styles: word processor 5 of 5");
+			bool found = lineNo >= 0 && lineNo < e.TotalLines;
+			tc.StrPfmt p = e.PfmtId[found ? e.text[lineNo].pfmt : 0];
+			leftIndent = p.LeftIndentTwips;
+			rightIndent = p.RightIndentTwips;
+			firstIndent = p.FirstIndentTwips;
+			tabId = p.TabId;
+			styId = p.StyId;
+			auxId = p.AuxId;
+			shading = p.shading;
+			pflags = p.pflags;
+			spaceBefore = p.SpaceBefore;
+			spaceAfter = p.SpaceAfter;
+			spaceBetween = p.SpaceBetween;
+			flags = p.flags;
+			aux1Id = p.Aux1Id;
+			bkColor = p.BkColor;
+			lineSpacing = p.LineSpacing;
+			return found;
+		}
 		internal int TerGetParaParam(int lineNo, bool isStyleItem, int type) { throw new NotImplementedException(); }
 		internal bool TerGetParaParam(int lineNo, bool isStyleItem, int type, out System.Drawing.Color color) { throw new NotImplementedException(); }
 		internal int TerGetStyleParam(int id, int type) { throw new NotImplementedException(); }
-		internal int TerGetTabStop(int line, int tabNo, out int pPos, out int pType, out int pFlag) { throw new NotImplementedException(); }
+		/// <summary>The number of tab stops of line's paragraph; for tabNo 0 or more also that stop's position (twips), type (0 left, 1 right, 2 centre, 3 decimal) and leader (1 dots, 2 hyphens, 4 underline).</summary>
+		internal int TerGetTabStop(int line, int tabNo, out int pPos, out int pType, out int pFlag)
+		{
+			pPos = pType = pFlag = 0;
+			if (line < 0 || line >= e.TotalLines) return 0;
+			tc.StrTab tabs = TabsOf(e.text[line].pfmt);
+			if (tabNo >= 0 && tabNo < tabs.count)
+			{
+				pPos = tabs.pos[tabNo];
+				pType = tabs.type[tabNo];
+				pFlag = tabs.flags[tabNo];
+			}
+			return tabs.count;
+		}
 		internal int TerGetTabStop2(int type, int line, int tabNo, out int pPos, out int pType, out int pFlag) { throw new NotImplementedException(); }
 		internal int TerNewDivId(int parent, int height, int leftMarg, int rightMarg, System.Drawing.Color bkColor) { throw new NotImplementedException(); }
 		internal int TerNewDivId2(int parent, int height, int leftMarg, int rightMarg, System.Drawing.Color bkColor, int paraFlags) { throw new NotImplementedException(); }
@@ -43,9 +137,79 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerSetParaIdDiv(int paraId, int divId) { throw new NotImplementedException(); }
 		internal int TerSetParaIdTextFlow(int paraId, int flow) { throw new NotImplementedException(); }
 		internal int TerSetParaIdWidthHeight(int paraId, int width, int height) { throw new NotImplementedException(); }
-		internal bool TerSetParaIndent(int left, int right, int first, bool repaint) { throw new NotImplementedException(); }
+		/// <summary>Sets the indents (twips; -1 keeps one) of the paragraphs the selection touches; a negative first indent hangs.</summary>
+		internal bool TerSetParaIndent(int left, int right, int first, bool repaint)
+		{
+			return ApplyParaChange(pfmt =>
+			{
+				tc.StrPfmt want = e.PfmtId[pfmt];
+				if (left != -1) want.LeftIndentTwips = left;
+				if (right != -1) want.RightIndentTwips = right;
+				if (first != -1) want.FirstIndentTwips = first;
+				return GetParaId(ref want);
+			}, repaint);
+		}
 		internal bool TerSetStyleParam(int id, int type, int intParam, string textParam, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetTab(int type, int pos, byte flags, bool repaint) { throw new NotImplementedException(); }
+		/// <summary>Adds a tab stop at pos (twips) of type with leader flags to the paragraphs the selection touches; a stop at the same position is replaced.</summary>
+		internal bool TerSetTab(int type, int pos, byte flags, bool repaint)
+		{
+			return ApplyParaChange(pfmt =>
+			{
+				tc.StrTab old = TabsOf(pfmt);
+				tc.StrTab tabs = new tc.StrTab { pos = new int[old.count + 1], type = new int[old.count + 1], flags = new int[old.count + 1] };
+				for (int k = 0; k < old.count; k++)
+					if (old.pos[k] != pos)
+					{
+						tabs.pos[tabs.count] = old.pos[k];
+						tabs.type[tabs.count] = old.type[k];
+						tabs.flags[tabs.count++] = old.flags[k];
+					}
+				tabs.pos[tabs.count] = pos;
+				tabs.type[tabs.count] = type;
+				tabs.flags[tabs.count++] = flags;
+				return SetParaParam(pfmt, PP_TAB_ID, TerCreateTabId(tabs));
+			}, repaint);
+		}
 		internal bool TerUpdateStyle(bool repaint) { throw new NotImplementedException(); }
+
+		#region Formatting the paragraphs of the selection
+		/// <summary>
+		/// Gives each paragraph the selection touches (the cursor's without a selection) the paragraph
+		/// format change makes of its own, on every row of the paragraph; the rows are wrapped again.
+		/// </summary>
+		internal bool ApplyParaChange(Func<int, int> change, bool repaint)
+		{
+			int first, last;
+			SelectedParas(out first, out last);
+			Dictionary<int, int> made = new Dictionary<int, int>();
+			for (int l = first; l <= last; l++)
+			{
+				int pfmt;
+				if (!made.TryGetValue(e.text[l].pfmt, out pfmt)) made[e.text[l].pfmt] = pfmt = change(e.text[l].pfmt);
+				e.text[l].pfmt = pfmt;
+			}
+			return e.fnt.Reformat(first, last - first + 1, repaint);
+		}
+
+		/// <summary>The first and last rows of the paragraphs the selection (else the cursor) is in; a selection ending at the start of a row leaves that row out.</summary>
+		internal void SelectedParas(out int first, out int last)
+		{
+			int from, to, col;
+			bool range = e.fnt.SelectedRange(out from, out to);
+			AbsToRowCol(from, out first, out col);
+			AbsToRowCol(to, out last, out col);
+			if (range && col == 0 && last > first) last--;
+			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
+			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
+		}
+
+		private static bool SameTabs(tc.StrTab a, tc.StrTab b)
+		{
+			if (a.count != b.count) return false;
+			for (int k = 0; k < a.count; k++)
+				if (a.pos[k] != b.pos[k] || a.type[k] != b.type[k] || a.flags[k] != b.flags[k]) return false;
+			return true;
+		}
+		#endregion
 	}
 }

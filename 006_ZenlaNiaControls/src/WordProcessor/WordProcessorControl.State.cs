@@ -35,7 +35,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal char CellChar;
 		internal bool CharBoxLeft;
 		internal bool CharBoxRight;
-		internal void ClearAllTabs(bool p0) { throw new NotImplementedException(); }
 		internal bool ClipEmbTable;
 		internal COp.RECT ClipRect;
 		internal int ClipTblLevel;
@@ -129,7 +128,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool FramesSorted;
 		internal bool FrameTabsHilighted;
 		internal bool FullCellHilight;
-		internal CharacterAttributes GetCurrentCharacterAttributes() { throw new NotImplementedException(); }
 		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
 		internal string GetTerBuffer()
 		{
@@ -295,7 +293,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool repaginating;
 		internal int RepaintNo;
 		internal bool RepaintRuler;
-		internal void ResetFormatting() { throw new NotImplementedException(); }
 		internal int RestrictStyles;
 		internal tc.StrReviewer[] reviewer;
 		internal int[] RowHeight;
@@ -328,11 +325,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool ScrSegNonText;
 		internal int ScrYOffset;
 		internal int SectLine;
-		internal Selection Selection;
 		internal bool SendActionMsg;
-		internal bool SetTerBkColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
-		internal bool SetTerCharStyle(int p0, bool onOff, bool p2) { throw new NotImplementedException(); }
-		internal bool SetTerColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
 		/// <summary>Puts the cursor at (line, col), or at the absolute offset line when col is -1, and drops the selection.</summary>
 		internal bool SetTerCursorPos(int line, int col, bool repaint)
 		{
@@ -347,9 +340,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (repaint && IsHandleCreated) draw.PaintTer();
 			return true;
 		}
-		internal bool SetTerFont(string value, bool p1) { throw new NotImplementedException(); }
-		internal bool SetTerParaFmt(int p0, bool p1, bool p2) { throw new NotImplementedException(); }
-		internal bool SetTerPointSize(int value, bool p1) { throw new NotImplementedException(); }
 		internal bool ShadeBegin;
 		internal bool ShadeEnd;
 		internal bool ShowPageBorder;
@@ -417,7 +407,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerFlags8;
 		internal int TerFlags9;
 		internal tc.StrFont[] TerFont;
-		internal int TerGetFontSpace(int fontId) { throw new NotImplementedException(); }
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal string TerGetRtfSel() { throw new NotImplementedException(); }
@@ -440,14 +429,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal tc.StrSect1[] TerSect1;
 		internal void TerSelectCol(bool p0) { throw new NotImplementedException(); }
 		internal void TerSetBkPictId(int pictId, int p1, bool p2) { throw new NotImplementedException(); }
-		internal void TerSetCharSpace(bool p0, int value, bool p2) { throw new NotImplementedException(); }
 		/// <summary>Keeps the key it is given. The rule that makes a key valid is in no file, so no key is accepted and the control stays an evaluation copy.</summary>
 		internal void TerSetLicenseKey(string key) { tc.UserKey = key; }
 		internal void TerSetModify(bool modified) { TerArg.modified = modified ? Math.Max(TerArg.modified, 1) : 0; }
-		internal bool TerSetParaSpacing(int before, int after, int p2, bool p3) { throw new NotImplementedException(); }
-		internal bool TerSetParaSpacing2(int before, int after, int p2, int p3, bool p4) { throw new NotImplementedException(); }
-		internal void TerSetParaTextFlow(bool p0, int p1, bool p2) { throw new NotImplementedException(); }
-		internal bool TerSetPflags(int p0, bool value, bool p2) { throw new NotImplementedException(); }
 		internal void TerSetPictSize(int pict, int p1, int p2) { throw new NotImplementedException(); }
 		internal void TerSetReadOnly(bool value)
 		{

@@ -1,0 +1,144 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+
+namespace ZenlaNia.Controls.WordProcessor
+{
+	/// <summary>
+	/// Character and paragraph formats of the selection (with nothing selected: character formats of
+	/// the text typed next, paragraph formats of the cursor's paragraph).
+	/// </summary>
+	public partial class WordProcessorControl
+	{
+		private Selection selection;
+
+		/// <summary>The selection's text and formats.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Selection Selection
+		{
+			get { return selection ?? (selection = new Selection(this)); }
+		}
+
+		#region Character formats
+		internal bool SetTerFont(string typeFace, bool repaint)
+		{
+			if (string.IsNullOrEmpty(typeFace)) return false;
+			return fnt.ApplyFontChange((ref tc.StrFont f) => f.TypeFace = typeFace, repaint);
+		}
+
+		/// <summary>Sets the size: in points, or in twips when negative.</summary>
+		internal bool SetTerPointSize(int size, bool repaint)
+		{
+			int twips = size < 0 ? -size : size * 20;
+			if (twips == 0) return false;
+			return fnt.ApplyFontChange((ref tc.StrFont f) => f.TwipsSize = twips, repaint);
+		}
+
+		internal bool SetTerColor(Color color, bool repaint)
+		{
+			return fnt.ApplyFontChange((ref tc.StrFont f) => f.TextColor = color, repaint);
+		}
+
+		internal bool SetTerBkColor(Color color, bool repaint)
+		{
+			return fnt.ApplyFontChange((ref tc.StrFont f) => f.TextBkColor = color, repaint);
+		}
+
+		/// <summary>Sets or clears style bits (CharacterStyles).</summary>
+		internal bool SetTerCharStyle(int style, bool onOff, bool repaint)
+		{
+			return fnt.ApplyFontChange((ref tc.StrFont f) => f.style = onOff ? f.style | style : f.style & ~style, repaint);
+		}
+
+		/// <summary>Sets the extra space between characters in twips; the space is the one passed (no file holds its dialog, and callers pass false).</summary>
+		internal void TerSetCharSpace(bool dialog, int space, bool repaint)
+		{
+			fnt.ApplyFontChange((ref tc.StrFont f) => f.expand = space, repaint);
+		}
+
+		/// <summary>The extra space between characters of format fontId, in twips.</summary>
+		internal int TerGetFontSpace(int fontId) { return fnt.IsFont(fontId) ? TerFont[fontId].expand : 0; }
+
+		/// <summary>The attributes of the character at the selection's start, or of the text typed next.</summary>
+		internal CharacterAttributes GetCurrentCharacterAttributes()
+		{
+			int from, to, line, col;
+			if (!fnt.SelectedRange(out from, out to)) return new CharacterAttributes(this, TerGetEffectiveFont());
+			fnt.AbsToRowCol(from, out line, out col);
+			return new CharacterAttributes(this, fnt.GetCurCfmt(line, col));
+		}
+
+		/// <summary>Resets the character and paragraph formats of the selection to the defaults.</summary>
+		internal void ResetFormatting()
+		{
+			mnu.ProcessFormatCommand((int)MenuCommand.FormatResetCharacterAttributes);
+			mnu.ProcessFormatCommand((int)MenuCommand.FormatResetParagraphAttributes);
+		}
+		#endregion
+
+		#region Paragraph formats
+		/// <summary>
+		/// Sets or clears paragraph flags (ParagraphInfo). Setting an alignment (left 1024, centre 1,
+		/// right 2, justify 2048) clears the other ones; left is the absence of the others.
+		/// </summary>
+		internal bool SetTerParaFmt(int flags, bool set, bool repaint)
+		{
+			const int align = (int)(ParagraphInfo.Centered | ParagraphInfo.RightAligned | ParagraphInfo.Justified);
+			return par.ApplyParaChange(pfmt =>
+			{
+				int now = PfmtId[pfmt].flags;
+				if (set && (flags & (align | (int)ParagraphInfo.LeftAligned)) != 0) now = (now & ~align) | (flags & ~(int)ParagraphInfo.LeftAligned);
+				else now = set ? now | flags : now & ~flags;
+				return par.SetParaParam(pfmt, COp.PP_FLAGS, now);
+			}, repaint);
+		}
+
+		/// <summary>Sets or clears the pflags bits (ParagraphFlags).</summary>
+		internal bool TerSetPflags(int pflags, bool set, bool repaint)
+		{
+			return par.ApplyParaChange(pfmt => par.SetParaParam(pfmt, COp.PP_PFLAGS, set ? PfmtId[pfmt].pflags | pflags : PfmtId[pfmt].pflags & ~pflags), repaint);
+		}
+
+		/// <summary>Sets the space before and after (twips; -1 keeps one) and between lines: at least that height, or exactly when negative; -9999 keeps the line height.</summary>
+		internal bool TerSetParaSpacing(int before, int after, int between, bool repaint)
+		{
+			return SetParaSpacing(before, after, between, 0, repaint);
+		}
+
+		/// <summary>As TerSetParaSpacing, with the line spacing in percent above single (0 single, 50 one and a half, 100 double).</summary>
+		internal bool TerSetParaSpacing2(int before, int after, int between, int lineSpacing, bool repaint)
+		{
+			return SetParaSpacing(before, after, between, lineSpacing, repaint);
+		}
+
+		private bool SetParaSpacing(int before, int after, int between, int lineSpacing, bool repaint)
+		{
+			return par.ApplyParaChange(pfmt =>
+			{
+				tc.StrPfmt want = PfmtId[pfmt];
+				if (before != -1) want.SpaceBefore = before;
+				if (after != -1) want.SpaceAfter = after;
+				if (between != -9999)
+				{
+					want.SpaceBetween = between;
+					want.LineSpacing = lineSpacing;
+					want.flags &= ~(int)ParagraphInfo.DoubleSpace;
+				}
+				return par.GetParaId(ref want);
+			}, repaint);
+		}
+
+		/// <summary>Sets the text flow of the paragraphs: 0 the section's, 1 left to right, 2 right to left; the flow is the one passed (no file holds its dialog, and callers pass false).</summary>
+		internal void TerSetParaTextFlow(bool dialog, int flow, bool repaint)
+		{
+			par.ApplyParaChange(pfmt => par.SetParaParam(pfmt, COp.PP_FLOW, flow), repaint);
+		}
+
+		internal void ClearAllTabs(bool repaint)
+		{
+			par.ApplyParaChange(pfmt => par.SetParaParam(pfmt, COp.PP_TAB_ID, 0), repaint);
+		}
+		#endregion
+	}
+}
