@@ -70,7 +70,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void TerSetHtnLicenseKey(string key) { tc.HtnLicenseKey = key; }
 		internal bool TerSetHtnObject(object htn) { throw new NotImplementedException(); }
 		internal bool TerSetRtfDocInfo(int infoType, string str) { throw new NotImplementedException(); }
-		internal bool TerSetSearchString(string searchFor, bool caseSensitive) { throw new NotImplementedException(); }
 		internal bool TerSetWinBorder(int border, bool caption) { throw new NotImplementedException(); }
 		internal int TerTab2Spaces(int line, int col) { throw new NotImplementedException(); }
 		/// <summary>

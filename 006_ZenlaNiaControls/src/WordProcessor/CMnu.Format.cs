@@ -5,9 +5,10 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CMnu
 	{
 		/// <summary>
-		/// Carries out a formatting command (MenuCommand ids): a character style toggles on
+		/// Carries out a formatting or search command (MenuCommand ids): a character style toggles on
 		/// the selection (or for the text typed next), alignments, indents and the paragraph reset apply
-		/// to the paragraphs the selection touches. False for an id that is none of these.
+		/// to the paragraphs the selection touches, SearchForward/SearchBackward find the text
+		/// TerSetSearchString kept. False for an id that is none of these.
 		/// </summary>
 		internal bool ProcessFormatCommand(int id)
 		{
@@ -33,6 +34,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				case MenuCommand.FormatParagraphCreateOrIncrementHangingIndentation: return e.par.ParaIndentTwips(step, 0, -step, true);
 				case MenuCommand.FormatParagraphBullets:
 				case MenuCommand.FormatParagraphNumbering: throw new NotSupportedException("lists and bullets: word processor 5 of 5");
+				case MenuCommand.SearchForward: return e.misc.FindNext(false);
+				case MenuCommand.SearchBackward: return e.misc.FindNext(true);
 				default: return false;
 			}
 		}

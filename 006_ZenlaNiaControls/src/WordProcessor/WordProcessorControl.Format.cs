@@ -6,7 +6,7 @@ namespace ZenlaNia.Controls.WordProcessor
 {
 	/// <summary>
 	/// Character and paragraph formats of the selection (with nothing selected: character formats of
-	/// the text typed next, paragraph formats of the cursor's paragraph).
+	/// the text typed next, paragraph formats of the cursor's paragraph), and search and replace.
 	/// </summary>
 	public partial class WordProcessorControl
 	{
@@ -138,6 +138,45 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void ClearAllTabs(bool repaint)
 		{
 			par.ApplyParaChange(pfmt => par.SetParaParam(pfmt, COp.PP_TAB_ID, 0), repaint);
+		}
+
+		/// <summary>Each run of paragraph marks, line breaks and tabs in the selection becomes one space (none beside a space); the selection stays on the text.</summary>
+		internal void RemoveReturnsAndTabs()
+		{
+			int from, to;
+			if (!fnt.SelectedRange(out from, out to)) return;
+			string doc = misc.DocText();
+			to = Math.Min(to, doc.Length - 1);
+			int end = to;
+			for (int at = to - 1; at >= from; at--)
+			{
+				if (!IsBreak(doc[at])) continue;
+				int first = at;
+				while (first > from && IsBreak(doc[first - 1])) first--;
+				bool spaced = (first > 0 && doc[first - 1] == ' ') || doc[at + 1] == ' ';
+				end += misc.ReplaceRange(first, at + 1, spaced ? "" : " ") - (at + 1 - first);
+				at = first;
+			}
+			PaintFlag = 4;
+			draw.SelectTerText(from, -1, end, -1, IsHandleCreated);
+		}
+
+		private bool IsBreak(char ch) { return ch == ParaChar || ch == '\t' || ch == 15; }
+		#endregion
+
+		#region Search and replace
+		/// <summary>Searches and replaces by the SearchFlags bits (see CMisc.SearchReplace); false when nothing is found.</summary>
+		internal bool TerSearchReplace(ref string search, string replace, int flags, int startPos, ref int endPos, out int replaceCount)
+		{
+			return misc.SearchReplace(ref search, replace, flags, startPos, ref endPos, out replaceCount);
+		}
+
+		/// <summary>As TerSearchReplace: the offset found when searching, the number of replacements when replacing, -1 when nothing is found.</summary>
+		internal int TerSearchReplace2(string search, string replace, int flags, int startPos, int endPos)
+		{
+			int count;
+			if (!misc.SearchReplace(ref search, replace, flags, startPos, ref endPos, out count)) return -1;
+			return (flags & 4) != 0 ? count : endPos;
 		}
 		#endregion
 	}

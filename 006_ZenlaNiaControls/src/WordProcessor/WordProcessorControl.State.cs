@@ -288,7 +288,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal PvTlbControl PvTlb;
 		internal void ReadTerFile(string fullName) { throw new NotImplementedException(); }
 		internal bool RedrawBorder;
-		internal void RemoveReturnsAndTabs() { throw new NotImplementedException(); }
 		internal int RepageBeginLine;
 		internal bool repaginating;
 		internal int RepaintNo;
@@ -423,8 +422,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void TerPictLinkName(int curObject, bool p1, ref string tstr) { throw new NotImplementedException(); }
 		internal COp.RECT TerRect;
 		internal void TerRepaint(bool ClearBackground) { draw.TerRepaint(ClearBackground); }
-		internal bool TerSearchReplace(ref string search, string replace, int flags, int startPos, ref int endPos, out int replaceCount) { throw new NotImplementedException(); }
-		internal int TerSearchReplace2(string searchString, string empty, int p2, int pos, int p4) { throw new NotImplementedException(); }
 		internal tc.StrSect[] TerSect;
 		internal tc.StrSect1[] TerSect1;
 		internal void TerSelectCol(bool p0) { throw new NotImplementedException(); }
