@@ -6,11 +6,13 @@ namespace ZenlaNia.Controls.WordProcessor
 {
 	/// <summary>
 	/// Character and paragraph formats of the selection (with nothing selected: character formats of
-	/// the text typed next, paragraph formats of the cursor's paragraph), and search and replace.
+	/// the text typed next, paragraph formats of the cursor's paragraph), search and replace, and the
+	/// spell check's engine.
 	/// </summary>
 	public partial class WordProcessorControl
 	{
 		private Selection selection;
+		private ZenlaNia.WordProcessing.SpellCheck.SpellEngine spellEngine;
 
 		/// <summary>The selection's text and formats.</summary>
 		[Browsable(false)]
@@ -19,6 +21,28 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			get { return selection ?? (selection = new Selection(this)); }
 		}
+
+		/// <summary>The dictionaries the spell check uses; lines are checked again when it changes.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public ZenlaNia.WordProcessing.SpellCheck.SpellEngine SpellEngine
+		{
+			get { return spellEngine; }
+			set
+			{
+				spellEngine = value;
+				for (int l = 0; l < TotalLines; l++) tc.ResetUintFlag(ref text[l].flags2, 1);
+				PaintFlag = 4;
+				if (IsHandleCreated) Invalidate();
+			}
+		}
+
+		/// <summary>Misspelt words are marked as the text is shown (when a SpellEngine is set).</summary>
+		[Category("Editing"), DefaultValue(true)]
+		public bool IsAutoSpellCheckEnabled { get; set; } = true;
+
+		/// <summary>The runs of a line the spell check takes as words (trimmed of what is not a letter or digit).</summary>
+		internal System.Text.RegularExpressions.Regex _splitWordRegex = new System.Text.RegularExpressions.Regex(@"[^\s,;:!?""()\[\]{}<>/\\|«»„“”‚‘›‹…]+");
 
 		#region Character formats
 		internal bool SetTerFont(string typeFace, bool repaint)

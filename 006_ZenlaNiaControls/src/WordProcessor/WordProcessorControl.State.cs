@@ -8,7 +8,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool _initializing;
 		internal int _lastCurCol;
 		internal int _lastCurLine;
-		internal System.Text.RegularExpressions.Regex _splitWordRegex;
 		internal bool BatchMode;
 		internal int BeginLine;
 		internal System.Drawing.Bitmap BkPictBM;
@@ -185,7 +184,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint) { throw new NotImplementedException(); }
 		internal bool InsertTerText(string text, bool repaint) { return io.TerInsertText(text, -1, -1, repaint); }
 		internal bool InUndo;
-		internal bool IsAutoSpellCheckEnabled;
 		internal bool IsPortrait;
 		internal int LastComment;
 		internal int LastFramePage;
@@ -347,7 +345,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool ShowVRuler;
 		internal int SpaceAft;
 		internal int SpaceBef;
-		internal ZenlaNia.WordProcessing.SpellCheck.SpellEngine SpellEngine;
 		internal bool SpellPending;
 		internal int StatusBarHeight;
 		internal System.Drawing.Color StatusBkColor;
