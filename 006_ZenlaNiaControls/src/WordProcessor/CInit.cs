@@ -105,7 +105,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.BreakChars[0] = ' ';
 			for (int i = 0; i < e.MsgString.Length; i++) e.MsgString[i] = "";
 
-			e.Selection = new Selection(e);
 			SetDocDefaults();
 		}
 
