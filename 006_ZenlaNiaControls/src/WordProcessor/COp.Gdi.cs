@@ -15,12 +15,10 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// <item>Device-context state (font, text and background colour, background mode, pen, pen
 	/// position, saved states) is kept per Graphics. A Graphics starts as a new device context does:
 	/// black text, white background, opaque background mode, no font selected.</item>
-	/// <item>Font handles: FontHandle(font) hands out the handle of a font (the same handle for the
-	/// same Font object); OurSetFont, GetTextExtentPoint and SelectObject take it and DeleteObject
-	/// frees it (the Font itself stays with its owner). Whoever creates a font that the engine selects
-	/// by handle stores its handle beside it: TerFont[i].hFont = FontHandle(TerFont[i].font), the same
-	/// for PrtFont[i], hRulerFont for RulerFont, hStatusFont for StatusFont. A handle no font was
-	/// registered under selects e.TerCurFont, which the engine sets before it selects a handle.</item>
+	/// <item>Font handles are those of COp.FontHandle (COp.Layout.cs): OurSetFont, GetTextExtentPoint
+	/// and SelectObject take them and DeleteObject releases one (the Font itself stays with its
+	/// owner). A handle no font is registered under selects e.TerCurFont, which the engine sets before
+	/// it selects a handle.</item>
 	/// <item>Pen handles come from CreatePen/ExtCreatePen (a copy of the pen) and are freed by
 	/// DeleteObject.</item>
 	/// <item>Op DCs: GetOpDC opens a device context on a Graphics in a free e.OpGr slot until
@@ -58,16 +56,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal IntPtr HPen;
 		}
 
-		private sealed class SameObject<T> : IEqualityComparer<T> where T : class
-		{
-			public bool Equals(T x, T y) { return ReferenceEquals(x, y); }
-			public int GetHashCode(T obj) { return RuntimeHelpers.GetHashCode(obj); }
-		}
-
 		private static readonly ConditionalWeakTable<Graphics, DcState> dcStates = new ConditionalWeakTable<Graphics, DcState>();
-		// Font and pen handles, and the op DCs open now (handle to the Graphics it was opened on).
-		private static readonly Dictionary<IntPtr, object> gdiObjects = new Dictionary<IntPtr, object>();
-		private static readonly Dictionary<Font, IntPtr> fontHandles = new Dictionary<Font, IntPtr>(new SameObject<Font>());
+		// Pen handles, and the op DCs open now (handle to the Graphics it was opened on).
+		private static readonly Dictionary<IntPtr, Pen> penHandles = new Dictionary<IntPtr, Pen>();
 		private static readonly Dictionary<IntPtr, Graphics> opDcs = new Dictionary<IntPtr, Graphics>();
 
 		/// <summary>Draws text from its top left corner with no padding, as GDI places text.</summary>
@@ -103,50 +94,21 @@ namespace ZenlaNia.Controls.WordProcessor
 			return s.Font ?? e.TerCurFont ?? Control.DefaultFont;
 		}
 
-		private static object GdiObject(IntPtr h)
+		private static Pen PenFromHandle(IntPtr h)
 		{
-			object o;
-			lock (gdiObjects) return gdiObjects.TryGetValue(h, out o) ? o : null;
+			Pen pen;
+			lock (penHandles) return penHandles.TryGetValue(h, out pen) ? pen : null;
 		}
 		#endregion
 
 		#region Fonts, pens and other objects
-
-		/// <summary>The handle of a font, registered on first use; IntPtr.Zero for no font.</summary>
-		internal IntPtr FontHandle(Font font)
-		{
-			if (font == null) return IntPtr.Zero;
-			lock (gdiObjects)
-			{
-				IntPtr h;
-				if (!fontHandles.TryGetValue(font, out h))
-				{
-					h = Win32.NewToken();
-					fontHandles[font] = h;
-					gdiObjects[h] = font;
-				}
-				return h;
-			}
-		}
-
-		/// <summary>Selects a font into the Graphics and returns the font selected before.</summary>
-		internal Font OurSetFont(Graphics gr, Font font)
-		{
-			DcState s = State(gr);
-			Font old = s.Font;
-			s.Font = font;
-			s.HFont = IntPtr.Zero;
-			if (font != null)
-				lock (gdiObjects) fontHandles.TryGetValue(font, out s.HFont);
-			return old;
-		}
 
 		/// <summary>Selects the font of a handle into the Graphics and returns the handle selected before.</summary>
 		internal IntPtr OurSetFont(Graphics gr, IntPtr hFont)
 		{
 			DcState s = State(gr);
 			IntPtr old = s.HFont;
-			s.Font = GdiObject(hFont) as Font ?? e.TerCurFont;
+			s.Font = FontFromHandle(hFont) ?? e.TerCurFont;
 			s.HFont = hFont;
 			return old;
 		}
@@ -161,7 +123,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (solidPen == null) return IntPtr.Zero;
 			IntPtr h = Win32.NewToken();
-			lock (gdiObjects) gdiObjects[h] = solidPen.Clone();
+			lock (penHandles) penHandles[h] = (Pen)solidPen.Clone();
 			return h;
 		}
 
@@ -172,14 +134,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal IntPtr SelectObject(IntPtr hOpDC, IntPtr hPen)
 		{
 			Graphics gr = DcGraphics(hOpDC);
-			object o = GdiObject(hPen);
-			if (gr == null || (o == null && hPen != IntPtr.Zero)) return Win32.SelectObject(hOpDC, hPen);
+			Font font = FontFromHandle(hPen);
+			if (gr == null || (font == null && PenFromHandle(hPen) == null && hPen != IntPtr.Zero)) return Win32.SelectObject(hOpDC, hPen);
 			DcState s = State(gr);
 			IntPtr old;
-			if (o is Font)
+			if (font != null)
 			{
 				old = s.HFont;
-				s.Font = (Font)o;
+				s.Font = font;
 				s.HFont = hPen;
 			}
 			else
@@ -193,17 +155,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Frees a pen or font handle; other handles (regions, bitmaps) go to the system.</summary>
 		internal void DeleteObject(IntPtr hRgn)
 		{
-			object o;
-			lock (gdiObjects)
-			{
-				if (gdiObjects.TryGetValue(hRgn, out o))
-				{
-					gdiObjects.Remove(hRgn);
-					if (o is Font) fontHandles.Remove((Font)o);
-				}
-			}
-			if (o is Pen) ((Pen)o).Dispose();
-			else if (o == null) Win32.DeleteObject(hRgn);
+			Pen pen;
+			lock (penHandles)
+				if (penHandles.TryGetValue(hRgn, out pen)) penHandles.Remove(hRgn);
+			if (pen != null) pen.Dispose();
+			else if (FontFromHandle(hRgn) != null) ReleaseFontHandle(hRgn);
+			else Win32.DeleteObject(hRgn);
 		}
 		#endregion
 
@@ -274,7 +231,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		internal void GetTextExtentPoint(Graphics gr, IntPtr hFont, string str, int count, out SIZE size)
 		{
-			GetTextExtentPoint(gr, GdiObject(hFont) as Font ?? CurrentFont(State(gr)), str, count, out size);
+			GetTextExtentPoint(gr, FontFromHandle(hFont) ?? CurrentFont(State(gr)), str, count, out size);
 		}
 
 		/// <summary>
@@ -470,7 +427,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			Graphics gr = DcGraphics(hDC);
 			if (gr == null) return Win32.LineTo(hDC, x, y);
 			DcState s = State(gr);
-			Pen pen = GdiObject(s.HPen) as Pen ?? Pens.Black;
+			Pen pen = PenFromHandle(s.HPen) ?? Pens.Black;
 			Surface(gr).DrawLine(pen, s.Pos, new Point(x, y));
 			s.Pos = new Point(x, y);
 			return true;
