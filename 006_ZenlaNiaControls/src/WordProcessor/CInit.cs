@@ -27,6 +27,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.MaxTwipsSize = 0;
 			e.RestrictStyles = 0;
 			e.NetControl = true;
+			// Paint through the buffer bitmap, copied to the window at the end of a paint.
+			e.TerFlags |= 134217728;
 			e.TextDefColor = Color.Black;
 			e.TextDefBkColor = tc.CLR_WHITE;
 			e.PageBkColor = tc.CLR_WHITE;

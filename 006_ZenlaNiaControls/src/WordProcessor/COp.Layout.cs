@@ -598,12 +598,23 @@ namespace ZenlaNia.Controls.WordProcessor
 			return line >= beg && line <= end;
 		}
 
-		/// <summary>The table nesting level of line j: 0 outside tables.</summary>
+		/// <summary>The table nesting level of line j: 0 outside tables, a cell's level (1 for a table in the body) inside.</summary>
 		internal int TableLevel(int line)
 		{
 			if (line < 0 || line >= e.TotalLines) return 0;
 			int cell = e.text[line].cid;
-			return cell > 0 ? e.cell[cell].level + 1 : 0;
+			return cell > 0 ? e.cell[cell].level : 0;
+		}
+
+		/// <summary>
+		/// The cell at nesting level level that holds line id (or, when id is negative, cell -id): the
+		/// cell itself or the one its parents lead to; 0 when there is none at that level.
+		/// </summary>
+		internal int LevelCell(int level, int id)
+		{
+			int cell = id < 0 ? -id : (id < e.TotalLines ? e.text[id].cid : 0);
+			while (cell > 0 && e.cell[cell].level > level) cell = e.cell[cell].ParentCell;
+			return cell > 0 && e.cell[cell].level == level ? cell : 0;
 		}
 
 		/// <summary>The rotation of the text of line j (of frame -j when j is negative): its cell's or frame's angle.</summary>

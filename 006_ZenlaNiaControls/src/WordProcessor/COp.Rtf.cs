@@ -10,7 +10,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal string ExtractQuotedText(string text) { throw new NotImplementedException(); }
 		internal int GetStorySlot() { throw new NotImplementedException(); }
 		internal void InitGroupFromStyle(tc.ClsRtf rtf, int intParam, int p2, bool p3) { throw new NotImplementedException(); }
-		internal int LevelCell(int x, int p1) { throw new NotImplementedException(); }
 		internal string RemoveStoryId(int StoryId, string StoryIds) { throw new NotImplementedException(); }
 		internal bool SendRtfText(tc.ClsRtf rtf) { throw new NotImplementedException(); }
 		internal void SetPictSize(int thisPict, int p1, int p2, bool p3) { throw new NotImplementedException(); }
