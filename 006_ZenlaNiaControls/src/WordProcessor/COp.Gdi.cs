@@ -933,6 +933,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			bar.Visible = show;
 		}
 
+		/// <summary>
+		/// The client area less the scroll bars shown: Windows keeps a window's own scroll bars out of its
+		/// client area, while these are child controls inside it.
+		/// </summary>
+		internal System.Drawing.Rectangle ClientAreaWithoutBars()
+		{
+			System.Drawing.Rectangle area = ClientRectangle;
+			if (verBar != null && verBar.Visible) area.Width = Math.Max(area.Width - verBar.Width, 0);
+			if (horBar != null && horBar.Visible) area.Height = Math.Max(area.Height - horBar.Height, 0);
+			return area;
+		}
+
 		/// <summary>Sets a scroll bar's range (0 to maximum), the size of its thumb and its position.</summary>
 		internal void SetScrollBar(bool vertical, int maximum, int thumb, int position)
 		{

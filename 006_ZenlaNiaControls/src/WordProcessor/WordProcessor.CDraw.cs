@@ -116,7 +116,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		Int32 oldWinWidth = e.TerWinWidth;
 		dm ("GetWinDimension");
 
-		e.TerRect = ToRect (e.ClientRectangle);
+		e.TerRect = ToRect (e.ClientAreaWithoutBars ());
 		lineHt = e.TerTextMet.tmHeight + e.TerTextMet.tmExternalLeading;
 		// A zero or negative metric would divide by zero below, so both metrics are clamped to at
 		// least 1.
