@@ -54,15 +54,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
-		/// <summary>The lowest table level of the lines from one row to the other (0 when one is outside tables).</summary>
+		/// <summary>The lowest cell level of the lines from one row to the other (a cell's own level: 0 for a table in the body; -1 when a line is outside tables).</summary>
 		internal int MinTableLevel(int tmpHilightBegRow, int tmpHilightEndRow)
 		{
 			int first = Math.Max(Math.Min(tmpHilightBegRow, tmpHilightEndRow), 0);
 			int last = Math.Min(Math.Max(tmpHilightBegRow, tmpHilightEndRow), e.TotalLines - 1);
 			int level = int.MaxValue;
 			for (int l = first; l <= last && level > 0; l++)
-				level = Math.Min(level, e.text[l].cid == 0 ? 0 : TableLevel(l));
-			return level == int.MaxValue ? 0 : level;
+				level = Math.Min(level, TableLevel(l));
+			return level == int.MaxValue ? -1 : level - 1;
 		}
 
 		/// <summary>Whether a selection runs across cells: its ends lie in different cells, at least one in a table.</summary>

@@ -598,16 +598,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			return line >= beg && line <= end;
 		}
 
-		/// <summary>The table nesting level of line j: 0 outside tables, a cell's level (1 for a table in the body) inside.</summary>
+		/// <summary>The table nesting level of line j as frames count it: 0 outside tables, 1 in a table in the body (whose cells have level 0), and so on.</summary>
 		internal int TableLevel(int line)
 		{
 			if (line < 0 || line >= e.TotalLines) return 0;
 			int cell = e.text[line].cid;
-			return cell > 0 ? e.cell[cell].level : 0;
+			return cell > 0 ? e.cell[cell].level + 1 : 0;
 		}
 
 		/// <summary>
-		/// The cell at nesting level level that holds line id (or, when id is negative, cell -id): the
+		/// The cell of level level (a cell's own level: 0 for a table in the body) that holds line id (or, when id is negative, cell -id): the
 		/// cell itself or the one its parents lead to; 0 when there is none at that level.
 		/// </summary>
 		internal int LevelCell(int level, int id)
