@@ -391,7 +391,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal ushort[] TempCfmt;
 		internal string TempString;
 		internal string TempString1;
-		internal void TerAdjustHtmlTable() { throw new NotImplementedException(); }
 		internal tc.StrArg TerArg;
 		internal tc.StrBlt[] TerBlt;
 		internal int TerClassName;
@@ -404,7 +403,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			try { mnu.ProcessCommand(id); }
 			finally { CommandId = save; }
 		}
-		internal void TerCreateTable(int rows, int columns, bool p2) { throw new NotImplementedException(); }
 		internal System.Drawing.Font TerCurFont;
 		internal char[] TerFileToMem(string fileName, out int size) { throw new NotImplementedException(); }
 		internal int TerFlags;
@@ -424,8 +422,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
-		internal void TerInsertTableCol(bool p0, bool p1, bool p2) { throw new NotImplementedException(); }
-		internal void TerInsertTableRow(bool p0, bool p1) { throw new NotImplementedException(); }
 		internal bool TerMenuEnable2(int p0) { throw new NotImplementedException(); }
 		internal bool TerMenuSelect2(int p0) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
@@ -438,7 +434,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerSearchReplace2(string searchString, string empty, int p2, int pos, int p4) { throw new NotImplementedException(); }
 		internal tc.StrSect[] TerSect;
 		internal tc.StrSect1[] TerSect1;
-		internal void TerSelectCol(bool p0) { throw new NotImplementedException(); }
 		internal void TerSetBkPictId(int pictId, int p1, bool p2) { throw new NotImplementedException(); }
 		internal void TerSetCharSpace(bool p0, int value, bool p2) { throw new NotImplementedException(); }
 		/// <summary>Keeps the key it is given. The rule that makes a key valid is in no file, so no key is accepted and the control stays an evaluation copy.</summary>
