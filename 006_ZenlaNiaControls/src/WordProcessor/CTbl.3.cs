@@ -101,7 +101,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The width the text of line l has, in twips: its cell's less its padding, else the page's less its margins.</summary>
 		internal int TextWidthTwips(int l)
 		{
-			int parent = l >= 0 && l < e.TotalLines ? OwnerCell(l) : 0;
+			return TextWidthTwips(l, l >= 0 && l < e.TotalLines ? OwnerCell(l) : 0);
+		}
+
+		/// <summary>The width of the text in cell parent (0 for none), on line l, in twips.</summary>
+		internal int TextWidthTwips(int l, int parent)
+		{
 			if (parent > 0)
 				return Math.Max(e.cell[parent].width - 2 * e.TableRow[e.cell[parent].row].CellMargin, 0);
 			int sect = GetSection(l);

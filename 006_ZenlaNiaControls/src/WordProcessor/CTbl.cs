@@ -678,9 +678,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The width a percentage of a table refers to: the window's text width in HTML mode, else the page's (or cell's).</summary>
 		private int PctBaseTwips(int row)
 		{
-			int first, last;
+			int first, last, parent = e.TableRow[row].FirstCell > 0 ? e.cell[e.TableRow[row].FirstCell].ParentCell : 0;
 			if (!RowLines(row, out first, out last)) first = 0;
-			return e.HtmlMode && OwnerCell(first) == 0 ? ScrToTwipsX(TerWrapWidth(first, -1)) : TextWidthTwips(first);
+			return e.HtmlMode && parent == 0 ? ScrToTwipsX(TerWrapWidth(first, -1)) : TextWidthTwips(first, parent);
 		}
 
 		/// <summary>Scales the cells of a row whose width is not fixed so that the row is target twips wide.</summary>
