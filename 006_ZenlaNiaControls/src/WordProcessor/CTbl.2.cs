@@ -35,7 +35,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			tc.StrTableRow row = model > 0 ? e.TableRow[model] : default(tc.StrTableRow);
 			row.BorderWidth = model > 0 && row.BorderWidth != null ? (int[])row.BorderWidth.Clone() : new int[4];
 			row.BorderColor = model > 0 && row.BorderColor != null ? (Color[])row.BorderColor.Clone() : AutoColors();
-			if (model <= 0) row.CellMargin = 108;
+			if (model <= 0)
+			{
+				row.CellMargin = 108;
+				row.LeftPad = row.RightPad = row.TopPad = row.BotPad = -1;
+			}
 			ResetUintFlag(ref row.flags, 16384 | 4194304);
 			row.InUse = true;
 			row.FirstCell = row.PrevRow = row.NextRow = -1;
@@ -59,6 +63,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				cell.BackColor = tc.CLR_WHITE;
 				cell.ColSpan = cell.RowSpan = 1;
+				cell.LeftPad = cell.RightPad = cell.TopPad = cell.BotPad = cell.FirstLine = -1;
 			}
 			ResetUintFlag(ref cell.flags, 1024);
 			cell.InUse = true;

@@ -15,7 +15,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal System.Drawing.Color BackColor;
 			/// <summary>Shading in percent (\clshdng / 100).</summary>
 			internal int shading;
-			/// <summary>Space between the cell's border and its text, in twips (\clpadt, \clpadb, \clpadl, \clpadr).</summary>
+			/// <summary>Space between the cell's border and its text, in twips (\clpadt, \clpadb, \clpadl, \clpadr); -1 the row's.</summary>
 			internal int TopPad, BotPad, LeftPad, RightPad;
 			/// <summary>Columns of the table's grid the cell covers.</summary>
 			internal int ColSpan;
