@@ -27,6 +27,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.MaxTwipsSize = 0;
 			e.RestrictStyles = 0;
 			e.NetControl = true;
+			// Paint through the buffer bitmap, copied to the window at the end of a paint.
+			e.TerFlags |= 134217728;
 			e.TextDefColor = Color.Black;
 			e.TextDefBkColor = tc.CLR_WHITE;
 			e.PageBkColor = tc.CLR_WHITE;
@@ -43,6 +45,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.StatusLineWidth = 1;
 			e.SectLine = -1;
 			e._lastCurCol = -1;
+			e.InputFontId = -1;
+			e.EditLine = -1;
+			e.LineWidth = 32000;
 			e.WinYOffsetLine = -1;
 			e.DefInpLang = InputLanguage.CurrentInputLanguage;
 			e.DefLang = e.DefInpLang == null ? 1033 : e.DefInpLang.Culture.LCID;
@@ -102,7 +107,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.BreakChars[0] = ' ';
 			for (int i = 0; i < e.MsgString.Length; i++) e.MsgString[i] = "";
 
-			e.Selection = new Selection(e);
 			SetDocDefaults();
 		}
 
