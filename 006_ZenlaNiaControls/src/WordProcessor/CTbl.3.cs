@@ -424,6 +424,34 @@ namespace ZenlaNia.Controls.WordProcessor
 			return SelectLines(a, b, repaint);
 		}
 
+		/// <summary>
+		/// Drags a column selection to the column of line mouseLine: the selection runs from the top
+		/// cell of the column it started in to the bottom cell of the mouse's column, in the table of
+		/// the selection's start.
+		/// </summary>
+		internal bool HilightTableCol(int mouseLine, bool repaint)
+		{
+			if (e.HilightType == HI_NONE || mouseLine < 0 || mouseLine >= e.TotalLines || e.HilightBegRow >= e.TotalLines) return false;
+			int beg = e.text[e.HilightBegRow].cid, end = e.text[mouseLine].cid, a, b;
+			for (int level = beg > 0 ? e.cell[beg].level + 1 : 0; level > 0; level--)
+			{
+				int c1 = LevelCellOf(beg, level), c2 = LevelCellOf(end, level);
+				if (c1 <= 0 || c2 <= 0 || !TableRows(e.cell[c1].row).Contains(e.cell[c2].row)) continue;
+				List<int> rows = TableRows(e.cell[c1].row);
+				int top = CellAtX(rows[0], CellX(c1) + e.cell[c1].width / 2), bottom = CellAtX(rows[rows.Count - 1], CellX(c2) + e.cell[c2].width / 2);
+				if (!CellLines(top, out a, out b) || !CellLines(bottom, out int end2, out b)) return false;
+				e.HilightType = 2;
+				e.HilightBegRow = a;
+				e.HilightBegCol = 0;
+				e.HilightEndRow = e.CurLine = b;
+				e.HilightEndCol = e.text[b].len;
+				e.CurCol = Math.Max(e.text[b].len - 1, 0);
+				Repaint(repaint);
+				return true;
+			}
+			return false;
+		}
+
 		/// <summary>Moves the cursor to the start of the next cell (the first of the next row after a row's last), or of the previous one.</summary>
 		internal bool MoveToCell(bool next)
 		{

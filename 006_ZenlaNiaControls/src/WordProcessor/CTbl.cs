@@ -37,7 +37,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The cell of row whose span holds x (twips from the row start), 0 past its ends.</summary>
-		private int CellAtX(int row, int x)
+		internal int CellAtX(int row, int x)
 		{
 			int edge = 0;
 			foreach (int cell in RowCells(row))
@@ -895,6 +895,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.cell[cell].LeftPad = spaceLeft;
 			e.cell[cell].RightPad = spaceRight;
 			return true;
+		}
+
+		/// <summary>The space between the cells of cellId's row, in twips.</summary>
+		internal int CellSpacing(int cellId)
+		{
+			int cell = Cell(cellId);
+			return cell > 0 ? e.TableRow[e.cell[cell].row].CellSpacing : 0;
 		}
 
 		/// <summary>The space between the cells of cellId's table, in twips.</summary>
