@@ -1,10 +1,457 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// The RTF writer: the document, or a part of it, as RTF the reader turns back into the same text
+	/// and formats. It writes the font and colour tables made from the formats (e.TerFont), the
+	/// character formats, the paragraph formats (e.PfmtId) with their tabs, borders and shading, the
+	/// sections with their page size and margins, headers and footers, tables and pictures.
+	/// </summary>
 	internal partial class CRtfw : COp
 	{
 		internal CRtfw(WordProcessorControl Tern) : base(Tern) { }
+
+		private StringBuilder o;
+		private List<string> faces;
+		private List<int> colors;
+		private int curFont, openRow, lastCell, curSect;
+		private bool paraStart;
+		private char hdrFtr;
+
+		/// <summary>The whole document as RTF; its last paragraph mark is left for the reader to add, as it adds one to every document.</summary>
+		internal string TerGetRtfAll()
+		{
+			int last = e.TotalLines - 1;
+			int end = e.text[last].len;
+			if (end > 0 && e.text[last].txt[end - 1] == e.ParaChar) end--;
+			return WriteRtf(0, 0, last, end);
+		}
+
+		/// <summary>The selected part of the document as RTF; null when nothing is selected.</summary>
+		internal string TerGetRtfSel()
+		{
+			int begRow, begCol, endRow, endCol;
+			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return null;
+			return WriteRtf(begRow, begCol, endRow, endCol);
+		}
+
+		/// <summary>The selection from its first character to the one after its last (whole lines for a line selection); false when nothing is selected.</summary>
+		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
+		{
+			begRow = e.HilightBegRow;
+			begCol = e.HilightBegCol;
+			endRow = e.HilightEndRow;
+			endCol = e.HilightEndCol;
+			if (e.HilightType == HI_NONE) return false;
+			if (begRow > endRow || (begRow == endRow && begCol > endCol))
+			{
+				SwapInts(ref begRow, ref endRow);
+				SwapInts(ref begCol, ref endCol);
+			}
+			if (e.HilightType == 1)
+			{
+				begCol = 0;
+				endCol = e.text[endRow].len;
+			}
+			return true;
+		}
+
+		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document.</summary>
+		internal string WriteRtf(int line1, int col1, int line2, int col2)
+		{
+			o = new StringBuilder();
+			BuildTables();
+			curSect = GetSection(line1);
+			o.Append("{\\rtf1\\ansi\\ansicpg1252\\uc1\\deff0\\deftab").Append(e.DefTabWidth > 0 ? e.DefTabWidth : 720).Append("\r\n{\\fonttbl");
+			for (int i = 0; i < faces.Count; i++)
+			{
+				string[] face = faces[i].Split('|');
+				o.Append("{\\f").Append(i).Append("\\fnil\\fcharset").Append(face[1]).Append(' ');
+				Text(face[0]);
+				o.Append(";}");
+			}
+			o.Append("}\r\n{\\colortbl;");
+			for (int i = 1; i < colors.Count; i++)
+			{
+				Color c = Color.FromArgb(colors[i]);
+				o.Append("\\red").Append(c.R).Append("\\green").Append(c.G).Append("\\blue").Append(c.B).Append(';');
+			}
+			o.Append("}\r\n");
+			tc.StrSect s = e.TerSect[curSect];
+			o.Append("\\paperw").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\paperh").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
+			o.Append("\\margl").Append(Twips(s.LeftMargin)).Append("\\margr").Append(Twips(s.RightMargin));
+			o.Append("\\margt").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margb").Append(Margin(s.BotMargin, s.flags & 16));
+			if (!s.IsPortrait) o.Append("\\landscape");
+			SectProps(curSect);
+
+			curFont = -1;
+			openRow = lastCell = 0;
+			paraStart = true;
+			hdrFtr = '\0';
+			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
+			{
+				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
+				for (int i = l == line1 ? col1 : 0; i < to; i++) WriteChar(l, i);
+			}
+			if (hdrFtr != '\0') o.Append('}');
+			o.Append("}\r\n");
+			string result = o.ToString();
+			o = null;
+			return result;
+		}
+
+		#region Tables of fonts and colours
+		/// <summary>Fills the font table (typeface and character set of each format) and the colour table (0 = automatic) from the formats in use.</summary>
+		private void BuildTables()
+		{
+			faces = new List<string>();
+			colors = new List<int> { 0 };
+			for (int i = 0; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse) continue;
+				string face = FaceKey(i);
+				if (!faces.Contains(face)) faces.Add(face);
+				AddColor(e.TerFont[i].TextColor);
+				AddColor(e.TerFont[i].TextBkColor);
+				AddColor(e.TerFont[i].UlineColor);
+			}
+			for (int i = 0; i < e.TotalPfmts; i++)
+			{
+				AddColor(e.PfmtId[i].BkColor);
+				AddColor(e.PfmtId[i].BorderColor);
+			}
+		}
+
+		private string FaceKey(int font)
+		{
+			string face = e.TerFont[font].TypeFace;
+			if (string.IsNullOrEmpty(face)) face = string.IsNullOrEmpty(e.TerArg.FontTypeFace) ? "Arial" : e.TerArg.FontTypeFace;
+			return face + "|" + e.TerFont[font].CharSet;
+		}
+
+		private void AddColor(Color color)
+		{
+			if (color.A != 0 && !colors.Contains(color.ToArgb())) colors.Add(color.ToArgb());
+		}
+
+		/// <summary>The colour's number in the colour table: 0 for automatic (no alpha).</summary>
+		private int ColorIndex(Color color)
+		{
+			return color.A == 0 ? 0 : Math.Max(colors.IndexOf(color.ToArgb()), 0);
+		}
+		#endregion
+
+		#region Characters
+		private void WriteChar(int l, int i)
+		{
+			char ch = e.text[l].txt[i];
+			int cid = e.text[l].cid;
+			if (IsHdrFtrChar(ch))
+			{
+				HdrFtrMark(ch);
+				return;
+			}
+			if (ch == 18)
+			{
+				RowEnd(cid);
+				return;
+			}
+			if (ch == 20)
+			{
+				o.Append("\\sect\r\n");
+				if (curSect + 1 < e.TotalSects) curSect++;
+				SectProps(curSect);
+				paraStart = true;
+				return;
+			}
+			if (paraStart)
+			{
+				ParaStart(l, cid);
+				paraStart = false;
+			}
+			int font = GetCurCfmt(l, i);
+			if ((e.TerFont[font].style & FNT_PICT) != 0)
+			{
+				Picture(font);
+				return;
+			}
+			if (font != curFont) CharProps(font);
+			if (e.TerFont[font].FieldId == 1 && ch != e.ParaChar)
+			{
+				// A page number field: its shown text is worked out when painting.
+				if (i == 0 || GetCurCfmt(l, i - 1) != font) o.Append("\\chpgn ");
+				return;
+			}
+			if (ch == e.ParaChar)
+			{
+				o.Append("\\par\r\n");
+				paraStart = true;
+			}
+			else if (ch == e.CellChar)
+			{
+				o.Append(cid > 0 && e.cell[cid].level > 0 ? "\\nestcell " : "\\cell ");
+				if (cid > 0) lastCell = cid;
+				paraStart = true;
+			}
+			else if (ch == 12) o.Append("\\page ");
+			else if (ch == 15) o.Append("\\line ");
+			else if (ch == '\t') o.Append("\\tab ");
+			else if (ch == 22) o.Append("\\column ");
+			else if (ch == 4) o.Append("\\zwnj ");
+			else Text(ch.ToString());
+		}
+
+		/// <summary>Text with \ { } escaped, the marks the reader maps (\~ \- \_) written back, other controls as \'hh and non-ASCII as \uN?.</summary>
+		private void Text(string text)
+		{
+			foreach (char ch in text)
+			{
+				if (ch == '\\' || ch == '{' || ch == '}') o.Append('\\').Append(ch);
+				else if (ch == 14) o.Append("\\~");
+				else if (ch == 6) o.Append("\\-");
+				else if (ch == 23) o.Append("\\_");
+				else if (ch < 32) o.Append("\\'").Append(((int)ch).ToString("x2"));
+				else if (ch > 127) o.Append("\\u").Append((int)(short)ch).Append('?');
+				else o.Append(ch);
+			}
+		}
+
+		/// <summary>The character format of font: \plain and then everything that differs from plain text.</summary>
+		private void CharProps(int font)
+		{
+			tc.StrFont f = e.TerFont[font];
+			o.Append("\\plain\\f").Append(faces.IndexOf(FaceKey(font))).Append("\\fs").Append(f.TwipsSize / 10);
+			int style = f.style;
+			if ((style & FNT_BOLD) != 0) o.Append("\\b");
+			if ((style & FNT_ITALIC) != 0) o.Append("\\i");
+			if ((style & FNT_ULINE) != 0) o.Append("\\ul");
+			if ((style & FNT_ULINED) != 0) o.Append("\\uldb");
+			if ((style & FNT_ULINEDOT) != 0) o.Append("\\uld");
+			if ((style & FNT_STRIKE) != 0) o.Append("\\strike");
+			if ((style & FNT_SUPSCR) != 0) o.Append("\\super");
+			if ((style & FNT_SUBSCR) != 0) o.Append("\\sub");
+			if ((style & FNT_HIDDEN) != 0) o.Append("\\v");
+			if ((style & 512) != 0) o.Append("\\protect");
+			if ((style & 16384) != 0) o.Append("\\sshlink1");
+			if ((style & 65536) != 0) o.Append("\\caps");
+			if ((style & 131072) != 0) o.Append("\\scaps");
+			if (f.TextColor.A != 0) o.Append("\\cf").Append(ColorIndex(f.TextColor));
+			if (f.TextBkColor.A != 0 && f.TextBkColor.ToArgb() != e.TextDefBkColor.ToArgb())
+				o.Append("\\highlight").Append(ColorIndex(f.TextBkColor));
+			if (f.UlineColor.A != 0) o.Append("\\ulc").Append(ColorIndex(f.UlineColor));
+			if (f.offset > 0) o.Append("\\up").Append(f.offset / 10);
+			if (f.offset < 0) o.Append("\\dn").Append(-f.offset / 10);
+			if (f.expand != 0) o.Append("\\expndtw").Append(f.expand);
+			if (f.ScaleX > 1 && f.ScaleX != 100) o.Append("\\charscalex").Append(f.ScaleX);
+			if (f.lang > 0) o.Append("\\lang").Append(f.lang);
+			if (f.rtlch) o.Append("\\rtlch");
+			o.Append(' ');
+			curFont = font;
+		}
+
+		/// <summary>A picture as a PNG in hex, its shown size (twips) as \picwgoal/\pichgoal.</summary>
+		private void Picture(int font)
+		{
+			Image image = e.TerFont[font].image;
+			if (image == null) return;
+			byte[] data;
+			try
+			{
+				using (MemoryStream stream = new MemoryStream())
+				{
+					image.Save(stream, ImageFormat.Png);
+					data = stream.ToArray();
+				}
+			}
+			catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is ArgumentException)
+			{
+				PrintError("MSG_BAD_PICT", ex.Message);
+				return;
+			}
+			o.Append("{\\pict\\pngblip\\picw").Append(image.Width).Append("\\pich").Append(image.Height);
+			o.Append("\\picwgoal").Append(e.TerFont[font].PictWidth).Append("\\pichgoal").Append(e.TerFont[font].PictHeight).Append("\r\n");
+			for (int i = 0; i < data.Length; i++)
+			{
+				o.Append(data[i].ToString("x2"));
+				if (i % 64 == 63) o.Append("\r\n");
+			}
+			o.Append("}");
+		}
+
+		/// <summary>A header or footer mark: the first opens its group (the keyword by the mark the reader gives it), the same mark again closes it.</summary>
+		private void HdrFtrMark(char ch)
+		{
+			if (hdrFtr != '\0') o.Append("}\r\n");
+			if (hdrFtr == ch) hdrFtr = '\0';
+			else
+			{
+				hdrFtr = ch;
+				string word = ch == 17 ? "header" : ch == 2 ? "headerr" : ch == 7 ? "headerl" : ch == 25 ? "headerf"
+					: ch == 16 ? "footer" : ch == 3 ? "footerr" : ch == 8 ? "footerl" : "footerf";
+				o.Append("{\\").Append(word).Append(' ');
+			}
+			paraStart = true;
+			curFont = -1;
+		}
+		#endregion
+
+		#region Paragraphs
+		private void ParaStart(int l, int cid)
+		{
+			if (cid > 0 && e.cell[cid].level == 0 && e.cell[cid].row != openRow)
+			{
+				openRow = e.cell[cid].row;
+				RowDef(openRow);
+			}
+			o.Append("\\pard");
+			if (cid > 0)
+			{
+				o.Append("\\intbl");
+				if (e.cell[cid].level > 0) o.Append("\\itap").Append(e.cell[cid].level + 1);
+			}
+			tc.StrPfmt p = e.PfmtId[e.text[l].pfmt];
+			if ((p.flags & 1) != 0) o.Append("\\qc");
+			else if ((p.flags & 2) != 0) o.Append("\\qr");
+			else if ((p.flags & 2048) != 0) o.Append("\\qj");
+			if (p.flow == 2) o.Append("\\rtlpar");
+			if (p.LeftIndentTwips != 0) o.Append("\\li").Append(p.LeftIndentTwips);
+			if (p.RightIndentTwips != 0) o.Append("\\ri").Append(p.RightIndentTwips);
+			if (p.FirstIndentTwips != 0) o.Append("\\fi").Append(p.FirstIndentTwips);
+			if (p.SpaceBefore != 0) o.Append("\\sb").Append(p.SpaceBefore);
+			if (p.SpaceAfter != 0) o.Append("\\sa").Append(p.SpaceAfter);
+			if ((p.flags & 4) != 0) o.Append("\\sl480\\slmult1");
+			else if (p.LineSpacing != 0) o.Append("\\sl").Append(240 + MulDiv(p.LineSpacing, 240, 100)).Append("\\slmult1");
+			else if (p.SpaceBetween != 0) o.Append("\\sl").Append(p.SpaceBetween).Append("\\slmult0");
+			if ((p.flags & 0x4000) != 0) o.Append("\\keep");
+			if ((p.flags & 0x8000) != 0) o.Append("\\keepn");
+			if ((p.pflags & 32) != 0) o.Append("\\widctlpar");
+			if ((p.pflags & 64) != 0) o.Append("\\pagebb");
+			ParaBorders(p);
+			if (p.shading > 0) o.Append("\\shading").Append(p.shading);
+			if (p.BkColor.A != 0 && p.BkColor.ToArgb() != tc.CLR_WHITE.ToArgb()) o.Append("\\cbpat").Append(ColorIndex(p.BkColor));
+			if (p.TabId > 0 && e.TerTab != null && p.TabId < e.TerTab.Length)
+			{
+				tc.StrTab tab = e.TerTab[p.TabId];
+				for (int k = 0; k < tab.count; k++)
+				{
+					int type = tab.type == null ? 0 : tab.type[k], lead = tab.flags == null ? 0 : tab.flags[k];
+					if (type == 1) o.Append("\\tqr");
+					else if (type == 2) o.Append("\\tqc");
+					else if (type == 3) o.Append("\\tqdec");
+					if (lead == 1) o.Append("\\tldot");
+					else if (lead == 2) o.Append("\\tlhyph");
+					else if (lead == 4) o.Append("\\tlul");
+					o.Append("\\tx").Append(tab.pos[k]);
+				}
+			}
+			o.Append(' ');
+		}
+
+		/// <summary>The paragraph's borders (flags 16 top, 32 bottom, 64 left, 128 right, 65536 between; 256 double, 512 thick).</summary>
+		private void ParaBorders(tc.StrPfmt p)
+		{
+			string[] words = { "\\brdrt", "\\brdrb", "\\brdrl", "\\brdrr", "\\brdrbtw" };
+			int[] bits = { 16, 32, 64, 128, 65536 };
+			for (int k = 0; k < bits.Length; k++)
+			{
+				if ((p.flags & bits[k]) == 0) continue;
+				o.Append(words[k]).Append((p.flags & 256) != 0 ? "\\brdrdb" : (p.flags & 512) != 0 ? "\\brdrth" : "\\brdrs").Append("\\brdrw").Append((p.flags & 512) != 0 ? 30 : 10);
+				if (p.BorderColor.A != 0) o.Append("\\brdrcf").Append(ColorIndex(p.BorderColor));
+				if (p.BorderSpace != 0) o.Append("\\brsp").Append(p.BorderSpace);
+			}
+		}
+		#endregion
+
+		#region Sections
+		private static int Twips(float inches)
+		{
+			return (int)Math.Round(inches * 1440);
+		}
+
+		/// <summary>A top or bottom margin: negative when the section's flag (8 top, 16 bottom) says it is.</summary>
+		private static int Margin(float inches, int negative)
+		{
+			return negative != 0 ? -Twips(inches) : Twips(inches);
+		}
+
+		/// <summary>Section sect's page: size, orientation, margins, header and footer distances, columns, direction.</summary>
+		private void SectProps(int sect)
+		{
+			tc.StrSect s = e.TerSect[sect];
+			o.Append("\\sectd");
+			if (!s.IsPortrait) o.Append("\\lndscpsxn");
+			o.Append("\\pgwsxn").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\pghsxn").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
+			o.Append("\\marglsxn").Append(Twips(s.LeftMargin)).Append("\\margrsxn").Append(Twips(s.RightMargin));
+			o.Append("\\margtsxn").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margbsxn").Append(Margin(s.BotMargin, s.flags & 16));
+			o.Append("\\headery").Append(Twips(s.HdrMargin)).Append("\\footery").Append(Twips(s.FtrMargin));
+			if (s.columns > 1) o.Append("\\cols").Append(s.columns).Append("\\colsx").Append(Twips(s.ColumnSpace));
+			if (s.flow == 2) o.Append("\\rtlsect");
+			o.Append("\r\n");
+		}
+		#endregion
+
+		#region Tables
+		/// <summary>The end of a table row; a nested row carries its definition at its end, as RTF has it.</summary>
+		private void RowEnd(int cid)
+		{
+			int c = cid > 0 ? cid : lastCell;
+			int row = c > 0 ? e.cell[c].row : openRow;
+			if (c > 0 && e.cell[c].level > 0)
+			{
+				o.Append("{\\*\\nesttableprops ");
+				RowDef(row);
+				o.Append("\\nestrow}{\\nonesttables\\par}\r\n");
+			}
+			else
+			{
+				if (openRow != row && row > 0) RowDef(row);
+				o.Append("\\row\r\n");
+				openRow = 0;
+			}
+			paraStart = true;
+		}
+
+		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each cell's borders, alignment and right edge.</summary>
+		private void RowDef(int r)
+		{
+			tc.StrTableRow row = e.TableRow[r];
+			int left = row.AddedIndent > 0 ? -row.AddedIndent : row.indent;
+			o.Append("\\trowd\\trgaph").Append(row.CellMargin).Append("\\trleft").Append(left);
+			if ((row.flags & 1) != 0) o.Append("\\trqc");
+			else if ((row.flags & 2) != 0) o.Append("\\trqr");
+			if ((row.flags & 4) != 0) o.Append("\\trhdr");
+			if ((row.flags & 8192) != 0) o.Append("\\trkeep");
+			if (row.MinHeight != 0) o.Append("\\trrh").Append(row.MinHeight);
+			string[] rowWords = { "\\trbrdrt", "\\trbrdrb", "\\trbrdrl", "\\trbrdrr" };
+			for (int k = 0; k < 4; k++)
+				if ((row.border & (1 << k)) != 0)
+					o.Append(rowWords[k]).Append("\\brdrs\\brdrw").Append(row.BorderWidth != null && row.BorderWidth.Length > k ? row.BorderWidth[k] : 10);
+
+			int cells = 0;
+			for (int c = row.FirstCell; c > 0 && cells < e.TotalCells; c = e.cell[c].NextCell) cells++;
+			tc.StrSect s = e.TerSect[curSect];
+			int evenWidth = cells == 0 ? 0 : Twips((s.IsPortrait ? s.PprWidth : s.PprHeight) - s.LeftMargin - s.RightMargin) / cells;
+			string[] cellWords = { "\\clbrdrt", "\\clbrdrb", "\\clbrdrl", "\\clbrdrr" };
+			int[] sides = { BOR_TOP, BOR_BOTTOM, BOR_LEFT, BOR_RIGHT };
+			int x = left;
+			for (int c = row.FirstCell, n = 0; c > 0 && n < cells; c = e.cell[c].NextCell, n++)
+			{
+				for (int k = 0; k < 4; k++)
+					if ((e.cell[c].border & sides[k]) != 0) o.Append(cellWords[k]).Append("\\brdrs\\brdrw10");
+				if ((e.cell[c].flags & 4096) != 0) o.Append("\\clvertalc");
+				else if ((e.cell[c].flags & 8192) != 0) o.Append("\\clvertalb");
+				if (e.cell[c].RowSpan > 1) o.Append("\\clvmgf");
+				x += e.cell[c].width > 0 ? e.cell[c].width : evenWidth;
+				o.Append("\\cellx").Append(x);
+			}
+			o.Append("\r\n");
+		}
+		#endregion
 	}
 }

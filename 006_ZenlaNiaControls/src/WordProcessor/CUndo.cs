@@ -1,12 +1,166 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
+	/// <summary>
+	/// Undo and redo. Before a change, TerSaveUndo keeps the document as it stands (lines, formats,
+	/// tables, sections, cursor and selection); the calls that carry the same e.UndoRef (one edit, or
+	/// the keys typed between two paints) keep one state. Undo puts the last kept state back and keeps
+	/// the state it replaces for Redo.
+	/// </summary>
 	internal partial class CUndo : COp
 	{
 		internal CUndo(WordProcessorControl Tern) : base(Tern) { }
-		internal bool TerSaveUndo(int begLine, int begCol, int endLine, int endCol, char type) { throw new NotImplementedException(); }
-		internal bool TerSetMaxUndo(int newMaxUndoLimit) { throw new NotImplementedException(); }
+
+		/// <summary>The document at one moment.</summary>
+		private sealed class State
+		{
+			internal tc.StrLine[] text;
+			internal tc.StrFont[] font;
+			internal tc.StrCell[] cell;
+			internal tc.StrCellAux[] CellAux;
+			internal tc.StrTableRow[] TableRow;
+			internal tc.StrTableAux[] TableAux;
+			internal tc.StrSect[] sect;
+			internal tc.StrSect1[] sect1;
+			internal int TotalFonts, TotalCells, TotalTableRows, TotalSects;
+			internal int CurLine, CurCol, BeginLine, HilightType, HilightBegRow, HilightBegCol, HilightEndRow, HilightEndCol;
+		}
+
+		private readonly List<State> undo = new List<State>();
+		private readonly List<State> redo = new List<State>();
+		private int maxUndo = 100;
+		// The e.UndoRef of the change the last kept state was kept for.
+		private int keptRef = -1;
+
+		internal bool CanUndo { get { return undo.Count > 0; } }
+		internal bool CanRedo { get { return redo.Count > 0; } }
+
+		/// <summary>
+		/// Keeps the document as it stands before a change of the text from (begLine, begCol) to
+		/// (endLine, endCol) of the given type ('I' insert, 'D' delete, ...). The whole document is
+		/// kept, so one kept state undoes a change of any kind; a call with the e.UndoRef of the state
+		/// kept last belongs to that change and keeps nothing more.
+		/// </summary>
+		internal bool TerSaveUndo(int begLine, int begCol, int endLine, int endCol, char type)
+		{
+			if (e.InUndo || maxUndo <= 0) return true;
+			if (undo.Count > 0 && keptRef == e.UndoRef) return true;
+			undo.Add(Take());
+			if (undo.Count > maxUndo) undo.RemoveAt(0);
+			redo.Clear();
+			keptRef = e.UndoRef;
+			return true;
+		}
+
+		/// <summary>Sets how many changes can be undone (0: none are kept); the oldest kept ones beyond it are dropped.</summary>
+		internal bool TerSetMaxUndo(int newMaxUndoLimit)
+		{
+			if (newMaxUndoLimit < 0) return false;
+			maxUndo = newMaxUndoLimit;
+			while (undo.Count > maxUndo) undo.RemoveAt(0);
+			while (redo.Count > maxUndo) redo.RemoveAt(0);
+			return true;
+		}
+
+		/// <summary>Puts back the document as it was before the last change; false when nothing is kept.</summary>
+		internal bool TerUndo()
+		{
+			return Swap(undo, redo);
+		}
+
+		/// <summary>Does again the change the last undo took back; false when nothing was undone.</summary>
+		internal bool TerRedo()
+		{
+			return Swap(redo, undo);
+		}
+
+		private bool Swap(List<State> from, List<State> to)
+		{
+			if (from.Count == 0 || e.TerArg.ReadOnly) return false;
+			State state = from[from.Count - 1];
+			from.RemoveAt(from.Count - 1);
+			to.Add(Take());
+			Put(state);
+			keptRef = -1;
+			e.UndoRef++;
+			return true;
+		}
+
+		private State Take()
+		{
+			State s = new State();
+			s.text = new tc.StrLine[e.TotalLines];
+			for (int i = 0; i < e.TotalLines; i++)
+			{
+				s.text[i] = e.text[i];
+				if (e.text[i].txt != null) s.text[i].txt = (char[])e.text[i].txt.Clone();
+				if (e.text[i].fmt != null) s.text[i].fmt = (ushort[])e.text[i].fmt.Clone();
+			}
+			s.font = (tc.StrFont[])e.TerFont.Clone();
+			s.cell = (tc.StrCell[])e.cell.Clone();
+			s.CellAux = (tc.StrCellAux[])e.CellAux.Clone();
+			s.TableRow = (tc.StrTableRow[])e.TableRow.Clone();
+			s.TableAux = (tc.StrTableAux[])e.TableAux.Clone();
+			s.sect = (tc.StrSect[])e.TerSect.Clone();
+			s.sect1 = (tc.StrSect1[])e.TerSect1.Clone();
+			s.TotalFonts = e.TotalFonts;
+			s.TotalCells = e.TotalCells;
+			s.TotalTableRows = e.TotalTableRows;
+			s.TotalSects = e.TotalSects;
+			s.CurLine = e.CurLine;
+			s.CurCol = e.CurCol;
+			s.BeginLine = e.BeginLine;
+			s.HilightType = e.HilightType;
+			s.HilightBegRow = e.HilightBegRow;
+			s.HilightBegCol = e.HilightBegCol;
+			s.HilightEndRow = e.HilightEndRow;
+			s.HilightEndCol = e.HilightEndCol;
+			return s;
+		}
+
+		/// <summary>Makes state the document's; the tables only grow, so the kept entries are copied over the present ones.</summary>
+		private void Put(State s)
+		{
+			e.InUndo = true;
+			try
+			{
+				for (int i = s.text.Length; i < e.TotalLines; i++) e.init.FreeLine(i);
+				CheckLineLimit(s.text.Length);
+				Array.Copy(s.text, e.text, s.text.Length);
+				e.TotalLines = s.text.Length;
+				Array.Copy(s.font, e.TerFont, s.font.Length);
+				Array.Copy(s.cell, e.cell, s.cell.Length);
+				Array.Copy(s.CellAux, e.CellAux, s.CellAux.Length);
+				Array.Copy(s.TableRow, e.TableRow, s.TableRow.Length);
+				Array.Copy(s.TableAux, e.TableAux, s.TableAux.Length);
+				Array.Copy(s.sect, e.TerSect, s.sect.Length);
+				Array.Copy(s.sect1, e.TerSect1, s.sect1.Length);
+				e.TotalFonts = s.TotalFonts;
+				e.TotalCells = s.TotalCells;
+				e.TotalTableRows = s.TotalTableRows;
+				e.TotalSects = s.TotalSects;
+				RecreateFonts(MeasureGraphics());
+				e.CurLine = s.CurLine;
+				e.CurCol = s.CurCol;
+				e.BeginLine = s.BeginLine;
+				e.HilightType = s.HilightType;
+				e.HilightBegRow = s.HilightBegRow;
+				e.HilightBegCol = s.HilightBegCol;
+				e.HilightEndRow = s.HilightEndRow;
+				e.HilightEndCol = s.HilightEndCol;
+				WordWrap(0, e.TotalLines);
+			}
+			finally
+			{
+				e.InUndo = false;
+			}
+			e.TerArg.modified++;
+			e.PaintFlag = 4;
+			if (e.IsHandleCreated && e.TerArg.open) e.Invalidate();
+			e.FireModified(e);
+		}
 	}
 }

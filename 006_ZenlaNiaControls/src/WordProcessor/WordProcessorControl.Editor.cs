@@ -31,17 +31,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 
-		public bool CanCopy { get { throw new NotSupportedException("clipboard: word processor 2 of 5"); } }
-		public bool CanCut { get { throw new NotSupportedException("clipboard: word processor 2 of 5"); } }
-		public bool CanUndo { get { throw new NotSupportedException("undo: word processor 2 of 5"); } }
-		public bool CanRedo { get { throw new NotSupportedException("undo: word processor 2 of 5"); } }
-		public bool CanPaste() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
-		public void Copy() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
-		public void Cut() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
-		public void Paste() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
-		public void Delete() { throw new NotSupportedException("clipboard: word processor 2 of 5"); }
-		public void Redo() { throw new NotSupportedException("undo: word processor 2 of 5"); }
-
 		/// <summary>Carries out the command named by key: a MenuCommand name (FormatCharacterBold, Undo, ...).</summary>
 		public void PerformCommand(string key)
 		{
@@ -49,14 +38,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!Enum.TryParse(key, out command))
 				throw new ArgumentException(key, "key");
 			Command = (int)command;
-		}
-
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string Rtf
-		{
-			get { throw new NotSupportedException("RTF: word processor 2 of 5"); }
-			set { throw new NotSupportedException("RTF: word processor 2 of 5"); }
 		}
 
 		/// <summary>Replaces the document with buffer: RTF when it starts as RTF does, plain text otherwise.</summary>
@@ -72,11 +53,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool SetTerBuffer(byte[] DocxData)
 		{
 			return io.SetTerBuffer(DocxData, null);
-		}
-
-		internal bool SaveFile(bool prompt, string FileName)
-		{
-			throw new NotSupportedException("files: word processor 2 of 5");
 		}
 	}
 }

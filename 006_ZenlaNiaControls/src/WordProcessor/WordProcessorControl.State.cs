@@ -130,12 +130,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool FrameTabsHilighted;
 		internal bool FullCellHilight;
 		internal CharacterAttributes GetCurrentCharacterAttributes() { throw new NotImplementedException(); }
-		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
-		internal string GetTerBuffer()
-		{
-			if (TerArg.SaveFormat == 2) throw new NotSupportedException("RTF: word processor 2 of 5");
-			return io.GetPlainText(0, 0, TotalLines, 0, true);
-		}
 		/// <summary>The cursor's line and column; when col comes in as -1, line is the absolute offset and col stays -1.</summary>
 		internal void GetTerCursorPos(out int line, ref int col)
 		{
@@ -264,7 +258,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ParaSpcAft;
 		internal int ParaSpcBef;
 		internal void PasteRtf() { throw new NotImplementedException(); }
-		internal void PasteText() { throw new NotImplementedException(); }
 		internal tc.StrPendPict[] PendPict;
 		internal tc.StrPfmt[] PfmtId;
 		internal bool PictureClicked;
@@ -420,7 +413,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetFontSpace(int fontId) { throw new NotImplementedException(); }
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
-		internal string TerGetRtfSel() { throw new NotImplementedException(); }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }

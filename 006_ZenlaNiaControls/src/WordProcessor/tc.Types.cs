@@ -330,6 +330,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int row;
 			internal int RowSpan;
 			internal int TextAngle;
+			// The cell's width in twips (an RTF \cellx less the one before it).
+			internal int width;
 		}
 		internal partial struct StrCellAux
 		{
