@@ -144,7 +144,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return GetPlainText(begRow, begCol, endRow, endCol, false);
 		}
 
-		internal bool SetTerBuffer(byte[] docxData, string name) { throw new NotSupportedException("DOCX: word processor 2 of 5"); }
 		internal bool TerAppendTextEx2(string text, int fontId, int paraId, int cellId, int paraFID, int insertBefCell, int insertBefFrame, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
 		internal int TerGetLineParam(int lineNo, int type) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
 		internal string TerGetLineText(int lineNo) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }

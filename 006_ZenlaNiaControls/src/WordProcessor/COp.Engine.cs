@@ -6,7 +6,11 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class COp
 	{
 		internal bool PrintError(string msg, string debug) { return e.misc.ShowError(msg, debug); }
-		internal void RequestPagination(bool p0) { throw new NotImplementedException(); }
+		/// <summary>Asks for the pages to be made again after a change; outside page mode there are none. Page mode comes with word processor 4 of 5.</summary>
+		internal void RequestPagination(bool p0)
+		{
+			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+		}
 		/// <summary>Shows a message to the user in a box the user closes.</summary>
 		internal void ShowMessage(string str, string title, System.Windows.Forms.MessageBoxButtons buttons)
 		{
@@ -19,13 +23,33 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int bfReserved2;
 			internal uint bfSize;
 			internal int bfType;
-			internal byte[] GetBytes() { throw new NotImplementedException(); }
+			/// <summary>The 14 bytes of the header as a .bmp file holds them (little-endian).</summary>
+			internal byte[] GetBytes()
+			{
+				byte[] bytes = new byte[14];
+				BitConverter.GetBytes((ushort)bfType).CopyTo(bytes, 0);
+				BitConverter.GetBytes(bfSize).CopyTo(bytes, 2);
+				BitConverter.GetBytes((ushort)bfReserved1).CopyTo(bytes, 6);
+				BitConverter.GetBytes((ushort)bfReserved2).CopyTo(bytes, 8);
+				BitConverter.GetBytes(bfOffBits).CopyTo(bytes, 10);
+				return bytes;
+			}
 		}
+		/// <summary>The header of a device independent bitmap, laid out as the bitmap holds it (40 bytes).</summary>
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
 		internal partial struct BITMAPINFOHEADER
 		{
-			internal int biBitCount;
-			internal int biClrUsed;
 			internal int biSize;
+			internal int biWidth;
+			internal int biHeight;
+			internal short biPlanes;
+			internal short biBitCount;
+			internal int biCompression;
+			internal int biSizeImage;
+			internal int biXPelsPerMeter;
+			internal int biYPelsPerMeter;
+			internal int biClrUsed;
+			internal int biClrImportant;
 		}
 	}
 }

@@ -52,49 +52,11 @@ namespace ZenlaNia.Controls.WordProcessor
             if (!idFound) return false;
             zipped = null;
 
-            // initialize RTF-level stuff
-            e.RtfInput = input;
-            e.FootnoteRest = "";
-            e.FootnoteRestFont = 0;
-
-            // invalidate tables and cells, so that they are deleted later if not used
-            int n = 0;
-            for (; n < e.TotalTableRows; n++)
-            {
-                if (e.TableRow[n].InUse) e.TableRow[n].flags |= 16384;
-                tc.ResetUintFlag(ref e.TableAux[n].flags, 55);
-            }
-
-            n = 0;
-            for (; n < e.TotalCells; n++)
-            {
-                if (e.cell[n].InUse)
-                {
-                    e.cell[n].flags |= 1024;
-                    tc.ResetUintFlag(ref e.CellAux[n].flags, 8);
-                }
-            }
-
-            n = 0;
-            for (; n < e.TotalLists; n++)
-                e.list[n].id = -1;       // invalidate list ids, so that they are re-attached to proper lists
-
-            n = 0;
-            for (; n < e.TotalReviewers; n++)
-                e.reviewer[n].RtfId = n;      // tag reviewers with their own ids
-
-            // initialize group structures
-            rtf = new tc.ClsRtf();
-            rtf.InitArray();
-            curSect = GetSection(e.CurLine);
-            rtf.PaperWidth = (int)InchesToTwips(e.TerSect1[curSect].PgWidth);
-            rtf.PaperHeight = (int)InchesToTwips(e.TerSect1[curSect].PgHeight);
-            rtf.InitTblCol = -1;
-            rtf.CurTabType = 0;
-            rtf.lang = e.DefLang;
+            // initialize RTF-level stuff and the group structures
+            int n;
+            rtf = e.rtfr.BeginRtfRead(input);
             // keep track of type of RTF input
             rtf.InXml = true;
-            rtf.InputType = input;
             rtf.XmlBuf = InBuf;
             rtf.BufLen = len;
             rtf.XmlInFile = InFile;
@@ -130,21 +92,7 @@ namespace ZenlaNia.Controls.WordProcessor
             }
 
             // init flags for current group
-            group[0].rtf = rtf;
-            group[0].CharStyId = 1;
-            group[0].CharSet = 1;
-            group[0].CellPatBC = tc.CLR_WHITE;
-            group[0].CharPatBC = tc.CLR_WHITE;
-            group[0].CellBorderType = 8;
-            group[0].ParaBkColor = tc.CLR_WHITE;
-            group[0].shape.WrapType = 1;
-            group[0].shape.WrapSide = 0;
-            group[0].shape.type = -1;
-            group[0].UcIgnoreCount = 1;
-            group[0].TextBoxMargin = -1;
-            group[0].OutlineLevel = -1;
-            group[0].RowBand = -2;
-            group[0].ParaBorderColor = tc.CLR_AUTO;
+            e.rtfr.InitRtfBaseGroup(rtf);
             group[0].TypeFace = e.TerArg.FontTypeFace;
             group[0].TypeFaceDB = e.TerArg.FontTypeFace;
             group[0].TypeFaceHi = e.TerArg.FontTypeFace;
@@ -157,13 +105,6 @@ namespace ZenlaNia.Controls.WordProcessor
             group[0].TextBkColor = tc.CLR_WHITE;
             group[0].UlineColor = tc.CLR_AUTO;
             group[0].XmlShape.ShapeId = "";
-            n = 0;
-            // All 21 border color slots start as auto, so a border with no explicit color does not
-            // come out white or black.
-            for (; n < 21; n++)
-                group[0].BorderColor[n] = tc.CLR_AUTO;
-
-            group[0].blt = e.TerBlt[0];   // copy bullet structure
 
             e.RtfParaFID = e.RtfLastCellX = e.RtfCurCellId = e.RtfCurRowId = 0;
             e.RtfInEquation = false;
@@ -218,16 +159,7 @@ namespace ZenlaNia.Controls.WordProcessor
                     rtf.group[rtf.GroupLevel] = rtf.group[rtf.GroupLevel - 1].Copy();
                 }
                 // handle when RTF is being inserted into a pre-existing document
-                rtf.InitialCell = e.RtfCurCellId;
-                rtf.InitialParaFID = e.RtfParaFID;
-
-                // tag the group with info about any containing cell     
-                group[rtf.GroupLevel].ParentCell = rtf.InitialCell;
-                // A cell id of 0 means the insertion point is not inside a cell, so -1 marks "no
-                // cell level".
-                if (rtf.InitialCell > 0)
-                    group[rtf.GroupLevel].CellLevel = e.cell[rtf.InitialCell].level;
-                else group[rtf.GroupLevel].CellLevel = -1;
+                e.rtfr.SetRtfInitialCell(rtf);
 
                 detect_result = ReadXmlInnerFiles(rtf, input, InFile, InBuf);
             }

@@ -51,23 +51,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			Command = (int)command;
 		}
 
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string Rtf
-		{
-			get { throw new NotSupportedException("RTF: word processor 2 of 5"); }
-			set { throw new NotSupportedException("RTF: word processor 2 of 5"); }
-		}
-
-		/// <summary>Replaces the document with buffer: RTF when it starts as RTF does, plain text otherwise.</summary>
-		internal bool SetTerBuffer(string buffer)
-		{
-			if (buffer == null) buffer = "";
-			if (buffer.StartsWith("{\\rtf", StringComparison.Ordinal))
-				throw new NotSupportedException("RTF: word processor 2 of 5");
-			return io.SetPlainText(buffer);
-		}
-
 		/// <summary>Replaces the document with a .docx document.</summary>
 		internal bool SetTerBuffer(byte[] DocxData)
 		{

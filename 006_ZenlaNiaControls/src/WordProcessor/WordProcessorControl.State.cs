@@ -184,7 +184,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int InputFontId;
 		internal bool InRtfRead;
 		internal bool InsertMode;
-		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint) { throw new NotImplementedException(); }
 		internal bool InsertTerText(string text, bool repaint) { return io.TerInsertText(text, -1, -1, repaint); }
 		internal bool InUndo;
 		internal bool IsAutoSpellCheckEnabled;
@@ -288,7 +287,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int PrtTopMargin;
 		internal tc.StrLineSeg[] pScrSeg;
 		internal PvTlbControl PvTlb;
-		internal void ReadTerFile(string fullName) { throw new NotImplementedException(); }
 		internal bool RedrawBorder;
 		internal void RemoveReturnsAndTabs() { throw new NotImplementedException(); }
 		internal int RepageBeginLine;
@@ -406,7 +404,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		internal void TerCreateTable(int rows, int columns, bool p2) { throw new NotImplementedException(); }
 		internal System.Drawing.Font TerCurFont;
-		internal char[] TerFileToMem(string fileName, out int size) { throw new NotImplementedException(); }
 		internal int TerFlags;
 		internal int TerFlags2;
 		internal int TerFlags3;

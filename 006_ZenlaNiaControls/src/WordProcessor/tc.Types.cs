@@ -80,8 +80,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal partial class ClsDateTime
 		{
 			internal System.DateTime dt;
-			internal ClsDateTime Copy() { throw new NotImplementedException(); }
-			internal static bool Same(ClsDateTime t1, ClsDateTime t2) { throw new NotImplementedException(); }
+			internal ClsDateTime Copy() { return new ClsDateTime { dt = dt }; }
+			/// <summary>True when both are missing or both hold the same time.</summary>
+			internal static bool Same(ClsDateTime t1, ClsDateTime t2)
+			{
+				if (t1 == null || t2 == null) return t1 == null && t2 == null;
+				return t1.dt == t2.dt;
+			}
 		}
 		internal partial class ClsForm
 		{
@@ -145,7 +150,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal bool IgnoreCrLfInControlWord;
 			internal bool IgnoreText;
 			internal bool InFieldResult;
-			internal void InitArray() { throw new NotImplementedException(); }
+			/// <summary>The reader's buffers: the pushback stack, the file's read buffer and the table levels.</summary>
+			internal void InitArray()
+			{
+				stack = new char[1001];
+				text = new char[1000];
+				TblLevel = new tc.StrRtfTblLevel[MaxTblLevels + 1];
+			}
+			/// <summary>The deepest nesting of tables the reader keeps.</summary>
+			internal const int MaxTblLevels = 50;
 			internal int InitAuxId;
 			internal int InitFieldId;
 			internal int InitialCell;
@@ -498,9 +511,35 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		internal partial struct StrList
 		{
-			internal tc.StrList Copy() { throw new NotImplementedException(); }
+			internal tc.StrList Copy()
+			{
+				tc.StrList copy = this;
+				copy.level = CopyLevels(level);
+				return copy;
+			}
 			internal int id;
-			internal tc.StrList init() { throw new NotImplementedException(); }
+			/// <summary>An empty list of nine levels.</summary>
+			internal tc.StrList init()
+			{
+				this = default(tc.StrList);
+				name = "";
+				level = NewLevels();
+				LevelCount = level.Length;
+				return this;
+			}
+			internal static tc.StrListLevel[] NewLevels()
+			{
+				tc.StrListLevel[] levels = new tc.StrListLevel[9];
+				for (int i = 0; i < levels.Length; i++) levels[i].init();
+				return levels;
+			}
+			internal static tc.StrListLevel[] CopyLevels(tc.StrListLevel[] levels)
+			{
+				if (levels == null) return null;
+				tc.StrListLevel[] copy = new tc.StrListLevel[levels.Length];
+				for (int i = 0; i < levels.Length; i++) copy[i] = levels[i].Copy();
+				return copy;
+			}
 			internal bool InUse;
 			internal tc.StrListLevel[] level;
 			internal int LevelCount;
@@ -510,18 +549,44 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal partial struct StrListLevel
 		{
 			internal int CharAft;
-			internal tc.StrListLevel Copy() { throw new NotImplementedException(); }
+			internal tc.StrListLevel Copy()
+			{
+				tc.StrListLevel copy = this;
+				if (text != null) copy.text = (char[])text.Clone();
+				return copy;
+			}
 			internal int flags;
 			internal int FontId;
-			internal tc.StrListLevel init() { throw new NotImplementedException(); }
+			/// <summary>
+			/// A level numbered from 1 in arabic numbers, with no text; text holds its length in
+			/// text[0] and then up to 48 characters, the places of level numbers as characters 0 to 8.
+			/// </summary>
+			internal tc.StrListLevel init()
+			{
+				this = default(tc.StrListLevel);
+				start = 1;
+				text = new char[50];
+				return this;
+			}
 			internal byte NumType;
 			internal int start;
 			internal char[] text;
 		}
 		internal partial struct StrListOr
 		{
-			internal tc.StrListOr Copy() { throw new NotImplementedException(); }
-			internal tc.StrListOr init() { throw new NotImplementedException(); }
+			internal tc.StrListOr Copy()
+			{
+				tc.StrListOr copy = this;
+				copy.level = StrList.CopyLevels(level);
+				return copy;
+			}
+			/// <summary>An override that overrides no level.</summary>
+			internal tc.StrListOr init()
+			{
+				this = default(tc.StrListOr);
+				level = StrList.NewLevels();
+				return this;
+			}
 			internal bool InUse;
 			internal tc.StrListLevel[] level;
 			internal int LevelCount;
@@ -635,7 +700,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal bool InUse;
 			internal string name;
 			internal string name2;
-			internal StrRtfFont init() { throw new NotImplementedException(); }
+			internal StrRtfFont init()
+			{
+				this = default(StrRtfFont);
+				name = name2 = "";
+				family = "nil";
+				FontId = -1;
+				return this;
+			}
 		}
 		internal partial struct StrRtfGroup
 		{
@@ -678,7 +750,21 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int clwWidth;
 			internal tc.StrRtfColor[] color;
 			internal int ControlCount;
-			internal tc.StrRtfGroup Copy() { throw new NotImplementedException(); }
+			/// <summary>
+			/// A copy for a nested group: the group's own arrays (borders, drawing offsets, tabs) are
+			/// copied, the font, colour and style tables of the owning group are shared.
+			/// </summary>
+			internal tc.StrRtfGroup Copy()
+			{
+				tc.StrRtfGroup copy = this;
+				if (BorderColor != null) copy.BorderColor = (System.Drawing.Color[])BorderColor.Clone();
+				if (BorderSpace != null) copy.BorderSpace = (int[])BorderSpace.Clone();
+				if (BorderWidth != null) copy.BorderWidth = (int[])BorderWidth.Clone();
+				if (DpGroupX != null) copy.DpGroupX = (int[])DpGroupX.Clone();
+				if (DpGroupY != null) copy.DpGroupY = (int[])DpGroupY.Clone();
+				copy.tab = tab.Copy();
+				return copy;
+			}
 			internal int DefFont;
 			internal bool deleted;
 			internal int DelRev;
@@ -712,7 +798,21 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int HPageGroup;
 			internal int IgnoreCount;
 			internal bool InFNoteId;
-			internal tc.StrRtfGroup init() { throw new NotImplementedException(); }
+			/// <summary>An empty group with its arrays: 21 border slots, 10 drawing group offsets, 20 tab stops.</summary>
+			internal tc.StrRtfGroup init()
+			{
+				BorderColor = new System.Drawing.Color[21];
+				BorderSpace = new int[21];
+				BorderWidth = new int[21];
+				DpGroupX = new int[10];
+				DpGroupY = new int[10];
+				tab = default(tc.StrTab).init();
+				TypeFace = TypeFaceCs = TypeFaceDB = TypeFaceHi = "";
+				FontFamily = FontFamilyCs = FontFamilyDB = FontFamilyHi = "";
+				NoteId = EndnoteMarker = "";
+				XmlShape.init();
+				return this;
+			}
 			internal int InsRev;
 			internal tc.ClsDateTime InsTime;
 			internal bool InTable;
@@ -828,7 +928,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal System.IntPtr hMeta;
 			internal System.Drawing.Image image;
 			internal System.Guid ImageType;
-			internal tc.StrRtfPict init() { throw new NotImplementedException(); }
+			/// <summary>A picture of no type yet.</summary>
+			internal tc.StrRtfPict init()
+			{
+				this = default(tc.StrRtfPict);
+				type = -1;
+				FormId = -1;
+				return this;
+			}
 			internal bool IsHRule;
 			internal int MetaType;
 			internal int OrigHeight;
@@ -895,7 +1002,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int columns;
 			internal float ColumnSpace;
 			internal int[] ColWidth;
-			internal tc.StrSect Copy() { throw new NotImplementedException(); }
+			/// <summary>A copy with arrays of its own (four borders, the columns' widths and spaces).</summary>
+			internal tc.StrSect Copy()
+			{
+				tc.StrSect copy = this;
+				copy.BorderSpace = BorderSpace == null ? new int[4] : (int[])BorderSpace.Clone();
+				copy.BorderWidth = BorderWidth == null ? new int[4] : (int[])BorderWidth.Clone();
+				copy.ColSpace = ColSpace == null ? new int[MaxColumns] : (int[])ColSpace.Clone();
+				copy.ColWidth = ColWidth == null ? new int[MaxColumns] : (int[])ColWidth.Clone();
+				return copy;
+			}
+			/// <summary>The most columns whose widths a section keeps.</summary>
+			internal const int MaxColumns = 20;
 			internal int FirstPageBin;
 			internal short FirstPageNo;
 			internal int flags;
@@ -918,8 +1036,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			internal tc.StrHdrFtr lftr;
 			internal tc.StrHdrFtr lhdr;
-			internal int PgHeight;
-			internal int PgWidth;
+			internal float PgHeight;
+			internal float PgWidth;
 		}
 		internal partial struct StrShpGrp
 		{
@@ -948,6 +1066,25 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int[] flags;
 			internal int[] pos;
 			internal int[] type;
+			/// <summary>The most tab stops a paragraph holds.</summary>
+			internal const int MaxTabs = 20;
+			/// <summary>No stops, with room for MaxTabs.</summary>
+			internal tc.StrTab init()
+			{
+				count = 0;
+				flags = new int[MaxTabs];
+				pos = new int[MaxTabs];
+				type = new int[MaxTabs];
+				return this;
+			}
+			internal tc.StrTab Copy()
+			{
+				tc.StrTab copy = this;
+				if (flags != null) copy.flags = (int[])flags.Clone();
+				if (pos != null) copy.pos = (int[])pos.Clone();
+				if (type != null) copy.type = (int[])type.Clone();
+				return copy;
+			}
 		}
 		internal partial struct StrTableAux
 		{
@@ -1020,7 +1157,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal System.Drawing.Color BackColor;
 			internal int FirstLine;
 			internal int flags;
-			internal tc.StrXmlShape init() { throw new NotImplementedException(); }
+			/// <summary>A shape that holds no line yet.</summary>
+			internal tc.StrXmlShape init()
+			{
+				this = default(tc.StrXmlShape);
+				FirstLine = LastLine = -1;
+				ShapeId = "";
+				return this;
+			}
 			internal bool IsInline;
 			internal int LastLine;
 			internal System.Drawing.Color LineColor;
@@ -1042,7 +1186,40 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int method;
 			internal int sign;
 			internal int UncmpSize;
-			internal static bool Read(System.IO.FileStream file, byte[] buf, ref int idx, int BufLen, out StrZip zip) { throw new NotImplementedException(); }
+			/// <summary>
+			/// Reads the fixed part of a zip local file header (30 bytes, little-endian) from file, or from
+			/// buf at idx when file is null, and moves idx past it. A record of another kind gives only its
+			/// signature. False when the input ends first.
+			/// </summary>
+			internal static bool Read(System.IO.FileStream file, byte[] buf, ref int idx, int BufLen, out StrZip zip)
+			{
+				zip = default(StrZip);
+				byte[] head = new byte[30];
+				if (!ReadBytes(file, buf, ref idx, BufLen, head, 0, 4)) return false;
+				zip.sign = BitConverter.ToInt32(head, 0);
+				if (zip.sign != 0x04034b50) return true;
+				if (!ReadBytes(file, buf, ref idx, BufLen, head, 4, 26)) return false;
+				zip.method = BitConverter.ToUInt16(head, 8);
+				zip.CmpSize = BitConverter.ToInt32(head, 18);
+				zip.UncmpSize = BitConverter.ToInt32(head, 22);
+				zip.FileNameLen = BitConverter.ToUInt16(head, 26);
+				zip.ExtraLen = BitConverter.ToUInt16(head, 28);
+				return true;
+			}
+
+			/// <summary>Reads count bytes into head at offset, from file or else from buf at idx; false when fewer are left.</summary>
+			private static bool ReadBytes(System.IO.FileStream file, byte[] buf, ref int idx, int BufLen, byte[] head, int offset, int count)
+			{
+				int read;
+				if (file != null) read = file.Read(head, offset, count);
+				else
+				{
+					read = Math.Min(count, Math.Max(BufLen - idx, 0));
+					if (read > 0) Array.Copy(buf, idx, head, offset, read);
+				}
+				idx += read;
+				return read == count;
+			}
 		}
 	}
 }
