@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
@@ -8,23 +7,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// <summary>The document out as RTF, saving to a file, the clipboard, and undo.</summary>
 	public partial class WordProcessorControl
 	{
-		/// <summary>The document as RTF. Setting it replaces the document with the RTF (or plain text) given.</summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string Rtf
-		{
-			get
-			{
-				if (misc == null) return "";
-				return rtfw.TerGetRtfAll();
-			}
-			set
-			{
-				if (misc == null) return;
-				SetTerBuffer(value ?? "");
-			}
-		}
-
 		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
 		internal string GetTerBuffer()
 		{
