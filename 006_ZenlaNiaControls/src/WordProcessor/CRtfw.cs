@@ -23,6 +23,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int curFont, openRow, lastCell, curSect;
 		private bool paraStart;
 		private char hdrFtr;
+		private int skip;
 
 		/// <summary>The whole document as RTF; its last paragraph mark is left for the reader to add, as it adds one to every document.</summary>
 		internal string TerGetRtfAll()
@@ -94,6 +95,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			openRow = lastCell = 0;
 			paraStart = true;
 			hdrFtr = '\0';
+			skip = 0;
 			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
 			{
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
@@ -155,6 +157,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (IsHdrFtrChar(ch))
 			{
 				HdrFtrMark(ch);
+				return;
+			}
+			if (skip > 0)
+			{
+				skip--;
+				return;
+			}
+			if (paraStart && hdrFtr != '\0' && ch == ' ' && ReaderHdrFtrEnd(l, i))
+			{
+				skip = 1;
 				return;
 			}
 			if (ch == 18)
@@ -282,6 +294,16 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (i % 64 == 63) o.Append("\r\n");
 			}
 			o.Append("}");
+		}
+
+		/// <summary>Whether the space at (l, i) starts the paragraph " " that ends the header or footer: the reader puts it at the end of each.</summary>
+		private bool ReaderHdrFtrEnd(int l, int i)
+		{
+			char[] next = new char[2];
+			int n = 0;
+			for (int k = l; k < e.TotalLines && n < 2; k++)
+				for (int j = k == l ? i + 1 : 0; j < e.text[k].len && n < 2; j++) next[n++] = e.text[k].txt[j];
+			return n == 2 && next[0] == e.ParaChar && next[1] == hdrFtr;
 		}
 
 		/// <summary>A header or footer mark: the first opens its group (the keyword by the mark the reader gives it), the same mark again closes it.</summary>
