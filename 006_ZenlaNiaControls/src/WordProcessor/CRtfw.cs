@@ -128,6 +128,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				AddColor(e.PfmtId[i].BkColor);
 				AddColor(e.PfmtId[i].BorderColor);
 			}
+			for (int i = 1; i < e.TotalCells; i++)
+			{
+				if ((e.cell[i].flags & 16384) != 0) AddColor(e.cell[i].BackColor);
+				if (e.cell[i].BorderColor != null) foreach (Color color in e.cell[i].BorderColor) AddColor(color);
+			}
 		}
 
 		private string FaceKey(int font)
@@ -464,12 +469,26 @@ namespace ZenlaNia.Controls.WordProcessor
 			int x = left;
 			for (int c = row.FirstCell, n = 0; c > 0 && n < cells; c = e.cell[c].NextCell, n++)
 			{
+				tc.StrCell cl = e.cell[c];
 				for (int k = 0; k < 4; k++)
-					if ((e.cell[c].border & sides[k]) != 0) o.Append(cellWords[k]).Append("\\brdrs\\brdrw10");
-				if ((e.cell[c].flags & 4096) != 0) o.Append("\\clvertalc");
-				else if ((e.cell[c].flags & 8192) != 0) o.Append("\\clvertalb");
-				if (e.cell[c].RowSpan > 1) o.Append("\\clvmgf");
-				x += e.cell[c].width > 0 ? e.cell[c].width : evenWidth;
+				{
+					if ((cl.border & sides[k]) == 0) continue;
+					o.Append(cellWords[k]).Append("\\brdrs\\brdrw").Append(cl.BorderWidth != null && cl.BorderWidth[k] > 0 ? cl.BorderWidth[k] : 10);
+					if (cl.BorderColor != null && cl.BorderColor[k].A != 0) o.Append("\\brdrcf").Append(ColorIndex(cl.BorderColor[k]));
+				}
+				if ((cl.flags & 4096) != 0) o.Append("\\clvertalc");
+				else if ((cl.flags & 8192) != 0) o.Append("\\clvertalb");
+				if (cl.shading > 0) o.Append("\\clshdng").Append(cl.shading * 100);
+				if ((cl.flags & 16384) != 0) o.Append("\\clcbpat").Append(ColorIndex(cl.BackColor));
+				if (cl.TextAngle == 90) o.Append("\\cltxbtlr");
+				else if (cl.TextAngle == 270) o.Append("\\cltxtblr");
+				// The reader takes \clpadt as the left padding and \clpadl as the top one, as Word writes them.
+				if (cl.LeftPad > 0) o.Append("\\clpadt").Append(cl.LeftPad).Append("\\clpadft3");
+				if (cl.TopPad > 0) o.Append("\\clpadl").Append(cl.TopPad).Append("\\clpadfl3");
+				if (cl.RightPad > 0) o.Append("\\clpadr").Append(cl.RightPad).Append("\\clpadfr3");
+				if (cl.BotPad > 0) o.Append("\\clpadb").Append(cl.BotPad).Append("\\clpadfb3");
+				if (cl.RowSpan > 1) o.Append("\\clvmgf");
+				x += cl.width > 0 ? cl.width : evenWidth;
 				o.Append("\\cellx").Append(x);
 			}
 			o.Append("\r\n");
