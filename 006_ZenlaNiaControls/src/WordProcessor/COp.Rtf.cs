@@ -58,24 +58,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void SetRtfFontDefault(tc.ClsRtf rtf, tc.StrRtfGroup[] group)
 		{
 			int level = rtf.GroupLevel;
-			int owner = group[level].RtfGroup;
-			string face = e.TerArg.FontTypeFace, family = "nil";
-			int charSet = group[0].CharSet;
-			if (group[owner].font != null)
-			{
-				int def = group[owner].DefFont;
-				int slot = def;
-				if (def < 0 || def >= 500)
-					for (slot = 500; slot < group[owner].MaxRtfFonts; slot++)
-						if (group[owner].font[slot].InUse && group[owner].font[slot].FontId == def) break;
-				if (slot >= 0 && slot < group[owner].MaxRtfFonts && group[owner].font[slot].InUse)
-				{
-					face = group[owner].font[slot].name;
-					family = group[owner].font[slot].family;
-					charSet = group[owner].font[slot].CharSet;
-				}
-			}
-			else if (rtf.InXml && !string.IsNullOrEmpty(rtf.TypeFace)) face = rtf.TypeFace;
+			string face, family;
+			int charSet;
+			DefaultRtfFont(rtf, out face, out family, out charSet);
 			group[level].TypeFace = group[level].TypeFaceHi = group[level].TypeFaceDB = group[level].TypeFaceCs = face;
 			group[level].FontFamily = group[level].FontFamilyHi = group[level].FontFamilyDB = group[level].FontFamilyCs = family;
 			group[level].CharSet = group[level].CharSetHi = group[level].CharSetDB = group[level].CharSetCs = charSet;
@@ -99,19 +84,53 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// \pard: the current group's paragraph formats go back to the defaults. The paragraph stays in
-		/// the header or footer, and in the cell, the input is read into.
+		/// The font of text that names none: the default font of the RTF input (\deff), the font of
+		/// the DOCX document's defaults, else the control's.
+		/// </summary>
+		internal void DefaultRtfFont(tc.ClsRtf rtf, out string face, out string family, out int charSet)
+		{
+			tc.StrRtfGroup[] group = rtf.group;
+			int owner = group[rtf.GroupLevel].RtfGroup;
+			face = e.TerArg.FontTypeFace;
+			family = "nil";
+			charSet = group[0].CharSet;
+			if (rtf.InXml)
+			{
+				if (!string.IsNullOrEmpty(group[0].TypeFace)) face = group[0].TypeFace;
+				if (!string.IsNullOrEmpty(group[0].FontFamily)) family = group[0].FontFamily;
+				return;
+			}
+			if (group[owner].font == null) return;
+			int def = group[owner].DefFont;
+			int slot = def;
+			if (def < 0 || def >= 500)
+				for (slot = 500; slot < group[owner].MaxRtfFonts; slot++)
+					if (group[owner].font[slot].InUse && group[owner].font[slot].FontId == def) break;
+			if (slot >= 0 && slot < group[owner].MaxRtfFonts && group[owner].font[slot].InUse)
+			{
+				face = group[owner].font[slot].name;
+				family = group[owner].font[slot].family;
+				charSet = group[owner].font[slot].CharSet;
+			}
+		}
+
+		/// <summary>
+		/// \pard: the current group's paragraph formats go back to those the read started with (the
+		/// base group's: none for RTF, the document's defaults for DOCX). The paragraph stays in the
+		/// header or footer, and in the cell, the input is read into.
 		/// </summary>
 		internal void SetRtfParaDefault(tc.ClsRtf rtf, tc.StrRtfGroup[] group)
 		{
 			int level = rtf.GroupLevel;
-			group[level].LeftIndent = group[level].LeftIndentFlow = 0;
-			group[level].RightIndent = group[level].RightIndentFlow = 0;
-			group[level].FirstIndent = 0;
-			group[level].flags &= PAGE_HDR_FTR | 0x41000000;
-			group[level].pflags = 0;
-			group[level].SpaceBefore = group[level].SpaceAfter = group[level].SpaceBetween = 0;
-			group[level].LineSpacing = 0;
+			group[level].LeftIndent = group[level].LeftIndentFlow = group[0].LeftIndent;
+			group[level].RightIndent = group[level].RightIndentFlow = group[0].RightIndent;
+			group[level].FirstIndent = group[0].FirstIndent;
+			group[level].flags = (group[level].flags & (PAGE_HDR_FTR | 0x41000000)) | (group[0].flags & ~0x41000000);
+			group[level].pflags = group[0].pflags;
+			group[level].SpaceBefore = group[0].SpaceBefore;
+			group[level].SpaceAfter = group[0].SpaceAfter;
+			group[level].SpaceBetween = group[0].SpaceBetween;
+			group[level].LineSpacing = group[0].LineSpacing;
 			group[level].tab.count = 0;
 			group[level].ParShading = 0;
 			group[level].ParaBkColor = tc.CLR_WHITE;
@@ -132,8 +151,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			group[level].ListLvl = 0;
 			group[level].ParaMask = 0;
 			group[level].flow = 0;
-			group[level].InTable = e.RtfInitLevel > 0;
-			group[level].level = e.RtfInitLevel;
+			group[level].InTable = group[0].InTable;
+			group[level].level = group[0].level;
 		}
 
 		/// <summary>

@@ -668,6 +668,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			// The style's own formats: made with the style as their style, so they are not taken
 			// for the formats of text.
 			tc.StrRtfGroup style = grp[level].Copy();
+			if (string.IsNullOrEmpty(style.TypeFace))
+			{
+				string family;
+				int charSet;
+				DefaultRtfFont(rtf, out style.TypeFace, out family, out charSet);
+			}
 			style.CharStyId = charStyle ? sid : 1;
 			style.ParaStyId = charStyle ? 0 : sid;
 			e.StyleId[sid].name = name;
@@ -921,6 +927,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private char[] ReadRtfLevelText(tc.ClsRtf rtf)
 		{
 			int level = rtf.GroupLevel;
+			// Its length and number places are control characters, which text otherwise drops.
+			rtf.group[level].gflags |= 134217728;
 			StringBuilder sb = new StringBuilder();
 			int ignore = 0;
 			while (NextGroupWord(rtf, level))
@@ -1282,7 +1290,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// A cell: \cellx gives the next cell of the row its right edge (and the cell properties read
 		/// before it), adding the cell when the row has no more; text in a table with no cell to go to
-		/// gets a new cell as wide as the one before it.
+		/// gets a new cell as wide as the one before it (the current cell when the row has none).
 		/// </summary>
 		internal bool CreateRtfCell(tc.ClsRtf rtf, tc.StrRtfGroup[] group, int groupLevel)
 		{
@@ -1298,9 +1306,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			int cell;
 			if (cellx)
 			{
-				int width = rtf.IntParam - e.RtfLastCellX;
+				// The cell starts where the one before it ends (the first where \trleft says).
+				int width = rtf.IntParam - rtf.PrevCellX;
 				if (width < 0) width = 0;
-				e.RtfLastCellX = rtf.IntParam;
+				e.RtfLastCellX = rtf.PrevCellX = rtf.IntParam;
 				cell = rtf.DefCell;
 				if (cell > 0) rtf.DefCell = e.cell[cell].NextCell > 0 ? e.cell[cell].NextCell : 0;
 				else cell = NewTableCell(rtf, row, width, level);
@@ -1322,7 +1331,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				cell = NewTableCell(rtf, row, width, level);
 				if (cell <= 0) return PrintError("MSG_OUT_OF_CELL_SLOT", "CreateRtfCell");
-				e.RtfCurCellId = cell;
+				// After a cell that ended, the text moves on to the new one (SetRtfTableInfo).
+				if (e.RtfCurCellId <= 0) e.RtfCurCellId = cell;
 			}
 			return true;
 		}

@@ -124,6 +124,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int n;
 			e.RtfInput = input;
+			// A document read whole is upright unless it says otherwise (\landscape).
+			if (input < 2) e.IsPortrait = true;
 			e.FootnoteRest = "";
 			e.FootnoteRestFont = 0;
 

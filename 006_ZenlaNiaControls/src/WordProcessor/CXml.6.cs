@@ -453,7 +453,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (begin)
 				{
 					lvl = PushXmlGroup(rtf);
+					// A style starts from the document's defaults.
 					e.rtfr.InitGroupForStyle(rtf);
+					SetRtfFontDefault(rtf, g);
+					SetRtfParaDefault(rtf, g);
 					g[lvl].gflags |= 32;
 					rtf.StyleText = "";
 					string id, type;
@@ -515,6 +518,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			g[0].PointSize2 = g[lvl].PointSize2;
 			g[0].TextColor = g[lvl].TextColor;
 			g[0].lang = g[lvl].lang;
+			g[0].flags = g[lvl].flags;
 			g[0].SpaceBefore = g[lvl].SpaceBefore;
 			g[0].SpaceAfter = g[lvl].SpaceAfter;
 			g[0].SpaceBetween = g[lvl].SpaceBetween;
