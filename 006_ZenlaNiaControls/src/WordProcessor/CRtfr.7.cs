@@ -851,7 +851,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (blt.BefText == null) blt.BefText = "";
 			rtf.group[level].blt = blt;
-			return 0;
+			// {\*\pn} is a group of its own: the bullet is the paragraph's, the group around it.
+			if (level > 0 && rtf.GroupLevel < level)
+			{
+				rtf.group[level - 1].blt = blt;
+				rtf.group[level - 1].ParaMask |= 16384;
+			}
+			return rtf.eof ? 1 : 0;
 		}
 		#endregion
 
