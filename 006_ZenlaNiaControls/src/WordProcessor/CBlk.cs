@@ -23,7 +23,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerInsertPictureFileXY2(string fileName, bool embed, int align, bool insert, bool pageRelative, int x, int y) { throw new NotImplementedException(); }
 		internal bool TerMemToFileBytes(string file, byte[] data) { throw new NotImplementedException(); }
 		internal bool TerNormalizeBlock() { throw new NotImplementedException(); }
-		internal bool TerPictAltInfo(int pict, bool get, ref string info) { throw new NotImplementedException(); }
+		/// <summary>Gets or sets the text that describes picture pict (its alternative text); false when pict is no picture.</summary>
+		internal bool TerPictAltInfo(int pict, bool get, ref string info)
+		{
+			if (pict <= 0 || pict >= e.TotalFonts || !e.TerFont[pict].InUse || False(e.TerFont[pict].style & FNT_PICT)) return false;
+			if (get) info = e.TerFont[pict].AltText ?? "";
+			else e.TerFont[pict].AltText = info;
+			return true;
+		}
 		internal int TerPictFromImage(System.Drawing.Image image, int align, bool embed, string pictFile) { throw new NotImplementedException(); }
 		internal bool TerSavePict(int pict, string fileName, System.Drawing.Imaging.ImageFormat fmt) { throw new NotImplementedException(); }
 		internal bool TerSavePict2(int pict, string fileName, System.Drawing.Imaging.ImageFormat fmt, bool onlyFormatOnly) { throw new NotImplementedException(); }

@@ -89,29 +89,40 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.Cursor = Cursors.WaitCursor;
 			}
 
-			bool begun = ImportRtfData(1, ref group[rtf.GroupLevel], null, RtfPict, RtfObject);
-			if (begun)
+			bool begun = false;
+			try
 			{
-				rtf.sect = e.TerSect[rtf.InitSect].Copy();
-				if (True(e.TerFlags3 & 32768))
-					rtf.sect.IsPortrait = true;
+				begun = ImportRtfData(1, ref group[rtf.GroupLevel], null, RtfPict, RtfObject);
+				if (begun)
+				{
+					rtf.sect = e.TerSect[rtf.InitSect].Copy();
+					if (True(e.TerFlags3 & 32768))
+						rtf.sect.IsPortrait = true;
 
-				SetRtfInitialCell(rtf);
-				result = ReadRtfBody(rtf);
+					SetRtfInitialCell(rtf);
+					result = ReadRtfBody(rtf);
 
-				SendRtfText(rtf);
+					SendRtfText(rtf);
 
-				// a row left without its row end is removed
-				if (rtf.OpenRowId > 0) DeleteRtfRow(rtf, rtf.OpenRowId);
+					// a row left without its row end is removed
+					if (rtf.OpenRowId > 0) DeleteRtfRow(rtf, rtf.OpenRowId);
 
-				ImportRtfData(2, ref group[0], rtf, RtfPict, RtfObject);
+					ImportRtfData(2, ref group[0], rtf, RtfPict, RtfObject);
+				}
 			}
-			else e.InRtfRead = false;
-
-			if (True(savcursor))
-				e.Cursor = savcursor;
-
-			e.PaintEnabled = paintstate;
+			finally
+			{
+				// also when the input holds what the control cannot read yet: the document keeps a line
+				e.InRtfRead = false;
+				if (e.TotalLines <= 0)
+				{
+					e.TotalLines = 1;
+					InitLine(0);
+				}
+				if (True(savcursor))
+					e.Cursor = savcursor;
+				e.PaintEnabled = paintstate;
+			}
 			return begun && result != 2 && result != 3;
 		}
 

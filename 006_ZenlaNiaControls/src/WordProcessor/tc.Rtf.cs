@@ -60,6 +60,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int LeftPad, RightPad, TopPad, BotPad;
 		}
 
+		internal partial struct StrFont
+		{
+			/// <summary>A picture's alternative text (\picprop wzDescription).</summary>
+			internal string AltText;
+		}
+
 		/// <summary>The formats a style gives: a character format and, for a paragraph style, a paragraph format.</summary>
 		internal partial struct StrStyle
 		{
