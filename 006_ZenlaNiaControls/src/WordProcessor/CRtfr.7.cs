@@ -1325,6 +1325,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				ResetRtfCellProps(ref group[groupLevel]);
 				// The row's text starts in its first cell.
 				if (e.RtfCurCellId <= 0 && e.TableRow[row].FirstCell == cell) e.RtfCurCellId = cell;
+				if (level > 1) SetNestedCellText(rtf, cell);
 			}
 			else
 			{
@@ -1341,6 +1342,30 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (e.RtfCurCellId <= 0) e.RtfCurCellId = cell;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A nested table's row properties (\nesttableprops) follow its cells' text, which was read
+		/// into no cell: the text of the cell as many cell ends back as cell is the cell's column
+		/// from the row's end goes into cell.
+		/// </summary>
+		private void SetNestedCellText(tc.ClsRtf rtf, int cell)
+		{
+			int row = e.cell[cell].row;
+			int first = e.CurLine;
+			while (first > Math.Max(rtf.FirstLine, 0) && (e.text[first - 1].cid == 0 || e.cell[e.text[first - 1].cid].row == row)) first--;
+			int col = GetCellColumn(cell, true), ends = 0;
+			for (int l = first; l < e.CurLine; l++)
+			{
+				if (ends == col) e.text[l].cid = cell;
+				int len = e.text[l].len;
+				if (len > 0 && e.text[l].txt[len - 1] == e.CellChar && ++ends > col) break;
+			}
+			if (ends > col)
+			{
+				e.RtfCurCellId = cell;
+				tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
+			}
 		}
 
 		/// <summary>The properties read before a \cellx become the cell's: shading, colour, borders, padding, vertical alignment.</summary>
@@ -1402,6 +1427,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			int row = e.RtfCurRowId;
 			if (row <= 0) return true;
 			tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
+			// Cells after the one the row ended in got no text: the row has fewer cells than the one it was copied from.
+			int last = e.RtfCurCellId;
+			if (last > 0 && e.cell[last].row == row)
+			{
+				for (int extra = e.cell[last].NextCell; extra > 0; extra = e.cell[extra].NextCell) e.cell[extra].InUse = false;
+				e.cell[last].NextCell = -1;
+			}
 			int next = NewTableRow(rtf);
 			if (next <= 0) return false;
 			tc.StrTableRow copy = e.TableRow[row];
