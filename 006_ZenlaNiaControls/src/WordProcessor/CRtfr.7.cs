@@ -668,6 +668,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			// The style's own formats: made with the style as their style, so they are not taken
 			// for the formats of text.
 			tc.StrRtfGroup style = grp[level].Copy();
+			if (string.IsNullOrEmpty(style.TypeFace))
+			{
+				string family;
+				int charSet;
+				DefaultRtfFont(rtf, out style.TypeFace, out family, out charSet);
+			}
 			style.CharStyId = charStyle ? sid : 1;
 			style.ParaStyId = charStyle ? 0 : sid;
 			e.StyleId[sid].name = name;
@@ -845,7 +851,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (blt.BefText == null) blt.BefText = "";
 			rtf.group[level].blt = blt;
-			return 0;
+			// {\*\pn} is a group of its own: the bullet is the paragraph's, the group around it.
+			if (level > 0 && rtf.GroupLevel < level)
+			{
+				rtf.group[level - 1].blt = blt;
+				rtf.group[level - 1].ParaMask |= 16384;
+			}
+			return rtf.eof ? 1 : 0;
 		}
 		#endregion
 
@@ -921,6 +933,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private char[] ReadRtfLevelText(tc.ClsRtf rtf)
 		{
 			int level = rtf.GroupLevel;
+			// Its length and number places are control characters, which text otherwise drops.
+			rtf.group[level].gflags |= 134217728;
 			StringBuilder sb = new StringBuilder();
 			int ignore = 0;
 			while (NextGroupWord(rtf, level))
@@ -1282,7 +1296,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// A cell: \cellx gives the next cell of the row its right edge (and the cell properties read
 		/// before it), adding the cell when the row has no more; text in a table with no cell to go to
-		/// gets a new cell as wide as the one before it.
+		/// gets a new cell as wide as the one before it (the current cell when the row has none).
 		/// </summary>
 		internal bool CreateRtfCell(tc.ClsRtf rtf, tc.StrRtfGroup[] group, int groupLevel)
 		{
@@ -1298,9 +1312,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			int cell;
 			if (cellx)
 			{
-				int width = rtf.IntParam - e.RtfLastCellX;
+				// The cell starts where the one before it ends (the first where \trleft says).
+				int width = rtf.IntParam - rtf.PrevCellX;
 				if (width < 0) width = 0;
-				e.RtfLastCellX = rtf.IntParam;
+				e.RtfLastCellX = rtf.PrevCellX = rtf.IntParam;
 				cell = rtf.DefCell;
 				if (cell > 0) rtf.DefCell = e.cell[cell].NextCell > 0 ? e.cell[cell].NextCell : 0;
 				else cell = NewTableCell(rtf, row, width, level);
@@ -1310,6 +1325,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				ResetRtfCellProps(ref group[groupLevel]);
 				// The row's text starts in its first cell.
 				if (e.RtfCurCellId <= 0 && e.TableRow[row].FirstCell == cell) e.RtfCurCellId = cell;
+				if (level > 1) SetNestedCellText(rtf, cell);
 			}
 			else
 			{
@@ -1322,9 +1338,34 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				cell = NewTableCell(rtf, row, width, level);
 				if (cell <= 0) return PrintError("MSG_OUT_OF_CELL_SLOT", "CreateRtfCell");
-				e.RtfCurCellId = cell;
+				// After a cell that ended, the text moves on to the new one (SetRtfTableInfo).
+				if (e.RtfCurCellId <= 0) e.RtfCurCellId = cell;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A nested table's row properties (\nesttableprops) follow its cells' text, which was read
+		/// into no cell: the text of the cell as many cell ends back as cell is the cell's column
+		/// from the row's end goes into cell.
+		/// </summary>
+		private void SetNestedCellText(tc.ClsRtf rtf, int cell)
+		{
+			int row = e.cell[cell].row;
+			int first = e.CurLine;
+			while (first > Math.Max(rtf.FirstLine, 0) && (e.text[first - 1].cid == 0 || e.cell[e.text[first - 1].cid].row == row)) first--;
+			int col = GetCellColumn(cell, true), ends = 0;
+			for (int l = first; l < e.CurLine; l++)
+			{
+				if (ends == col) e.text[l].cid = cell;
+				int len = e.text[l].len;
+				if (len > 0 && e.text[l].txt[len - 1] == e.CellChar && ++ends > col) break;
+			}
+			if (ends > col)
+			{
+				e.RtfCurCellId = cell;
+				tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
+			}
 		}
 
 		/// <summary>The properties read before a \cellx become the cell's: shading, colour, borders, padding, vertical alignment.</summary>
@@ -1386,6 +1427,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			int row = e.RtfCurRowId;
 			if (row <= 0) return true;
 			tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
+			// Cells after the one the row ended in got no text: the row has fewer cells than the one it was copied from.
+			int last = e.RtfCurCellId;
+			if (last > 0 && e.cell[last].row == row)
+			{
+				for (int extra = e.cell[last].NextCell; extra > 0; extra = e.cell[extra].NextCell) e.cell[extra].InUse = false;
+				e.cell[last].NextCell = -1;
+			}
 			int next = NewTableRow(rtf);
 			if (next <= 0) return false;
 			tc.StrTableRow copy = e.TableRow[row];
