@@ -93,7 +93,7 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void CopyPutsTheSelectionAsRtfAndTextAndPasteInsertsText()
+		public void CopiedBoldWordPastesBoldAndTextPastesAsText()
 		{
 			using (var wp = Create("Hello bold world"))
 			{
@@ -107,11 +107,49 @@ namespace ZenlaNia.Controls.Tests
 				var data = Clipboard.GetDataObject();
 				Assert.Equal("bold", data.GetData(DataFormats.UnicodeText));
 				Assert.Contains("\\b\\cf1 bold}", (string)data.GetData(DataFormats.Rtf));
+				wp.SetTerCursorPos(0, 0, false);
+				wp.Paste();
+				Assert.Equal("boldHello bold world", wp.Text);
+				Assert.Equal(2, wp.TerFont[wp.fnt.GetCurCfmt(0, 0)].style & 2);
+				Assert.Equal(0, wp.TerFont[wp.fnt.GetCurCfmt(0, 4)].style & 2);
 
 				Clipboard.SetText("X\r\nY");
 				wp.SetTerCursorPos(0, 0, false);
-				wp.PasteText();
-				Assert.Equal("X\nYHello bold world", wp.Text);
+				wp.Paste();
+				Assert.Equal("X\nYboldHello bold world", wp.Text);
+			}
+		}
+
+		[Fact]
+		public void RtfReadBackGivesTheSameTextAndFormats()
+		{
+			const string fixture = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}{\f1 Times New Roman;}}{\colortbl;\red255\green0\blue0;}
+\margl1800\margt1080\pard\qc\f0\fs24 Title\par
+\pard\li720\fi-360\sb120 Plain \b bold\b0  \i italic\i0  {\cf1\fs28 red} {\f1\ul x}\par
+\trowd\cellx3000\cellx6000\pard\intbl A1\cell B1\cell\row
+\pard\sl480\slmult1\tx1440 caf\u233?\tab end\par}";
+			using (var first = Create(""))
+			using (var second = Create(""))
+			{
+				first.Rtf = fixture;
+				second.Rtf = first.Rtf;
+
+				Assert.Equal(first.Text, second.Text);
+				Assert.Equal(first.Rtf, second.Rtf);
+				Assert.Equal(first.TotalLines, second.TotalLines);
+				for (int l = 0; l < first.TotalLines; l++)
+				{
+					Assert.Equal(first.PfmtId[first.text[l].pfmt].flags, second.PfmtId[second.text[l].pfmt].flags);
+					Assert.Equal(first.PfmtId[first.text[l].pfmt].LeftIndentTwips, second.PfmtId[second.text[l].pfmt].LeftIndentTwips);
+					Assert.Equal(first.text[l].cid > 0, second.text[l].cid > 0);
+					for (int i = 0; i < first.text[l].len; i++)
+					{
+						var a = first.TerFont[first.fnt.GetCurCfmt(l, i)];
+						var b = second.TerFont[second.fnt.GetCurCfmt(l, i)];
+						Assert.Equal(a.TypeFace + a.TwipsSize + "/" + a.style + "/" + a.TextColor.ToArgb(), b.TypeFace + b.TwipsSize + "/" + b.style + "/" + b.TextColor.ToArgb());
+					}
+				}
+				Assert.Equal(1.25f, second.TerSect[0].LeftMargin);
 			}
 		}
 
