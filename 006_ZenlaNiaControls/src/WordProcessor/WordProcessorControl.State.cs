@@ -127,12 +127,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool FramesSorted;
 		internal bool FrameTabsHilighted;
 		internal bool FullCellHilight;
-		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
-		internal string GetTerBuffer()
-		{
-			if (TerArg.SaveFormat == 2) throw new NotSupportedException("RTF: word processor 2 of 5");
-			return io.GetPlainText(0, 0, TotalLines, 0, true);
-		}
 		/// <summary>The cursor's line and column; when col comes in as -1, line is the absolute offset and col stays -1.</summary>
 		internal void GetTerCursorPos(out int line, ref int col)
 		{
@@ -181,7 +175,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int InputFontId;
 		internal bool InRtfRead;
 		internal bool InsertMode;
-		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint) { throw new NotImplementedException(); }
 		internal bool InsertTerText(string text, bool repaint) { return io.TerInsertText(text, -1, -1, repaint); }
 		internal bool InUndo;
 		internal bool IsPortrait;
@@ -260,7 +253,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ParaSpcAft;
 		internal int ParaSpcBef;
 		internal void PasteRtf() { throw new NotImplementedException(); }
-		internal void PasteText() { throw new NotImplementedException(); }
 		internal tc.StrPendPict[] PendPict;
 		internal tc.StrPfmt[] PfmtId;
 		internal bool PictureClicked;
@@ -284,7 +276,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int PrtTopMargin;
 		internal tc.StrLineSeg[] pScrSeg;
 		internal PvTlbControl PvTlb;
-		internal void ReadTerFile(string fullName) { throw new NotImplementedException(); }
 		internal bool RedrawBorder;
 		internal int RepageBeginLine;
 		internal bool repaginating;
@@ -390,7 +381,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			finally { CommandId = save; }
 		}
 		internal System.Drawing.Font TerCurFont;
-		internal char[] TerFileToMem(string fileName, out int size) { throw new NotImplementedException(); }
 		internal int TerFlags;
 		internal int TerFlags2;
 		internal int TerFlags3;
@@ -403,7 +393,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal tc.StrFont[] TerFont;
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
-		internal string TerGetRtfSel() { throw new NotImplementedException(); }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
