@@ -20,6 +20,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.CellChar = '\x13';
 			e.NoProofingLanguageId = 1024;
 			e.ZoomPercent = 100;
+			e.IsPortrait = true;
 			e.PaintEnabled = true;
 			e.InsertMode = true;
 			e.DefTabWidth = 720;

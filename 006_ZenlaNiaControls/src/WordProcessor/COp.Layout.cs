@@ -53,7 +53,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerFont[FontId].TextBkColor = tc.CLR_WHITE;
 			e.TerFont[FontId].UlineColor = tc.CLR_AUTO;
 			e.TerFont[FontId].WlineColor = tc.CLR_AUTO;
-			e.TerFont[FontId].ScaleX = 100;
 		}
 
 		/// <summary>Grows the format tables to size entries.</summary>
@@ -140,8 +139,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int MeasureChar(Graphics gr, Font font, char ch, int FontId)
 		{
 			float w = gr.MeasureString(ch.ToString(), font, PointF.Empty, MeasureFormat).Width;
+			// ScaleX is the width's change in percent, as the reader keeps it (\charscalex less 100).
 			int scale = e.TerFont[FontId].ScaleX;
-			if (scale > 0 && scale != 100) w = w * scale / 100f;
+			if (scale != 0 && scale > -100) w = w * (100 + scale) / 100f;
 			return (int)Math.Round(w) + TwipsToScrX(e.TerFont[FontId].expand);
 		}
 
@@ -203,9 +203,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The format like CurFont with the given attributes: an existing one when one matches, else a
-		/// new entry. Attributes not passed are taken from CurFont.
+		/// new entry. Attributes not passed (the width scale among them) are taken from CurFont.
 		/// </summary>
-		internal int GetNewFont(Graphics gr, int CurFont, string TypeFace, int TwipsSize, int style, Color TextColor, Color TextBkColor, Color UlineColor, int FieldId, int AuxId, int Aux1Id, int CharStyId, int ParaStyId, int expand, int TempStyle, int lang, string FieldCode, int offset, int ScaleX, int CharFlags, int TextAngle)
+		internal int GetNewFont(Graphics gr, int CurFont, string TypeFace, int TwipsSize, int style, Color TextColor, Color TextBkColor, Color UlineColor, int FieldId, int AuxId, int Aux1Id, int CharStyId, int ParaStyId, int expand, int TempStyle, int lang, string FieldCode, int offset, int spare, int CharFlags, int TextAngle)
 		{
 			if (CurFont < 0 || CurFont >= e.TotalFonts) CurFont = 0;
 			tc.StrFont want = e.TerFont[CurFont];
@@ -224,7 +224,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.lang = lang;
 			want.FieldCode = FieldId > 0 ? FieldCode : null;
 			want.offset = offset;
-			want.ScaleX = ScaleX <= 1 ? 100 : ScaleX;
 			want.TextAngle = TextAngle;
 			return FindOrAddFont(gr, ref want);
 		}
