@@ -97,7 +97,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The format new text at the cursor takes: the one chosen for input, else the character's before the cursor.</summary>
 		internal int InputFont()
 		{
-			if (e.InputFontId > 0 && e.InputFontId < e.TotalFonts && e.TerFont[e.InputFontId].InUse) return e.InputFontId;
+			if (e.InputFontId >= 0 && e.InputFontId < e.TotalFonts && e.TerFont[e.InputFontId].InUse) return e.InputFontId;
 			int l = e.CurLine, col = e.CurCol;
 			if (col > 0) return GetCurCfmt(l, col - 1);
 			if (l > 0 && (e.text[l - 1].flags & 3) == 0) return GetCurCfmt(l - 1, e.text[l - 1].len - 1);
@@ -144,7 +144,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return GetPlainText(begRow, begCol, endRow, endCol, false);
 		}
 
-		internal bool SetTerBuffer(byte[] docxData, string name) { throw new NotSupportedException("DOCX: word processor 2 of 5"); }
 		internal bool TerAppendTextEx2(string text, int fontId, int paraId, int cellId, int paraFID, int insertBefCell, int insertBefFrame, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
 		internal int TerGetLineParam(int lineNo, int type) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
 		internal string TerGetLineText(int lineNo) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }

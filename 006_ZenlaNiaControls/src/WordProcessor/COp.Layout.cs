@@ -53,7 +53,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerFont[FontId].TextBkColor = tc.CLR_WHITE;
 			e.TerFont[FontId].UlineColor = tc.CLR_AUTO;
 			e.TerFont[FontId].WlineColor = tc.CLR_AUTO;
-			e.TerFont[FontId].ScaleX = 100;
 		}
 
 		/// <summary>Grows the format tables to size entries.</summary>
@@ -140,8 +139,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int MeasureChar(Graphics gr, Font font, char ch, int FontId)
 		{
 			float w = gr.MeasureString(ch.ToString(), font, PointF.Empty, MeasureFormat).Width;
+			// ScaleX is the width's change in percent, as the reader keeps it (\charscalex less 100).
 			int scale = e.TerFont[FontId].ScaleX;
-			if (scale > 0 && scale != 100) w = w * scale / 100f;
+			if (scale != 0 && scale > -100) w = w * (100 + scale) / 100f;
 			return (int)Math.Round(w) + TwipsToScrX(e.TerFont[FontId].expand);
 		}
 
@@ -203,9 +203,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The format like CurFont with the given attributes: an existing one when one matches, else a
-		/// new entry. Attributes not passed are taken from CurFont.
+		/// new entry. Attributes not passed (the width scale among them) are taken from CurFont.
 		/// </summary>
-		internal int GetNewFont(Graphics gr, int CurFont, string TypeFace, int TwipsSize, int style, Color TextColor, Color TextBkColor, Color UlineColor, int FieldId, int AuxId, int Aux1Id, int CharStyId, int ParaStyId, int expand, int TempStyle, int lang, string FieldCode, int offset, int ScaleX, int CharFlags, int TextAngle)
+		internal int GetNewFont(Graphics gr, int CurFont, string TypeFace, int TwipsSize, int style, Color TextColor, Color TextBkColor, Color UlineColor, int FieldId, int AuxId, int Aux1Id, int CharStyId, int ParaStyId, int expand, int TempStyle, int lang, string FieldCode, int offset, int spare, int CharFlags, int TextAngle)
 		{
 			if (CurFont < 0 || CurFont >= e.TotalFonts) CurFont = 0;
 			tc.StrFont want = e.TerFont[CurFont];
@@ -224,7 +224,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.lang = lang;
 			want.FieldCode = FieldId > 0 ? FieldCode : null;
 			want.offset = offset;
-			want.ScaleX = ScaleX <= 1 ? 100 : ScaleX;
 			want.TextAngle = TextAngle;
 			return FindOrAddFont(gr, ref want);
 		}
@@ -258,7 +257,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool SameFont(ref tc.StrFont f, ref tc.StrFont w)
 		{
 			return (f.style & FNT_PICT) == 0
-				&& f.TwipsSize == w.TwipsSize && f.style == w.style && strcmpi(f.TypeFace, w.TypeFace) == 0
+				&& f.TwipsSize == w.TwipsSize && f.style == w.style && f.flags == w.flags && strcmpi(f.TypeFace, w.TypeFace) == 0
 				&& f.TextColor.ToArgb() == w.TextColor.ToArgb() && f.TextBkColor.ToArgb() == w.TextBkColor.ToArgb()
 				&& f.UlineColor.ToArgb() == w.UlineColor.ToArgb()
 				&& f.FieldId == w.FieldId && f.AuxId == w.AuxId && f.CharStyId == w.CharStyId && f.ParaStyId == w.ParaStyId
@@ -598,12 +597,23 @@ namespace ZenlaNia.Controls.WordProcessor
 			return line >= beg && line <= end;
 		}
 
-		/// <summary>The table nesting level of line j: 0 outside tables.</summary>
+		/// <summary>The table nesting level of line j as frames count it: 0 outside tables, 1 in a table in the body (whose cells have level 0), and so on.</summary>
 		internal int TableLevel(int line)
 		{
 			if (line < 0 || line >= e.TotalLines) return 0;
 			int cell = e.text[line].cid;
 			return cell > 0 ? e.cell[cell].level + 1 : 0;
+		}
+
+		/// <summary>
+		/// The cell of level level (a cell's own level: 0 for a table in the body) that holds line id (or, when id is negative, cell -id): the
+		/// cell itself or the one its parents lead to; 0 when there is none at that level.
+		/// </summary>
+		internal int LevelCell(int level, int id)
+		{
+			int cell = id < 0 ? -id : (id < e.TotalLines ? e.text[id].cid : 0);
+			while (cell > 0 && e.cell[cell].level > level) cell = e.cell[cell].ParentCell;
+			return cell > 0 && e.cell[cell].level == level ? cell : 0;
 		}
 
 		/// <summary>The rotation of the text of line j (of frame -j when j is negative): its cell's or frame's angle.</summary>

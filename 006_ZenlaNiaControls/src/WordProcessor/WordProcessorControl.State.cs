@@ -8,7 +8,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool _initializing;
 		internal int _lastCurCol;
 		internal int _lastCurLine;
-		internal System.Text.RegularExpressions.Regex _splitWordRegex;
 		internal bool BatchMode;
 		internal int BeginLine;
 		internal System.Drawing.Bitmap BkPictBM;
@@ -35,7 +34,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal char CellChar;
 		internal bool CharBoxLeft;
 		internal bool CharBoxRight;
-		internal void ClearAllTabs(bool p0) { throw new NotImplementedException(); }
 		internal bool ClipEmbTable;
 		internal COp.RECT ClipRect;
 		internal int ClipTblLevel;
@@ -129,13 +127,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool FramesSorted;
 		internal bool FrameTabsHilighted;
 		internal bool FullCellHilight;
-		internal CharacterAttributes GetCurrentCharacterAttributes() { throw new NotImplementedException(); }
-		/// <summary>The document in the save format: RTF when SaveFormat is 2, plain text otherwise.</summary>
-		internal string GetTerBuffer()
-		{
-			if (TerArg.SaveFormat == 2) throw new NotSupportedException("RTF: word processor 2 of 5");
-			return io.GetPlainText(0, 0, TotalLines, 0, true);
-		}
 		/// <summary>The cursor's line and column; when col comes in as -1, line is the absolute offset and col stays -1.</summary>
 		internal void GetTerCursorPos(out int line, ref int col)
 		{
@@ -184,10 +175,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int InputFontId;
 		internal bool InRtfRead;
 		internal bool InsertMode;
-		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint) { throw new NotImplementedException(); }
 		internal bool InsertTerText(string text, bool repaint) { return io.TerInsertText(text, -1, -1, repaint); }
 		internal bool InUndo;
-		internal bool IsAutoSpellCheckEnabled;
 		internal bool IsPortrait;
 		internal int LastComment;
 		internal int LastFramePage;
@@ -264,7 +253,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ParaSpcAft;
 		internal int ParaSpcBef;
 		internal void PasteRtf() { throw new NotImplementedException(); }
-		internal void PasteText() { throw new NotImplementedException(); }
 		internal tc.StrPendPict[] PendPict;
 		internal tc.StrPfmt[] PfmtId;
 		internal bool PictureClicked;
@@ -288,14 +276,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int PrtTopMargin;
 		internal tc.StrLineSeg[] pScrSeg;
 		internal PvTlbControl PvTlb;
-		internal void ReadTerFile(string fullName) { throw new NotImplementedException(); }
 		internal bool RedrawBorder;
-		internal void RemoveReturnsAndTabs() { throw new NotImplementedException(); }
 		internal int RepageBeginLine;
 		internal bool repaginating;
 		internal int RepaintNo;
 		internal bool RepaintRuler;
-		internal void ResetFormatting() { throw new NotImplementedException(); }
 		internal int RestrictStyles;
 		internal tc.StrReviewer[] reviewer;
 		internal int[] RowHeight;
@@ -328,11 +313,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool ScrSegNonText;
 		internal int ScrYOffset;
 		internal int SectLine;
-		internal Selection Selection;
 		internal bool SendActionMsg;
-		internal bool SetTerBkColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
-		internal bool SetTerCharStyle(int p0, bool onOff, bool p2) { throw new NotImplementedException(); }
-		internal bool SetTerColor(System.Drawing.Color value, bool p1) { throw new NotImplementedException(); }
 		/// <summary>Puts the cursor at (line, col), or at the absolute offset line when col is -1, and drops the selection.</summary>
 		internal bool SetTerCursorPos(int line, int col, bool repaint)
 		{
@@ -347,9 +328,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (repaint && IsHandleCreated) draw.PaintTer();
 			return true;
 		}
-		internal bool SetTerFont(string value, bool p1) { throw new NotImplementedException(); }
-		internal bool SetTerParaFmt(int p0, bool p1, bool p2) { throw new NotImplementedException(); }
-		internal bool SetTerPointSize(int value, bool p1) { throw new NotImplementedException(); }
 		internal bool ShadeBegin;
 		internal bool ShadeEnd;
 		internal bool ShowPageBorder;
@@ -358,7 +336,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool ShowVRuler;
 		internal int SpaceAft;
 		internal int SpaceBef;
-		internal ZenlaNia.WordProcessing.SpellCheck.SpellEngine SpellEngine;
 		internal bool SpellPending;
 		internal int StatusBarHeight;
 		internal System.Drawing.Color StatusBkColor;
@@ -391,7 +368,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal ushort[] TempCfmt;
 		internal string TempString;
 		internal string TempString1;
-		internal void TerAdjustHtmlTable() { throw new NotImplementedException(); }
 		internal tc.StrArg TerArg;
 		internal tc.StrBlt[] TerBlt;
 		internal int TerClassName;
@@ -404,9 +380,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			try { mnu.ProcessCommand(id); }
 			finally { CommandId = save; }
 		}
-		internal void TerCreateTable(int rows, int columns, bool p2) { throw new NotImplementedException(); }
 		internal System.Drawing.Font TerCurFont;
-		internal char[] TerFileToMem(string fileName, out int size) { throw new NotImplementedException(); }
 		internal int TerFlags;
 		internal int TerFlags2;
 		internal int TerFlags3;
@@ -417,35 +391,23 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerFlags8;
 		internal int TerFlags9;
 		internal tc.StrFont[] TerFont;
-		internal int TerGetFontSpace(int fontId) { throw new NotImplementedException(); }
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
-		internal string TerGetRtfSel() { throw new NotImplementedException(); }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
-		internal void TerInsertTableCol(bool p0, bool p1, bool p2) { throw new NotImplementedException(); }
-		internal void TerInsertTableRow(bool p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
 		internal int TerOpFlags2;
 		internal int TerPastePicture(string file, System.Drawing.Image image, int width, int height, bool undo) { throw new NotImplementedException(); }
 		internal void TerPictLinkName(int curObject, bool p1, ref string tstr) { throw new NotImplementedException(); }
 		internal COp.RECT TerRect;
 		internal void TerRepaint(bool ClearBackground) { draw.TerRepaint(ClearBackground); }
-		internal bool TerSearchReplace(ref string search, string replace, int flags, int startPos, ref int endPos, out int replaceCount) { throw new NotImplementedException(); }
-		internal int TerSearchReplace2(string searchString, string empty, int p2, int pos, int p4) { throw new NotImplementedException(); }
 		internal tc.StrSect[] TerSect;
 		internal tc.StrSect1[] TerSect1;
-		internal void TerSelectCol(bool p0) { throw new NotImplementedException(); }
 		internal void TerSetBkPictId(int pictId, int p1, bool p2) { throw new NotImplementedException(); }
-		internal void TerSetCharSpace(bool p0, int value, bool p2) { throw new NotImplementedException(); }
 		/// <summary>Keeps the key it is given. The rule that makes a key valid is in no file, so no key is accepted and the control stays an evaluation copy.</summary>
 		internal void TerSetLicenseKey(string key) { tc.UserKey = key; }
 		internal void TerSetModify(bool modified) { TerArg.modified = modified ? Math.Max(TerArg.modified, 1) : 0; }
-		internal bool TerSetParaSpacing(int before, int after, int p2, bool p3) { throw new NotImplementedException(); }
-		internal bool TerSetParaSpacing2(int before, int after, int p2, int p3, bool p4) { throw new NotImplementedException(); }
-		internal void TerSetParaTextFlow(bool p0, int p1, bool p2) { throw new NotImplementedException(); }
-		internal bool TerSetPflags(int p0, bool value, bool p2) { throw new NotImplementedException(); }
 		internal void TerSetPictSize(int pict, int p1, int p2) { throw new NotImplementedException(); }
 		internal void TerSetReadOnly(bool value)
 		{
