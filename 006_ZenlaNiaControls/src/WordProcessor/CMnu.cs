@@ -45,31 +45,21 @@ namespace ZenlaNia.Controls.WordProcessor
 				case ID_DEL: return DeleteChar(false);
 				case ID_BACK_SPACE: return DeleteChar(true);
 				case ID_SELECT_ALL: return SelectAll();
-				case ID_NEXT_CELL:
-				case ID_PREV_CELL:
-					throw new NotSupportedException("tables: word processor 3 of 5");
-				case 627:
-				case 640:
-				case 641:
-					throw new NotSupportedException("files: word processor 2 of 5");
-				case 628:
-				case 629:
-				case 630:
-				case 787:
-					throw new NotSupportedException("clipboard: word processor 2 of 5");
-				case 638:
-				case 747:
-					throw new NotSupportedException("undo: word processor 2 of 5");
-				case 633:
-				case 634:
-				case 635:
-					throw new NotSupportedException("search and replace: word processor 3 of 5");
+				case (int)MenuCommand.Cut: e.Cut(); return true;
+				case (int)MenuCommand.Copy: e.Copy(); return true;
+				case (int)MenuCommand.Paste: e.Paste(); return true;
+				case (int)MenuCommand.PasteAsText: e.PasteText(); return true;
+				case (int)MenuCommand.Undo: return e.ud.TerUndo();
+				case (int)MenuCommand.Redo: return e.ud.TerRedo();
+				case (int)MenuCommand.FileOpen: return OpenFile();
+				case (int)MenuCommand.Save: return e.SaveFile(false, e.DocName);
+				case (int)MenuCommand.SaveAs: return e.SaveFile(true, e.DocName);
 				case 643:
 				case 645:
 					throw new NotSupportedException("printing: word processor 4 of 5");
 			}
-			if (id >= 694 && id <= 705) throw new NotSupportedException("tables: word processor 3 of 5");
-			if (id >= 647 && id <= 785) throw new NotSupportedException("formatting: word processor 3 of 5");
+			if (id == ID_NEXT_CELL || id == ID_PREV_CELL || (id >= 694 && id <= 705)) return ProcessTableCommand(id);
+			if ((id >= 647 && id <= 785) || (id >= 633 && id <= 635)) return ProcessFormatCommand(id);
 			return false;
 		}
 
@@ -222,12 +212,22 @@ namespace ZenlaNia.Controls.WordProcessor
 			return e.blk.DeleteText(line, col, line2, col2, true);
 		}
 
+		/// <summary>Replaces the document with a file the user picks (RTF, DOCX or text).</summary>
+		private bool OpenFile()
+		{
+			using (OpenFileDialog dialog = new OpenFileDialog())
+			{
+				dialog.Filter = "Documents (*.rtf;*.docx;*.txt)|*.rtf;*.docx;*.txt|All files (*.*)|*.*";
+				if (dialog.ShowDialog(e) != DialogResult.OK) return false;
+				e.ReadTerFile(dialog.FileName);
+			}
+			return true;
+		}
+
 		/// <summary>Selects the whole document up to its last paragraph mark; the cursor goes to the end.</summary>
 		private bool SelectAll()
 		{
 			int last = e.TotalLines - 1, end = Math.Max(e.text[last].len - 1, 0);
-			e.CurLine = last;
-			e.CurCol = end;
 			return e.draw.SelectTerText(0, 0, last, end, e.IsHandleCreated);
 		}
 		#endregion

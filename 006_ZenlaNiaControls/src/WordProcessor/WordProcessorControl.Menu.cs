@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
@@ -24,7 +23,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 606: return write && (selected || caret < end);
 				case 607: return write && (selected || caret > 0);
 				case 630:
-				case 787: return write && (Clipboard.ContainsText() || Clipboard.ContainsData(DataFormats.Rtf));
+				case 787: return CanPaste();
 				case 638: return CanUndo;
 				case 747: return CanRedo;
 				case 625: return end > 0;
@@ -45,7 +44,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return write;
 		}
 
-		/// <summary>Whether command id shows checked: the paragraph's alignment and list, the views that are on, the input format's styles.</summary>
+		/// <summary>Whether command id shows checked: the paragraph's alignment and list, the views that are on (the table grid too), the input format's styles.</summary>
 		internal bool TerMenuSelect2(int id)
 		{
 			if (!TerArg.open) return false;
@@ -63,7 +62,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 680: return TerArg.ruler;
 				case 686: return ShowHiddenText;
 				case 692: return ShowParaMark;
-				case 699: throw new NotSupportedException("tables: word processor 3 of 5");
+				case 699: return ShowTableGrid;
 				case 648: return (style & (int)CharacterStyles.Bold) != 0;
 				case 649: return (style & (int)CharacterStyles.Underline) != 0;
 				case 650: return (style & (int)CharacterStyles.Italic) != 0;
