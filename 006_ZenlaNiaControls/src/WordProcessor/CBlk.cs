@@ -32,7 +32,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// again; the cursor goes to where the text was. The document's last paragraph mark and the
 		/// marks that hold the document's structure (cell and row ends, section breaks, header and
 		/// footer marks) stay. Nothing is deleted in a read-only control or when protected text lies
-		/// in the range.
+		/// in the range; the document as it was is kept for undo.
 		/// </summary>
 		internal bool DeleteText(int line1, int col1, int line2, int col2, bool repaint)
 		{
@@ -44,13 +44,17 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (line1 < 0 || line1 > line2 || (line1 == line2 && col1 >= col2)) return false;
 			if (e.TerArg.ReadOnly) return RefuseEdit("MSG_READ_ONLY");
-			bool single = line1 == line2 && col1 + 1 == col2;
+			bool single = line1 == line2 && col1 + 1 == col2, any = false;
 			for (int l = line1; l <= line2; l++)
 				for (int i = l == line1 ? col1 : 0; i < (l == line2 ? col2 : e.text[l].len); i++)
+				{
 					if ((e.TerFont[GetCurCfmt(l, i)].style & (int)CharacterStyles.Protected) != 0)
 						return RefuseEdit(single ? "MSG_PROTECTED" : "MSG_SEL_PROTECTED");
+					any |= !StructureMark(e.text[l].txt[i]);
+				}
+			if (!any) return false;
+			e.ud.TerSaveUndo(line1, col1, line2, col2, 'D');
 
-			int deleted = 0;
 			for (int l = line2; l >= line1; l--)
 			{
 				int from = l == line1 ? col1 : 0, i = l == line2 ? col2 : e.text[l].len;
@@ -60,7 +64,6 @@ namespace ZenlaNia.Controls.WordProcessor
 					int runEnd = i;
 					while (i > from && !StructureMark(txt[i - 1])) i--;
 					if (runEnd > i) MoveLineData(l, i, runEnd - i, 'D');
-					deleted += runEnd - i;
 					while (i > from && StructureMark(txt[i - 1])) i--;
 				}
 				int len = e.text[l].len;
@@ -69,7 +72,6 @@ namespace ZenlaNia.Controls.WordProcessor
 					e.text[l].flags &= ~3;
 				if (len == 0 && l < e.TotalLines - 1) MoveLineArrays(l, 1, 'D');
 			}
-			if (deleted == 0) return false;
 			e.CurLine = line1;
 			e.CurCol = col1;
 			if (e.BeginLine > line1) e.BeginLine = line1;

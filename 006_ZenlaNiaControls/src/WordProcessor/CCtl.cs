@@ -40,7 +40,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// Puts a typed character in at the cursor, in the input format: it replaces the selection; in
 		/// overwrite mode it replaces the character at the cursor (never a paragraph or other mark); Enter
-		/// makes a paragraph mark. A read-only control and protected text take nothing.
+		/// makes a paragraph mark. A read-only control and protected text take nothing. The document as
+		/// it was is kept for undo.
 		/// </summary>
 		internal bool TypeChar(char ch)
 		{
@@ -48,47 +49,44 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.HilightType != HI_NONE && !e.blk.TerDeleteBlock(false) && e.HilightType != HI_NONE) return false;
 			if ((e.TerFont[e.io.InputFont()].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
 			int line = e.CurLine, col = e.CurCol;
-			if (!e.InsertMode && ch != '\r' && col < e.text[line].len && e.text[line].txt[col] >= ' ')
-			{
-				if ((e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
-				MoveLineData(line, col, 1, 'D');
-			}
+			bool over = !e.InsertMode && ch != '\r' && col < e.text[line].len && e.text[line].txt[col] >= ' ';
+			if (over && (e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
+			e.ud.TerSaveUndo(line, col, line, col, 'I');
+			if (over) MoveLineData(line, col, 1, 'D');
 			return e.io.TerInsertText(ch.ToString(), -1, -1, true);
 		}
 
-		/// <summary>The keys that move the cursor, delete, select all, switch insert and overwrite mode and open the context menu.</summary>
+		/// <summary>
+		/// A key that comes to the control (ProcessCmdKey takes the speed keys first, so this sees them
+		/// only when called directly): a speed key carries out its command; Insert switches between
+		/// insert and overwrite mode; Shift+F10 opens the context menu.
+		/// </summary>
 		internal void OnKeyDown(System.Windows.Forms.KeyEventArgs ev)
 		{
 			if (!e.TerArg.open || ev.Alt) return;
-			bool ctrl = ev.Control;
-			int id = 0;
-			switch (ev.KeyCode)
+			if (ev.KeyData == Keys.Insert) e.InsertMode = !e.InsertMode;
+			else if (ev.KeyData == (Keys.Shift | Keys.F10)) ShowMenuAtCaret();
+			else
 			{
-				case Keys.Left: id = ctrl ? ID_PREV_WORD : ID_LEFT; break;
-				case Keys.Right: id = ctrl ? ID_NEXT_WORD : ID_RIGHT; break;
-				case Keys.Up: id = ID_UP; break;
-				case Keys.Down: id = ID_DOWN; break;
-				case Keys.PageUp: id = ID_PGUP; break;
-				case Keys.PageDown: id = ID_PGDN; break;
-				case Keys.Home: id = ctrl ? ID_FILE_BEGIN : ID_LINE_BEGIN; break;
-				case Keys.End: id = ctrl ? ID_FILE_END : ID_LINE_END; break;
-				case Keys.Delete: if (!ev.Shift) id = ID_DEL; break;
-				case Keys.Back: id = ID_BACK_SPACE; break;
-				case Keys.A: if (ctrl && !ev.Shift) id = ID_SELECT_ALL; break;
-				case Keys.Insert:
-					if (ctrl || ev.Shift) return;
-					e.InsertMode = !e.InsertMode;
-					ev.Handled = true;
-					return;
-				case Keys.F10:
-					if (!ev.Shift || ctrl) return;
-					ShowMenuAtCaret();
-					ev.Handled = true;
-					return;
+				int cmd = SpeedKeyCommand(ev.KeyData);
+				if (cmd == 0) return;
+				e.mnu.KeyCommand(cmd, ev.Shift);
 			}
-			if (id == 0) return;
 			ev.Handled = true;
-			e.mnu.KeyCommand(id, ev.Shift);
+		}
+
+		/// <summary>The command of a speed key, as ProcessCmdKey takes it: 0 for no speed key, a disabled one, or one a protected form does not allow.</summary>
+		private int SpeedKeyCommand(Keys keys)
+		{
+			if (e.TotalSpeedKeys == 0) InitSpeedKeys();
+			for (int i = 0; i < e.TotalSpeedKeys; i++)
+			{
+				int cmd = e.SpeedKeyCmd[i];
+				if (e.SpeedKey[i] != keys || !e.SpeedKeyEnabled[i]) continue;
+				if (True(e.TerFlags & 32) && !(cmd >= ID_PGUP && cmd <= ID_FILE_END) && cmd != ID_NEXT_WORD && cmd != ID_PREV_WORD && cmd != 763) continue;
+				return cmd;
+			}
+			return 0;
 		}
 
 		/// <summary>The menu key opens the context menu at the cursor when it comes up.</summary>
@@ -322,8 +320,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// The default speed keys (taken before the form's own keys, ProcessCmdKey): the keys that move
 		/// the cursor, alone and with Shift (which stretches the selection), Ctrl with the arrows, Home
-		/// and End, Delete, Backspace and Ctrl+A. Set up when the control first gets the focus: keys
-		/// come only to a focused control.
+		/// and End, Delete, Backspace, Ctrl+A, and the keys of the clipboard and of undo. Set up when
+		/// the control first gets the focus or a key: keys come only to a focused control.
 		/// </summary>
 		internal void InitSpeedKeys()
 		{
@@ -342,6 +340,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			AddSpeedKey(Keys.Delete, ID_DEL);
 			AddSpeedKey(Keys.Back, ID_BACK_SPACE);
 			AddSpeedKey(Keys.Control | Keys.A, ID_SELECT_ALL);
+			AddSpeedKey(Keys.Control | Keys.X, (int)MenuCommand.Cut);
+			AddSpeedKey(Keys.Shift | Keys.Delete, (int)MenuCommand.Cut);
+			AddSpeedKey(Keys.Control | Keys.C, (int)MenuCommand.Copy);
+			AddSpeedKey(Keys.Control | Keys.Insert, (int)MenuCommand.Copy);
+			AddSpeedKey(Keys.Control | Keys.V, (int)MenuCommand.Paste);
+			AddSpeedKey(Keys.Shift | Keys.Insert, (int)MenuCommand.Paste);
+			AddSpeedKey(Keys.Control | Keys.Z, (int)MenuCommand.Undo);
+			AddSpeedKey(Keys.Control | Keys.Y, (int)MenuCommand.Redo);
 		}
 
 		/// <summary>A speed key for a command; a key that moves the cursor gets its Shift form too.</summary>

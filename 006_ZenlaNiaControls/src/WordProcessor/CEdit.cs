@@ -20,8 +20,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			int first = e.CurLine, last = e.CurLine;
 			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
 			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
-			e.CurLine = last;
-			e.CurCol = Math.Max(e.text[last].len - 1, 0);
 			return e.draw.SelectTerText(first, 0, last, e.text[last].len, repaint);
 		}
 	}
