@@ -67,7 +67,7 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void TypedKeysGoInAtTheCursorAndBackspaceTakesOneOut()
+		public void TypedKeysGoInAtTheCursorAndBackspaceTakesOneOutAgainUndone()
 		{
 			var (form, wp) = Show("");
 			using (form)
@@ -79,6 +79,9 @@ namespace ZenlaNia.Controls.Tests
 				wp.Key(Keys.Back);
 				Assert.Equal("ab", wp.Text);
 				Assert.Equal(2, wp.Start);
+
+				wp.Key(Keys.Control | Keys.Z);
+				Assert.Equal("abc", wp.Text);
 			}
 		}
 
@@ -147,12 +150,16 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void ASelectionIsMadeBySelectOrShiftAndReplacedByTyping()
+		public void ASelectionIsMadeBySelectOrShiftStretchedFromItsEndAndReplacedByTyping()
 		{
 			var (form, wp) = Show("abc");
 			using (form)
 			{
 				wp.Select(0, 2);
+				Assert.Equal("ab", wp.Selected);
+				wp.Key(Keys.Shift | Keys.Right);
+				Assert.Equal("abc", wp.Selected);
+				wp.Key(Keys.Shift | Keys.Left);
 				Assert.Equal("ab", wp.Selected);
 
 				wp.Type("X");

@@ -809,6 +809,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.HilightEndRow = LastLine;
 			e.HilightEndCol = LastCol;
 			e.StretchHilight = false;
+			// The cursor stands at the selection's end, as after a drag or Shift and an arrow.
+			e.CurLine = LastLine;
+			e.CurCol = LastCol;
+			e.CurRow = e.CurLine - e.BeginLine;
 			if (repaint)
 			{
 
