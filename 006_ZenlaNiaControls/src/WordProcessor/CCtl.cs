@@ -282,11 +282,12 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The horizontal scroll bar (WM_HSCROLL): the view's left edge moves by a quarter inch, half a
-		/// window, to the thumb (0 to 1000 over the document's width less the window's) or to an end.
+		/// window, to the thumb (its position is the edge's x) or to an end of the widest line or the
+		/// page's text width.
 		/// </summary>
 		internal void OnHScroll(int wParam)
 		{
-			int max = Math.Max(DocWidth() - e.TerWinWidth, 0), x = e.TerWinOrgX;
+			int max = Math.Max(Math.Max(DocWidth(), PageTextWidth()) - e.TerWinWidth, 0), x = e.TerWinOrgX;
 			switch (LOWORD(wParam))
 			{
 				case 0: x -= TwipsToScrX(360); break;
@@ -294,7 +295,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 2: x -= e.TerWinWidth / 2; break;
 				case 3: x += e.TerWinWidth / 2; break;
 				case 4:
-				case 5: x = MulDiv(HIWORD(wParam), max, 1000); break;
+				case 5: x = HIWORD(wParam); break;
 				case 6: x = 0; break;
 				case 7: x = max; break;
 				default: return;
