@@ -89,6 +89,17 @@ namespace ZenlaNia.Controls.WordProcessor
 			else PasteText();
 		}
 
+		/// <summary>Puts the clipboard's RTF, with its formats, in place of the selection.</summary>
+		internal void PasteRtf()
+		{
+			if (TerArg.ReadOnly || !Clipboard.ContainsData(DataFormats.Rtf)) return;
+			string rtf = Clipboard.GetData(DataFormats.Rtf) as string;
+			if (rtf == null) return;
+			ud.TerSaveUndo(CurLine, CurCol, CurLine, CurCol, 'I');
+			if (HilightType != COp.HI_NONE) blk.TerDeleteBlock(false);
+			InsertRtfBuf(rtf, -1, -1, true);
+		}
+
 		/// <summary>Puts the clipboard's text, without formats, in place of the selection.</summary>
 		internal void PasteText()
 		{

@@ -252,7 +252,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ParaShading;
 		internal int ParaSpcAft;
 		internal int ParaSpcBef;
-		internal void PasteRtf() { throw new NotImplementedException(); }
 		internal tc.StrPendPict[] PendPict;
 		internal tc.StrPfmt[] PfmtId;
 		internal bool PictureClicked;
