@@ -753,7 +753,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!e.IsHandleCreated)
 				e.TerCreateControl();
 
-			pEndCol = pEndLine = pBegCol = pBegLine = 0;
+			// With nothing selected both ends are the cursor, whose line the paragraph and tab
+			// attributes read.
+			pEndCol = pBegCol = e.CurCol;
+			pEndLine = pBegLine = e.CurLine;
 			if (e.HilightType == 0)
 				return false;
 			pBegLine = e.HilightBegRow;
@@ -806,6 +809,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.HilightEndRow = LastLine;
 			e.HilightEndCol = LastCol;
 			e.StretchHilight = false;
+			// The cursor stands at the selection's end, as after a drag or Shift and an arrow.
+			e.CurLine = LastLine;
+			e.CurCol = LastCol;
+			e.CurRow = e.CurLine - e.BeginLine;
 			if (repaint)
 			{
 

@@ -116,7 +116,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		Int32 oldWinWidth = e.TerWinWidth;
 		dm ("GetWinDimension");
 
-		e.TerRect = ToRect (e.ClientRectangle);
+		e.TerRect = ToRect (e.ClientAreaWithoutBars ());
 		lineHt = e.TerTextMet.tmHeight + e.TerTextMet.tmExternalLeading;
 		// A zero or negative metric would divide by zero below, so both metrics are clamped to at
 		// least 1.
@@ -412,6 +412,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// </summary>
 	internal unsafe bool ResetBufBM ()
 		{
+		if (!COp.Win32.IsWindows)
+			return OldResetBufBM ();
 		dm ("ResetBufBM");
 
 		if (True (e.BufGr))
@@ -1101,6 +1103,11 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// </summary>
 	internal void BlastToScreen ()
 		{
+		if (!COp.Win32.IsWindows)
+			{
+			OldBlastToScreen ();
+			return;
+			}
 		IntPtr hScreenDC = GetOpDC (e.TerGr);
 
 		if (e.PaintFlag == 2 || e.PaintFlag == 3)
