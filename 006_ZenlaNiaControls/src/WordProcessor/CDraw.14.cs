@@ -639,14 +639,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return e.IsWordBeingEdited();
 		}
 
-		/// <summary>
-		/// Whether a paragraph format is a tracked change. Changes are tracked only with reviewers (entry 0
-		/// is none) or with tracking on; tracked paragraph formats belong to the tracking job.
-		/// </summary>
+		/// <summary>Whether a paragraph format is a tracked change: a reviewer changed it (entry 0 is nobody).</summary>
 		internal bool IsTrackChangePara(int pfmt)
 		{
-			if (e.TotalReviewers <= 1 && !e.TrackChanges) return false;
-			throw new NotSupportedException("tracked changes: word processor 5 of 5");
+			return pfmt >= 0 && pfmt < e.TotalPfmts && e.PfmtId[pfmt].FmtRev > 0 && e.PfmtId[pfmt].FmtRev < e.TotalReviewers;
 		}
 		#endregion
 
@@ -736,14 +732,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			return tip;
 		}
 
-		/// <summary>Whether a character is in a link; with p0 the link is followed.</summary>
+		/// <summary>Whether a character is link text (a hyperlink field or the hyperlink style); with p0 the link is followed (the Hypertext event) and the result is whether the host took it.</summary>
 		internal bool InvokeTextLink(bool p0, int mouseStopLine, int mouseStopCol)
 		{
 			if (mouseStopLine < 0 || mouseStopLine >= e.TotalLines || mouseStopCol < 0 || mouseStopCol >= e.text[mouseStopLine].len) return false;
-			int font = FontAt(mouseStopLine, mouseStopCol);
-			if (font < 0 || font >= e.TotalFonts || e.TerFont[font].FieldId != (int)TerFieldCode.TROSEFHYPER) return false;
-			if (!p0) return true;
-			throw new NotSupportedException("links: word processor 5 of 5");
+			if (!e.link.IsLink(FontAt(mouseStopLine, mouseStopCol))) return false;
+			return !p0 || e.link.FollowLink(mouseStopLine, mouseStopCol);
+		}
+
+		/// <summary>The fields of line j worked out when painted (page numbers, dates, user fields) get their text; p1 is the page's index, 0 the line's own.</summary>
+		internal void UpdateDynField(int j, int p1)
+		{
+			e.fld.UpdateDynLine(j, p1);
 		}
 		#endregion
 
@@ -833,8 +833,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotSupportedException("page mode, rows split over pages: word processor 4 of 5"); }
 		internal bool HideControl(int i) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
 		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal bool IsDynField(int fieldId) { throw new NotSupportedException("fields: word processor 5 of 5"); }
-		internal void UpdateDynField(int j, int p1) { throw new NotSupportedException("fields: word processor 5 of 5"); }
 		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
 		internal void PaintPrintPreview() { throw new NotSupportedException("print preview: word processor 4 of 5"); }

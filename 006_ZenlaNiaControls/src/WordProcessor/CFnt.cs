@@ -49,12 +49,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return Reformat(0, e.TotalLines, repaint);
 		}
 		internal bool SetTerDefaultFontHtml(string typeFace, int pointSize, int style, string textColor, bool repaint) { throw new NotImplementedException(); }
-		internal int TerApplyComment(bool showDialog, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
 		internal int TerCreateFont(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId) { throw new NotImplementedException(); }
 		internal int TerCreateFont2(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId, int newCharStyId, int newParaStyId, int newExpand) { throw new NotImplementedException(); }
 		internal int TerCreateFont3(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId, int newCharStyId, int newParaStyId, int newExpand, int newCharSet) { throw new NotImplementedException(); }
 		internal int TerDeleteTag(int line, int col, int type, string name) { throw new NotImplementedException(); }
-		internal bool TerEditComment(bool showDialog, int id, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>The format of the character at (line, col).</summary>
 		internal int TerGetCurFont(int line, int col) { return GetCurCfmt(line, col); }
 		/// <summary>The format text typed at the cursor takes.</summary>

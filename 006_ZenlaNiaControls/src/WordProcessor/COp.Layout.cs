@@ -263,7 +263,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				&& f.FieldId == w.FieldId && f.AuxId == w.AuxId && f.CharStyId == w.CharStyId && f.ParaStyId == w.ParaStyId
 				&& f.expand == w.expand && f.TempStyle == w.TempStyle && f.lang == w.lang && f.offset == w.offset
 				&& f.ScaleX == w.ScaleX && f.TextAngle == w.TextAngle && f.CharSet == w.CharSet && f.CharId == w.CharId
-				&& f.rtlch == w.rtlch && f.flow == w.flow && f.InsRev == w.InsRev && f.DelRev == w.DelRev && f.FmtRev == w.FmtRev
+				&& f.rtlch == w.rtlch && f.flow == w.flow && f.InsRev == w.InsRev && f.DelRev == w.DelRev && f.FmtRev == w.FmtRev && f.FmtOrigFont == w.FmtOrigFont
 				&& string.Equals(f.FieldCode ?? "", w.FieldCode ?? "") && string.Equals(f.StoryIds ?? "", w.StoryIds ?? "");
 		}
 
@@ -286,10 +286,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			return FindOrAddFont(MeasureGraphics(), ref want);
 		}
 
-		/// <summary>Comments are drawn in their own font; comments come with word processor 5 of 5.</summary>
+		/// <summary>
+		/// The font comment id is drawn in beside the text: the document's default typeface at 8 points;
+		/// with screen the bold one of its heading ("[initials number]:").
+		/// </summary>
 		internal int CreateCommentFont(Graphics gr, int id, bool screen)
 		{
-			throw new NotSupportedException("comments: word processor 5 of 5");
+			tc.StrFont want = default(tc.StrFont);
+			want.TypeFace = e.TerFont[0].TypeFace;
+			want.TwipsSize = 160;
+			want.style = screen ? FNT_BOLD : 0;
+			want.TextColor = tc.CLR_AUTO;
+			want.TextBkColor = e.CommentBkColor;
+			want.UlineColor = tc.CLR_AUTO;
+			return FindOrAddFont(gr ?? MeasureGraphics(), ref want);
 		}
 
 		/// <summary>The per-character format array of line j is dropped when every character has the same format.</summary>

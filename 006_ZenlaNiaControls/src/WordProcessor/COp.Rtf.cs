@@ -345,6 +345,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			return ("," + StoryIds).Contains("," + id) ? StoryIds : StoryIds + id;
 		}
 
+		/// <summary>The format like font that lists the comment stories ids (null: none); a picture keeps its format.</summary>
+		internal int StoryFont(int font, string ids)
+		{
+			if (font < 0 || font >= e.TotalFonts || (e.TerFont[font].style & FNT_PICT) != 0) return font;
+			tc.StrFont want = e.TerFont[font];
+			want.StoryIds = string.IsNullOrEmpty(ids) ? null : ids;
+			return FindOrAddFont(MeasureGraphics(), ref want);
+		}
+
 		/// <summary>The list of story ids without StoryId; null when none is left.</summary>
 		internal string RemoveStoryId(int StoryId, string StoryIds)
 		{

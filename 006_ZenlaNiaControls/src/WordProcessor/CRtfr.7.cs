@@ -763,6 +763,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.StyId = p1.ParaStyId;
 			want.AuxId = p1.ParaAuxId;
 			want.flow = p1.flow;
+			if (p1.ParaChanged) want.FmtRev = p1.ParaFmtRev;
 			want.TabId = p1.tab.count > 0 ? GetTabId(ref p1.tab) : 0;
 			if (p1.RtfLs > 0 && p1.rtf != null) want.BltId = ListBltId(p1.rtf, p1.RtfLs, p1.ListLvl);
 			else if (p1.blt.IsBullet || p1.blt.NumberType > 0 || True(p1.ParaMask & 16384)) want.BltId = GetBltId(ref p1.blt);
@@ -1566,8 +1567,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (pict.ScaleY > 0) height = MulDiv(height, pict.ScaleY, 100);
 			e.TerFont[obj].PictWidth = Math.Max(width, 1);
 			e.TerFont[obj].PictHeight = Math.Max(height, 1);
-			if (pict.form != null) throw new NotSupportedException("form fields and controls: word processor 5 of 5");
-			return CreateOneFont(e.TerGr, obj, true);
+			if (!CreateOneFont(e.TerGr, obj, true)) return false;
+			return pict.form == null || e.fld.MakeControl(obj, pict.form);
 		}
 
 		/// <summary>
@@ -1604,8 +1605,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Drawing objects (\do) come with word processor 5 of 5.</summary>
 		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int p3, int p4) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
 
-		/// <summary>Controls in the text come with word processor 5 of 5.</summary>
-		internal bool RealizeControl(int pict, System.Windows.Forms.Control ctl) { throw new NotSupportedException("form fields and controls: word processor 5 of 5"); }
+		/// <summary>Gives picture pict its control (ctl, else the one it has), shown where the picture stands.</summary>
+		internal bool RealizeControl(int pict, System.Windows.Forms.Control ctl) { return e.fld.RealizeControl(pict, ctl); }
 
 		/// <summary>Embedded objects and controls come with word processor 5 of 5.</summary>
 		internal void XlateSizeForPrt(int pict) { throw new NotSupportedException("embedded objects and controls: word processor 5 of 5"); }
@@ -1658,11 +1659,141 @@ namespace ZenlaNia.Controls.WordProcessor
 			dateFmt1 = sb.ToString();
 		}
 
-		/// <summary>Comments come with word processor 5 of 5.</summary>
-		internal void GetRtfCommentInfo(tc.ClsRtf rtf, int p1) { throw new NotSupportedException("comments: word processor 5 of 5"); }
+		/// <summary>
+		/// What a comment holds, for the comment whose commented text just ended (rtf.StoryId): p1 1
+		/// {\*\atnid} the author's initials, 2 {\*\atnauthor} the author, 3 {\*\annotation} the text
+		/// (paragraphs a line each), which ends the comment. A group of no comment is passed over.
+		/// </summary>
+		internal void GetRtfCommentInfo(tc.ClsRtf rtf, int p1)
+		{
+			int story = rtf.StoryId, level = rtf.GroupLevel;
+			tc.ClsStory comment = story > 0 && story < e.TotalStories ? e.story[story] : null;
+			if (comment == null || !comment.InUse)
+			{
+				SkipRtfGroup(rtf);
+				return;
+			}
+			string text;
+			if (p1 == 1 || p1 == 2)
+			{
+				ReadRtfGroupText(rtf, out text);
+				if (p1 == 1) comment.AuthorInit = text.Trim();
+				else comment.author = text.Trim();
+				return;
+			}
+			StringBuilder sb = new StringBuilder();
+			bool skip = false;
+			while (NextGroupWord(rtf, level))
+			{
+				string word = rtf.CurWord;
+				if (!rtf.IsControlWord)
+				{
+					if (!skip) sb.Append(ToUnicode(word, rtf.group[rtf.GroupLevel].CharSet));
+					continue;
+				}
+				skip = word.StartsWith("atn", StringComparison.OrdinalIgnoreCase) || RtfCmp(word, "fldinst") == 0 || (rtf.IgnoreText && word != "u");
+				if (RtfCmp(word, "par") == 0 && sb.Length > 0) sb.Append('\n');
+				else if (RtfCmp(word, "tab") == 0) sb.Append('\t');
+				else if (RtfCmp(word, "u") == 0) sb.Append((char)(rtf.IntParam < 0 ? rtf.IntParam + 65536 : rtf.IntParam));
+			}
+			comment.text = sb.ToString().TrimEnd('\n');
+			rtf.StoryId = 0;
+		}
 
-		/// <summary>Form fields come with word processor 5 of 5.</summary>
-		internal int ReadRtfFormField(tc.ClsRtf rtf) { throw new NotSupportedException("form fields: word processor 5 of 5"); }
+		/// <summary>
+		/// {\*\formfield}: the form field of the field being read. \fftype 0 a text field, 1 a check
+		/// box, 2 a list; {\*\ffname} its name, {\*\ffdeftext} the default text, \ffdefres and \ffres
+		/// (25: none) the default and the chosen state or item, {\*\ffl} the items, \ffmaxlen, \ffhps
+		/// the check box's size in half points, \ffprot a protected field. Returns 0, 1 at the end of
+		/// the input.
+		/// </summary>
+		internal int ReadRtfFormField(tc.ClsRtf rtf)
+		{
+			int level = rtf.GroupLevel, type = 0, res = 25, defRes = 0, hps = 0, items = 0;
+			tc.StrRtfPict pict = default(tc.StrRtfPict).init();
+			tc.ClsForm form = pict.form = new tc.ClsForm { ListItems = "", FontId = -1, name = "", InitText = "" };
+			string dest = null;
+			while (NextGroupWord(rtf, level))
+			{
+				string word = rtf.CurWord;
+				if (!rtf.IsControlWord)
+				{
+					if (dest == "ffname") form.name += word;
+					else if (dest == "ffdeftext") form.InitText += word;
+					else if (dest == "ffl") form.ListItems += word;
+					continue;
+				}
+				dest = null;
+				if (RtfCmp(word, "fftype") == 0) type = rtf.IntParam;
+				else if (RtfCmp(word, "ffres") == 0) res = rtf.IntParam;
+				else if (RtfCmp(word, "ffdefres") == 0) defRes = rtf.IntParam;
+				else if (RtfCmp(word, "ffmaxlen") == 0) form.MaxLen = rtf.IntParam;
+				else if (RtfCmp(word, "ffhps") == 0) hps = rtf.IntParam;
+				else if (RtfCmp(word, "ffprot") == 0) form.IsProtected = rtf.IntParam != 0;
+				else if (RtfCmp(word, "ffname") == 0 || RtfCmp(word, "ffdeftext") == 0) dest = word.ToLowerInvariant();
+				else if (RtfCmp(word, "ffl") == 0)
+				{
+					dest = "ffl";
+					if (items > 0) form.ListItems += "|";
+					items++;
+				}
+			}
+			if (rtf.eof) return 1;
+			form.name = form.name.Trim();
+			form.InitNum = res != 25 ? res : defRes;
+			pict.FormId = type == 0 ? 2 : type == 1 ? 3 : 4;
+			int size = (hps > 0 ? hps : rtf.group[rtf.GroupLevel].PointSize2) * 10;
+			pict.width = pict.height = size;
+			if (type == 2)
+			{
+				int longest = 0;
+				foreach (string item in form.ListItems.Split('|')) longest = Math.Max(longest, item.Length);
+				pict.width = (longest + 2) * size / 2 + 360;
+				pict.height = size + 120;
+			}
+			CommitFormField(rtf, ref pict);
+			return 0;
+		}
+
+		/// <summary>
+		/// A form field read (pict.FormId 2 text, 3 check box, 4 list; pict.form what it holds): the text
+		/// of a text field that follows takes field id 2 and the field's name as code; a check box or list
+		/// becomes a picture at the text read so far, shown as its control.
+		/// </summary>
+		internal bool CommitFormField(tc.ClsRtf rtf, ref tc.StrRtfPict pict)
+		{
+			tc.ClsForm form = pict.form;
+			if (form == null) return false;
+			if (pict.FormId == 2)
+			{
+				if (rtf.InXml)
+				{
+					if (rtf.FieldCount > 0) rtf.FieldId = 2;
+				}
+				else rtf.group[rtf.group[rtf.GroupLevel].FieldGroup].FieldId = 2;
+				rtf.FieldCode = form.name;
+				rtf.TextFieldLen = form.MaxLen > 0 && form.MaxLen < 5 ? form.MaxLen : 5;
+				return true;
+			}
+			if (pict.FormId != 3 && pict.FormId != 4) return false;
+			if (string.IsNullOrEmpty(form.CtlClass)) form.CtlClass = pict.FormId == 3 ? "CheckBox" : "ComboBox";
+			pict.type = 6;
+			if (pict.width <= 0) pict.width = 240;
+			if (pict.height <= 0) pict.height = 240;
+			if (rtf.OutBufLen > 0 && !SendRtfText(rtf)) return false;
+			int fieldId = rtf.group[rtf.GroupLevel].FieldId;
+			rtf.group[rtf.GroupLevel].FieldId = pict.FormId;
+			bool done = ImportRtfData(6, ref rtf.group[rtf.GroupLevel], rtf, pict, default(tc.StrRtfObject));
+			rtf.group[rtf.GroupLevel].FieldId = fieldId;
+			if (!done) return false;
+			rtf.pict = e.CurObject;
+			if (rtf.InXml && rtf.FieldCount > 0)
+			{
+				rtf.FieldId = pict.FormId;
+				rtf.FieldResultTextFound = true;
+			}
+			return true;
+		}
 		#endregion
 	}
 }

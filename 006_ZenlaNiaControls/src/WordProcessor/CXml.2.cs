@@ -973,7 +973,7 @@ partial class CXml : COp
 				rtf.RtfPict.FormId = -1;
 				rtf.RtfPict.width = cgrp[lvl].PointSize2 * 10;
 				rtf.RtfPict.height = cgrp[lvl].PointSize2 * 10;
-				tc.ClsForm	frm = new tc.ClsForm();
+				tc.ClsForm	frm = rtf.RtfPict.form = new tc.ClsForm();
 				frm.FontId = -1;
 				frm.style |= 1140850688;
 				frm.ListItems = "";

@@ -649,10 +649,10 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 				}
 			}
-			else
+			else if(rtf.FieldId < 2 || rtf.FieldId > 4)
 			{
 				// Once a field id is set, later instruction pieces of the same field are appended
-				// to the code collected so far.
+				// to the code collected so far. A form field keeps its name as its code.
 				s3 = "";
 				if(rtf.FieldCode != null)
 				{

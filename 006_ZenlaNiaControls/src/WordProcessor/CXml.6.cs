@@ -33,17 +33,44 @@ namespace ZenlaNia.Controls.WordProcessor
 			rtf.TagId = 1;
 		}
 
-		/// <summary>Form fields come with word processor 5 of 5.</summary>
-		internal bool ReadRtfFormField2(tc.ClsRtf rtf, ref tc.StrRtfPict pict) { throw new NotSupportedException("form fields: word processor 5 of 5"); }
+		/// <summary>A form field read (w:ffData, w14:checkbox): a text field's text follows, a check box or list becomes a control.</summary>
+		internal bool ReadRtfFormField2(tc.ClsRtf rtf, ref tc.StrRtfPict pict) { return e.rtfr.CommitFormField(rtf, ref pict); }
 
-		/// <summary>Comments come with word processor 5 of 5.</summary>
-		internal int GetNewStoryFont(ushort CurFont, int StoryId, int flags, string StoryIds, int p4, int p5) { throw new NotSupportedException("comments: word processor 5 of 5"); }
+		/// <summary>The format like CurFont that lists comment StoryId too, besides StoryIds (null: the ones CurFont lists).</summary>
+		internal int GetNewStoryFont(ushort CurFont, int StoryId, int flags, string StoryIds, int p4, int p5)
+		{
+			if (StoryId <= 0) return CurFont;
+			return StoryFont(CurFont, AddStoryId(StoryId, StoryIds ?? e.TerFont[CurFont].StoryIds));
+		}
 
-		/// <summary>Comments come with word processor 5 of 5.</summary>
-		internal int GetStoryFont(int FontId, string StoryIds) { throw new NotSupportedException("comments: word processor 5 of 5"); }
+		/// <summary>The format like FontId that lists the comment stories StoryIds.</summary>
+		internal int GetStoryFont(int FontId, string StoryIds) { return StoryFont(FontId, StoryIds); }
 
-		/// <summary>Comments come with word processor 5 of 5.</summary>
-		internal bool DoXmlComment(tc.ClsRtf rtf, bool begin, string ele, int eleLen) { throw new NotSupportedException("comments: word processor 5 of 5"); }
+		/// <summary>
+		/// An element of word/comments.xml, read for the comment rtf.StoryId: its w:comment (the one of
+		/// the story's id) gives the author and initials, and the text of its paragraphs (a line each)
+		/// goes to the story.
+		/// </summary>
+		internal bool DoXmlComment(tc.ClsRtf rtf, bool begin, string ele, int eleLen)
+		{
+			int story = rtf.StoryId, lvl = rtf.GroupLevel;
+			string val;
+			if (story <= 0 || story >= e.TotalStories || e.story[story] == null) return true;
+			bool inside = True(rtf.group[lvl].XmgFlags2 & 33554432);
+			if (XmlCmp(ele, eleLen, "w:comment"))
+			{
+				if (!begin) tc.ResetUintFlag(ref rtf.group[lvl].XmgFlags2, 33554432);
+				else if (XmlAttrib(rtf, "id", out val) && ToInt(val) == e.story[story].RtfId)
+				{
+					rtf.group[lvl].XmgFlags2 |= 33554432;
+					e.story[story].text = null;
+					if (XmlAttrib(rtf, "author", out val)) e.story[story].author = val;
+					if (XmlAttrib(rtf, "initials", out val)) e.story[story].AuthorInit = val;
+				}
+			}
+			else if (inside && begin && XmlCmp(ele, eleLen, "w:p") && !string.IsNullOrEmpty(e.story[story].text)) e.story[story].text += "\n";
+			return true;
+		}
 
 		/// <summary>Controls (ActiveX) come with word processor 5 of 5.</summary>
 		internal bool DoXmlActiveX(tc.ClsRtf rtf, bool begin, string ele, int eleLen) { throw new NotSupportedException("controls: word processor 5 of 5"); }

@@ -394,7 +394,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal System.Drawing.Graphics TerGr;
-		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
 		internal int TerOpFlags2;

@@ -253,7 +253,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		internal partial class ClsStory
 		{
-			internal int AuthorInit;
+			internal string AuthorInit;
 			internal int AvailSpace;
 			internal int col;
 			internal int flags;
@@ -483,7 +483,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		public partial struct StrHyperlink
 		{
-			internal bool used;
+			/// <summary>Set by the host when it took the link.</summary>
+			public bool used;
 		}
 		internal partial struct StrLine
 		{
