@@ -414,11 +414,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			return id == 2 || ((id == 3 || id == 4) && e.TerFont[font].ctl != null);
 		}
 
-		/// <summary>The id of the form field called name: its format; 0 when there is none.</summary>
+		/// <summary>The id of the form field of the text called name: its format; 0 when there is none.</summary>
 		internal int TerGetInputFieldId(string name)
 		{
-			for (int i = 1; i < e.TotalFonts; i++)
-				if (e.TerFont[i].InUse && IsInputField(i) && strcmpi(e.TerFont[i].FieldCode, name) == 0) return i;
+			for (int l = 0; l < e.TotalLines; l++)
+				for (int i = 0; i < e.text[l].len; i++)
+				{
+					int font = GetCurCfmt(l, i);
+					if (IsInputField(font) && strcmpi(e.TerFont[font].FieldCode, name) == 0) return font;
+				}
 			return 0;
 		}
 
@@ -586,11 +590,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			return pict > 0 && pict < e.TotalFonts && e.TerFont[pict].InUse && e.TerFont[pict].ctl != null ? e.TerFont[pict].AuxId : -1;
 		}
 
-		/// <summary>The picture whose control has id; -1 when there is none.</summary>
+		/// <summary>The picture of the text whose control has id; -1 when there is none.</summary>
 		internal int TerXlateControlId(int id)
 		{
-			for (int i = 1; i < e.TotalFonts; i++)
-				if (e.TerFont[i].InUse && e.TerFont[i].ctl != null && e.TerFont[i].AuxId == id) return i;
+			for (int l = 0; l < e.TotalLines; l++)
+				for (int i = 0; i < e.text[l].len; i++)
+				{
+					int font = GetCurCfmt(l, i);
+					if (e.TerFont[font].ctl != null && e.TerFont[font].AuxId == id) return font;
+				}
 			return -1;
 		}
 
