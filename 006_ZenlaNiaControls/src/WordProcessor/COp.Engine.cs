@@ -16,6 +16,41 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			System.Windows.Forms.MessageBox.Show(e.IsHandleCreated ? e.TopLevelControl : null, str, title, buttons);
 		}
+		internal partial struct BITMAPFILEHEADER
+		{
+			internal uint bfOffBits;
+			internal int bfReserved1;
+			internal int bfReserved2;
+			internal uint bfSize;
+			internal int bfType;
+			/// <summary>The 14 bytes of the header as a .bmp file holds them (little-endian).</summary>
+			internal byte[] GetBytes()
+			{
+				byte[] bytes = new byte[14];
+				BitConverter.GetBytes((ushort)bfType).CopyTo(bytes, 0);
+				BitConverter.GetBytes(bfSize).CopyTo(bytes, 2);
+				BitConverter.GetBytes((ushort)bfReserved1).CopyTo(bytes, 6);
+				BitConverter.GetBytes((ushort)bfReserved2).CopyTo(bytes, 8);
+				BitConverter.GetBytes(bfOffBits).CopyTo(bytes, 10);
+				return bytes;
+			}
+		}
+		/// <summary>The header of a device independent bitmap, laid out as the bitmap holds it (40 bytes).</summary>
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+		internal partial struct BITMAPINFOHEADER
+		{
+			internal int biSize;
+			internal int biWidth;
+			internal int biHeight;
+			internal short biPlanes;
+			internal short biBitCount;
+			internal int biCompression;
+			internal int biSizeImage;
+			internal int biXPelsPerMeter;
+			internal int biYPelsPerMeter;
+			internal int biClrUsed;
+			internal int biClrImportant;
+		}
 		/// <summary>The next character position in the text (forward or back) from (l, c); false past either end.</summary>
 		internal bool StepChar(ref int l, ref int c, bool forward)
 		{
@@ -57,41 +92,6 @@ namespace ZenlaNia.Controls.WordProcessor
 					e.text[l].flags &= ~3;
 				if (len == 0 && l < e.TotalLines - 1) MoveLineArrays(l, 1, 'D');
 			}
-		}
-		internal partial struct BITMAPFILEHEADER
-		{
-			internal uint bfOffBits;
-			internal int bfReserved1;
-			internal int bfReserved2;
-			internal uint bfSize;
-			internal int bfType;
-			/// <summary>The 14 bytes of the header as a .bmp file holds them (little-endian).</summary>
-			internal byte[] GetBytes()
-			{
-				byte[] bytes = new byte[14];
-				BitConverter.GetBytes((ushort)bfType).CopyTo(bytes, 0);
-				BitConverter.GetBytes(bfSize).CopyTo(bytes, 2);
-				BitConverter.GetBytes((ushort)bfReserved1).CopyTo(bytes, 6);
-				BitConverter.GetBytes((ushort)bfReserved2).CopyTo(bytes, 8);
-				BitConverter.GetBytes(bfOffBits).CopyTo(bytes, 10);
-				return bytes;
-			}
-		}
-		/// <summary>The header of a device independent bitmap, laid out as the bitmap holds it (40 bytes).</summary>
-		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
-		internal partial struct BITMAPINFOHEADER
-		{
-			internal int biSize;
-			internal int biWidth;
-			internal int biHeight;
-			internal short biPlanes;
-			internal short biBitCount;
-			internal int biCompression;
-			internal int biSizeImage;
-			internal int biXPelsPerMeter;
-			internal int biYPelsPerMeter;
-			internal int biClrUsed;
-			internal int biClrImportant;
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.RightIndent = TwipsToScrX(want.RightIndentTwips);
 			want.FirstIndent = TwipsToScrX(want.FirstIndentTwips);
 			for (int i = 0; i < e.TotalPfmts; i++)
-				if (SamePara(ref e.PfmtId[i], ref want)) return i;
+				if (SamePara(ref e.PfmtId[i], ref want) && e.PfmtId[i].FmtRev == want.FmtRev) return i;
 			if (e.TotalPfmts >= e.PfmtId.Length) e.PfmtId = ReAlloc(e.PfmtId, e.PfmtId.Length + e.PfmtId.Length / 3 + 1);
 			e.PfmtId[e.TotalPfmts] = want;
 			return e.TotalPfmts++;
@@ -30,7 +30,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				&& a.AuxId == b.AuxId && a.Aux1Id == b.Aux1Id && a.shading == b.shading && a.SpaceBefore == b.SpaceBefore
 				&& a.SpaceAfter == b.SpaceAfter && a.SpaceBetween == b.SpaceBetween && a.LineSpacing == b.LineSpacing
 				&& a.BkColor.ToArgb() == b.BkColor.ToArgb() && a.BorderColor.ToArgb() == b.BorderColor.ToArgb()
-				&& a.BorderSpace == b.BorderSpace && a.flow == b.flow && a.FmtRev == b.FmtRev;
+				&& a.BorderSpace == b.BorderSpace && a.flow == b.flow;
 		}
 
 		/// <summary>The id of the paragraph format like pfmt with one parameter (PP_*) set to value.</summary>
