@@ -42,9 +42,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The characters from (l1, c1) up to (l2, c2) give way to text in format font; returns the number of characters put in.</summary>
 		private int ReplaceText(int l1, int c1, int l2, int c2, string text, int font)
 		{
+			// Put in first, so the line the text goes into is never emptied and taken out.
+			int count = e.io.InsertChars(l2, Math.Min(c2, e.text[l2].len), text, font);
 			DeleteChars(l1, c1, l2, c2);
-			if (l1 >= e.TotalLines) l1 = e.TotalLines - 1;
-			return e.io.InsertChars(l1, Math.Min(c1, e.text[l1].len), text, font);
+			return count;
 		}
 
 		/// <summary>The field at the cursor (the character at it, else the one before it); false when there is none.</summary>
