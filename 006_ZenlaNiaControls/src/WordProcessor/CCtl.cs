@@ -159,6 +159,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (!e.TerArg.open || ev.Button != MouseButtons.Left) return;
 			e.pos.MousePos(MouseParam(ev.X, ev.Y), true);
+			if (e.link.ClickLink(e.MouseLine, e.MouseCol, true)) return;
 			int line1, col1, line2, col2;
 			if (!e.pos.WordBounds(e.MouseLine, e.MouseCol, out line1, out col1, out line2, out col2))
 			{
@@ -198,6 +199,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.PaintFlag = 4;
 				e.draw.PaintTer();
 				e.draw.AdjustHilight();
+				if (e.HilightType == HI_NONE) e.link.ClickLink(e.CurLine, e.CurCol, false);
 			}
 			else if (ev.Button == MouseButtons.Right && e.ContextMenu == null && e.ContextMenuStrip == null)
 				e.mnu.ShowSubMenu(ev.X, ev.Y, 0);

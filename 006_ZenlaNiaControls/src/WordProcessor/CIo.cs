@@ -113,6 +113,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (text == null || text.Length == 0) return true;
 			if (e.CurLine >= e.TotalLines) e.CurLine = e.TotalLines - 1;
 			int font = FontId >= 0 && FontId < e.TotalFonts ? FontId : InputFont();
+			font = e.trk.TrackInsFont(font);
 			int count = InsertChars(e.CurLine, e.CurCol, text, font);
 			int line = e.CurLine;
 			e.CurCol += count;
