@@ -161,7 +161,12 @@ namespace ZenlaNia.Controls.WordProcessor
 				InvertArea(gr, new System.Drawing.Rectangle(e.HlSeg[i].x, e.HlSeg[i].y, e.HlSeg[i].width, e.HlSeg[i].height));
 		}
 
-		internal bool HilightCellFrame(int l) { throw new NotSupportedException("page mode, cells of a page's frames: word processor 4 of 5"); }
+		/// <summary>Whether frame l is a cell the selection covers whole, when the selection runs across cells.</summary>
+		internal bool HilightCellFrame(int l)
+		{
+			if (l < 0 || l >= e.TotalFrames || e.frame[l].CellId <= 0 || e.frame[l].empty || !TableHilighted()) return false;
+			return LineSelected(e.frame[l].PageFirstLine) && LineSelected(e.frame[l].PageLastLine);
+		}
 		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotSupportedException("tables, column selection: word processor 3 of 5"); }
 		#endregion
 
@@ -366,7 +371,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					int docHeight = SumPageScrHeight(0, e.TotalPages);
 					thumb = docHeight > 0 ? MulDiv(e.TerWinHeight, 1000, docHeight) : 1000;
 					int range = docHeight - e.TerWinHeight;
-					pos = range > 0 ? MulDiv(e.TerWinOrgY, 1000 - Math.Min(thumb, 1000), range) : 0;
+					int top = SumPageScrHeight(0, e.FirstFramePage) + e.TerWinOrgY;
+					pos = range > 0 ? MulDiv(top, 1000 - Math.Min(thumb, 1000), range) : 0;
 				}
 				else
 				{
@@ -437,10 +443,60 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.fnt.TerMousePos(lParam, p1);
 		}
 
-		internal void PgmPageVert(int p0) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
-		internal void PreviewPageVert(int p0) { throw new NotSupportedException("print preview: word processor 4 of 5"); }
-		internal int GetScrPageHt(int page) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
-		internal int SumPageScrHeight(int p0, int totalPages) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
+		/// <summary>
+		/// Page mode, the scroll bar's thumb at pos (0 to 1000 less the thumb): the window's top goes to that
+		/// place of the pages, the frames to its page and the cursor to that page's first line.
+		/// </summary>
+		internal void PgmPageVert(int pos)
+		{
+			int range = 1000 - e.VerThumbSize;
+			int abs = range > 0 ? MulDiv(Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0), pos, range) : 0;
+			int page = 0, top = 0;
+			for (; page < e.TotalPages - 1 && top + GetScrPageHt(page) <= abs; page++) top += GetScrPageHt(page);
+			e.FirstFramePage = page;
+			e.TerWinOrgY = abs - top;
+			SetTerWindowOrg();
+			if (GetCurPage(e.CurLine) != page)
+			{
+				int line = e.PageInfo[page].FirstLine;
+				while (line < e.PageInfo[page].LastLine && IsHdrFtrLine(line)) line++;
+				e.CurLine = line;
+				e.CurCol = 0;
+				e.HilightType = HI_NONE;
+			}
+			e.PaintFlag = 4;
+			e.WrapFlag = 3;
+			PaintTer();
+		}
+
+		/// <summary>
+		/// Page mode, scrolls the window by count lines (up when negative) of the cursor's height; the cursor
+		/// moves onto the window when the window leaves it.
+		/// </summary>
+		internal void PgmScrollLines(int count)
+		{
+			if (e.TotalLines == 0 || count == 0) return;
+			int step = ScrLineHeight(Math.Max(0, Math.Min(e.CurLine, e.TotalLines - 1)), true);
+			int abs = SumPageScrHeight(0, e.FirstFramePage) + e.TerWinOrgY + count * Math.Max(step, 1);
+			abs = Math.Max(0, Math.Min(abs, SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight));
+			int range = Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0);
+			PgmPageVert(range > 0 ? MulDiv(abs, 1000 - e.VerThumbSize, range) : 0);
+		}
+
+		/// <summary>Print preview, the scroll bar's thumb at pos (0 to 1000 less the thumb) shows the page at that place.</summary>
+		internal void PreviewPageVert(int pos)
+		{
+			int range = 1000 - e.VerThumbSize;
+			int page = range > 0 ? MulDiv(Math.Max(e.TotalPages - 1, 0), pos, range) : 0;
+			e.PrtCurPage = Math.Max(0, Math.Min(page, e.TotalPages - 1));
+			PaintTer();
+		}
+
+		/// <summary>The height a page takes on the screen in page mode, with the border or the gap below it.</summary>
+		internal int GetScrPageHt(int page) { return PageSlotHeight(page); }
+
+		/// <summary>The height pages first to totalPages-1 take on the screen.</summary>
+		internal int SumPageScrHeight(int first, int totalPages) { return PagesSlotHeight(first, totalPages); }
 		#endregion
 
 		#region Colours
@@ -813,8 +869,34 @@ namespace ZenlaNia.Controls.WordProcessor
 			return slot;
 		}
 
-		internal void CreateCellDragObj(int p0, int rowId, int p2, int frame_top, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
-		internal void CreateRowDragObj(int p0, int cellId, int p2, int p3, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
+		/// <summary>
+		/// The handle of a cell's edge (type 10: id a cell) or of a row's leading edge (type 11: id a row): a
+		/// vertical line at x from top to bottom, with a hot area two pixels to each side.
+		/// </summary>
+		internal void CreateCellDragObj(int type, int id, int x, int top, int bottom)
+		{
+			DragLine(type, id, new Point(x, top), new Point(x, bottom), x - 2, top, x + 3, bottom);
+		}
+
+		/// <summary>The handle of a cell's bottom edge (type 12), a row's height: a line from x1 to x2 at y, hot two pixels above and below.</summary>
+		internal void CreateRowDragObj(int type, int cellId, int x1, int x2, int y)
+		{
+			DragLine(type, cellId, new Point(x1, y), new Point(x2, y), Math.Min(x1, x2), y - 2, Math.Max(x1, x2), y + 3);
+		}
+
+		private void DragLine(int type, int id, Point p1, Point p2, int left, int top, int right, int bottom)
+		{
+			int slot = GetDragObjectSlot();
+			e.DragObj[slot].InUse = true;
+			e.DragObj[slot].type = type;
+			e.DragObj[slot].id1 = id;
+			e.DragObj[slot].HotRectCount = 1;
+			SetRect(out e.DragObj[slot].HotRect[0], left, top, right, bottom);
+			e.DragObj[slot].ObjPointCount = 2;
+			e.DragObj[slot].ObjPoint[0] = p1;
+			e.DragObj[slot].ObjPoint[1] = p2;
+		}
+
 		internal void DrawDragFrameTabs() { throw new NotSupportedException("frames: word processor 5 of 5"); }
 		internal void DrawDragPictRect() { throw new NotSupportedException("pictures: word processor 5 of 5"); }
 		internal void ShowControlDragObjects(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
@@ -828,19 +910,57 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
 		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
 		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
-		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotSupportedException("page mode, table borders: word processor 4 of 5"); }
-		internal int GetCellSpacing(int cellId) { throw new NotSupportedException("tables, cell spacing: word processor 3 of 5"); }
-		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotSupportedException("page mode, rows split over pages: word processor 4 of 5"); }
+		/// <summary>
+		/// The cell below cellId that shares its bottom edge on page firstPage: a cell of the next row on the
+		/// same page whose span meets the cell's; 0 when the cell's bottom is the table's edge there.
+		/// </summary>
+		internal int GetBorderCell(int cellId, int firstPage, bool p2)
+		{
+			int row = e.cell[cellId].row, next = e.TableRow[row].NextRow;
+			if (next <= 0 || next >= e.TableAux.Length || e.TableAux[next].FirstPage != firstPage) return 0;
+			int x1 = e.tbl.CellX(cellId), x2 = x1 + e.cell[cellId].width;
+			for (int c = e.TableRow[next].FirstCell, n = 0; c > 0 && n < e.TotalCells; c = e.cell[c].NextCell, n++)
+			{
+				int cx = e.tbl.CellX(c);
+				if (cx < x2 && cx + e.cell[c].width > x1) return c;
+			}
+			return 0;
+		}
+		/// <summary>The space between the cells of cellId's row, in twips.</summary>
+		internal int GetCellSpacing(int cellId) { return e.tbl.CellSpacing(cellId); }
+		/// <summary>Whether a row runs over more than one page and page firstPage shows its first part (first) or its last part.</summary>
+		internal bool IsPartRow(bool first, int row, int firstPage)
+		{
+			if (row <= 0 || row >= e.TableAux.Length || e.TableAux[row].FirstPage == e.TableAux[row].LastPage) return false;
+			return firstPage == (first ? e.TableAux[row].FirstPage : e.TableAux[row].LastPage);
+		}
 		internal bool HideControl(int i) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
 		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
 		internal bool IsDynField(int fieldId) { throw new NotSupportedException("fields: word processor 5 of 5"); }
 		internal void UpdateDynField(int j, int p1) { throw new NotSupportedException("fields: word processor 5 of 5"); }
 		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
-		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
-		internal void PaintPrintPreview() { throw new NotSupportedException("print preview: word processor 4 of 5"); }
+		/// <summary>The section of page curPage when the page has a header (h: its lines, the marks included), else -1.</summary>
+		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h)
+		{
+			if (!PageHdrFtrLines(curPage, true, out h)) return -1;
+			return e.PageInfo[curPage].TopSect;
+		}
+		/// <summary>The print preview's pages in the window (CPrt.PaintPreview), on the screen.</summary>
+		internal void PaintPrintPreview()
+		{
+			e.prt.PaintPreview(e.TerGr);
+		}
 		internal void PrintOneLine(int line, Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotSupportedException("printing: word processor 4 of 5"); }
-		internal void RefreshFrames(bool doPolish) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
-		internal void ReposPageHdrFtr(bool p0) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
+		/// <summary>
+		/// After a header or footer was asked to be placed (e.PosPageHdrFtr): the pages and with them each
+		/// page's header and footer and the height they leave the body are made again; repaint paints.
+		/// </summary>
+		internal void ReposPageHdrFtr(bool repaint)
+		{
+			e.PosPageHdrFtr = false;
+			if (e.TerArg.PageMode || e.TerArg.PrintView) PaginateLines();
+			if (repaint) PaintTer();
+		}
 		#endregion
 	}
 }

@@ -6,11 +6,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class COp
 	{
 		internal bool PrintError(string msg, string debug) { return e.misc.ShowError(msg, debug); }
-		/// <summary>Asks for the pages to be made again after a change; outside page mode there are none. Page mode comes with word processor 4 of 5.</summary>
-		internal void RequestPagination(bool p0)
-		{
-			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
-		}
 		/// <summary>Shows a message to the user in a box the user closes.</summary>
 		internal void ShowMessage(string str, string title, System.Windows.Forms.MessageBoxButtons buttons)
 		{

@@ -421,9 +421,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			return width;
 		}
 
-		/// <summary>The width the text of line j may take: the page less its margins in page and print view, a set wrap width, or else the window.</summary>
+		/// <summary>The width the text of line j may take: its cell's in page mode, the page less its margins in page and print view, a set wrap width, or else the window.</summary>
 		internal int TerWrapWidth(int line, int col)
 		{
+			if (e.TerArg.PageMode && line >= 0 && line < e.TotalLines && e.text[line].cid > 0)
+				return CellTextWidth(e.text[line].cid);
 			if (e.TerArg.PageMode || e.TerArg.PrintView)
 				return PageTextWidth();
 			if (e.WrapWidthTwips > 0) return TwipsToScrX(e.WrapWidthTwips);
@@ -536,11 +538,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			SpcAft = ParaSpcAft + extra;
 		}
 
-		/// <summary>The space an object placed above line j takes; such objects come with frames (word processor 4 of 5).</summary>
+		/// <summary>The space an object placed above line j takes; such objects come with paragraph frames (word processor 5 of 5).</summary>
 		internal int GetObjSpcBef(int j, bool screen)
 		{
 			if (!LineInfo(j, 8192)) return 0;
-			throw new NotSupportedException("space before a frame object: word processor 4 of 5");
+			throw new NotSupportedException("space before a frame object: word processor 5 of 5");
 		}
 
 		/// <summary>The first-row offset of line j: its paragraph's first indent, and whether it has a bullet.</summary>

@@ -1153,14 +1153,47 @@ namespace ZenlaNia.Controls.WordProcessor
 			return false;
 		}
 
-		/// <summary>The header and footer view of page mode comes with word processor 4 of 5.</summary>
-		internal void ToggleViewHdrFtr() { throw new NotSupportedException("page headers and footers: word processor 4 of 5"); }
+		/// <summary>
+		/// Shows the headers and footers in the margins of page mode's pages, or hides them again; a cursor
+		/// in a hidden header or footer goes to the body. The pages are made again.
+		/// </summary>
+		internal void ToggleViewHdrFtr()
+		{
+			e.ViewPageHdrFtr = !e.ViewPageHdrFtr;
+			if (!e.ViewPageHdrFtr)
+			{
+				e.EditPageHdrFtr = false;
+				int l = e.CurLine;
+				while (l < e.TotalLines - 1 && IsHdrFtrLine(l)) l++;
+				if (l != e.CurLine)
+				{
+					e.CurLine = l;
+					e.CurCol = 0;
+				}
+			}
+			RequestPagination(true);
+		}
 
-		/// <summary>Page mode comes with word processor 4 of 5.</summary>
-		internal void Repaginate(bool p0, bool p1, int p2, bool p3) { throw new NotSupportedException("page mode: word processor 4 of 5"); }
-
-		/// <summary>The tables of print view come with word processor 4 of 5.</summary>
-		internal void RepairTable(bool p0) { throw new NotSupportedException("print view: word processor 4 of 5"); }
+		/// <summary>
+		/// Print view places a table's cells by their widths: a cell the input gave no width gets an even
+		/// share of what its row's other cells leave of the text width.
+		/// </summary>
+		internal void RepairTable(bool p0)
+		{
+			for (int row = 1; row < e.TotalTableRows; row++)
+			{
+				if (!e.TableRow[row].InUse) continue;
+				int cells = 0, without = 0, used = 0;
+				for (int c = e.TableRow[row].FirstCell; c > 0 && cells < e.TotalCells; c = e.cell[c].NextCell, cells++)
+					if (e.cell[c].width <= 0) without++;
+					else used += e.cell[c].width;
+				if (without == 0) continue;
+				int room = e.cell[e.TableRow[row].FirstCell].level > 0 ? e.cell[e.cell[e.TableRow[row].FirstCell].ParentCell].width : ScrToTwipsX(PageTextWidth());
+				int share = Math.Max((room - used) / without, 360);
+				for (int c = e.TableRow[row].FirstCell, n = 0; c > 0 && n < cells; c = e.cell[c].NextCell, n++)
+					if (e.cell[c].width <= 0) e.cell[c].width = share;
+			}
+		}
 
 		/// <summary>The tool bar, when the control shows one, shows the document's styles and the format at the cursor again.</summary>
 		internal void UpdateToolBar(bool p0)

@@ -1,0 +1,400 @@
+using System;
+
+namespace ZenlaNia.Controls.WordProcessor
+{
+	/// <summary>
+	/// Pages: the document cut into pages of its sections' size (e.PageInfo, text[].page,
+	/// TableAux FirstPage/LastPage), the heights of lines, table rows and headers on the screen, and
+	/// each section's page as the screen shows it. Header and footer lines (paragraphs with
+	/// PAGE_HDR_FTR) stand before the body of their section and belong to its first page; a table row
+	/// stays whole on one page; a page break (12) or a section break (20) starts a new page.
+	/// </summary>
+	internal partial class COp
+	{
+		#region Page size
+		/// <summary>The width of section sect's page in inches: the paper as the section turns it.</summary>
+		internal float PageWidthInches(int sect)
+		{
+			return e.TerSect[sect].IsPortrait ? e.TerSect[sect].PprWidth : e.TerSect[sect].PprHeight;
+		}
+
+		internal float PageHeightInches(int sect)
+		{
+			return e.TerSect[sect].IsPortrait ? e.TerSect[sect].PprHeight : e.TerSect[sect].PprWidth;
+		}
+
+		/// <summary>
+		/// Page mode shows whole pages, margins included, on a grey ground in print view (e.BorderShowing):
+		/// e.PageBorderTwips at the sides, half of it above and below (the sizes are in layout units).
+		/// </summary>
+		internal void SetPageView()
+		{
+			e.BorderShowing = e.TerArg.PageMode && e.TerArg.PrintView && !e.TerArg.FittedView;
+			e.LeftBorderWidth = e.BorderShowing ? TwipsToUnitX(e.PageBorderTwips) : 0;
+			e.TopBorderHeight = e.BotBorderHeight = e.BorderShowing ? TwipsToUnitY(e.PageBorderTwips / 2) : 0;
+		}
+
+		/// <summary>Whether the page shows its margins (with the headers and footers in them) or its text area only.</summary>
+		internal bool PageShowsMargins()
+		{
+			return e.BorderShowing || e.ViewPageHdrFtr;
+		}
+
+		/// <summary>The space above (top) or below the text of section sect's pages: the larger of the margin and the header's (footer's) own place.</summary>
+		internal int PageTopSpace(int sect, int page) { return MarginSpace(sect, page, true); }
+
+		internal int PageBotSpace(int sect, int page) { return MarginSpace(sect, page, false); }
+
+		private int MarginSpace(int sect, int page, bool top)
+		{
+			int space = (int)((top ? e.TerSect[sect].TopMargin : e.TerSect[sect].BotMargin) * e.ScrResY);
+			tc.StrHdrFtr h;
+			if (PageHdrFtrLines(page, top, out h))
+				space = Math.Max(space, (int)((top ? e.TerSect[sect].HdrMargin : e.TerSect[sect].FtrMargin) * e.ScrResY) + HdrFtrScrHeight(h));
+			return space;
+		}
+
+		/// <summary>The height the body text of a page of section sect has on the screen.</summary>
+		internal int PageBodyScrHeight(int sect, int page)
+		{
+			int height = (int)(PageHeightInches(sect) * e.ScrResY) - PageTopSpace(sect, page) - PageBotSpace(sect, page);
+			return Math.Max(height, TwipsToScrY(720));
+		}
+
+		/// <summary>
+		/// The height a page takes on the screen in page mode: the paper and the grey border around it,
+		/// or, without margins, the body text and a small gap for the page break line.
+		/// </summary>
+		internal int PageSlotHeight(int page)
+		{
+			if (page < 0 || page >= e.TotalPages) return 0;
+			int sect = e.PageInfo[page].TopSect;
+			if (PageShowsMargins())
+				return (int)(PageHeightInches(sect) * e.ScrResY) + UnitToScrY(e.TopBorderHeight) + UnitToScrY(e.BotBorderHeight);
+			return PageBodyScrHeight(sect, page) + TwipsToScrY(120);
+		}
+
+		/// <summary>The height of pages first to last-1 on the screen.</summary>
+		internal int PagesSlotHeight(int first, int last)
+		{
+			int height = 0;
+			for (int p = Math.Max(first, 0); p < last && p < e.TotalPages; p++) height += PageSlotHeight(p);
+			return height;
+		}
+		#endregion
+
+		#region Headers and footers
+		/// <summary>A line of a header or footer (its paragraph is one).</summary>
+		internal bool IsHdrFtrLine(int l)
+		{
+			return l >= 0 && l < e.TotalLines && True(e.PfmtId[e.text[l].pfmt].flags & PAGE_HDR_FTR);
+		}
+
+		/// <summary>A line that opens or closes a header or footer: the mark the reader sets, alone on its line.</summary>
+		internal bool IsHdrFtrMarkLine(int l)
+		{
+			return l >= 0 && l < e.TotalLines && e.text[l].len == 1 && IsHdrFtrChar(e.text[l].txt[0]) && True(e.text[l].flags & LFLAG_HDRS_FTRS);
+		}
+
+		/// <summary>
+		/// The headers and footers of section sect that stand before its body from line first on: each
+		/// one's lines from its opening to its closing mark, by its mark (17 or 2 header, 7 left header,
+		/// 25 first page header, 16 or 3 footer, 8 left footer, 26 first page footer).
+		/// </summary>
+		internal void SectHdrFtrBlocks(int first, System.Collections.Generic.Dictionary<char, tc.StrHdrFtr> blocks)
+		{
+			int l = first;
+			while (l < e.TotalLines && IsHdrFtrLine(l))
+			{
+				if (!IsHdrFtrMarkLine(l)) { l++; continue; }
+				char mark = e.text[l].txt[0];
+				int end = l + 1;
+				while (end < e.TotalLines && IsHdrFtrLine(end) && !(IsHdrFtrMarkLine(end) && e.text[end].txt[0] == mark)) end++;
+				if (end >= e.TotalLines || !IsHdrFtrLine(end)) end--;
+				tc.StrHdrFtr block;
+				block.FirstLine = l;
+				block.LastLine = end;
+				blocks[mark] = block;
+				l = end + 1;
+			}
+		}
+
+		/// <summary>The header (or footer) lines of a page, its marks included (e.PageInfo[page].hdr, ftr); false when it has none.</summary>
+		internal bool PageHdrFtrLines(int page, bool header, out tc.StrHdrFtr h)
+		{
+			h.FirstLine = h.LastLine = -1;
+			if (page < 0 || page >= e.TotalPages) return false;
+			h = header ? e.PageInfo[page].hdr : e.PageInfo[page].ftr;
+			return h.FirstLine >= 0;
+		}
+
+		/// <summary>The height of the lines between a header's (or footer's) marks on the screen.</summary>
+		internal int HdrFtrScrHeight(tc.StrHdrFtr h)
+		{
+			int height = 0;
+			for (int l = h.FirstLine + 1; l < h.LastLine; l++) height += ScrLineHeight(l, true);
+			return height;
+		}
+
+		/// <summary>
+		/// The headers and footers of each section (by mark: 0 header, 1 footer, 2 left header, 3 left
+		/// footer, 4 first page header, 5 first page footer). A section without headers and footers of its
+		/// own has those of the section before; its own regular ones go to TerSect1 lhdr and lftr.
+		/// </summary>
+		private tc.StrHdrFtr[,] SectHdrFtr(int[] sectFirstLine, int sects)
+		{
+			tc.StrHdrFtr[,] kinds = new tc.StrHdrFtr[sects, 6];
+			char[][] marks = { new[] { (char)17, (char)2 }, new[] { (char)16, (char)3 }, new[] { (char)7 }, new[] { (char)8 }, new[] { (char)25 }, new[] { (char)26 } };
+			var blocks = new System.Collections.Generic.Dictionary<char, tc.StrHdrFtr>();
+			for (int s = 0; s < sects; s++)
+			{
+				blocks.Clear();
+				SectHdrFtrBlocks(sectFirstLine[s], blocks);
+				for (int k = 0; k < 6; k++)
+				{
+					tc.StrHdrFtr b, found;
+					b.FirstLine = b.LastLine = -1;
+					if (blocks.Count == 0 && s > 0) b = kinds[s - 1, k];
+					else foreach (char mark in marks[k])
+							if (blocks.TryGetValue(mark, out found))
+							{
+								b = found;
+								break;
+							}
+					kinds[s, k] = b;
+				}
+				if (s < e.MaxSects)
+				{
+					e.TerSect1[s].lhdr = kinds[s, 0];
+					e.TerSect1[s].lftr = kinds[s, 1];
+				}
+			}
+			return kinds;
+		}
+		#endregion
+
+		#region Heights of lines and rows
+		/// <summary>The space above (top) or below a cell's text in twips: its own padding, else its row's.</summary>
+		internal int CellPadY(int cell, bool top)
+		{
+			int pad = top ? e.cell[cell].TopPad : e.cell[cell].BotPad;
+			if (pad >= 0) return pad;
+			int row = e.cell[cell].row;
+			pad = top ? e.TableRow[row].TopPad : e.TableRow[row].BotPad;
+			return Math.Max(pad, 0);
+		}
+
+		/// <summary>The space left (or right) of a cell's text in twips: its own padding, else its row's, else the row's cell margin.</summary>
+		internal int CellPadX(int cell, bool left)
+		{
+			int pad = left ? e.cell[cell].LeftPad : e.cell[cell].RightPad;
+			if (pad >= 0) return pad;
+			int row = e.cell[cell].row;
+			pad = left ? e.TableRow[row].LeftPad : e.TableRow[row].RightPad;
+			return pad >= 0 ? pad : e.TableRow[row].CellMargin;
+		}
+
+		/// <summary>The width a cell's text takes on the screen: the cell's less its padding (a cell of no width shares its row's room evenly).</summary>
+		internal int CellTextWidth(int cell)
+		{
+			int width = e.cell[cell].width;
+			if (width <= 0)
+			{
+				int cells = 0, room = ScrToTwipsX(PageTextWidth());
+				for (int c = e.TableRow[e.cell[cell].row].FirstCell; c > 0 && cells < e.TotalCells; c = e.cell[c].NextCell) cells++;
+				width = room / Math.Max(cells, 1);
+			}
+			return Math.Max(TwipsToScrX(width - CellPadX(cell, true) - CellPadX(cell, false)), 20);
+		}
+
+		/// <summary>The table row that line l stands in at flow level lev (whose cells have cell level lev), 0 when none.</summary>
+		internal int FlowRow(int l, int lev)
+		{
+			int cell = LevelCell(lev, l);
+			return cell > 0 ? e.cell[cell].row : 0;
+		}
+
+		/// <summary>The last line of the table row that line l stands in at flow level lev, no further than last.</summary>
+		internal int FlowRowEnd(int l, int lev, int last)
+		{
+			int row = FlowRow(l, lev);
+			int end = l;
+			while (end + 1 <= last && FlowRow(end + 1, lev) == row) end++;
+			return end;
+		}
+
+		/// <summary>A row's end mark at flow level lev: the line holding char 18 whose cell is one of the row's.</summary>
+		internal bool IsFlowRowEnd(int l, int lev)
+		{
+			return LineInfo(l, 32) && TableLevel(l) == lev + 1;
+		}
+
+		/// <summary>The lines first..last of cell among the lines of its row (first to last), without the row's end mark; false when it has none.</summary>
+		internal bool RowCellLines(int cell, int rowFirst, int rowLast, int lev, out int first, out int last)
+		{
+			first = last = -1;
+			for (int l = rowFirst; l <= rowLast; l++)
+			{
+				if (LevelCell(lev, l) != cell || IsFlowRowEnd(l, lev)) continue;
+				if (first < 0) first = l;
+				last = l;
+			}
+			return first >= 0;
+		}
+
+		/// <summary>
+		/// The height of a table row on the screen (its lines first to last, at flow level lev): its tallest
+		/// cell with the cell's space above and below, at least the row's minimum height, or exactly the
+		/// height a negative minimum gives.
+		/// </summary>
+		internal int RowScrHeight(int row, int first, int last, int lev)
+		{
+			int height = 0, n = 0;
+			for (int c = e.TableRow[row].FirstCell; c > 0 && n < e.TotalCells; c = e.cell[c].NextCell, n++)
+			{
+				int cf, cl;
+				if (!RowCellLines(c, first, last, lev, out cf, out cl)) continue;
+				int h = TwipsToScrY(CellPadY(c, true) + CellPadY(c, false)) + FlowScrHeight(cf, cl, lev + 1);
+				height = Math.Max(height, h);
+			}
+			int min = e.TableRow[row].MinHeight;
+			if (min > 0) height = Math.Max(height, TwipsToScrY(min));
+			else if (min < 0) height = TwipsToScrY(-min);
+			return height;
+		}
+
+		/// <summary>The height of lines first to last standing at flow level lev (their own lines and the rows of the tables in them).</summary>
+		internal int FlowScrHeight(int first, int last, int lev)
+		{
+			int height = 0;
+			for (int l = first; l <= last;)
+			{
+				if (TableLevel(l) <= lev)
+				{
+					height += ScrLineHeight(l, true);
+					l++;
+					continue;
+				}
+				int end = FlowRowEnd(l, lev, last);
+				height += RowScrHeight(FlowRow(l, lev), l, end, lev);
+				l = end + 1;
+			}
+			return height;
+		}
+		#endregion
+
+		#region Pagination
+		/// <summary>
+		/// Makes the pages again; the text is wrapped first when wrap is set. p1 and p2 (the reader's count of
+		/// lines for a pass in parts) ask for part of the document only: the pages are always made whole.
+		/// </summary>
+		internal void Repaginate(bool repaint, bool p1, int p2, bool wrap)
+		{
+			if (wrap && e.TerArg.WordWrap) WordWrap(0, e.TotalLines);
+			PaginateLines();
+			if (repaint && e.IsHandleCreated && e.TerArg.open)
+			{
+				e.PaintFlag = 4;
+				e.WrapFlag = 3;
+				e.Invalidate();
+			}
+		}
+
+		/// <summary>Asks for the pages to be made again after a change: page mode and print view make them when they paint next.</summary>
+		internal void RequestPagination(bool repaint)
+		{
+			if (!e.TerArg.PageMode && !e.TerArg.PrintView) return;
+			e.RepagePending = true;
+			if (repaint && e.IsHandleCreated && e.TerArg.open) e.Invalidate();
+		}
+
+		/// <summary>Cuts the wrapped lines into pages (e.PageInfo, e.TotalPages, text[].page), each with its header and footer.</summary>
+		internal void PaginateLines()
+		{
+			e.repaginating = true;
+			e.RepagePending = false;
+			if (e.TableAux == null || e.TableAux.Length < e.TotalTableRows) e.TableAux = ReAlloc(e.TableAux, Math.Max(e.TotalTableRows, 1));
+			int sects = Math.Max(e.TotalSects, 1);
+			int[] sectFirstLine = new int[sects];
+			for (int l = 0, s = 0; l < e.TotalLines - 1 && s + 1 < sects; l++)
+				if (e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20) sectFirstLine[++s] = l + 1;
+			tc.StrHdrFtr[,] kinds = SectHdrFtr(sectFirstLine, sects);
+			int sect = 0, page = 0, used = 0, number = 1, sectPage = 0;
+			bool hasBody = false;
+			NewPage(0, 0, 0, false, ref number, true, kinds);
+			int body = PageBodyScrHeight(0, 0);
+			for (int l = 0; l < e.TotalLines;)
+			{
+				if (IsHdrFtrLine(l))
+				{
+					e.text[l].page = page;
+					l++;
+					continue;
+				}
+				int next = l + 1, height, row = 0;
+				if (TableLevel(l) > 0)
+				{
+					next = FlowRowEnd(l, 0, e.TotalLines - 1) + 1;
+					row = FlowRow(l, 0);
+					height = RowScrHeight(row, l, next - 1, 0);
+				}
+				else height = LineEndsInBreak(l) && e.text[l].len == 1 ? 0 : ScrLineHeight(l, true);
+				if (hasBody && used + height > body)
+				{
+					e.PageInfo[page].LastLine = l - 1;
+					page++;
+					NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
+					body = PageBodyScrHeight(sect, page);
+					used = 0;
+				}
+				for (int k = l; k < next; k++) e.text[k].page = page;
+				if (row > 0 && row < e.TableAux.Length) e.TableAux[row].FirstPage = e.TableAux[row].LastPage = page;
+				used += height;
+				hasBody = true;
+				char last = e.text[next - 1].len > 0 ? e.text[next - 1].txt[e.text[next - 1].len - 1] : '\0';
+				l = next;
+				if ((last == 12 || last == 20) && l < e.TotalLines)
+				{
+					e.PageInfo[page].LastLine = l - 1;
+					page++;
+					if (last == 20 && sect + 1 < sects)
+					{
+						sect++;
+						sectPage = page;
+						if (True(e.TerSect[sect].flags & 2)) number = Math.Max((int)e.TerSect[sect].FirstPageNo, 1);
+					}
+					NewPage(page, l, sect, true, ref number, page == sectPage, kinds);
+					body = PageBodyScrHeight(sect, page);
+					used = 0;
+					hasBody = false;
+				}
+			}
+			e.PageInfo[page].LastLine = e.TotalLines - 1;
+			e.TotalPages = page + 1;
+			if (e.CurLine >= 0 && e.CurLine < e.TotalLines) e.CurPage = GetCurPage(e.CurLine);
+			e.repaginating = false;
+		}
+
+		/// <summary>
+		/// Page page begins at line first, in section sect (after a page or section break when hard; the
+		/// section's first page when sectFirst); its header and footer: the first page ones on a title page
+		/// (section flag 4), the left ones on even pages where the section has them, else the regular ones.
+		/// </summary>
+		private void NewPage(int page, int first, int sect, bool hard, ref int number, bool sectFirst, tc.StrHdrFtr[,] kinds)
+		{
+			if (e.PageInfo == null || e.PageInfo.Length <= page) e.PageInfo = ReAlloc(e.PageInfo, page * 2 + 5);
+			e.TotalPages = Math.Max(e.TotalPages, page + 1);
+			e.PageInfo[page] = default(tc.StrPageInfo);
+			e.PageInfo[page].FirstLine = first;
+			e.PageInfo[page].LastLine = e.TotalLines - 1;
+			e.PageInfo[page].TopSect = sect;
+			e.PageInfo[page].flags = hard ? 1 : 0;
+			e.PageInfo[page].DispNbr = number++;
+			bool title = sectFirst && True(e.TerSect[sect].flags & 4);
+			bool left = e.PageInfo[page].DispNbr % 2 == 0;
+			e.PageInfo[page].hdr = title ? kinds[sect, 4] : (left && kinds[sect, 2].FirstLine >= 0 ? kinds[sect, 2] : kinds[sect, 0]);
+			e.PageInfo[page].ftr = title ? kinds[sect, 5] : (left && kinds[sect, 3].FirstLine >= 0 ? kinds[sect, 3] : kinds[sect, 1]);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace ZenlaNia.Controls.WordProcessor
+{
+	public static partial class tc
+	{
+		internal partial struct StrPageInfo
+		{
+			/// <summary>The page's header and footer lines, their marks included (FirstLine -1: none).</summary>
+			internal StrHdrFtr hdr, ftr;
+		}
+	}
+}
