@@ -1,0 +1,142 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	public class WordProcessorPageTests
+	{
+		/// <summary>Three pages: two page breaks, a header and a footer, a table on the second page.</summary>
+		private static string ThreePages()
+		{
+			var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\paperw12240\paperh15840\margl1440\margr1440\margt1440\margb1440");
+			rtf.Append(@"{\header\pard\qc Header text\par}{\footer\pard\qr Footer text\par}");
+			for (int p = 1; p <= 3; p++)
+			{
+				rtf.Append(@"\pard\fs24 Page " + p + @" begins here.\par ");
+				if (p == 2) rtf.Append(@"\trowd\trgaph108\clbrdrb\brdrs\brdrw10\cellx3000\cellx6000\pard\intbl Cell one\cell Cell two\cell\row\pard After the table.\par ");
+				if (p < 3) rtf.Append(@"\page ");
+			}
+			return rtf.Append("}").ToString();
+		}
+
+		/// <summary>A control made in page mode (print view: whole pages on a grey ground) with the three pages.</summary>
+		private static void WithPages(Action<WordProcessorControl> test)
+		{
+			using (var form = new Form { Width = 900, Height = 700 })
+			{
+				var editor = new WordProcessorControl { Dock = DockStyle.Fill };
+				editor.BeginInit();
+				editor.PageMode = true;
+				editor.PrintViewMode = true;
+				editor.EndInit();
+				editor.TerFlags6 |= 512;
+				form.Controls.Add(editor);
+				form.Show();
+				UI.PumpUntil(() => editor.IsHandleCreated);
+				editor.Rtf = ThreePages();
+				test(editor);
+			}
+		}
+
+		private static int Ink(Bitmap bmp)
+		{
+			int ink = 0;
+			for (int y = 0; y < bmp.Height; y += 2)
+				for (int x = 0; x < bmp.Width; x += 2)
+					if (bmp.GetPixel(x, y).GetBrightness() < 0.4) ink++;
+			return ink;
+		}
+
+		[Fact]
+		public void PageBreaksMakeThreePages()
+		{
+			WithPages(editor =>
+			{
+				int pages, current;
+				Assert.True(editor.TerGetPageCount(out pages, out current));
+				Assert.Equal(3, pages);
+				Assert.Equal(0, current);
+				Assert.Equal(2, editor.TerPageFromLine(editor.TotalLines - 1));
+			});
+		}
+
+		[Fact]
+		public void PageModePaintsThePageWithItsHeader()
+		{
+			WithPages(editor =>
+			{
+				editor.Refresh();
+				UI.Pump(100);
+				Point origin = editor.PointToScreen(Point.Empty);
+				using (var shot = new Bitmap(editor.Width, editor.Height))
+				{
+					using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(origin, Point.Empty, shot.Size);
+					// The header stands in the top margin, above the text: ink in both bands, inside the page's margins.
+					int left = editor.ScrResX * 3 / 2, width = editor.ScrResX * 4;
+					using (Bitmap header = shot.Clone(new Rectangle(left, 0, width, editor.ScrResY * 3 / 4), shot.PixelFormat))
+					using (Bitmap text = shot.Clone(new Rectangle(left, editor.ScrResY, width, editor.ScrResY / 2), shot.PixelFormat))
+					{
+						Assert.True(Ink(header) > 20, "no header in the top margin");
+						Assert.True(Ink(text) > 20, "no text below the margin");
+					}
+				}
+			});
+		}
+
+		[Fact]
+		public void PrintPreviewGivesThreePagesThatAreNotBlank()
+		{
+			WithPages(editor =>
+			{
+				var preview = new PreviewPrintController();
+				editor.prt.PrintController = preview;
+				if (PrinterSettings.InstalledPrinters.Count > 0)
+					Assert.True(editor.mnu.ProcessPrintCommand(643));
+				else
+				{
+					// Printing on Mono needs a printer: without one the document's pages are printed as the
+					// preview controller would ask for them, into page images of its size.
+					PrintDocument doc = editor.prt.MakeDocument(0, -1, 1);
+					Assert.True(editor.prt.PrintController.IsPreview);
+					PrintPages(doc);
+					return;
+				}
+				PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
+				Assert.Equal(3, pages.Length);
+				foreach (PreviewPageInfo page in pages) Assert.True(Ink((Bitmap)page.Image) > 50);
+			});
+		}
+
+		/// <summary>The document's pages into bitmaps of a letter page at 100 pixels an inch, as the preview makes them.</summary>
+		private static void PrintPages(PrintDocument doc)
+		{
+			var raise = typeof(PrintDocument).GetMethod("OnBeginPrint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			var page = typeof(PrintDocument).GetMethod("OnPrintPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			var end = typeof(PrintDocument).GetMethod("OnEndPrint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			raise.Invoke(doc, new object[] { new PrintEventArgs() });
+			int count = 0;
+			bool more;
+			do
+			{
+				using (var bmp = new Bitmap(850, 1100))
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					var args = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings());
+					page.Invoke(doc, new object[] { args });
+					more = args.HasMorePages;
+					Assert.True(Ink(bmp) > 50, "page " + count + " is blank");
+				}
+				count++;
+			}
+			while (more && count < 10);
+			end.Invoke(doc, new object[] { new PrintEventArgs() });
+			Assert.Equal(3, count);
+		}
+	}
+}
