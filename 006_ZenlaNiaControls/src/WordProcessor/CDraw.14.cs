@@ -934,7 +934,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (row <= 0 || row >= e.TableAux.Length || e.TableAux[row].FirstPage == e.TableAux[row].LastPage) return false;
 			return firstPage == (first ? e.TableAux[row].FirstPage : e.TableAux[row].LastPage);
 		}
-		internal bool HideControl(int i) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
+		/// <summary>Hides the window of the embedded control of format i (-1: of every format); true when one was showing.</summary>
+		internal bool HideControl(int i)
+		{
+			bool hidden = false;
+			for (int f = Math.Max(i, 0); f < e.TotalFonts && (i < 0 || f == i); f++)
+			{
+				if (!e.TerFont[f].InUse || e.TerFont[f].ctl == null || !e.TerFont[f].ctl.Visible) continue;
+				e.TerFont[f].ctl.Visible = false;
+				hidden = true;
+			}
+			return hidden;
+		}
 		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
 		internal bool IsDynField(int fieldId) { throw new NotSupportedException("fields: word processor 5 of 5"); }
 		internal void UpdateDynField(int j, int p1) { throw new NotSupportedException("fields: word processor 5 of 5"); }

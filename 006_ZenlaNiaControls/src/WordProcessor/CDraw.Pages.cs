@@ -148,6 +148,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 
+		/// <summary>A new empty frame with flags.</summary>
+		private int AddFrame(int x, int y, int width, int height, int page, int sect, int flags)
+		{
+			int f = AddFrame(x, y, width, height, page, sect);
+			e.frame[f].flags = flags;
+			return f;
+		}
+
 		/// <summary>A new frame at the end of e.frame: no lines (empty), no border, white, its own box.</summary>
 		private int AddFrame(int x, int y, int width, int height, int page, int sect)
 		{
@@ -198,13 +206,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			int y = FlowFrames(body, first, last, 0, x + left, textTop, textW, page, sect);
 			int end = e.TotalFrames - 1;
 			if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - y, 0);
-			else if (textBot > y) e.frame[AddFrame(x, y, width, textBot - y, page, sect)].flags = stretch;
+			else if (textBot > y) AddFrame(x, y, width, textBot - y, page, sect, stretch);
 
 			// The space below the text, then the header and the footer in the margins.
 			int bottom = margins ? y0 + bt + pgH : y0 + PageSlotHeight(page);
 			bool breakLine = !e.BorderShowing && !e.InPrinting;
 			if (bottom > textBot || breakLine)
-				e.frame[AddFrame(x, textBot, width, Math.Max(bottom - textBot, 1), page, sect)].flags = stretch | (breakLine && !margins ? 2 : 0);
+				AddFrame(x, textBot, width, Math.Max(bottom - textBot, 1), page, sect, stretch | (breakLine && !margins ? 2 : 0));
 			tc.StrHdrFtr h;
 			if (e.ViewPageHdrFtr && margins)
 			{
@@ -217,13 +225,13 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 			}
 			// The page's last frame draws the page break: a thin one at the page's bottom when margins show.
-			if (breakLine && margins) e.frame[AddFrame(x, bottom - 2, width, 2, page, sect)].flags = 2 | 1;
+			if (breakLine && margins) AddFrame(x, bottom - 2, width, 2, page, sect, 2 | 1);
 
 			// The grey border around the paper, its lines on the paper's edges; the one below is the page's last frame.
 			if (e.BorderShowing)
 			{
-				e.frame[AddFrame(0, y0 + bt, bl, pgH, page, sect)].flags = 32;
-				e.frame[AddFrame(bl + pgW, y0 + bt, bl, pgH, page, sect)].flags = 64 | 1;
+				AddFrame(0, y0 + bt, bl, pgH, page, sect, 32);
+				AddFrame(bl + pgW, y0 + bt, bl, pgH, page, sect, 64 | 1);
 				int f = AddFrame(0, y0, 2 * bl + pgW, bt, page, sect);
 				e.frame[f].flags = 128 | 1;
 				e.frame[f].LeftBorderWdth = e.LeftBorderWidth;
@@ -305,7 +313,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int x = left + TwipsToScrX(e.TableRow[row].AddedIndent > 0 ? -e.TableRow[row].AddedIndent : e.TableRow[row].indent);
 			if (True(e.TableRow[row].flags & 1)) x = left + (width - rowW) / 2;
 			else if (True(e.TableRow[row].flags & 2)) x = left + width - rowW;
-			if (lev == 0) e.frame[AddFrame(pageX, y, pageWidth, height, page, sect)].flags = e.BorderShowing ? 0 : 1;
+			if (lev == 0) AddFrame(pageX, y, pageWidth, height, page, sect, e.BorderShowing ? 0 : 1);
 			if (row < e.TableAux.Length)
 			{
 				e.TableAux[row].FrmBegX = ScrToUnitX(x);

@@ -41,6 +41,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		private string repBefore, repBetween, repAfter;
 		private int repDistance, repFlags;
 
+		/// <summary>The height of the control's tool bar before the preview's took its place.</summary>
+		private int toolBarHeight;
+
 		/// <summary>The size of the print preview dialog (TerSetPrintPreviewSize); empty: the dialog's own.</summary>
 		private Size previewSize;
 
@@ -245,6 +248,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Records a page into a new metafile (to output when given) at unitsPerInch units an inch and zoom percent.</summary>
 		private Metafile RecordPage(int page, System.IO.Stream output, int unitsPerInch, int zoom)
 		{
+			// Mono makes a Metafile but records nothing drawn into it (an empty stream, no records).
+			if (!Win32.IsWindows) throw new NotSupportedException("a page as a metafile: Mono records no drawing into a metafile");
 			Pages();
 			if (page < 0 || page >= e.TotalPages || unitsPerInch <= 0 || zoom <= 0) return null;
 			int sect = e.PageInfo[page].TopSect;
@@ -314,6 +319,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.InPrintPreview = true;
 				if (e.IsHandleCreated && e.PvTlb == null)
 				{
+					toolBarHeight = e.ToolBarHeight;
 					if (e.ToolBarHeight <= 0) e.ToolBarHeight = 34;
 					e.PvTlb = new PvTlbControl(e);
 					e.PvTlb.Parent = e;
@@ -328,10 +334,12 @@ namespace ZenlaNia.Controls.WordProcessor
 					e.PvTlb.Parent = null;
 					e.PvTlb.Dispose();
 					e.PvTlb = null;
+					e.ToolBarHeight = toolBarHeight;
 				}
 			}
 			e.PaintFlag = 4;
-			if (e.IsHandleCreated) e.TerRepaint(true);
+			e.RedrawBorder = true;
+			if (e.IsHandleCreated) e.Invalidate();
 			return true;
 		}
 
