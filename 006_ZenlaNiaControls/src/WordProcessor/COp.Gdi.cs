@@ -509,8 +509,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Clips the Graphics to a region given in device coordinates; IntPtr.Zero removes the clipping.
-		/// A region is a system object: off Windows regions carry no shape, and only the page mode's frame
-		/// boxes and printing select one.
+		/// A region is a system object: off Windows it is the rectangle CreateRectRgn was given.
 		/// </summary>
 		internal void SelectClipRgn(Graphics gr, IntPtr hRgn)
 		{
@@ -520,9 +519,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				g.ResetClip();
 				return;
 			}
-			if (!Win32.IsWindows)
-				throw new NotSupportedException("page mode and printing: word processor 4 of 5");
-			using (Region region = Region.FromHrgn(hRgn))
+			System.Drawing.Rectangle rect = System.Drawing.Rectangle.Empty;
+			if (!Win32.IsWindows && !Win32.RegionRect(hRgn, out rect)) return;
+			using (Region region = Win32.IsWindows ? Region.FromHrgn(hRgn) : new Region(rect))
 			using (Matrix toWorld = g.Transform)
 			{
 				toWorld.Invert();

@@ -54,6 +54,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal static bool DeleteObject(IntPtr ho)
 			{
 				if (IsWindows) return NativeDeleteObject(ho);
+				lock (regions) regions.Remove(ho);
 				return ho != IntPtr.Zero;
 			}
 
@@ -71,7 +72,17 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal static IntPtr CreateRectRgn(int x1, int y1, int x2, int y2)
 			{
 				if (IsWindows) return NativeCreateRectRgn(x1, y1, x2, y2);
-				return NewToken();
+				IntPtr h = NewToken();
+				lock (regions) regions[h] = System.Drawing.Rectangle.FromLTRB(x1, y1, x2, y2);
+				return h;
+			}
+
+			/// <summary>Off Windows, the rectangle a region handle from CreateRectRgn stands for.</summary>
+			private static readonly Dictionary<IntPtr, System.Drawing.Rectangle> regions = new Dictionary<IntPtr, System.Drawing.Rectangle>();
+
+			internal static bool RegionRect(IntPtr hrgn, out System.Drawing.Rectangle rect)
+			{
+				lock (regions) return regions.TryGetValue(hrgn, out rect);
 			}
 
 			[DllImport("gdi32.dll", EntryPoint = "SelectClipRgn")]
