@@ -240,13 +240,17 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Scrolling
 		/// <summary>
-		/// Scrolls the view by count lines (outside page mode), no further than the last window full.
+		/// Scrolls the view by count lines (in page mode through the pages), no further than the last window full.
 		/// The cursor stays on its line while that line is on the screen, else it moves to the nearest
 		/// line on the screen.
 		/// </summary>
 		internal void ScrollLines(int count)
 		{
-			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+			if (e.TerArg.PageMode)
+			{
+				e.draw.PgmScrollLines(count);
+				return;
+			}
 			int rows = e.pos.VisibleRows();
 			int begin = Math.Min(Math.Max(e.BeginLine + count, 0), e.draw.LastScrollBeginLine());
 			if (begin == e.BeginLine) return;

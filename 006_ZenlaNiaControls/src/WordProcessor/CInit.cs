@@ -22,6 +22,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.ZoomPercent = 100;
 			e.IsPortrait = true;
 			e.PaintEnabled = true;
+			e.CaretEngaged = true;
 			e.InsertMode = true;
 			e.DefTabWidth = 720;
 			e.MinTwipsSize = 20;

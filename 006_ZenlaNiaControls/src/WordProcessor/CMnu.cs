@@ -56,7 +56,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case (int)MenuCommand.SaveAs: return e.SaveFile(true, e.DocName);
 				case 643:
 				case 645:
-					throw new NotSupportedException("printing: word processor 4 of 5");
+					return ProcessPrintCommand(id);
 			}
 			if (id == ID_NEXT_CELL || id == ID_PREV_CELL || (id >= 694 && id <= 705)) return ProcessTableCommand(id);
 			if ((id >= 647 && id <= 785) || (id >= 633 && id <= 635)) return ProcessFormatCommand(id);

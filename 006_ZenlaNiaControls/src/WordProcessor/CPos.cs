@@ -325,7 +325,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerPosLineAtTop(int line, bool top)
 		{
 			if (line < 0 || line >= e.TotalLines) return false;
-			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+			if (e.TerArg.PageMode)
+			{
+				// In page mode the window's origin moves to the line's place on its page.
+				if (!e.draw.SetYOrigin(line)) return false;
+				e.PaintFlag = 4;
+				if (e.IsHandleCreated) e.draw.PaintTer();
+				return true;
+			}
 			int rows = VisibleRows();
 			e.BeginLine = top ? line : Math.Max(line - (rows - 1), 0);
 			if (e.CurLine < e.BeginLine || e.CurLine >= e.BeginLine + rows)
@@ -346,7 +353,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal bool TerPosBodyText(int sect, int posType, bool repaint)
 		{
-			if (e.TerArg.PageMode) throw new NotSupportedException("headers and footers in page mode: word processor 4 of 5");
+			e.EditPageHdrFtr = false;
 			if (sect < 0) sect = GetSection(e.CurLine);
 			if (sect >= e.TotalSects) return false;
 			bool inHdrFtr = (e.PfmtId[e.text[e.CurLine].pfmt].flags & PAGE_HDR_FTR) != 0;
