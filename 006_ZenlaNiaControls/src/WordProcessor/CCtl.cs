@@ -48,6 +48,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.TerArg.ReadOnly) return e.blk.RefuseEdit("MSG_READ_ONLY");
 			if (e.HilightType != HI_NONE && !e.blk.TerDeleteBlock(false) && e.HilightType != HI_NONE) return false;
 			if ((e.TerFont[e.io.InputFont()].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
+			if (e.dsh.TypeDash(ch)) return true;
+			e.misc.AutoComplete(ch);
 			int line = e.CurLine, col = e.CurCol;
 			bool over = !e.InsertMode && ch != '\r' && col < e.text[line].len && e.text[line].txt[col] >= ' ';
 			if (over && (e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");

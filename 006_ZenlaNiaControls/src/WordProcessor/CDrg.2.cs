@@ -5,6 +5,7 @@ namespace ZenlaNia.Controls.WordProcessor
 {
 	internal partial class CDrg : COp
 	{
-		internal void ResetTerFlag4(int p0) { throw new NotImplementedException(); }
+		/// <summary>Clears bits of TerFlags4.</summary>
+		internal void ResetTerFlag4(int p0) { e.TerFlags4 &= ~p0; }
 	}
 }

@@ -10,21 +10,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool IsLong(System.IntPtr wParam) { long value = wParam.ToInt64(); return value > int.MaxValue || value < int.MinValue; }
 		internal void SendActionMessage(int messageId, int wParam, int lParam) { if (e.SendActionMsg) e.SendMessageToParent(2731, messageId, e.CommandId, false); }
 		internal bool SendPreprocessMessage(int messageId, int wParam, int lParam) { if (messageId == 2737) e.SendMessageToParent(2732, messageId, e.CommandId, false); return false; }
-		internal bool TerAddAutoCompWord(string aCWord, string aCPhrase) { throw new NotImplementedException(); }
-		internal int TerAnd(int val1, int val2) { throw new NotImplementedException(); }
-		internal void TerClassCleanup() { throw new NotImplementedException(); }
-		internal bool TerClearAutoCompList() { throw new NotImplementedException(); }
-		internal bool TerEnableSpeedKey(int cmd, bool enable) { throw new NotImplementedException(); }
-		internal string TerGetDir(string file, out string dir) { throw new NotImplementedException(); }
-		internal string TerGetExt(string file, out string ext) { throw new NotImplementedException(); }
 		internal int TerGetLastMessage(out string message, out string debugMsg) { message = MessageText(e.TerLastMsg); debugMsg = e.TerLastDebugMsg; return e.TerLastMsg; }
-		internal int TerGetParam(int type) { throw new NotImplementedException(); }
-		internal bool TerGetParam(int type, out System.Drawing.Color color) { throw new NotImplementedException(); }
-		internal int TerGetRefParam(int paramNum) { throw new NotImplementedException(); }
-		internal int TerGetRtfDocInfo(int infoType, out string str) { throw new NotImplementedException(); }
-		internal int TerHtmlNegativeIndent() { throw new NotImplementedException(); }
-		internal bool TerLineInfoFlags(int lineNo, int flags) { throw new NotImplementedException(); }
-		internal int TerOr(int val1, int val2) { throw new NotImplementedException(); }
 		/// <summary>
 		/// After a key, paint, scroll, mouse or command message: a wrap left pending is done, and the
 		/// host hears of a change of the text (Modified) and of the cursor or selection (status and
@@ -53,9 +39,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 		internal bool TerResetLastMessage() { e.TerLastMsg = 0; e.TerLastDebugMsg = null; return true; }
-		internal bool TerSetAutoWidth() { throw new NotImplementedException(); }
 		internal bool TerSetCustomMessage(int id, string message) { if (id <= 0 || id >= e.MsgString.Length) return false; e.MsgString[id] = message ?? ""; e.CustomMsg[id] = message != null; return true; }
-		internal bool TerSetDefTabType(int defTab) { throw new NotImplementedException(); }
 		internal int TerSetFlags(bool set, int flags) { if (set) e.TerFlags |= flags; else e.TerFlags &= ~flags; return e.TerFlags; }
 		internal int TerSetFlags2(bool set, int flags) { if (set) e.TerFlags2 |= flags; else e.TerFlags2 &= ~flags; return e.TerFlags2; }
 		internal int TerSetFlags3(bool set, int flags) { if (set) e.TerFlags3 |= flags; else e.TerFlags3 &= ~flags; return e.TerFlags3; }
@@ -64,14 +48,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerSetFlags7(bool set, int flags) { if (set) e.TerFlags7 |= flags; else e.TerFlags7 &= ~flags; return e.TerFlags7; }
 		internal int TerSetFlags8(bool set, int flags) { if (set) e.TerFlags8 |= flags; else e.TerFlags8 &= ~flags; return e.TerFlags8; }
 		internal int TerSetFlags9(bool set, int flags) { if (set) e.TerFlags9 |= flags; else e.TerFlags9 &= ~flags; return e.TerFlags9; }
-		internal bool TerSetFocus() { throw new NotImplementedException(); }
-		internal bool TerSetHtmlAutoSpacing(bool set) { throw new NotImplementedException(); }
-		internal bool TerSetHtnAssembly(System.Reflection.Assembly assembly) { throw new NotImplementedException(); }
 		internal void TerSetHtnLicenseKey(string key) { tc.HtnLicenseKey = key; }
-		internal bool TerSetHtnObject(object htn) { throw new NotImplementedException(); }
-		internal bool TerSetRtfDocInfo(int infoType, string str) { throw new NotImplementedException(); }
-		internal bool TerSetWinBorder(int border, bool caption) { throw new NotImplementedException(); }
-		internal int TerTab2Spaces(int line, int col) { throw new NotImplementedException(); }
 		/// <summary>
 		/// The command a navigation command becomes on a right-to-left line (left and right trade
 		/// places) or on rotated text (the arrows turn with the text).

@@ -84,6 +84,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				o.Append("\\red").Append(c.R).Append("\\green").Append(c.G).Append("\\blue").Append(c.B).Append(';');
 			}
 			o.Append("}\r\n");
+			Info();
 			tc.StrSect s = e.TerSect[curSect];
 			o.Append("\\paperw").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\paperh").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
 			o.Append("\\margl").Append(Twips(s.LeftMargin)).Append("\\margr").Append(Twips(s.RightMargin));

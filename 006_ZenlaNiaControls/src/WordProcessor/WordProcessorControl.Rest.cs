@@ -1,0 +1,10 @@
+namespace ZenlaNia.Controls.WordProcessor
+{
+	/// <summary>The control's state kept by the settings, sections, lists, fonts, toolbar and drag-and-drop calls.</summary>
+	public partial class WordProcessorControl
+	{
+		/// <summary>The HTML add-on's assembly and object, as the host set them (the add-on is not present).</summary>
+		internal System.Reflection.Assembly HtnAssembly;
+		internal object HtnObject;
+	}
+}
