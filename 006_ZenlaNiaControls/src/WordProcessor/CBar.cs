@@ -104,7 +104,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow, ShowItemToolTips = true, Dock = DockStyle.None };
 			ToolStripComboBox face = new ToolStripComboBox { Name = "FontName", Tag = TLB_FONT_NAME, Width = ComboWidth(TLB_FONT_NAME, 140) };
-			foreach (FontFamily family in FontFamily.Families) face.Items.Add(family.Name);
+			if (e.CustomFontList != null) face.Items.AddRange(e.CustomFontList);
+			else foreach (FontFamily family in FontFamily.Families) face.Items.Add(family.Name);
 			ToolStripComboBox size = new ToolStripComboBox { Name = "FontSize", Tag = TLB_FONT_SIZE, Width = ComboWidth(TLB_FONT_SIZE, 45) };
 			foreach (int points in new[] { 8, 9, 10, 11, 12, 14, 16, 18, 20, 24, 28, 36, 48, 72 }) size.Items.Add(points.ToString());
 			int font = e.io.InputFont();

@@ -31,8 +31,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			return ChangedFont(font, (ref tc.StrFont f) => f.flags = set ? f.flags | flags : f.flags & ~flags);
 		}
-		internal bool SetTerBkColorHtml(string color, bool repaint) { throw new NotImplementedException(); }
-		internal bool SetTerColorHtml(string color, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>
 		/// Changes the default format (format 0, the one of text without a format of its own): the
 		/// typeface (null or empty keeps it), the size in points or, negative, in twips (0 keeps it), the
@@ -48,44 +46,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!CreateOneFont(MeasureGraphics(), 0, true)) return false;
 			return Reformat(0, e.TotalLines, repaint);
 		}
-		internal bool SetTerDefaultFontHtml(string typeFace, int pointSize, int style, string textColor, bool repaint) { throw new NotImplementedException(); }
 		internal int TerApplyComment(bool showDialog, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
-		internal int TerCreateFont(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId) { throw new NotImplementedException(); }
-		internal int TerCreateFont2(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId, int newCharStyId, int newParaStyId, int newExpand) { throw new NotImplementedException(); }
-		internal int TerCreateFont3(int reuseId, bool shared, string newTypeFace, int newPointSize, int newStyle, System.Drawing.Color newTextColor, System.Drawing.Color newTextBkColor, int newFieldId, int newAuxId, int newCharStyId, int newParaStyId, int newExpand, int newCharSet) { throw new NotImplementedException(); }
-		internal int TerDeleteTag(int line, int col, int type, string name) { throw new NotImplementedException(); }
 		internal bool TerEditComment(bool showDialog, int id, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>The format of the character at (line, col).</summary>
 		internal int TerGetCurFont(int line, int col) { return GetCurCfmt(line, col); }
 		/// <summary>The format text typed at the cursor takes.</summary>
 		internal int TerGetEffectiveFont() { return e.io.InputFont(); }
-		internal int TerGetFieldFont(int font, int fieldId, string fieldCode) { throw new NotImplementedException(); }
-		internal int TerGetFlowFont(int curFont, int flow) { throw new NotImplementedException(); }
-		internal int TerGetFontAux1Id(int curFont) { throw new NotImplementedException(); }
-		internal bool TerGetFontFieldCode(int font, out string fieldCode) { throw new NotImplementedException(); }
-		internal int TerGetFontFieldId(int font) { throw new NotImplementedException(); }
 		/// <summary>The language (LCID) of format font; 0 for a format not in use.</summary>
 		internal int TerGetFontLang(int font) { return IsFont(font) ? e.TerFont[font].lang : 0; }
-		/// <summary>A value of format fontId: type 10 is its offset from the base line in twips.</summary>
-		internal int TerGetFontParam(int fontId, int type)
-		{
-			if (type != 10) throw new NotSupportedException("font parameters: word processor 5 of 5");
-			return IsFont(fontId) ? e.TerFont[fontId].offset : 0;
-		}
-		/// <summary>A colour of format fontId: type 5 is its underline colour.</summary>
-		internal bool TerGetFontParam(int fontId, int type, out System.Drawing.Color color)
-		{
-			if (type != 5) throw new NotSupportedException("font parameters: word processor 5 of 5");
-			color = IsFont(fontId) ? e.TerFont[fontId].UlineColor : tc.CLR_AUTO;
-			return IsFont(fontId);
-		}
-		internal int TerGetFontStyleId(int fontId) { throw new NotImplementedException(); }
-		internal int TerGetTag(int line, int col, out string name, out string auxText, out int auxInt, out int flags) { throw new NotImplementedException(); }
-		internal int TerGetTagEx(int line, int col, int tagType, out string name, out string auxText, out int auxInt, out int flags) { throw new NotImplementedException(); }
-		internal int TerGetTagEx(int line, int col, int tagType, out string name, out string auxText, out int auxInt, out object obj, out int flags) { throw new NotImplementedException(); }
-		internal int TerGetTagName(int tagId, out string name, out int tagType) { throw new NotImplementedException(); }
-		internal int TerGetTagPos(int tagId, string name, int type) { throw new NotImplementedException(); }
-		internal bool TerGetTagPos2(int tagId, string name, int type, out int line, out int col) { throw new NotImplementedException(); }
 		/// <summary>The text and background colours of format fontId.</summary>
 		internal bool TerGetTextColor(int fontId, out System.Drawing.Color textColor, out System.Drawing.Color textBackColor)
 		{
@@ -95,27 +63,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			textBackColor = e.TerFont[fontId].TextBkColor;
 			return found;
 		}
-		internal bool TerIsAvailableFont(string typeFace) { throw new NotImplementedException(); }
-		internal bool TerIsMixPara(int line) { throw new NotImplementedException(); }
-		internal bool TerLoadExtFont(string typeface, string fontFile, bool updateToolbar) { throw new NotImplementedException(); }
-		internal bool TerLocateAuxIdChar(int auxId, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
-		internal bool TerLocateFontFlags(int flags, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
-		internal bool TerLocateStyle(int style, ref int startLine, ref int startCol, out int stringLen) { throw new NotImplementedException(); }
-		internal bool TerLocateStyleChar(int style, bool present, ref int startLine, ref int startCol, bool forward) { throw new NotImplementedException(); }
 		internal void TerMousePos(int xy, bool p1) { e.pos.MousePos(xy, p1); }
-		internal bool TerRestrictFont(int inMinSize, int inMaxSize, int inRestrictStyles, bool updateToolbar) { throw new NotImplementedException(); }
-		internal bool TerSetCharAuxId(int auxId, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetCharFlow(int flow, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>Gives the selected text (or the text typed next) the language lcid; 1024 is no proofing.</summary>
 		internal bool TerSetCharLang(int lcid, bool repaint)
 		{
 			return ApplyFontChange((ref tc.StrFont f) => f.lang = lcid, repaint);
 		}
-		internal bool TerSetCharOffset(int offset, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetCharScaleX(bool dialog, int scaleX, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetCharSet(byte charSet) { throw new NotImplementedException(); }
-		internal bool TerSetCustomFontList(string fonts, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetDefTextColor(System.Drawing.Color foreColor, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>Makes format newFont the one text typed at the cursor takes.</summary>
 		internal bool TerSetEffectiveFont(int newFont)
 		{
@@ -123,29 +76,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.InputFontId = newFont;
 			return true;
 		}
-		internal bool TerSetFontEtc(string typeFace, int twipsSize, int onStyles, int offStyles, bool setColor, System.Drawing.Color textColor, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetFontField(int font, int fieldId, string fieldCode) { throw new NotImplementedException(); }
-		internal bool TerSetFontId(int fontId) { throw new NotImplementedException(); }
 		/// <summary>The format like curFont with the style bits set or cleared.</summary>
 		internal int TerSetFontStyle(int curFont, int style, bool set)
 		{
 			return ChangedFont(curFont, (ref tc.StrFont f) => f.style = set ? f.style | style : f.style & ~style);
 		}
-		internal bool TerSetFontStyleId(int fontId, int charStyId, int paraStyId) { throw new NotImplementedException(); }
-		internal bool TerSetInitTypeface(string typeface) { throw new NotImplementedException(); }
-		internal bool TerSetNextFontAux1Id(int aux1Id) { throw new NotImplementedException(); }
-		internal int TerSetTag(int line, int col, string name, string auxText, int auxInt, int flags) { throw new NotImplementedException(); }
-		internal int TerSetTag(int line, int col, string name, string auxText, int auxInt, object obj, int flags) { throw new NotImplementedException(); }
-		internal bool TerSetTextCase(bool caseType, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>Gives the selected text (or the text typed next) the underline colour; the colour is the one passed (no file holds a colour dialog, and callers pass false).</summary>
 		internal bool TerSetUlineColor(bool dialog, System.Drawing.Color color, bool repaint)
 		{
 			return ApplyFontChange((ref tc.StrFont f) => f.UlineColor = color, repaint);
 		}
-		internal bool TerSetUlineColorHtml(bool dialog, string color, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetWaveUnderline(int lineNo, int startCol, int endCol, bool set, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetWaveUnderline2(System.Drawing.Color ulineColor, int lineNo, int startCol, int endCol, bool set, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerShrinkFontTable() { throw new NotImplementedException(); }
 
 		#region Formatting the selection
 		/// <summary>A format id of the table that is in use.</summary>
@@ -161,6 +101,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if ((e.TerFont[curFont].style & FNT_PICT) != 0) return curFont;
 			tc.StrFont want = e.TerFont[curFont];
 			change(ref want);
+			Restrict(ref want);
 			return FindOrAddFont(MeasureGraphics(), ref want);
 		}
 

@@ -99,7 +99,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			Font font;
 			try
 			{
-				font = new Font(face, emPixels, fs, GraphicsUnit.Pixel);
+				FontFamily loaded = CFnt.ExtFontFamily(face);
+				font = loaded != null ? new Font(loaded, emPixels, fs, GraphicsUnit.Pixel) : new Font(face, emPixels, fs, GraphicsUnit.Pixel);
 			}
 			catch (ArgumentException)
 			{

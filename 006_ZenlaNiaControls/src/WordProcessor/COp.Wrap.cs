@@ -80,6 +80,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			// Positions inside the paragraph, as offsets into the joined text.
 			List<int[]> marks = TrackedPositions(p, q);
+			List<KeyValuePair<int, tc.StrTag>> tags = TakeTags(p, q);
 
 			// Split into rows.
 			List<int> rowEnds = SplitRows(p, chars, fmts, total, last.pfmt);
@@ -123,6 +124,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				start = end;
 			}
 			RestorePositions(p, marks, rowEnds);
+			PutTags(p, tags, rowEnds);
 			return rows;
 		}
 

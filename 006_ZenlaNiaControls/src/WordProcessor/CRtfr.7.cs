@@ -434,6 +434,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			foreach (string name in rtf.PendingTags) SetTag(l, 0, 1, name, null, 0);
 			rtf.PendingTags.Clear();
+			foreach (System.Collections.Generic.KeyValuePair<int, string> tag in rtf.PendingOwnTags) SetTag(l, 0, tag.Key, tag.Value, null, 0);
+			rtf.PendingOwnTags.Clear();
 			rtf.TagId = 0;
 		}
 
@@ -452,8 +454,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			return 1;
 		}
 
-		/// <summary>\sstag: the engine's own tags come with word processor 5 of 5.</summary>
-		internal int ReadRtfTag(tc.ClsRtf rtf) { throw new NotSupportedException("tags: word processor 5 of 5"); }
+		/// <summary>{\*\sstagN name}: a tag of kind (flags) N, 2 when none is given, marks the text that follows.</summary>
+		internal int ReadRtfTag(tc.ClsRtf rtf)
+		{
+			int flags = rtf.IntParam > 0 ? rtf.IntParam : 2;
+			string name;
+			ReadRtfGroupText(rtf, out name);
+			name = name.Trim();
+			if (name.Length > 0)
+			{
+				rtf.PendingOwnTags.Add(new System.Collections.Generic.KeyValuePair<int, string>(flags, name));
+				rtf.TagId = 1;
+			}
+			return rtf.eof ? 1 : 0;
+		}
 		#endregion
 
 		#region Fonts

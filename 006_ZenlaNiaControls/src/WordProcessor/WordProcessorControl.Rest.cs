@@ -6,5 +6,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The HTML add-on's assembly and object, as the host set them (the add-on is not present).</summary>
 		internal System.Reflection.Assembly HtnAssembly;
 		internal object HtnObject;
+		/// <summary>The typefaces the toolbar offers (TerSetCustomFontList); null offers every installed one.</summary>
+		internal string[] CustomFontList;
+		/// <summary>The last number given to a tag.</summary>
+		internal int LastTagId;
 	}
 }

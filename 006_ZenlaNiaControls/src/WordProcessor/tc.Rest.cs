@@ -1,0 +1,26 @@
+namespace ZenlaNia.Controls.WordProcessor
+{
+	/// <summary>What the fonts, tags, sections and lists keep beyond the fields the other files name.</summary>
+	public static partial class tc
+	{
+		internal partial struct StrFont
+		{
+			/// <summary>The host's second id of a format (TerSetNextFontAux1Id).</summary>
+			internal int Aux1Id;
+		}
+
+		internal partial class ClsRtf
+		{
+			/// <summary>The engine's own tags read (\sstag) and not yet given to a line: kind and name.</summary>
+			internal System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>> PendingOwnTags = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>>();
+		}
+
+		internal partial struct StrTag
+		{
+			/// <summary>The tag's number (TerSetTag returns it), from 1; 0 until it is first asked for.</summary>
+			internal int id;
+			/// <summary>An object the host keeps with the tag.</summary>
+			internal object obj;
+		}
+	}
+}
