@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+
+namespace ZenlaNia.Controls.WordProcessor
+{
+	/// <summary>
+	/// Headers and footers as the text holds them: at the start of their section, a block from a
+	/// line holding its mark (17 header, 25 first page header, 7/2 left/right header, 16 footer, 26
+	/// first page footer, 8/3 left/right footer) to a line holding the same mark again, its
+	/// paragraphs marked as header (4096) or footer (8192) paragraphs. Outside page mode they are
+	/// shown and edited in the text.
+	/// </summary>
+	internal partial class CSec
+	{
+		/// <summary>A header or footer block: the lines of its two marks.</summary>
+		private struct Block
+		{
+			internal int first, last;
+			internal char mark;
+		}
+
+		/// <summary>The line flag of the block a mark opens (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR).</summary>
+		private static int MarkFlag(char mark)
+		{
+			switch ((int)mark)
+			{
+				case 17: case 2: case 7: return LFLAG_HDR;
+				case 25: return LFLAG_FHDR;
+				case 16: case 3: case 8: return LFLAG_FTR;
+				case 26: return LFLAG_FFTR;
+				default: return 0;
+			}
+		}
+
+		private static bool IsHeaderMark(char mark) { return (MarkFlag(mark) & LFLAG_HDRS) != 0; }
+
+		/// <summary>The first and last lines of section sect.</summary>
+		internal bool SectLines(int sect, out int first, out int last)
+		{
+			first = last = -1;
+			int s = 0;
+			for (int l = 0; l < e.TotalLines; l++)
+			{
+				if (s == sect)
+				{
+					if (first < 0) first = l;
+					last = l;
+				}
+				int len = e.text[l].len;
+				if (len > 0 && e.text[l].txt[len - 1] == 20) s++;
+				if (s > sect) break;
+			}
+			return first >= 0;
+		}
+
+		/// <summary>The header and footer blocks of section sect.</summary>
+		private List<Block> Blocks(int sect)
+		{
+			List<Block> blocks = new List<Block>();
+			int first, last;
+			if (!SectLines(sect, out first, out last)) return blocks;
+			for (int l = first; l <= last; l++)
+			{
+				if (!IsMarkLine(l)) continue;
+				char mark = e.text[l].txt[0];
+				int end = l + 1;
+				while (end <= last && !(IsMarkLine(end) && e.text[end].txt[0] == mark)) end++;
+				if (end > last) break;
+				blocks.Add(new Block { first = l, last = end, mark = mark });
+				l = end;
+			}
+			return blocks;
+		}
+
+		private bool IsMarkLine(int l)
+		{
+			return e.text[l].len == 1 && IsHdrFtrChar(e.text[l].txt[0]);
+		}
+
+		private int Sect(int sect)
+		{
+			return sect < 0 || sect >= e.TotalSects ? GetSection(e.CurLine) : sect;
+		}
+
+		/// <summary>The kind (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR) of the header or footer line (-1 the cursor's) is in; 0 in the body.</summary>
+		internal int TerGetHdrFtrPos(int line)
+		{
+			if (line < 0 || line >= e.TotalLines) line = e.CurLine;
+			if ((e.PfmtId[e.text[line].pfmt].flags & PAGE_HDR_FTR) == 0 && !IsMarkLine(line)) return 0;
+			for (int l = line; l >= 0; l--)
+				if (IsMarkLine(l)) return MarkFlag(e.text[l].txt[0]);
+			return 0;
+		}
+
+		/// <summary>The kinds of header and footer section sectId has (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR bits).</summary>
+		internal int TerHdrFtrExists(int sectId)
+		{
+			int kinds = 0;
+			foreach (Block b in Blocks(Sect(sectId))) kinds |= MarkFlag(b.mark);
+			return kinds;
+		}
+
+		internal bool TerPosHdrFtr(int sect, bool header, int pos, bool repaint)
+		{
+			return TerPosHdrFtrEx(sect, header ? (char)17 : (char)16, pos, repaint);
+		}
+
+		/// <summary>
+		/// Puts the cursor in the header or footer of mark hdrFtr of section sect (below 0: the
+		/// cursor's), at the start of its text (pos 0) or at the end of its last paragraph (pos 1); an
+		/// empty one is made when the section has none.
+		/// </summary>
+		internal bool TerPosHdrFtrEx(int sect, char hdrFtr, int pos, bool repaint)
+		{
+			if (MarkFlag(hdrFtr) == 0) return false;
+			sect = Sect(sect);
+			Block block;
+			if (!FindBlock(sect, hdrFtr, out block))
+			{
+				CreateBlock(sect, hdrFtr, null);
+				if (!FindBlock(sect, hdrFtr, out block)) return false;
+			}
+			int line = block.first + 1, col = 0;
+			if (pos != 0)
+			{
+				line = block.last - 1;
+				// The reader ends each header and footer with a blank paragraph of its own; the end is before it.
+				if (line > block.first + 1 && e.text[line].len == 2 && e.text[line].txt[0] == ' ') line--;
+				col = Math.Max(e.text[line].len - 1, 0);
+			}
+			e.HilightType = HI_NONE;
+			return e.SetTerCursorPos(line, col, repaint);
+		}
+
+		private bool FindBlock(int sect, char mark, out Block block)
+		{
+			foreach (Block b in Blocks(sect))
+				if (b.mark == mark)
+				{
+					block = b;
+					return true;
+				}
+			block = default(Block);
+			return false;
+		}
+
+		/// <summary>
+		/// Puts a header or footer of mark into section sect, before its body: with the lines given
+		/// (taken from another block), else one empty paragraph. A block of the same mark goes first.
+		/// </summary>
+		private void CreateBlock(int sect, char mark, List<tc.StrLine> lines)
+		{
+			Block old;
+			if (FindBlock(sect, mark, out old)) DeleteLines(old.first, old.last - old.first + 1);
+			int first, last;
+			SectLines(sect, out first, out last);
+			int paraFlag = IsHeaderMark(mark) ? 4096 : 8192;
+			int pfmt = SetParaParam(0, PP_FLAGS, paraFlag);
+			if (lines == null)
+			{
+				tc.StrLine para = default(tc.StrLine);
+				para.txt = new[] { e.ParaChar };
+				para.len = 1;
+				para.pfmt = pfmt;
+				para.flags = 1 | 4;
+				lines = new List<tc.StrLine> { para };
+			}
+			tc.StrLine markLine = default(tc.StrLine);
+			markLine.txt = new[] { mark };
+			markLine.len = 1;
+			markLine.pfmt = pfmt;
+			markLine.flags = 2 | 4 | MarkFlag(mark);
+			lines.Insert(0, markLine);
+			lines.Add(markLine);
+			InsertLines(first, lines);
+		}
+
+		/// <summary>Puts copies of lines in before line at; the cursor and the screen keep their text.</summary>
+		private void InsertLines(int at, List<tc.StrLine> lines)
+		{
+			MoveLineArrays(at, lines.Count, 'B');
+			for (int k = 0; k < lines.Count; k++)
+			{
+				tc.StrLine line = lines[k];
+				line.txt = (char[])line.txt.Clone();
+				if (line.fmt != null) line.fmt = (ushort[])line.fmt.Clone();
+				line.tabw = null;
+				e.text[at + k] = line;
+			}
+			if (e.CurLine >= at) e.CurLine += lines.Count;
+			if (e.BeginLine > at) e.BeginLine += lines.Count;
+			e.HilightType = HI_NONE;
+			WordWrap(at, lines.Count);
+			e.TerArg.modified++;
+			e.PaintFlag = 4;
+		}
+
+		private void DeleteLines(int at, int count)
+		{
+			MoveLineArrays(at, count, 'D');
+			if (e.CurLine >= at + count) e.CurLine -= count;
+			else if (e.CurLine >= at) { e.CurLine = Math.Min(at, e.TotalLines - 1); e.CurCol = 0; }
+			if (e.BeginLine >= at + count) e.BeginLine -= count;
+			else if (e.BeginLine >= at) e.BeginLine = Math.Min(at, e.TotalLines - 1);
+			e.HilightType = HI_NONE;
+		}
+
+		/// <summary>The lines between a block's marks.</summary>
+		private List<tc.StrLine> BlockText(Block b)
+		{
+			List<tc.StrLine> lines = new List<tc.StrLine>();
+			for (int l = b.first + 1; l < b.last; l++) lines.Add(e.text[l]);
+			return lines;
+		}
+
+		/// <summary>
+		/// Gives section destSect copies of the headers and footers (of each kind asked for) of
+		/// section srcSect, in place of its own of the same kind; false when none was copied.
+		/// </summary>
+		internal bool TerCopyHeadersFooters(int srcSect, int destSect, bool copyHdr, bool copyFtr, bool copyFirstHdr, bool copyFirstFtr, bool repaint)
+		{
+			srcSect = Sect(srcSect);
+			destSect = Sect(destSect);
+			if (srcSect == destSect) return false;
+			List<KeyValuePair<char, List<tc.StrLine>>> copies = new List<KeyValuePair<char, List<tc.StrLine>>>();
+			foreach (Block b in Blocks(srcSect))
+			{
+				int kind = MarkFlag(b.mark);
+				if ((kind == LFLAG_HDR && copyHdr) || (kind == LFLAG_FTR && copyFtr) || (kind == LFLAG_FHDR && copyFirstHdr) || (kind == LFLAG_FFTR && copyFirstFtr))
+					copies.Add(new KeyValuePair<char, List<tc.StrLine>>(b.mark, BlockText(b)));
+			}
+			foreach (KeyValuePair<char, List<tc.StrLine>> copy in copies) CreateBlock(destSect, copy.Key, copy.Value);
+			if (copies.Count > 0 && repaint && e.IsHandleCreated) e.draw.PaintTer();
+			return copies.Count > 0;
+		}
+
+		/// <summary>
+		/// Gives the cursor's section a left and a right page header (hdrFtr 17) or footer (16), each a
+		/// copy of its header or footer; pages then face each other.
+		/// </summary>
+		internal bool TerCreateLeftRightHdrFtr(int hdrFtr)
+		{
+			if (hdrFtr != 17 && hdrFtr != 16) return false;
+			int sect = GetSection(e.CurLine);
+			Block main;
+			List<tc.StrLine> text = FindBlock(sect, (char)hdrFtr, out main) ? BlockText(main) : null;
+			CreateBlock(sect, hdrFtr == 17 ? (char)7 : (char)8, text == null ? null : new List<tc.StrLine>(text));
+			CreateBlock(sect, hdrFtr == 17 ? (char)2 : (char)3, text == null ? null : new List<tc.StrLine>(text));
+			e.TerSect[sect].flags |= 0x1000;
+			if (e.IsHandleCreated) e.draw.PaintTer();
+			return true;
+		}
+	}
+}
