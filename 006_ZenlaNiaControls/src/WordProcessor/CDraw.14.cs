@@ -599,6 +599,57 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
+		/// <summary>
+		/// The number of a paragraph of a list (bullet bltId names the list override and level): the
+		/// level's text with each level's place filled by that level's count so far, kept in the first
+		/// row's tabw (ListText, ListFontId) and marked by LineFlags.ListNumber, as DrawBullet shows it.
+		/// </summary>
+		internal void SetListText(int line, int bltId)
+		{
+			int or = e.TerBlt[bltId].ls, lvl = Math.Max(0, Math.Min(8, e.TerBlt[bltId].lvl));
+			int[] count = new int[9];
+			bool[] seen = new bool[9];
+			for (int l = 0; l <= line; l++)
+			{
+				if (l > 0 && (e.text[l - 1].flags & 3) == 0) continue;
+				int b = e.PfmtId[e.text[l].pfmt].BltId;
+				if (b <= 0 || b >= e.TotalBlts || e.TerBlt[b].ls != or) continue;
+				int k = Math.Max(0, Math.Min(8, e.TerBlt[b].lvl));
+				tc.StrListLevel at;
+				count[k] = seen[k] ? count[k] + 1 : GetListLevelPtr(or, k, out at) ? at.start : 1;
+				seen[k] = true;
+				for (int j = k + 1; j < 9; j++) seen[j] = false;
+			}
+			tc.StrListLevel ls;
+			StringBuilder sb = new StringBuilder();
+			if (GetListLevelPtr(or, lvl, out ls) && ls.text != null)
+				for (int i = 1; i <= ls.text[0] && i < ls.text.Length; i++)
+				{
+					char ch = ls.text[i];
+					tc.StrListLevel place;
+					if (ch >= 9) sb.Append(ch);
+					else sb.Append(ListNumber(count[ch], GetListLevelPtr(or, ch, out place) ? place.NumType : 0));
+				}
+			if (e.text[line].tabw == null) e.text[line].tabw = new tc.ClsTabw();
+			e.text[line].tabw.ListText = sb.ToString();
+			e.text[line].tabw.ListFontId = ls.FontId > 0 && ls.FontId < e.TotalFonts ? ls.FontId : GetCurCfmt(line, 0);
+			e.text[line].flags |= (int)LineFlags.ListNumber;
+		}
+
+		/// <summary>A list number in the form of an RTF level number type (1 I, 2 i, 3 A, 4 a, 22 01, else 1).</summary>
+		private string ListNumber(int number, int numType)
+		{
+			switch (numType)
+			{
+				case 1: return romanize(number, true);
+				case 2: return romanize(number, false);
+				case 3: return AlphaFormat(number, true);
+				case 4: return AlphaFormat(number, false);
+				case 22: return number.ToString("00");
+				default: return number.ToString();
+			}
+		}
+
 		/// <summary>A list number as letters: a to z, then aa, bb ... (upper case on request).</summary>
 		internal string AlphaFormat(int numBul, bool p1)
 		{

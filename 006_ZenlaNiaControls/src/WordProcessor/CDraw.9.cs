@@ -60,6 +60,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 			}
 			tc.StrListLevel ls;
+			if (e.TerBlt[BltId].ls > 0) SetListText(LineNo, BltId);
 			// When a list-level table is used, only lines with flag 33554432 show list text; the
 			// other lines of the paragraph return with nothing drawn.
 			if (e.TerBlt[BltId].ls > 0)
@@ -135,7 +136,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			if (e.TerBlt[BltId].IsBullet)
 			{
-				Bullet = e.TerBlt[BltId].BulletChar.ToString();
+				Bullet = ((char)e.TerBlt[BltId].BulletChar).ToString();
 			}
 			else if (True(e.text[LineNo].flags & 33554432))
 			{

@@ -88,6 +88,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.StyleId = new tc.StrStyle[10];
 			e.TotalSID = 1;
 			e.StyleId[0].name = "Normal";
+			e.CurSID = -1;
 			e.TerTab = new tc.StrTab[10];
 			e.TerBlt = new tc.StrBlt[10];
 			e.list = new tc.StrList[5];

@@ -32,8 +32,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				case MenuCommand.FormatParagraphDecrementLeftIndentation: return e.par.ParaIndentTwips(-step, 0, 0, true);
 				// The following lines move one step right; the first line stays where it is.
 				case MenuCommand.FormatParagraphCreateOrIncrementHangingIndentation: return e.par.ParaIndentTwips(step, 0, -step, true);
-				case MenuCommand.FormatParagraphBullets:
-				case MenuCommand.FormatParagraphNumbering: throw new NotSupportedException("lists and bullets: word processor 5 of 5");
+				// Bullets and numbering turn on for the selection's paragraphs, or off when the cursor's has them already.
+				case MenuCommand.FormatParagraphBullets: return e.par.TerSetListBullet(!e.TerMenuSelect2(id), 23, 0, 1, "", "", true);
+				case MenuCommand.FormatParagraphNumbering: return e.par.TerSetListBullet(!e.TerMenuSelect2(id), 0, 0, 1, "", "", true);
 				case MenuCommand.SearchForward: return e.misc.FindNext(false);
 				case MenuCommand.SearchBackward: return e.misc.FindNext(true);
 				default: return false;

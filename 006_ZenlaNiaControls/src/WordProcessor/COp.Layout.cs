@@ -374,8 +374,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int pfmt = e.text[j].pfmt;
 			int x = e.PfmtId[pfmt].LeftIndent;
-			if ((e.text[j].flags & 4) != 0) x += e.PfmtId[pfmt].FirstIndent;
+			if ((e.text[j].flags & 4) != 0) x += FirstRowIndent(pfmt);
 			return Math.Max(x, 0);
+		}
+
+		/// <summary>
+		/// Where a paragraph's first row starts from its left indent: the first line indent; with a
+		/// bullet or number, which stands at the first line indent, the text starts at the left indent
+		/// when the first line hangs, else a list indent further on.
+		/// </summary>
+		internal int FirstRowIndent(int pfmt)
+		{
+			int first = e.PfmtId[pfmt].FirstIndent;
+			if (e.PfmtId[pfmt].BltId <= 0) return first;
+			return first < 0 ? 0 : first + TwipsToScrX(CPar.ListIndent);
 		}
 
 		/// <summary>The tab stops of paragraph format pfmt.</summary>
@@ -548,11 +560,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int GetFirstIndent(int j, out int FirstIndent, out bool HasBullet, out int ExtCharSpaceW, bool screen)
 		{
 			int pfmt = e.text[j].pfmt;
-			FirstIndent = e.PfmtId[pfmt].FirstIndent;
 			HasBullet = e.PfmtId[pfmt].BltId > 0;
+			int indent = Math.Max(FirstRowIndent(pfmt), -e.PfmtId[pfmt].LeftIndent);
+			// With a bullet, the bullet stands FirstIndent left of where the text starts.
+			FirstIndent = HasBullet ? indent - Math.Max(e.PfmtId[pfmt].FirstIndent, -e.PfmtId[pfmt].LeftIndent) : e.PfmtId[pfmt].FirstIndent;
 			ExtCharSpaceW = 0;
-			if (e.PfmtId[pfmt].LeftIndent + FirstIndent < 0) return -e.PfmtId[pfmt].LeftIndent;
-			return FirstIndent;
+			return indent;
 		}
 		#endregion
 

@@ -30,7 +30,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				&& a.AuxId == b.AuxId && a.Aux1Id == b.Aux1Id && a.shading == b.shading && a.SpaceBefore == b.SpaceBefore
 				&& a.SpaceAfter == b.SpaceAfter && a.SpaceBetween == b.SpaceBetween && a.LineSpacing == b.LineSpacing
 				&& a.BkColor.ToArgb() == b.BkColor.ToArgb() && a.BorderColor.ToArgb() == b.BorderColor.ToArgb()
-				&& a.BorderSpace == b.BorderSpace && a.flow == b.flow;
+				&& a.BorderSpace == b.BorderSpace && a.flow == b.flow && a.width == b.width && a.height == b.height && a.DivId == b.DivId;
 		}
 
 		/// <summary>The id of the paragraph format like pfmt with one parameter (PP_*) set to value.</summary>

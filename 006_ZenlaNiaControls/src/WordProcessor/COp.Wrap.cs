@@ -147,7 +147,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			do
 			{
 				int start = i;
-				int x = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? e.PfmtId[pfmt].FirstIndent : 0), 0);
+				int x = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
 				int lastBreak = -1;
 				while (i < total)
 				{

@@ -6,7 +6,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CPage : COp
 	{
 		internal CPage(WordProcessorControl Tern) : base(Tern) { }
-		internal bool TerExpandWidthToFit(bool repaint) { throw new NotImplementedException(); }
 		internal int TerGetDispPageNo(int pg) { throw new NotImplementedException(); }
 		internal bool TerGetPageCount(out int pTotalPages, out int pCurPage) { throw new NotImplementedException(); }
 		internal int TerGetPageFirstLine(int pg) { throw new NotImplementedException(); }
@@ -14,15 +13,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetPageParam(int pageNo, int type) { throw new NotImplementedException(); }
 		internal bool TerGetPagePos(out int pPage, out int pOff) { throw new NotImplementedException(); }
 		internal int TerGetPageSect(int pg) { throw new NotImplementedException(); }
-		internal int TerGetTextHeight() { throw new NotImplementedException(); }
 		internal bool TerInsertPageRef(string bookmark, bool isHyperlink, bool isAlphabetic, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerIsBlankPage(int pageNo) { throw new NotImplementedException(); }
 		internal int TerPageFromLine(int lineNo) { throw new NotImplementedException(); }
 		internal bool TerPosPage(int newPage) { throw new NotImplementedException(); }
 		internal bool TerRepaginate(bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetPageBkColor(System.Drawing.Color bkColor) { throw new NotImplementedException(); }
-		internal bool TerSetPageBorderWidth(int width, bool repaint) { throw new NotImplementedException(); }
 		internal bool TerSetPagePos(int newPage, int pageY) { throw new NotImplementedException(); }
-		internal bool TerShrinkPageToFit(bool repaint) { throw new NotImplementedException(); }
 	}
 }

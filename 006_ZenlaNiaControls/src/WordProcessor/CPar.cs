@@ -7,7 +7,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CPar : COp
 	{
 		internal CPar(WordProcessorControl Tern) : base(Tern) { }
-		internal bool ClearTab(int pos, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>Moves the indents of the paragraphs the selection touches by the twips given; the left indent stays at 0 or more, and the first line does not start left of 0.</summary>
 		internal bool ParaIndentTwips(int deltaLeft, int deltaRight, int deltaFirst, bool repaint)
 		{
@@ -20,9 +19,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				return GetParaId(ref want);
 			}, repaint);
 		}
-		internal bool TerBulletToText(bool all, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerCancelEditStyle() { throw new NotImplementedException(); }
-		internal int TerCreateListBulletId2(int curListOr, int level, int bltType) { throw new NotImplementedException(); }
 		/// <summary>The id of a tab table equal to tabs (its stops in the order of their positions), adding it when there is none; 0 for no stops.</summary>
 		internal int TerCreateTabId(tc.StrTab tabs)
 		{
@@ -54,12 +50,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerTab[free] = sorted;
 			return free;
 		}
-		internal int TerGetBulletInfo(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int flags) { throw new NotImplementedException(); }
-		internal int TerGetBulletInfo2(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int listOr, out int flags) { throw new NotImplementedException(); }
-		internal int TerGetBulletInfo3(int idType, int id, out bool isBullet, out int start, out int level, out int symbol, out int listOr, out int flags, out string listText) { throw new NotImplementedException(); }
-		internal int TerGetListId(string name) { throw new NotImplementedException(); }
-		internal int TerGetListLine(int line) { throw new NotImplementedException(); }
-		internal int TerGetParaAux1Id(int curPara) { throw new NotImplementedException(); }
 		internal bool TerGetParaInfo(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags)
 		{
 			int aux1Id;
@@ -79,13 +69,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The paragraph format of line lineNo: indents, spacing before, after and between lines in
 		/// twips (spacing between negative for an exact height), the line spacing in percent above
 		/// single, flags (ParagraphInfo), pflags and the ids of its tabs, style and others. False for a
-		/// line not in the document. Style items (isStyleItem) come with the styles.
+		/// line not in the document. With isStyleItem, lineNo is a paragraph style, whose format it gives.
 		/// </summary>
 		internal bool TerGetParaInfo4(int lineNo, bool isStyleItem, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags, out int aux1Id, out System.Drawing.Color bkColor, out int lineSpacing)
 		{
-			if (isStyleItem) throw new NotSupportedException("paragraph styles: word processor 5 of 5");
-			bool found = lineNo >= 0 && lineNo < e.TotalLines;
-			tc.StrPfmt p = e.PfmtId[found ? e.text[lineNo].pfmt : 0];
+			int pfmt = ParaOf(lineNo, isStyleItem);
+			bool found = pfmt >= 0;
+			tc.StrPfmt p = e.PfmtId[found ? pfmt : 0];
 			leftIndent = p.LeftIndentTwips;
 			rightIndent = p.RightIndentTwips;
 			firstIndent = p.FirstIndentTwips;
@@ -103,9 +93,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			lineSpacing = p.LineSpacing;
 			return found;
 		}
-		internal int TerGetParaParam(int lineNo, bool isStyleItem, int type) { throw new NotImplementedException(); }
-		internal bool TerGetParaParam(int lineNo, bool isStyleItem, int type, out System.Drawing.Color color) { throw new NotImplementedException(); }
-		internal int TerGetStyleParam(int id, int type) { throw new NotImplementedException(); }
 		/// <summary>The number of tab stops of line's paragraph; for tabNo 0 or more also that stop's position (twips), type (0 left, 1 right, 2 centre, 3 decimal) and leader (1 dots, 2 hyphens, 4 underline).</summary>
 		internal int TerGetTabStop(int line, int tabNo, out int pPos, out int pType, out int pFlag)
 		{
@@ -120,23 +107,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			return tabs.count;
 		}
-		internal int TerGetTabStop2(int type, int line, int tabNo, out int pPos, out int pType, out int pFlag) { throw new NotImplementedException(); }
-		internal int TerNewDivId(int parent, int height, int leftMarg, int rightMarg, System.Drawing.Color bkColor) { throw new NotImplementedException(); }
-		internal int TerNewDivId2(int parent, int height, int leftMarg, int rightMarg, System.Drawing.Color bkColor, int paraFlags) { throw new NotImplementedException(); }
-		internal bool TerRefreshStyles(bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetDefListFormat(int level, int numType, string listText) { throw new NotImplementedException(); }
-		internal int TerSetDefTabWidth(int width, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetListBullet(bool set, int numType, int level, int start, string textBef, string textAft, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetListBullet2(bool set, int numType, int level, int start, string textBef, string textAft, string listText, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetListLevel(int level, int increment, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetNextParaAux1Id(int aux1Id) { throw new NotImplementedException(); }
-		internal bool TerSetParaAuxId(int firstLine, int lastLine, int auxId) { throw new NotImplementedException(); }
-		internal bool TerSetParaBorderColor(System.Drawing.Color color, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerSetParaId(int firstLine, int lastLine, int paraId) { throw new NotImplementedException(); }
-		internal int TerSetParaIdBorderColor(int paraId, System.Drawing.Color color, int borderSpace) { throw new NotImplementedException(); }
-		internal int TerSetParaIdDiv(int paraId, int divId) { throw new NotImplementedException(); }
-		internal int TerSetParaIdTextFlow(int paraId, int flow) { throw new NotImplementedException(); }
-		internal int TerSetParaIdWidthHeight(int paraId, int width, int height) { throw new NotImplementedException(); }
 		/// <summary>Sets the indents (twips; -1 keeps one) of the paragraphs the selection touches; a negative first indent hangs.</summary>
 		internal bool TerSetParaIndent(int left, int right, int first, bool repaint)
 		{
@@ -149,7 +119,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				return GetParaId(ref want);
 			}, repaint);
 		}
-		internal bool TerSetStyleParam(int id, int type, int intParam, string textParam, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>Adds a tab stop at pos (twips) of type with leader flags to the paragraphs the selection touches; a stop at the same position is replaced.</summary>
 		internal bool TerSetTab(int type, int pos, byte flags, bool repaint)
 		{
@@ -170,7 +139,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				return SetParaParam(pfmt, PP_TAB_ID, TerCreateTabId(tabs));
 			}, repaint);
 		}
-		internal bool TerUpdateStyle(bool repaint) { throw new NotImplementedException(); }
 
 		#region Formatting the paragraphs of the selection
 		/// <summary>

@@ -1076,7 +1076,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The engine's number type of an RTF level number type (\levelnfc).</summary>
-		private static int ListNumberType(int nfc)
+		internal static int ListNumberType(int nfc)
 		{
 			switch (nfc)
 			{

@@ -10,5 +10,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal string[] CustomFontList;
 		/// <summary>The last number given to a tag.</summary>
 		internal int LastTagId;
+		/// <summary>The HTML divisions (from 1) paragraph formats are in.</summary>
+		internal tc.StrDiv[] TerDiv;
+		internal int TotalDivs;
 	}
 }

@@ -15,6 +15,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>> PendingOwnTags = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, string>>();
 		}
 
+		internal partial struct StrPfmt
+		{
+			/// <summary>A width and height of the paragraph's own (twips; 0 none), and its HTML division (TerDiv), as HTML gives them.</summary>
+			internal int width, height, DivId;
+		}
+
+		/// <summary>An HTML division: the division it is in, its height and margins (twips), colour and paragraph flags.</summary>
+		internal struct StrDiv
+		{
+			internal int parent, height, LeftMargin, RightMargin, flags;
+			internal System.Drawing.Color BkColor;
+		}
+
 		internal partial struct StrTag
 		{
 			/// <summary>The tag's number (TerSetTag returns it), from 1; 0 until it is first asked for.</summary>
