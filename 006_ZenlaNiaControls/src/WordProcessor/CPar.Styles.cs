@@ -353,47 +353,51 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The colour of the borders of the paragraphs of the selection.</summary>
 		internal bool TerSetParaBorderColor(System.Drawing.Color color, bool repaint)
 		{
-			return ApplyParaChange(pfmt =>
-			{
-				tc.StrPfmt want = e.PfmtId[pfmt];
-				want.BorderColor = color;
-				return GetParaId(ref want);
-			}, repaint);
+			return ApplyParaChange(pfmt => ParaIdWith(pfmt, (ref tc.StrPfmt p) => p.BorderColor = color), repaint);
 		}
 
-		/// <summary>The paragraph format like paraId with its borders in color at borderSpace twips from the text; -1 for a format not in the table.</summary>
-		internal int TerSetParaIdBorderColor(int paraId, System.Drawing.Color color, int borderSpace)
+		private delegate void ParaChange(ref tc.StrPfmt p);
+
+		/// <summary>The paragraph format like paraId after change; -1 for a format not in the table.</summary>
+		private int ParaIdWith(int paraId, ParaChange change)
 		{
 			if (paraId < 0 || paraId >= e.TotalPfmts) return -1;
 			tc.StrPfmt want = e.PfmtId[paraId];
-			want.BorderColor = color;
-			want.BorderSpace = borderSpace;
+			change(ref want);
 			return GetParaId(ref want);
+		}
+
+		/// <summary>The paragraph format like paraId with its borders in color at borderSpace twips from the text.</summary>
+		internal int TerSetParaIdBorderColor(int paraId, System.Drawing.Color color, int borderSpace)
+		{
+			return ParaIdWith(paraId, (ref tc.StrPfmt p) =>
+			{
+				p.BorderColor = color;
+				p.BorderSpace = borderSpace;
+			});
 		}
 
 		/// <summary>The paragraph format like paraId with the direction flow (0 as the section, 1 left to right, 2 right to left).</summary>
 		internal int TerSetParaIdTextFlow(int paraId, int flow)
 		{
-			return paraId >= 0 && paraId < e.TotalPfmts ? SetParaParam(paraId, PP_FLOW, flow) : -1;
+			return ParaIdWith(paraId, (ref tc.StrPfmt p) => p.flow = flow);
 		}
 
 		/// <summary>The paragraph format like paraId with a width and height (twips) of its own, as HTML gives them.</summary>
 		internal int TerSetParaIdWidthHeight(int paraId, int width, int height)
 		{
-			if (paraId < 0 || paraId >= e.TotalPfmts) return -1;
-			tc.StrPfmt want = e.PfmtId[paraId];
-			want.width = width;
-			want.height = height;
-			return GetParaId(ref want);
+			return ParaIdWith(paraId, (ref tc.StrPfmt p) =>
+			{
+				p.width = width;
+				p.height = height;
+			});
 		}
 
 		/// <summary>The paragraph format like paraId in HTML division divId.</summary>
 		internal int TerSetParaIdDiv(int paraId, int divId)
 		{
-			if (paraId < 0 || paraId >= e.TotalPfmts || divId < 0 || divId >= e.TotalDivs) return -1;
-			tc.StrPfmt want = e.PfmtId[paraId];
-			want.DivId = divId;
-			return GetParaId(ref want);
+			if (divId < 0 || divId >= Math.Max(e.TotalDivs, 1)) return -1;
+			return ParaIdWith(paraId, (ref tc.StrPfmt p) => p.DivId = divId);
 		}
 
 		internal int TerNewDivId(int parent, int height, int leftMarg, int rightMarg, System.Drawing.Color bkColor)
