@@ -144,15 +144,5 @@ namespace ZenlaNia.Controls.WordProcessor
 			return GetPlainText(begRow, begCol, endRow, endCol, false);
 		}
 
-		internal bool TerAppendTextEx2(string text, int fontId, int paraId, int cellId, int paraFID, int insertBefCell, int insertBefFrame, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
-		internal int TerGetLineParam(int lineNo, int type) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
-		internal string TerGetLineText(int lineNo) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
-		internal bool TerInsertLine(string text, int fontId, int paraId, int cellId, int paraFID, bool repaint) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
-		internal bool TerInternetGet(string url, string outFile) { throw new NotSupportedException("directories: word processor 5 of 5"); }
-		internal bool TerSetDefDir(string defDir, int type) { throw new NotSupportedException("directories: word processor 5 of 5"); }
-		internal bool TerSetLine(int lineNo, string text, int[] font) { throw new NotSupportedException("line text in and out: word processor 5 of 5"); }
-		internal bool TerSetLinkPictDir(string pictDir) { throw new NotSupportedException("directories: word processor 5 of 5"); }
-		internal bool TerSetPlaceHolderPict(string path) { throw new NotSupportedException("directories: word processor 5 of 5"); }
-		internal bool TerSetWebFolder(string folder) { throw new NotSupportedException("directories: word processor 5 of 5"); }
 	}
 }

@@ -218,6 +218,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
 				dialog.Filter = "Documents (*.rtf;*.docx;*.txt)|*.rtf;*.docx;*.txt|All files (*.*)|*.*";
+				dialog.InitialDirectory = e.DocDir;
 				if (dialog.ShowDialog(e) != DialogResult.OK) return false;
 				e.ReadTerFile(dialog.FileName);
 			}

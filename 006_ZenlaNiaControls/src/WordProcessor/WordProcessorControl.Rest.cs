@@ -10,6 +10,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal string[] CustomFontList;
 		/// <summary>The last number given to a tag.</summary>
 		internal int LastTagId;
+		/// <summary>The folder the open and save dialogs start in (TerSetDefDir).</summary>
+		internal string DocDir = "";
+
+		/// <summary>The characters and formats of a line (the external API's GetTerLine/TerGetLine).</summary>
+		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { return io.TerGetLine(lineNo, out buf, out attr); }
 		/// <summary>The HTML divisions (from 1) paragraph formats are in.</summary>
 		internal tc.StrDiv[] TerDiv;
 		internal int TotalDivs;

@@ -33,6 +33,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					dialog.Filter = "RTF files (*.rtf)|*.rtf|Text files (*.txt)|*.txt|All files (*.*)|*.*";
 					dialog.FilterIndex = TerArg.SaveFormat == 2 ? 1 : 2;
 					dialog.FileName = FileName ?? DocName ?? "";
+					dialog.InitialDirectory = DocDir;
 					if (dialog.ShowDialog(this) != DialogResult.OK) return false;
 					FileName = dialog.FileName;
 				}

@@ -390,7 +390,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerFlags8;
 		internal int TerFlags9;
 		internal tc.StrFont[] TerFont;
-		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
