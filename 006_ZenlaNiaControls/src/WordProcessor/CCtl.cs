@@ -407,12 +407,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Drag and drop
-		// Dropping text and objects into the document is word processor 5 of 5: until then a drag
-		// over the control is refused, so no drop arrives.
-		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
-		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
+		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
+		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
 		internal void OnDragLeave(System.EventArgs ev) { }
-		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { throw new NotSupportedException("drag and drop: word processor 5 of 5"); }
+		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { e.drag.DragDrop(ev); }
 		#endregion
 	}
 }

@@ -480,20 +480,123 @@ namespace ZenlaNia.Controls.WordProcessor
 			return Math.Max(Math.Min(TotalSegs, seg.Length) - 1, 0);
 		}
 
-		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
-		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
+		/// <summary>The display segments of line (see GetLineSeg2), its text starting at x in its frame.</summary>
+		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x)
+		{
+			ushort[] cfmt = new ushort[e.text[line].len];
+			for (int i = 0; i < cfmt.Length; i++) cfmt[i] = (ushort)GetCurCfmt(line, i);
+			return GetLineSeg2(line, CharWidth, out SegCount, e.text[line].len, x, e.text[line].txt, cfmt, 0);
+		}
 
-		/// <summary>An x of a right-to-left line mirrored in its frame; unchanged on left-to-right lines.</summary>
+		/// <summary>The character a bracket becomes when it stands in right-to-left text; 0 for other characters.</summary>
+		private static char MirrorOf(char ch)
+		{
+			int k = "()[]{}<>".IndexOf(ch);
+			return k < 0 ? '\0' : ")(][}{><"[k];
+		}
+
+		/// <summary>
+		/// The display segments of a line with right-to-left text: runs of characters of one
+		/// direction (letters of right-to-left scripts or in right-to-left formats; other letters and
+		/// digits left to right; spaces and signs take the direction around them, else the
+		/// paragraph's), and each bracket in right-to-left text a segment of its own that shows its
+		/// mirror. Each segment keeps where it starts on the screen (the frame's ScrX plus x plus the
+		/// widths before it), its width, the ends of the line's text (marks left out) and the
+		/// paragraph's direction (line -1: right to left).
+		/// </summary>
+		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags)
+		{
+			len = Math.Min(len, text.Length);
+			bool baseRtl = line < 0 || line >= e.TotalLines || e.PfmtId[e.text[line].pfmt].flow == 2;
+			sbyte[] dir = new sbyte[len];
+			for (int i = 0; i < len; i++)
+			{
+				char ch = text[i];
+				int font = cfmt != null && i < cfmt.Length ? cfmt[i] : 0;
+				if (IsRtlChar(ch) || (char.IsLetter(ch) && (e.TerFont[font].rtl || e.TerFont[font].flow == 2))) dir[i] = 1;
+				else if (char.IsLetterOrDigit(ch)) dir[i] = -1;
+			}
+			// Neutral characters between two runs of one direction take it; others the paragraph's.
+			for (int i = 0; i < len; i++)
+			{
+				if (dir[i] != 0) continue;
+				int j = i;
+				while (j < len && dir[j] == 0) j++;
+				sbyte paragraph = baseRtl ? (sbyte)1 : (sbyte)-1;
+				sbyte before = i > 0 ? dir[i - 1] : paragraph, after = j < len ? dir[j] : paragraph;
+				for (int k = i; k < j; k++) dir[k] = before == after ? before : paragraph;
+				i = j - 1;
+			}
+			System.Collections.Generic.List<tc.StrLineSeg> segs = new System.Collections.Generic.List<tc.StrLineSeg>();
+			int at = e.frame[e.CurFrame].ScrX + x, textEnd = at;
+			for (int i = 0; i < len;)
+			{
+				char mirror = dir[i] == 1 ? MirrorOf(text[i]) : '\0';
+				int j = i + 1;
+				if (mirror == '\0')
+					while (j < len && dir[j] == dir[i] && (dir[j] != 1 || MirrorOf(text[j]) == '\0')) j++;
+				tc.StrLineSeg seg = new tc.StrLineSeg { col = i, count = j - i, rtl = dir[i] == 1 && mirror == '\0', MirrorChar = mirror, x = at, BaseRtl = baseRtl };
+				for (int k = i; k < j; k++)
+				{
+					int w = CharWidth != null && k < CharWidth.Length ? CharWidth[k] : 0;
+					seg.width += w;
+					if (text[k] >= ' ' || text[k] == '\t') textEnd = at + seg.width;
+				}
+				at += seg.width;
+				segs.Add(seg);
+				i = j;
+			}
+			if (segs.Count == 0) segs.Add(new tc.StrLineSeg { rtl = baseRtl, x = at, BaseRtl = baseRtl });
+			tc.StrLineSeg[] result = segs.ToArray();
+			for (int k = 0; k < result.Length; k++)
+			{
+				result[k].LineLeft = result[0].x;
+				result[k].LineRight = textEnd;
+			}
+			SegCount = result.Length;
+			return result;
+		}
+
+		/// <summary>The left and right ends on the screen of the text of the current frame, which a right-to-left line is mirrored between.</summary>
+		private void RtlAxis(int curFrame, out int left, out int right)
+		{
+			if (curFrame < 0 || curFrame >= e.TotalFrames) curFrame = 0;
+			left = e.frame[curFrame].ScrX + e.frame[curFrame].SpaceLeft;
+			int width = e.TerArg.PageMode ? e.frame[curFrame].ScrWidth - e.frame[curFrame].SpaceLeft - e.frame[curFrame].SpaceRight : TerWrapWidth(0, -1);
+			right = left + Math.Max(width, 0);
+		}
+
+		/// <summary>
+		/// Where something laid out left to right at x1, width wide, stands on a line with
+		/// right-to-left text: in a right-to-left paragraph mirrored in the line's text (its place on
+		/// the line set by the paragraph's alignment), a left-to-right segment as a whole, keeping its
+		/// own order; in a left-to-right paragraph only inside its right-to-left segment; for no
+		/// segment (the ruler's marks) in the frame. Unchanged on left-to-right lines.
+		/// </summary>
 		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3)
 		{
 			if (!e.ScrRtl) return x1;
-			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+			int left, right;
+			if (p3.count == 0)
+			{
+				RtlAxis(curFrame, out left, out right);
+				return left + right - x1 - p1;
+			}
+			// In a left-to-right paragraph only the right-to-left segments turn, each in its place.
+			if (!p3.BaseRtl) return p3.rtl ? 2 * p3.x + p3.width - x1 - p1 : x1;
+			left = p3.LineLeft;
+			right = p3.LineRight;
+			if (p3.rtl) return left + right - x1 - p1;
+			return left + right - p3.x - p3.width + (x1 - p3.x);
 		}
 
+		/// <summary>A rectangle of a right-to-left line, mirrored as RtlX mirrors its left edge.</summary>
 		internal void RtlRect(ref RECT rect, int curFrame, tc.StrLineSeg p2)
 		{
 			if (!e.ScrRtl) return;
-			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+			int width = rect.right - rect.left;
+			rect.left = RtlX(rect.left, width, curFrame, p2);
+			rect.right = rect.left + width;
 		}
 
 		/// <summary>The text angle of a frame's cell or paragraph frame.</summary>
@@ -505,35 +608,64 @@ namespace ZenlaNia.Controls.WordProcessor
 			return 0;
 		}
 
-		internal int FrameRotateX(int x1, int y1, int curFrame)
+		/// <summary>
+		/// The turn that puts text laid out across a frame of rotated text (along its height, rows
+		/// down its width, from its ScrX/ScrY corner) where the frame shows it: at 90 degrees it reads
+		/// from the bottom up, at 270 from the top down. Null for a frame that is not rotated.
+		/// </summary>
+		private System.Drawing.Drawing2D.Matrix FrameTurn(int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return x1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int angle = FrameAngle(curFrame);
+			if (angle != 90 && angle != 270) return null;
+			float x0 = e.frame[curFrame].ScrX, y0 = e.frame[curFrame].ScrY;
+			if (angle == 90) return new System.Drawing.Drawing2D.Matrix(0, -1, 1, 0, x0 - y0, y0 + e.frame[curFrame].ScrHeight + x0);
+			return new System.Drawing.Drawing2D.Matrix(0, 1, -1, 0, x0 + e.frame[curFrame].ScrWidth + y0, y0 - x0);
 		}
 
-		internal int FrameRotateY(int x1, int y1, int curFrame)
+		private Point FrameRotate(int x1, int y1, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return y1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			System.Drawing.Drawing2D.Matrix turn = FrameTurn(curFrame);
+			if (turn == null) return new Point(x1, y1);
+			Point[] p = { new Point(x1, y1) };
+			using (turn) turn.TransformPoints(p);
+			return p[0];
 		}
 
+		internal int FrameRotateX(int x1, int y1, int curFrame) { return FrameRotate(x1, y1, curFrame).X; }
+
+		internal int FrameRotateY(int x1, int y1, int curFrame) { return FrameRotate(x1, y1, curFrame).Y; }
+
+		/// <summary>A rectangle of a rotated frame's text where the frame shows it, its corners in order.</summary>
 		internal void FrameRotateRect(ref RECT rect, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			Point a = FrameRotate(rect.left, rect.top, curFrame), b = FrameRotate(rect.right, rect.bottom, curFrame);
+			rect.left = Math.Min(a.X, b.X);
+			rect.right = Math.Max(a.X, b.X);
+			rect.top = Math.Min(a.Y, b.Y);
+			rect.bottom = Math.Max(a.Y, b.Y);
 		}
 
+		/// <summary>The state of the Graphics before FrameRotateDC turned it.</summary>
+		private System.Drawing.Drawing2D.GraphicsState unturned;
+		private Graphics turned;
+
+		/// <summary>Turns the Graphics the frame's text is drawn on, so that text laid out across the frame is drawn rotated.</summary>
 		internal void FrameRotateDC(Graphics gr, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			System.Drawing.Drawing2D.Matrix turn = FrameTurn(curFrame);
+			if (turn == null) return;
+			turned = DrawSurface(gr);
+			unturned = turned.Save();
+			using (turn) turned.MultiplyTransform(turn);
 		}
 
 		/// <summary>Turns the Graphics back from a frame's rotation; nothing is turned while no frame is rotated.</summary>
 		internal void FrameNoRotateDC(Graphics gr)
 		{
-			if (e.ScrFrameAngle == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			if (turned == null) return;
+			turned.Restore(unturned);
+			turned = null;
+			unturned = null;
 		}
 
 		/// <summary>Whether the default language is written right to left.</summary>

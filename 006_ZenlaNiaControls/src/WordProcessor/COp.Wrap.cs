@@ -117,7 +117,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.text[l].fid = last.fid;
 				e.text[l].flags = keepFlags | (r == 0 || startsPara ? 4 : 0) | EndFlags(len > 0 ? chars[end - 1] : '\0');
 				startsPara = (e.text[l].flags & 3) != 0;
-				e.text[l].flags2 = keepFlags2;
+				// flags2 32: a row with right-to-left text, drawn in segments of one direction.
+				e.text[l].flags2 = (keepFlags2 & ~32) | (RtlRow(chars, start, end, last.pfmt) ? 32 : 0);
 				e.text[l].tabw = r == rows - 1 ? last.tabw : null;
 				int b, x;
 				e.text[l].height = GetLineHeight(l, out b, out x);

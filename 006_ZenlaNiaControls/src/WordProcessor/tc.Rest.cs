@@ -3,6 +3,9 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// <summary>What the fonts, tags, sections and lists keep beyond the fields the other files name.</summary>
 	public static partial class tc
 	{
+		/// <summary>GDI+ turns a Graphics for the text of rotated frames and cells.</summary>
+		static tc() { OSCanRotate = true; }
+
 		internal partial struct StrFont
 		{
 			/// <summary>The host's second id of a format (TerSetNextFontAux1Id).</summary>
@@ -26,6 +29,16 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			internal int parent, height, LeftMargin, RightMargin, flags;
 			internal System.Drawing.Color BkColor;
+		}
+
+		internal partial struct StrLineSeg
+		{
+			/// <summary>Where the segment starts on the screen as laid out left to right, and its width.</summary>
+			internal int x, width;
+			/// <summary>Where the text of its line starts and ends on the screen, as laid out left to right.</summary>
+			internal int LineLeft, LineRight;
+			/// <summary>The paragraph of the line is written right to left.</summary>
+			internal bool BaseRtl;
 		}
 
 		internal partial struct StrTag
