@@ -1006,8 +1006,43 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Jobs of later issues
 
-		internal void AdjustHtmlPictWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
-		internal void AdjustHtmlRulerWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
+		/// <summary>
+		/// In the HTML view (the text as wide as the window) after the window's width changed: a
+		/// picture wider than the text narrows to it, its height in proportion, and grows back up to
+		/// its own size as the window widens.
+		/// </summary>
+		internal void AdjustHtmlPictWidth()
+		{
+			int room = ScrToTwipsX(TerWrapWidth(0, -1));
+			bool changed = false;
+			for (int i = 1; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse || (e.TerFont[i].style & FNT_PICT) == 0 || e.TerFont[i].PictWidth <= 0) continue;
+				if (e.TerFont[i].OrigPictWidth <= 0)
+				{
+					e.TerFont[i].OrigPictWidth = e.TerFont[i].PictWidth;
+					e.TerFont[i].OrigPictHeight = e.TerFont[i].PictHeight;
+				}
+				int width = Math.Min(e.TerFont[i].OrigPictWidth, Math.Max(room, 1));
+				if (width == e.TerFont[i].PictWidth) continue;
+				e.TerFont[i].PictWidth = width;
+				e.TerFont[i].PictHeight = MulDiv(e.TerFont[i].OrigPictHeight, width, e.TerFont[i].OrigPictWidth);
+				CreateOneFont(e.TerGr ?? MeasureGraphics(), i, true);
+				changed = true;
+			}
+			if (changed) WordWrap(0, e.TotalLines);
+		}
+
+		/// <summary>In the HTML view, where the text is as wide as the window: the pages' width follows the window, so the ruler shows the window's width.</summary>
+		internal void AdjustHtmlRulerWidth()
+		{
+			for (int s = 0; s < e.TotalSects; s++)
+			{
+				float width = TwipsToInches(ScrToTwipsX(e.TerWinWidth)) + e.TerSect[s].LeftMargin + e.TerSect[s].RightMargin;
+				if (e.TerSect[s].IsPortrait) e.TerSect[s].PprWidth = width;
+				else e.TerSect[s].PprHeight = width;
+			}
+		}
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
 		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
 		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
