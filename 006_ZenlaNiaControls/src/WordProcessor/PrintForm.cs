@@ -1349,6 +1349,7 @@ namespace ZenlaNia.Controls.WordProcessor
             this.startTimer = new System.Windows.Forms.Timer(this.components);
             this.textExportForm_Fill_Panel.SuspendLayout();
             this.redrawPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.rtfEditor)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolbarsManager)).BeginInit();
             this.SuspendLayout();
             // 
@@ -2115,6 +2116,7 @@ namespace ZenlaNia.Controls.WordProcessor
             this.Text = "Drucken";
             this.textExportForm_Fill_Panel.ResumeLayout(false);
             this.redrawPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.rtfEditor)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.toolbarsManager)).EndInit();
             this.ResumeLayout(false);
 
