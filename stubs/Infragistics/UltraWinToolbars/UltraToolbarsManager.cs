@@ -15,6 +15,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		private readonly List<ToolStrip> _strips = new List<ToolStrip>();
 		private readonly Dictionary<Control, string> _contextMenus = new Dictionary<Control, string>();
+		private readonly List<ContextMenuStrip> _contextMenuOpeners = new List<ContextMenuStrip>();
 		private Control _dockWithinContainer;
 		private Form _form;
 		private ContextMenuStrip _popup;
@@ -180,20 +181,27 @@ namespace Infragistics.Win.UltraWinToolbars
 				_popup.Show(owner, owner.PointToClient(Control.MousePosition));
 		}
 
-		/// <summary>A right click on <paramref name="control"/> shows the popup menu tool <paramref name="key"/> (null: none).</summary>
+		/// <summary>
+		/// A right click on <paramref name="control"/> shows the popup menu tool <paramref name="key"/> (null: none). The control's
+		/// context menu opens it, so a control that shows a menu of its own only while it has none shows this one instead.
+		/// </summary>
 		public void SetContextMenuUltra(Control control, string key)
 		{
 			if (control is null)
 				return;
 			if (!_contextMenus.ContainsKey(control))
-				control.MouseUp += ContextMenuControl_MouseUp;
+			{
+				var opener = new ContextMenuStrip();
+				opener.Opening += (sender, e) =>
+				{
+					e.Cancel = true;
+					if (_contextMenus.TryGetValue(control, out var popupKey) && !string.IsNullOrEmpty(popupKey) && Tools.Exists(popupKey))
+						ShowPopup(popupKey, control);
+				};
+				_contextMenuOpeners.Add(opener);
+				control.ContextMenuStrip = opener;
+			}
 			_contextMenus[control] = key;
-		}
-
-		private void ContextMenuControl_MouseUp(object sender, MouseEventArgs e)
-		{
-			if (e.Button == MouseButtons.Right && sender is Control control && _contextMenus.TryGetValue(control, out var key) && !string.IsNullOrEmpty(key) && Tools.Exists(key))
-				ShowPopup(key, control);
 		}
 
 		protected virtual void OnBeforeToolDropdown(BeforeToolDropdownEventArgs e)
@@ -226,6 +234,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				RemoveStrips();
 				_popup?.Dispose();
 				_popup = null;
+				_contextMenuOpeners.ForEach(opener => opener.Dispose());
 			}
 			base.Dispose(disposing);
 		}
