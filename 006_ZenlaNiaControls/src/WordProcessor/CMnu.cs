@@ -40,6 +40,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				return false;
 			}
 			if (IsNavigation(id)) return Navigate(id, extend);
+			if (IsViewCommand(id)) return ProcessViewCommand(id);
 			switch (id)
 			{
 				case ID_DEL: return DeleteChar(false);
