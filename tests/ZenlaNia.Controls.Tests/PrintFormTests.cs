@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>The print form as a host opens it: an RTF text shown in page mode with its toolbar.</summary>
+	public class PrintFormTests
+	{
+		private const string ThreePages = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs24 Page one\\page Page two\\page Page three\\par}";
+
+		private static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test)
+		{
+			using (var owner = new Form())
+			using (var form = new PrintForm(owner, rtf))
+			{
+				var editor = Descendants(form).OfType<WordProcessorControl>().Single();
+				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				form.Show();
+				Assert.True(UI.PumpUntil(() => editor.Text.Contains("Page three")));
+				test(form, editor);
+			}
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				yield return child;
+				foreach (var grandChild in Descendants(child)) yield return grandChild;
+			}
+		}
+
+		private static ToolStripItem ToolbarButton(PrintForm form, string key)
+		{
+			return Descendants(form).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => (item.Tag as ToolBase)?.Key == key);
+		}
+
+		private static bool HasInk(Bitmap page)
+		{
+			for (int y = 0; y < page.Height; y += 2)
+				for (int x = 0; x < page.Width; x += 2)
+					if (page.GetPixel(x, y).GetBrightness() < 0.4) return true;
+			return false;
+		}
+
+		[Fact]
+		public void TheFormShowsTheTextAndItsPrintButtonPrintsEachPage()
+		{
+			WithPrintForm(ThreePages, (form, editor) =>
+			{
+				Assert.True(form.Visible && editor.TerArg.PageMode);
+				var preview = new PreviewPrintController();
+				editor.prt.PrintController = preview;
+				ToolbarButton(form, "Print").PerformClick();
+				var pages = preview.GetPreviewPageInfo();
+				Assert.Equal(3, pages.Length);
+				Assert.All(pages, page => Assert.True(HasInk((Bitmap)page.Image)));
+			});
+		}
+
+		[Fact]
+		public void TheToolbarsBoldButtonTogglesBoldOnTheSelection()
+		{
+			WithPrintForm(ThreePages, (form, editor) =>
+			{
+				var bold = ToolbarButton(form, "FormatBold");
+				editor.Select(0, 4);
+				bold.PerformClick();
+				editor.Select(0, 4);
+				Assert.True(editor.Selection.Bold);
+				bold.PerformClick();
+				editor.Select(0, 4);
+				Assert.False(editor.Selection.Bold);
+			});
+		}
+	}
+}
