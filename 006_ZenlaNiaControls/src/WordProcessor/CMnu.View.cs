@@ -2,12 +2,12 @@ using System;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-	/// <summary>The view commands (ruler, hidden text, paragraph marks) and the page break and header/footer commands of PrintForm's toolbar.</summary>
+	/// <summary>The view commands (ruler, hidden text, paragraph marks) and the page break, page number and header/footer commands of PrintForm's toolbar.</summary>
 	internal partial class CMnu
 	{
 		internal static bool IsViewCommand(int id)
 		{
-			return id == (int)MenuCommand.InsertPageBreak || id == 677 || id == (int)MenuCommand.ViewRuler || id == (int)MenuCommand.ViewShowHiddenText || id == 692;
+			return id == (int)MenuCommand.InsertPageBreak || id == 677 || id == (int)MenuCommand.ViewRuler || id == (int)MenuCommand.ViewShowHiddenText || id == 692 || id == 719;
 		}
 
 		/// <summary>Carries out a view or page command; false for another command.</summary>
@@ -25,6 +25,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 692:
 					e.ShowParaMark = !e.ShowParaMark;
 					return Repaint();
+				case 719: return e.fld.TerInsertDynamicField(1, "", null, true);
 				default: return false;
 			}
 		}
