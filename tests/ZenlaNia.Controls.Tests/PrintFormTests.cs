@@ -79,5 +79,26 @@ namespace ZenlaNia.Controls.Tests
 				Assert.False(editor.Selection.Bold);
 			});
 		}
+
+		[Fact]
+		public void TheViewAndInsertCommandsShowMarksHiddenTextAndTheRulerAndAddAPageAndItsNumber()
+		{
+			WithPrintForm(ThreePages, (form, editor) =>
+			{
+				foreach (var key in new[] { "ViewShowParagraphMarker", "ViewShowHiddenText", "ViewRuler" })
+					form.PerformCommand(key);
+				Assert.True(editor.TerMenuSelect2(692) && editor.TerMenuSelect2(686) && editor.TerMenuSelect2(680));
+				form.PerformCommand("ViewShowParagraphMarker");
+				Assert.False(editor.TerMenuSelect2(692));
+
+				editor.Select(editor.Text.IndexOf("one"), 0);
+				form.PerformCommand("InsertPageBreak");
+				form.PerformCommand("InsertPageNumber");
+				int pages, current;
+				editor.TerGetPageCount(out pages, out current);
+				Assert.Equal(4, pages);
+				Assert.Contains("\\chpgn", editor.Rtf);
+			});
+		}
 	}
 }
