@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -108,6 +109,43 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(IndentationType.Hanging, indentation.IndentationType);
 				Assert.Equal(720, indentation.Left);
 				Assert.Equal(360, indentation.FirstLine);
+			});
+		}
+
+		private static T Find<T>(Control root, string name) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				if (child.Name == name && child is T) return (T)child;
+				T found = Find<T>(child, name);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void TheParagraphDialogsOkAppliesTheIndentItShows()
+		{
+			WithEditor("One", editor =>
+			{
+				editor.Selection.Indentation = new Indentation { Left = 720, IndentationType = IndentationType.None };
+				int shown = -1;
+				var timer = new Timer { Interval = 100 };
+				timer.Tick += (s, ev) =>
+				{
+					var dialog = Application.OpenForms.OfType<ParagraphFormatDialog>().FirstOrDefault();
+					if (dialog == null || !dialog.Visible) return;
+					timer.Stop();
+					var left = Find<NumericEditor>(dialog, "leftIndentationEditor");
+					shown = left.TwipsValue;
+					left.TwipsValue = 1440;
+					Find<Button>(dialog, "okButton").PerformClick();
+				};
+				timer.Start();
+				editor.ShowParagraphFormatDialog();
+				timer.Dispose();
+				Assert.Equal(720, shown);
+				Assert.Equal(1440, editor.Selection.Indentation.Left);
 			});
 		}
 

@@ -23,6 +23,13 @@ namespace ZenlaNia.Controls.Tests
 			return wp.tbl.TableRows(wp.cell[cell].row).Select(row => wp.tbl.RowCells(row).Count).ToArray();
 		}
 
+		private static int Count(string text, string part)
+		{
+			int count = 0;
+			for (int i = text.IndexOf(part); i >= 0; i = text.IndexOf(part, i + part.Length)) count++;
+			return count;
+		}
+
 		[Fact]
 		public void CreateTable_GivesRowsOfCells_InsertRowAddsOne_TabMovesToTheNextCell()
 		{
@@ -32,6 +39,7 @@ namespace ZenlaNia.Controls.Tests
 			wp.SetTerCursorPos(line, col, false);
 
 			wp.TerCreateTable(2, 3, false);
+			Assert.Equal(new[] { 2, 6 }, new[] { Count(wp.Rtf, "\\row"), Count(wp.Rtf, "\\cell ") });
 			wp.InsertTerText("a", false);
 			wp.mnu.ProcessTableCommand(COp.ID_NEXT_CELL);
 			wp.InsertTerText("b", false);
@@ -41,6 +49,7 @@ namespace ZenlaNia.Controls.Tests
 			wp.TerInsertTableRow(false, false);
 
 			Assert.Equal(new[] { 3, 3, 3 }, Shape(wp));
+			Assert.Equal(3, Count(wp.Rtf, "\\row"));
 			Assert.StartsWith("Hello\na\tb\t\t", wp.Text);
 			Assert.Contains("d\t", wp.Text);
 			Assert.EndsWith(" World", wp.Text);
