@@ -30,7 +30,7 @@ namespace WordHost
 		{
 			var screenshotIndex = Array.IndexOf(args, "--screenshot");
 			var screenshotPath = screenshotIndex >= 0 && screenshotIndex + 1 < args.Length ? args[screenshotIndex + 1] : null;
-			var documentPath = args.Where((arg, index) => !arg.StartsWith("--") && index != screenshotIndex + 1).FirstOrDefault(File.Exists);
+			var documentPath = args.Where((arg, index) => !arg.StartsWith("--") && (screenshotIndex < 0 || index != screenshotIndex + 1)).FirstOrDefault(File.Exists);
 			var autoClose = args.Contains("--auto-close");
 
 			Application.EnableVisualStyles();
