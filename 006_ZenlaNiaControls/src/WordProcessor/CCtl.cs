@@ -161,6 +161,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (!e.TerArg.open || ev.Button != MouseButtons.Left) return;
 			e.pos.MousePos(MouseParam(ev.X, ev.Y), true);
+			if (e.link.ClickLink(e.MouseLine, e.MouseCol, true)) return;
 			int line1, col1, line2, col2;
 			if (!e.pos.WordBounds(e.MouseLine, e.MouseCol, out line1, out col1, out line2, out col2))
 			{
@@ -200,6 +201,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.PaintFlag = 4;
 				e.draw.PaintTer();
 				e.draw.AdjustHilight();
+				if (e.HilightType == HI_NONE) e.link.ClickLink(e.CurLine, e.CurCol, false);
 			}
 			else if (ev.Button == MouseButtons.Right && e.ContextMenu == null && e.ContextMenuStrip == null)
 				e.mnu.ShowSubMenu(ev.X, ev.Y, 0);
@@ -240,13 +242,17 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Scrolling
 		/// <summary>
-		/// Scrolls the view by count lines (outside page mode), no further than the last window full.
+		/// Scrolls the view by count lines (in page mode through the pages), no further than the last window full.
 		/// The cursor stays on its line while that line is on the screen, else it moves to the nearest
 		/// line on the screen.
 		/// </summary>
 		internal void ScrollLines(int count)
 		{
-			if (e.TerArg.PageMode) throw new NotSupportedException("page mode: word processor 4 of 5");
+			if (e.TerArg.PageMode)
+			{
+				e.draw.PgmScrollLines(count);
+				return;
+			}
 			int rows = e.pos.VisibleRows();
 			int begin = Math.Min(Math.Max(e.BeginLine + count, 0), e.draw.LastScrollBeginLine());
 			if (begin == e.BeginLine) return;

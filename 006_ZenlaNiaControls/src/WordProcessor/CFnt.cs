@@ -46,8 +46,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!CreateOneFont(MeasureGraphics(), 0, true)) return false;
 			return Reformat(0, e.TotalLines, repaint);
 		}
-		internal int TerApplyComment(bool showDialog, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
-		internal bool TerEditComment(bool showDialog, int id, string pAuthorName, string pAuthorInitials, string pCommentText, bool repaint) { throw new NotImplementedException(); }
 		/// <summary>The format of the character at (line, col).</summary>
 		internal int TerGetCurFont(int line, int col) { return GetCurCfmt(line, col); }
 		/// <summary>The format text typed at the cursor takes.</summary>

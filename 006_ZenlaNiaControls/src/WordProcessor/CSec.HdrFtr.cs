@@ -19,19 +19,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal char mark;
 		}
 
-		/// <summary>The line flag of the block a mark opens (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR).</summary>
-		private static int MarkFlag(char mark)
-		{
-			switch ((int)mark)
-			{
-				case 17: case 2: case 7: return LFLAG_HDR;
-				case 25: return LFLAG_FHDR;
-				case 16: case 3: case 8: return LFLAG_FTR;
-				case 26: return LFLAG_FFTR;
-				default: return 0;
-			}
-		}
-
 		private static bool IsHeaderMark(char mark) { return (MarkFlag(mark) & LFLAG_HDRS) != 0; }
 
 		/// <summary>The first and last lines of section sect.</summary>
@@ -80,56 +67,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int Sect(int sect)
 		{
 			return sect < 0 || sect >= e.TotalSects ? GetSection(e.CurLine) : sect;
-		}
-
-		/// <summary>The kind (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR) of the header or footer line (-1 the cursor's) is in; 0 in the body.</summary>
-		internal int TerGetHdrFtrPos(int line)
-		{
-			if (line < 0 || line >= e.TotalLines) line = e.CurLine;
-			if ((e.PfmtId[e.text[line].pfmt].flags & PAGE_HDR_FTR) == 0 && !IsMarkLine(line)) return 0;
-			for (int l = line; l >= 0; l--)
-				if (IsMarkLine(l)) return MarkFlag(e.text[l].txt[0]);
-			return 0;
-		}
-
-		/// <summary>The kinds of header and footer section sectId has (LFLAG_HDR, LFLAG_FHDR, LFLAG_FTR, LFLAG_FFTR bits).</summary>
-		internal int TerHdrFtrExists(int sectId)
-		{
-			int kinds = 0;
-			foreach (Block b in Blocks(Sect(sectId))) kinds |= MarkFlag(b.mark);
-			return kinds;
-		}
-
-		internal bool TerPosHdrFtr(int sect, bool header, int pos, bool repaint)
-		{
-			return TerPosHdrFtrEx(sect, header ? (char)17 : (char)16, pos, repaint);
-		}
-
-		/// <summary>
-		/// Puts the cursor in the header or footer of mark hdrFtr of section sect (below 0: the
-		/// cursor's), at the start of its text (pos 0) or at the end of its last paragraph (pos 1); an
-		/// empty one is made when the section has none.
-		/// </summary>
-		internal bool TerPosHdrFtrEx(int sect, char hdrFtr, int pos, bool repaint)
-		{
-			if (MarkFlag(hdrFtr) == 0) return false;
-			sect = Sect(sect);
-			Block block;
-			if (!FindBlock(sect, hdrFtr, out block))
-			{
-				CreateBlock(sect, hdrFtr, null);
-				if (!FindBlock(sect, hdrFtr, out block)) return false;
-			}
-			int line = block.first + 1, col = 0;
-			if (pos != 0)
-			{
-				line = block.last - 1;
-				// The reader ends each header and footer with a blank paragraph of its own; the end is before it.
-				if (line > block.first + 1 && e.text[line].len == 2 && e.text[line].txt[0] == ' ') line--;
-				col = Math.Max(e.text[line].len - 1, 0);
-			}
-			e.HilightType = HI_NONE;
-			return e.SetTerCursorPos(line, col, repaint);
 		}
 
 		private bool FindBlock(int sect, char mark, out Block block)

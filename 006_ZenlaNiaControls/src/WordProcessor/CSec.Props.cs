@@ -21,19 +21,13 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		private static int Twips(float inches) { return (int)Math.Round(inches * 1440); }
 
-		/// <summary>Sets section sect's values and wraps the document again.</summary>
+		/// <summary>Sets section sect's values; its pages take their size again and the document is wrapped again.</summary>
 		private bool Change(int sect, Action<int> change, bool repaint)
 		{
 			if (sect >= e.TotalSects) return false;
 			sect = Sect(sect);
 			change(sect);
-			return e.fnt.Reformat(0, e.TotalLines, repaint);
-		}
-
-		private bool ChangeAll(Action<int> change, bool repaint)
-		{
-			for (int s = 0; s < e.TotalSects; s++) change(s);
-			return e.fnt.Reformat(0, e.TotalLines, repaint);
+			return SetOrient(sect, e.TerSect[sect].IsPortrait, repaint);
 		}
 
 		internal int TerGetPageNumFmt(int sect) { return e.TerSect[Sect(sect)].PageNumFmt; }
@@ -219,37 +213,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return sect < e.TotalSects && SectLines(sect, out first, out last) ? sect : -1;
 		}
 
-		/// <summary>The margins (twips; -1 keeps one) of every section.</summary>
-		internal bool TerSetMargin(int left, int right, int top, int bottom, bool refresh)
-		{
-			return ChangeAll(s =>
-			{
-				if (left != -1) e.TerSect[s].LeftMargin = TwipsToInches(left);
-				if (right != -1) e.TerSect[s].RightMargin = TwipsToInches(right);
-				if (top != -1) e.TerSect[s].TopMargin = TwipsToInches(top);
-				if (bottom != -1) e.TerSect[s].BotMargin = TwipsToInches(bottom);
-			}, refresh);
-		}
-
-		/// <summary>The paper size (hundredths of an inch, as PaperSize has it) and orientation of every section.</summary>
-		internal bool TerSetPaper(PaperSize size, bool isProtrait, bool repaint)
-		{
-			if (size == null || size.Width <= 0 || size.Height <= 0) return false;
-			return ChangeAll(s =>
-			{
-				SetPaper(s, size);
-				e.TerSect[s].IsPortrait = isProtrait;
-			}, repaint);
-		}
-
-		/// <summary>The section keeps the paper's size as it stands upright.</summary>
-		private void SetPaper(int s, PaperSize size)
-		{
-			e.TerSect[s].PprWidth = Math.Min(size.Width, size.Height) / 100f;
-			e.TerSect[s].PprHeight = Math.Max(size.Width, size.Height) / 100f;
-			e.TerSect[s].PprKind = (int)size.Kind;
-		}
-
 		internal bool TerSetSect3(int numCols, int colSpace, bool startPage, int firstPageNo, bool setBins, PaperSourceKind firstPageBin, PaperSourceKind nextPageBin, int sect, PaperSize size)
 		{
 			return TerSetSect3(numCols, colSpace, startPage, firstPageNo, setBins, firstPageBin, nextPageBin, sect, size, e.TerSect[Sect(sect)].IsPortrait);
@@ -274,7 +237,12 @@ namespace ZenlaNia.Controls.WordProcessor
 					e.TerSect[s].FirstPageBin = (int)firstPageBin;
 					e.TerSect[s].bin = (int)nextPageBin;
 				}
-				if (size != null && size.Width > 0 && size.Height > 0) SetPaper(s, size);
+				if (size != null && size.Width > 0 && size.Height > 0)
+				{
+					e.TerSect[s].PprWidth = Math.Min(size.Width, size.Height) / 100f;
+					e.TerSect[s].PprHeight = Math.Max(size.Width, size.Height) / 100f;
+					e.TerSect[s].PprKind = (int)size.Kind;
+				}
 				e.TerSect[s].IsPortrait = isPortrait;
 			}, true);
 		}
@@ -293,12 +261,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.TerSect[s].flags = set ? e.TerSect[s].flags | 512 : e.TerSect[s].flags & ~512;
 				if (set) e.TerSect[s].LineStep = step;
 			}, repaint);
-		}
-
-		/// <summary>The orientation of the cursor's section.</summary>
-		internal bool TerSetSectOrient(bool isPortrait, bool repaint)
-		{
-			return Change(-1, s => e.TerSect[s].IsPortrait = isPortrait, repaint);
 		}
 
 		/// <summary>The direction of the section: 0 as the document, 1 left to right, 2 right to left.</summary>
