@@ -113,6 +113,10 @@ namespace ZenlaNia.Controls.Tests
 			wp.TerGetBulletInfo3(1, 0, out isBullet, out start, out level, out symbol, out listOr, out flags, out listText);
 			Assert.Equal("\u2013", listText);
 			Assert.Equal(new[] { 1, left + 720, -360 }, new[] { level, wp.TerGetParaParam(0, false, COp.PP_LEFT_INDENT), wp.TerGetParaParam(0, false, COp.PP_FIRST_INDENT) });
+			var copy = Control("");
+			copy.Rtf = wp.Rtf;
+			copy.TerBulletToText(true, false);
+			Assert.StartsWith("\u2013\t1.", copy.Text);
 			wp.TerBulletToText(true, false);
 			Assert.StartsWith("\u2013\t1.", wp.Text);
 

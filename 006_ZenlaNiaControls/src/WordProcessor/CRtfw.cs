@@ -379,6 +379,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 			}
 			o.Append(' ');
+			Bullet(p.BltId);
 		}
 
 		/// <summary>The paragraph's borders (flags 16 top, 32 bottom, 64 left, 128 right, 65536 between; 256 double, 512 thick).</summary>
