@@ -227,6 +227,8 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(editor.Selection.Bold);
 				editor.TerHideToolbarIcon(5, true);
 				Assert.Equal(2, ((ToolStrip)editor.TerTlb).Items.Count);
+				editor.ShowToolBar = false;
+				Assert.Null(editor.TerTlb);
 			});
 			File.Delete(file);
 		}

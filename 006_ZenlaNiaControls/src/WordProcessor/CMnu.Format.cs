@@ -35,6 +35,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				// Bullets and numbering turn on for the selection's paragraphs, or off when the cursor's has them already.
 				case MenuCommand.FormatParagraphBullets: return e.par.TerSetListBullet(!e.TerMenuSelect2(id), 23, 0, 1, "", "", true);
 				case MenuCommand.FormatParagraphNumbering: return e.par.TerSetListBullet(!e.TerMenuSelect2(id), 0, 0, 1, "", "", true);
+				// The control's toolbar (ShowToolBar) comes or goes.
+				case (MenuCommand)681: return e.bar.TerRecreateToolbar(!e.TerArg.ToolBar);
 				case MenuCommand.SearchForward: return e.misc.FindNext(false);
 				case MenuCommand.SearchBackward: return e.misc.FindNext(true);
 				default: return false;
