@@ -167,7 +167,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (l < 0 || l >= e.TotalFrames || e.frame[l].CellId <= 0 || e.frame[l].empty || !TableHilighted()) return false;
 			return LineSelected(e.frame[l].PageFirstLine) && LineSelected(e.frame[l].PageLastLine);
 		}
-		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotSupportedException("tables, column selection: word processor 3 of 5"); }
+		/// <summary>Drags a column selection to the column of mouseLine (the table module does it).</summary>
+		internal bool HilightTableCol(int mouseLine, bool unused, bool repaint) { return e.tbl.HilightTableCol(mouseLine, repaint); }
 		#endregion
 
 		#region Rows, columns and scrolling
