@@ -127,7 +127,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				for (int i = col; i < end; i++)
 				{
 					int font;
-					if (!made.TryGetValue(fmt[i], out font)) made[fmt[i]] = font = ChangedFont(fmt[i], change);
+					if (!made.TryGetValue(fmt[i], out font)) made[fmt[i]] = font = e.trk.TrackFmtFont(fmt[i], ChangedFont(fmt[i], change));
 					fmt[i] = (ushort)font;
 				}
 				CloseCfmt(l);
