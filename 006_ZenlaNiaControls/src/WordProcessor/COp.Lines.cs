@@ -110,6 +110,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				Array.Copy(e.text[line].txt, col + count, e.text[line].txt, col, len - col - count);
 				if (e.text[line].fmt != null) Array.Copy(e.text[line].fmt, col + count, e.text[line].fmt, col, len - col - count);
 				e.text[line].len = len - count;
+				ShiftTags(line, col + count, -count);
 				return;
 			}
 			if (mode == 'A') col++;
@@ -119,12 +120,27 @@ namespace ZenlaNia.Controls.WordProcessor
 			char[] txt = e.text[line].txt;
 			Array.Copy(txt, col, txt, col + count, len - col);
 			for (int i = col; i < col + count; i++) txt[i] = ' ';
+			ShiftTags(line, col, count);
 			ushort[] fmt = e.text[line].fmt;
 			if (fmt != null)
 			{
 				Array.Copy(fmt, col, fmt, col + count, len - col);
 				ushort near = col > 0 ? fmt[col - 1] : (len > 0 ? fmt[col + count] : e.text[line].UniFmt);
 				for (int i = col; i < col + count; i++) fmt[i] = near;
+			}
+		}
+
+		/// <summary>The tags of a line at or after column from move by delta columns (back no further than from plus delta).</summary>
+		private void ShiftTags(int line, int from, int delta)
+		{
+			tc.ClsTabw tabw = e.text[line].tabw;
+			if (tabw == null || tabw.tags == null) return;
+			for (int i = 0; i < tabw.tags.Count; i++)
+			{
+				tc.StrTag tag = tabw.tags[i];
+				if (tag.col < from) continue;
+				tag.col = Math.Max(tag.col + delta, from + Math.Min(delta, 0));
+				tabw.tags[i] = tag;
 			}
 		}
 
