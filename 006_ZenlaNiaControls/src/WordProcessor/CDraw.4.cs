@@ -336,10 +336,6 @@ internal partial class CDraw : COp
 
             if(ToBufDC)
             {
-                nint hBmp;
-                nint hOldTmpBMP;
-                hBmp = bmp.GetHbitmap();
-                hOldTmpBMP = Win32.SelectObject(e.hMemDC, hBmp);
                 _ = FixImageDest(ref ox, ref oy, i, j);
                 if(e.TerFont[pict].ImageType == ImageFormat.Wmf.Guid && e.TerFont[pict].hMeta != 0)
                 {
@@ -368,9 +364,8 @@ internal partial class CDraw : COp
                     Win32.RestoreDC(e.hBufDC, iSavedContext);
                 }
                 else
-                    Win32.BitBlt(e.hBufDC, ox + cx, oy + cy, BltWidth, BltHeight, e.hMemDC, cx, cy, SRCCOPY);
-                Win32.SelectObject(e.hMemDC, hOldTmpBMP);
-                Win32.DeleteObject(hBmp);
+                    // The visible part of the picture's bitmap goes to the buffer through its Graphics.
+                    BitBlt(gr, ox + cx, oy + cy, BltWidth, BltHeight, null, bmp, cx, cy, SRCCOPY);
                 gr2.Dispose();
                 bmp.Dispose();
             }

@@ -77,6 +77,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.TerFont[FontId].height = TwipsToScrY(e.TerFont[FontId].PictHeight);
 				e.TerFont[FontId].BaseHeight = e.TerFont[FontId].height;
 				e.TerFont[FontId].BaseHeightAdj = 0;
+				// The drawing reads a picture's width from any entry of its widths (CharWidth[24]).
+				int width = TwipsToScrX(e.TerFont[FontId].PictWidth);
+				if (e.TerFont[FontId].CharWidth == null) e.TerFont[FontId].CharWidth = new int[256];
+				for (int i = 0; i < 256; i++) e.TerFont[FontId].CharWidth[i] = width;
 				return true;
 			}
 			int style = e.TerFont[FontId].style;
