@@ -505,35 +505,62 @@ namespace ZenlaNia.Controls.WordProcessor
 			return 0;
 		}
 
+		/// <summary>
+		/// The screen x of the point x1, y1 of a rotated frame's text: its text is laid out as if the
+		/// frame stood upright (its height across), then turned: 90 reads from the bottom up, 270 from
+		/// the top down.
+		/// </summary>
 		internal int FrameRotateX(int x1, int y1, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return x1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int angle = FrameAngle(curFrame);
+			if (angle == 0) return x1;
+			tc.StrFrame f = e.frame[curFrame];
+			return angle == 90 ? f.x + (y1 - f.y) : f.x + f.width - (y1 - f.y);
 		}
 
 		internal int FrameRotateY(int x1, int y1, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return y1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int angle = FrameAngle(curFrame);
+			if (angle == 0) return y1;
+			tc.StrFrame f = e.frame[curFrame];
+			return angle == 90 ? f.y + f.height - (x1 - f.x) : f.y + (x1 - f.x);
 		}
 
+		/// <summary>The rectangle of a rotated frame's text on the screen.</summary>
 		internal void FrameRotateRect(ref RECT rect, int curFrame)
 		{
 			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int x1 = FrameRotateX(rect.left, rect.top, curFrame), y1 = FrameRotateY(rect.left, rect.top, curFrame);
+			int x2 = FrameRotateX(rect.right, rect.bottom, curFrame), y2 = FrameRotateY(rect.right, rect.bottom, curFrame);
+			SetRect(out rect, Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2));
 		}
 
+		// The Graphics' transformation before a frame's rotation was added to it.
+		private System.Drawing.Drawing2D.Matrix unrotated;
+
+		/// <summary>Turns the Graphics so that text drawn at the frame's upright places lands turned, as FrameRotateX/Y place points.</summary>
 		internal void FrameRotateDC(Graphics gr, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int angle = FrameAngle(curFrame);
+			if (angle == 0 || gr == null) return;
+			tc.StrFrame f = e.frame[curFrame];
+			System.Drawing.Drawing2D.Matrix turn = angle == 90
+				? new System.Drawing.Drawing2D.Matrix(0, -1, 1, 0, f.x - f.y, f.y + f.height + f.x)
+				: new System.Drawing.Drawing2D.Matrix(0, 1, -1, 0, f.x + f.width + f.y, f.y - f.x);
+			if (unrotated != null) unrotated.Dispose();
+			unrotated = gr.Transform;
+			turn.Multiply(unrotated, System.Drawing.Drawing2D.MatrixOrder.Append);
+			gr.Transform = turn;
+			turn.Dispose();
 		}
 
 		/// <summary>Turns the Graphics back from a frame's rotation; nothing is turned while no frame is rotated.</summary>
 		internal void FrameNoRotateDC(Graphics gr)
 		{
-			if (e.ScrFrameAngle == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			if (e.ScrFrameAngle == 0 || unrotated == null || gr == null) return;
+			gr.Transform = unrotated;
+			unrotated.Dispose();
+			unrotated = null;
 		}
 
 		/// <summary>Whether the default language is written right to left.</summary>
@@ -815,10 +842,176 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		internal void CreateCellDragObj(int p0, int rowId, int p2, int frame_top, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
 		internal void CreateRowDragObj(int p0, int cellId, int p2, int p3, int frame_bottom) { throw new NotSupportedException("page mode, table handles: word processor 4 of 5"); }
-		internal void DrawDragFrameTabs() { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void DrawDragPictRect() { throw new NotSupportedException("pictures: word processor 5 of 5"); }
-		internal void ShowControlDragObjects(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal void ShowPictureDragObjects(int fmtid) { throw new NotSupportedException("pictures: word processor 5 of 5"); }
+		/// <summary>The drag objects of a selected picture (1), a paragraph frame (2) and a control (3): eight handles around the object.</summary>
+		internal const int DOB_PICT = 1, DOB_FRAME = 2, DOB_CTL = 3;
+
+		/// <summary>A drag object of the type for object id whose box is rect: its eight handles (corners and middles of the sides) and the box's corners.</summary>
+		private void AddHandles(int type, int id, RECT rect)
+		{
+			int slot = GetDragObjectSlot(), size = Math.Max(TwipsToScrX(60), 3);
+			int mx = (rect.left + rect.right) / 2, my = (rect.top + rect.bottom) / 2;
+			Point[] at = { new Point(rect.left, rect.top), new Point(mx, rect.top), new Point(rect.right, rect.top), new Point(rect.right, my),
+				new Point(rect.right, rect.bottom), new Point(mx, rect.bottom), new Point(rect.left, rect.bottom), new Point(rect.left, my) };
+			e.DragObj[slot].InUse = true;
+			e.DragObj[slot].type = type;
+			e.DragObj[slot].id1 = id;
+			e.DragObj[slot].HotRect = new RECT[at.Length];
+			e.DragObj[slot].HotRectCount = at.Length;
+			for (int i = 0; i < at.Length; i++)
+				SetRect(out e.DragObj[slot].HotRect[i], at[i].X - size / 2, at[i].Y - size / 2, at[i].X - size / 2 + size, at[i].Y - size / 2 + size);
+			e.DragObj[slot].ObjPoint = new[] { at[0], at[2], at[4], at[6], at[0] };
+			e.DragObj[slot].ObjPointCount = 5;
+		}
+
+		/// <summary>Shows or takes away (they are drawn inverted) the handles of the drag objects of the types from first to last; a paint of the whole window (PaintFlag 4) takes them away itself.</summary>
+		private bool ToggleHandles(int first, int last, bool shown)
+		{
+			if (shown && e.PaintFlag == 4) return false;
+			if (e.DragObj == null || !e.IsHandleCreated || e.TerGr == null) return !shown;
+			for (int i = 0; i < e.DragObj.Length; i++)
+			{
+				if (!e.DragObj[i].InUse || e.DragObj[i].type < first || e.DragObj[i].type > last) continue;
+				for (int k = 0; k < e.DragObj[i].HotRectCount; k++)
+				{
+					RECT r = e.DragObj[i].HotRect[k];
+					InvertArea(e.TerGr, new System.Drawing.Rectangle(r.left, r.top, r.right - r.left, r.bottom - r.top));
+				}
+			}
+			return !shown;
+		}
+
+		/// <summary>Shows the handles of the paragraph frames' drag objects, or takes them away when shown.</summary>
+		internal void DrawDragFrameTabs()
+		{
+			e.FrameTabsHilighted = ToggleHandles(DOB_FRAME, DOB_FRAME, e.FrameTabsHilighted);
+		}
+
+		/// <summary>Shows the handles of the selected picture or control, or takes them away when shown.</summary>
+		internal void DrawDragPictRect()
+		{
+			e.PictureHilighted = ToggleHandles(DOB_PICT, DOB_CTL, e.PictureHilighted);
+		}
+
+		/// <summary>The handles of a control the text holds, while the control is the selected object.</summary>
+		internal void ShowControlDragObjects(int pict)
+		{
+			Control ctl = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].ctl : null;
+			if (ctl == null || !e.PictureClicked || GetCurCfmt(e.HilightBegRow, e.HilightBegCol) != pict) return;
+			DeleteDragObjects(DOB_CTL, DOB_CTL);
+			RECT rect;
+			Point at = ctl.Location;
+			SetRect(out rect, at.X - e.TerWinRect.left + e.TerWinOrgX - 1, at.Y - e.TerWinRect.top + e.TerWinOrgY - 1,
+				at.X - e.TerWinRect.left + e.TerWinOrgX + ctl.Width, at.Y - e.TerWinRect.top + e.TerWinOrgY + ctl.Height);
+			AddHandles(DOB_CTL, pict, rect);
+		}
+
+		/// <summary>Paints the window and shows the handles of picture fmtid, which is selected, where the paint drew it.</summary>
+		internal void ShowPictureDragObjects(int fmtid)
+		{
+			e.PaintFlag = 4;
+			PaintTer();
+			if (fmtid <= 0 || fmtid >= e.TotalFonts || False(e.TerFont[fmtid].style & 128)) return;
+			DeleteDragObjects(DOB_PICT, DOB_PICT);
+			int x = e.TerFont[fmtid].PictX + e.TerWinOrgX, y = e.TerFont[fmtid].PictY + e.TerWinOrgY;
+			RECT rect;
+			SetRect(out rect, x, y, x + e.TerFont[fmtid].CharWidth[24], y + e.TerFont[fmtid].height);
+			AddHandles(DOB_PICT, fmtid, rect);
+			e.PictureHilighted = false;
+			DrawDragPictRect();
+		}
+		#endregion
+
+		#region Frames, controls and animations
+		/// <summary>
+		/// Where a paragraph frame (frameNo, or any but the one painted when -1) stands in the blank
+		/// rect of a line: the units of blank before it (bkOverflow) and the units it covers
+		/// (frameOverflow); both 0 when none does. frame is the frame found, -1 when none.
+		/// </summary>
+		internal void GetFrameSpace(int frameNo, RECT rect, out int bkOverflow, out int frameOverflow, out int frame)
+		{
+			bkOverflow = frameOverflow = 0;
+			frame = -1;
+			for (int l = 0; l < e.TotalFrames; l++)
+			{
+				if ((frameNo >= 0 && l != frameNo) || l == e.CurFrame || e.frame[l].ParaFrameId <= 0) continue;
+				int left = e.frame[l].x, right = left + e.frame[l].width, top = e.frame[l].y, bottom = top + e.frame[l].height;
+				if (bottom <= rect.top || top >= rect.bottom || right <= rect.left || left >= rect.right) continue;
+				bkOverflow = ScrToUnitX(Math.Max(left - rect.left, 0));
+				frameOverflow = ScrToUnitX(Math.Min(right, rect.right) - Math.Max(left, rect.left));
+				frame = l;
+				return;
+			}
+		}
+
+		/// <summary>
+		/// The ends of a line object: the diagonal of frame frameNo's box, or with -ParaFID of the box
+		/// given in x1, y1 to x2, y2; a flipped line (flags2 4 across, 8 up) runs along the other diagonal.
+		/// </summary>
+		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2)
+		{
+			int fid;
+			if (frameNo >= 0)
+			{
+				if (frameNo >= e.TotalFrames) return;
+				fid = e.frame[frameNo].ParaFrameId;
+				x1 = e.frame[frameNo].x;
+				y1 = e.frame[frameNo].y;
+				x2 = x1 + e.frame[frameNo].width;
+				y2 = y1 + e.frame[frameNo].height;
+			}
+			else fid = -frameNo;
+			if (fid <= 0 || fid >= e.TotalParaFrames) return;
+			if (True(e.ParaFrame[fid].flags2 & 4)) SwapInts(ref x1, ref x2);
+			if (True(e.ParaFrame[fid].flags2 & 8)) SwapInts(ref y1, ref y2);
+		}
+
+		/// <summary>Whether picture pict is a control the text holds.</summary>
+		internal bool IsControl(int pict)
+		{
+			return pict >= 0 && pict < e.TotalFonts && e.TerFont[pict].ctl != null;
+		}
+
+		/// <summary>
+		/// Hides the control of picture i that a paint marked as moved (flags 4) and lets go of its
+		/// place on the screen, or every control with -1; true when a shown control was hidden.
+		/// </summary>
+		internal bool HideControl(int i)
+		{
+			bool hidden = false;
+			for (int pict = i < 0 ? 0 : i; pict < (i < 0 ? e.TotalFonts : i + 1) && pict < e.TotalFonts; pict++)
+			{
+				Control ctl = e.TerFont[pict].ctl;
+				if (ctl == null) continue;
+				e.TerFont[pict].flags = tc.ResetUintFlag(ref e.TerFont[pict].flags, 4);
+				for (int n = 0; n < e.TotalScrCtls; n++)
+					if (e.ScrCtl[n].InUse && e.ScrCtl[n].pict == pict) e.ScrCtl[n].InUse = false;
+				if (!ctl.Visible) continue;
+				ctl.Visible = false;
+				hidden = true;
+			}
+			return hidden;
+		}
+
+		/// <summary>
+		/// Starts the timer that shows the next picture of picture pict's animation, when none runs: the
+		/// picture after the one shown, for the animation's delay. An animation shown its number of times
+		/// stops at the picture in the text.
+		/// </summary>
+		internal void SetAnimTimer(int pict)
+		{
+			tc.ClsAnim anim = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].anim : null;
+			if (anim == null || anim.TimerId != 0 || anim.FirstAnim <= 0 || !e.IsHandleCreated) return;
+			int cur = anim.CurAnim > 0 ? anim.CurAnim : pict;
+			int next = cur == pict ? anim.FirstAnim : (e.TerFont[cur].anim != null ? e.TerFont[cur].anim.NextAnim : pict);
+			if (next == pict)
+			{
+				anim.LoopsDone++;
+				if (anim.loops > 0 && anim.LoopsDone >= anim.loops) return;
+			}
+			anim.NextAnim = next;
+			anim.TimerId = TIMER_ANIM + pict;
+			SetTimer(e.hTerWnd, anim.TimerId, anim.delay > 0 ? anim.delay : 100);
+		}
 		#endregion
 
 		#region Jobs of later issues
@@ -826,16 +1019,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void AdjustHtmlPictWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
 		internal void AdjustHtmlRulerWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
-		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
 		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotSupportedException("page mode, table borders: word processor 4 of 5"); }
 		internal int GetCellSpacing(int cellId) { throw new NotSupportedException("tables, cell spacing: word processor 3 of 5"); }
 		internal bool IsPartRow(bool p0, int row, int firstPage) { throw new NotSupportedException("page mode, rows split over pages: word processor 4 of 5"); }
-		internal bool HideControl(int i) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
 		internal bool IsDynField(int fieldId) { throw new NotSupportedException("fields: word processor 5 of 5"); }
 		internal void UpdateDynField(int j, int p1) { throw new NotSupportedException("fields: word processor 5 of 5"); }
-		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h) { throw new NotSupportedException("page mode, headers and footers: word processor 4 of 5"); }
 		internal void PaintPrintPreview() { throw new NotSupportedException("print preview: word processor 4 of 5"); }
 		internal void PrintOneLine(int line, Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotSupportedException("printing: word processor 4 of 5"); }

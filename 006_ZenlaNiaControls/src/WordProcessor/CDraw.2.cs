@@ -233,10 +233,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					FrameExtraHeight = 0;
 					j = e.frame[e.CurFrame].ScrFirstLine + i;
-					// In page mode, a line at a different table level than the frame takes no
-					// space. The next row gets the same Y, and the row arrays are grown before
-					// index i+1 is written.
-					if (e.TerArg.PageMode && j < e.TotalLines && TableLevel(j) != FirstLevel)
+					// In page mode, a line at a different table level than the frame, or of another
+					// paragraph frame, takes no space. The next row gets the same Y, and the row
+					// arrays are grown before index i+1 is written.
+					if (e.TerArg.PageMode && j < e.TotalLines && (TableLevel(j) != FirstLevel || e.text[j].fid != e.frame[e.CurFrame].ParaFrameId))
 					{
 						if (rowOffSet + i + 1 >= e.MaxLinesPerWin) ExpandRowArrays(rowOffSet + i + 1);
 						e.RowY[rowOffSet + i + 1] = e.RowY[rowOffSet + i];

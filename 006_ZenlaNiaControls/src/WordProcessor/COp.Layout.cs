@@ -74,11 +74,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (FontId < 0 || FontId >= e.TotalFonts) return false;
 			if ((e.TerFont[FontId].style & FNT_PICT) != 0)
 			{
-				e.TerFont[FontId].height = TwipsToScrY(e.TerFont[FontId].PictHeight);
+				// A shape's stand-in (no image, in a frame) takes no room in the text: its frame is drawn.
+				bool standIn = e.TerFont[FontId].image == null && e.TerFont[FontId].ParaFID > 0;
+				e.TerFont[FontId].height = standIn ? 0 : TwipsToScrY(e.TerFont[FontId].PictHeight);
 				e.TerFont[FontId].BaseHeight = e.TerFont[FontId].height;
-				e.TerFont[FontId].BaseHeightAdj = 0;
+				e.TerFont[FontId].BaseHeightAdj = -TwipsToScrY(e.TerFont[FontId].offset);
 				// The drawing reads a picture's width from any entry of its widths (CharWidth[24]).
-				int width = TwipsToScrX(e.TerFont[FontId].PictWidth);
+				int width = standIn ? 0 : TwipsToScrX(e.TerFont[FontId].PictWidth);
 				if (e.TerFont[FontId].CharWidth == null) e.TerFont[FontId].CharWidth = new int[256];
 				for (int i = 0; i < 256; i++) e.TerFont[FontId].CharWidth[i] = width;
 				return true;
@@ -321,7 +323,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int LwrCharWidth(int FontId, bool screen, char ch)
 		{
 			if (FontId < 0 || FontId >= e.TotalFonts) FontId = 0;
-			if ((e.TerFont[FontId].style & FNT_PICT) != 0) return TwipsToScrX(e.TerFont[FontId].PictWidth);
+			if ((e.TerFont[FontId].style & FNT_PICT) != 0)
+				return e.TerFont[FontId].CharWidth != null ? e.TerFont[FontId].CharWidth[24] : TwipsToScrX(e.TerFont[FontId].PictWidth);
 			if (HiddenText(FontId)) return 0;
 			if (e.TerFont[FontId].CharWidth == null && !CreateOneFont(e.TerGr, FontId, true)) return 0;
 			if (ch < 256) return e.TerFont[FontId].CharWidth[ch];
@@ -540,11 +543,22 @@ namespace ZenlaNia.Controls.WordProcessor
 			SpcAft = ParaSpcAft + extra;
 		}
 
-		/// <summary>The space an object placed above line j takes; such objects come with frames (word processor 4 of 5).</summary>
+		/// <summary>
+		/// The space the frames standing before paragraph j take above its first line in page mode: those
+		/// the text goes above and below (WrapType 1), each with its distance from the text.
+		/// </summary>
 		internal int GetObjSpcBef(int j, bool screen)
 		{
-			if (!LineInfo(j, 8192)) return 0;
-			throw new NotSupportedException("space before a frame object: word processor 4 of 5");
+			if (!e.TerArg.PageMode || j <= 0 || j >= e.TotalLines || e.text[j].fid != 0 || (e.text[j].flags & 4) == 0) return 0;
+			int space = 0, fid = -1;
+			for (int l = j - 1; l >= 0 && e.text[l].fid > 0; l--)
+			{
+				if (e.text[l].fid == fid) continue;
+				fid = e.text[l].fid;
+				if (fid < e.TotalParaFrames && e.ParaFrame[fid].InUse && e.ParaFrame[fid].WrapType == 1 && (e.ParaFrame[fid].flags & (32 | 64)) == 0)
+					space += Math.Max(e.ParaFrame[fid].ParaY, 0) + e.ParaFrame[fid].height + e.ParaFrame[fid].DistFromText;
+			}
+			return screen ? TwipsToScrY(space) : TwipsToUnitY(space);
 		}
 
 		/// <summary>The first-row offset of line j: its paragraph's first indent, and whether it has a bullet.</summary>

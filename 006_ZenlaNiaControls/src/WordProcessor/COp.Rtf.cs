@@ -153,6 +153,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			group[level].flow = 0;
 			group[level].InTable = group[0].InTable;
 			group[level].level = group[0].level;
+			// A \pos frame's words are the paragraph's; the text of a shape or a drawing object keeps its frame.
+			if (False(group[level].gflags & (16384 | 8388608)))
+			{
+				tc.ResetUintFlag(ref group[level].gflags, 192);
+				group[level].FrmFlags = group[0].FrmFlags;
+				group[level].FrmFlags2 = group[0].FrmFlags2;
+				group[level].ParaFrameInfo = group[0].ParaFrameInfo;
+			}
 		}
 
 		/// <summary>

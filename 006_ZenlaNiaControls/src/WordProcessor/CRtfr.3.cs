@@ -770,7 +770,7 @@ internal int ReadRtfLinkedPicture(tc.ClsRtf rtf, string PictFile)
 
  internal string ResolveLinkFileName(string PictFile)
    {
-      bool HasPath = (PictFile.Length > 1 && PictFile[1] == ':') || (PictFile.Length > 0 && PictFile[0] == '\\') || PictFile.IndexOf("..\\") == 0 || PictFile.IndexOf(".\\") == 0 || PictFile.IndexOf("file:") == 0 || PictFile.IndexOf("http:") == 0 || PictFile.IndexOf("https:") == 0;
+      bool HasPath = (PictFile.Length > 1 && PictFile[1] == ':') || (PictFile.Length > 0 && PictFile[0] == '\\') || global::System.IO.Path.IsPathRooted(PictFile) || PictFile.IndexOf("..\\") == 0 || PictFile.IndexOf(".\\") == 0 || PictFile.IndexOf("file:") == 0 || PictFile.IndexOf("http:") == 0 || PictFile.IndexOf("https:") == 0;
       if (!HasPath)
       {
          if (this.e.LinkPictDir.Length > 0)

@@ -325,7 +325,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Code page text of the character set as unicode.</summary>
-		private string ToUnicode(string text, int charSet)
+		internal string ToUnicode(string text, int charSet)
 		{
 			int codePage = CharSetToCodePage(charSet);
 			bool high = false;
@@ -791,14 +791,147 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// The frame of the paragraph of line l: a paragraph frame (\pos, \abs, \do, shapes) comes with
-		/// word processor 5 of 5; other lines take the frame the input is read into.
+		/// The frame of the paragraph of line l. Text of a framed group (\pos and \abs words, a drawing
+		/// object, a text box: gflags 192, FrmFlags 2 or 256) goes into the frame being read, or into a
+		/// new one made from the group's frame words when there is none or, for a \pos frame, when its
+		/// place differs; other text takes the frame the input is read into, a shape's picture the frame
+		/// being read.
 		/// </summary>
 		internal void SetRtfParaFID(int l, ref tc.StrRtfGroup group)
 		{
-			if (e.RtfParaFID == 0 && (True(group.gflags & 192) || True(group.FrmFlags & 256)))
-				throw new NotSupportedException("paragraph frames and drawing objects: word processor 5 of 5");
+			tc.ClsRtf rtf = group.rtf;
+			int initial = rtf == null ? 0 : rtf.InitialParaFID;
+			// Of a shape (\shp) only the text of its text box is framed: its own picture stands where the shape is.
+			bool shape = True(group.gflags & 33554432) && (rtf == null || !rtf.InTextBox || rtf.GroupLevel <= rtf.InstGroup);
+			if ((True(group.gflags & 192) || True(group.FrmFlags & (2 | 256))) && !shape)
+			{
+				bool posFrame = False(group.gflags & (16384 | 8388608)) && False(group.FrmFlags & (128 | 256 | 512));
+				if (posFrame && e.RtfParaFID > 0 && !SameFramePlace(group.ParaFrameInfo, e.RtfParaFrameInfo)) e.RtfParaFID = initial;
+				if (e.RtfParaFID == initial)
+				{
+					e.RtfParaFID = group.ParaFID = NewRtfParaFrame(rtf, ref group);
+					// The text of a shape is the shape's frame, which the shape's words read next change.
+					if (True(group.gflags & 8388608) && rtf != null && rtf.InstGroup > 0 && rtf.InstGroup <= rtf.GroupLevel)
+						rtf.group[rtf.InstGroup].ParaFID = e.RtfParaFID;
+				}
+			}
+			else if (e.RtfParaFID != initial && False(group.gflags & 8388608) && !shape) e.RtfParaFID = initial;
 			e.text[l].fid = e.RtfParaFID;
+		}
+
+		private static bool SameFramePlace(tc.StrRtfParaFrameInfo a, tc.StrRtfParaFrameInfo b)
+		{
+			return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
+		}
+
+		/// <summary>
+		/// A frame made from the frame words of a group: the shape's place, size and colours for the text
+		/// of a shape, else the \pos and \abs values; a place from the page's left is made one from the
+		/// column's, as the frames keep it.
+		/// </summary>
+		private int NewRtfParaFrame(tc.ClsRtf rtf, ref tc.StrRtfGroup group)
+		{
+			int fid = e.frm.NewParaFrame();
+			tc.StrParaFrame f = e.ParaFrame[fid];
+			f.flags = (group.FrmFlags & ~16384) | 2;
+			f.flags2 = group.FrmFlags2;
+			f.TextAngle = group.TextAngle;
+			if (True(group.gflags & 8388608))
+			{
+				FrameFromShape(rtf, ref f, group.shape);
+				f.margin = group.TextBoxMargin;
+			}
+			else
+			{
+				f.x = group.ParaFrameInfo.x;
+				// \phpg: from the page's left edge, which the frames keep from the column's.
+				if (True(f.flags & 1) && False(group.gflags & 16384) && rtf != null)
+				{
+					f.x -= (int)InchesToTwips(rtf.sect.LeftMargin);
+					tc.ResetUintFlag(ref f.flags, 1);
+				}
+				f.ParaY = group.ParaFrameInfo.y;
+				f.width = group.ParaFrameInfo.width;
+				f.height = group.ParaFrameInfo.height;
+				f.DistFromText = group.ParaFrameInfo.DistFromText;
+				f.ZOrder = group.ParaFrameInfo.ZOrder;
+				if (True(f.flags & 128)) f.margin = group.TextBoxMargin;
+				if (True(f.flags & 8192)) f.WrapType = 3;
+			}
+			f.OrgX = f.x;
+			f.y = f.OrgY = f.ParaY;
+			f.MinHeight = f.height;
+			e.ParaFrame[fid] = f;
+			e.PrevRtfParaFrameInfo = e.RtfParaFrameInfo;
+			e.RtfParaFrameInfo = group.ParaFrameInfo;
+			return fid;
+		}
+
+		/// <summary>A frame takes a shape's place, size, outline, fill, wrapping and order.</summary>
+		private void FrameFromShape(tc.ClsRtf rtf, ref tc.StrParaFrame f, tc.StrRtfShape shape)
+		{
+			f.flags |= shape.FrmFlags & ~16384;
+			f.flags2 |= shape.FrmFlags2;
+			f.x = shape.x;
+			f.ParaY = shape.y;
+			f.width = shape.width;
+			f.height = shape.height;
+			if (True(f.flags & 1) && rtf != null)
+			{
+				f.x -= (int)InchesToTwips(rtf.sect.LeftMargin);
+				tc.ResetUintFlag(ref f.flags, 1);
+			}
+			f.LineColor = shape.LineColor;
+			f.BackColor = shape.BackColor;
+			f.LineWdth = shape.LineWdth;
+			f.FillPattern = shape.FillPattern;
+			f.FillPict = shape.FillPict;
+			f.DistFromText = shape.DistFromText;
+			f.ZOrder = shape.ZOrder;
+			f.ShapeType = shape.type;
+			f.ShapeId = shape.ShapeId;
+			f.NextShapeId = shape.NextShapeId;
+			f.WrapType = shape.WrapType;
+			if (shape.WrapType == 3) f.flags |= 8192;
+		}
+
+		/// <summary>
+		/// The lines of a frame read in the middle of a paragraph (a drawing object or text box anchored
+		/// in its text) go before that paragraph, so each frame's text is a paragraph of its own.
+		/// </summary>
+		internal void PlaceRtfFrames(tc.ClsRtf rtf)
+		{
+			int end = e.RtfInput < 2 ? e.TotalLines : Math.Min(e.CurLine, e.TotalLines);
+			for (int l = Math.Max(rtf.FirstLine, 1); l < end; l++)
+			{
+				int body = e.text[l - 1].fid;
+				if (e.text[l].fid == body || True(e.text[l - 1].flags & 3)) continue;
+				int m = l;
+				while (m + 1 < end && e.text[m + 1].fid != body) m++;
+				// Lines after the frames' last paragraph mark are the paragraph's own.
+				int q = m;
+				while (q >= l && False(e.text[q].flags & 3)) q--;
+				for (int i = q + 1; i <= m; i++) e.text[i].fid = body;
+				if (q < l)
+				{
+					l = m;
+					continue;
+				}
+				m = q;
+				int p = l - 1;
+				while (p > 0 && False(e.text[p - 1].flags & 3) && e.text[p - 1].fid == body) p--;
+				int count = m - l + 1;
+				tc.StrLine[] block = new tc.StrLine[count];
+				Array.Copy(e.text, l, block, 0, count);
+				Array.Copy(e.text, p, e.text, p + count, l - p);
+				Array.Copy(block, 0, e.text, p, count);
+				// The paragraph's lines take its format again, which the frame's paragraph end took.
+				int k = m + 1;
+				while (k < end && False(e.text[k].flags & 3)) k++;
+				if (k < end)
+					for (int i = p + count; i < k; i++) e.text[i].pfmt = e.text[k].pfmt;
+				l = m;
+			}
 		}
 
 		/// <summary>\pn: the old form of a bullet or numbered paragraph.</summary>
@@ -1553,6 +1686,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerFont[obj].CropRight = pict.CropRight;
 			e.TerFont[obj].CropTop = pict.CropTop;
 			e.TerFont[obj].CropBot = pict.CropBot;
+			e.TerFont[obj].PictAlign = pict.align;
 
 			int width = pict.width > 0 ? pict.width : pict.OrigWidth;
 			int height = pict.height > 0 ? pict.height : pict.OrigHeight;
@@ -1595,20 +1729,100 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (pict.height <= 0) pict.height = height;
 		}
 
-		/// <summary>Sequences of pictures shown in turn (\ssanimseq) come with word processor 5 of 5.</summary>
-		internal bool BuildRtfAnimSeq(ref tc.StrRtfGroup group, tc.StrRtfPict pic, int obj) { throw new NotSupportedException("picture animation: word processor 5 of 5"); }
+		/// <summary>
+		/// A picture of a sequence shown in turn (\ssanimseq): the first stands in the text, each further
+		/// one follows the one before in the turn, after which the first comes again.
+		/// </summary>
+		internal bool BuildRtfAnimSeq(ref tc.StrRtfGroup group, tc.StrRtfPict pic, int obj)
+		{
+			if (!BuildRtfPicture(ref group, pic, obj)) return false;
+			tc.ClsRtf rtf = group.rtf;
+			int seq = rtf.GroupLevel;
+			while (seq > 0 && True(rtf.group[seq - 1].gflags & 1024)) seq--;
+			int first = rtf.group[seq].AnimPict;
+			if (!IsPictObj(first))
+			{
+				rtf.group[seq].AnimPict = obj;
+				e.TerFont[obj].anim = new tc.ClsAnim { delay = Math.Max(group.AnimDelay, 0), loops = Math.Max(group.AnimLoops, 0) };
+				pic.PictId = obj;
+				return ImportRtfPicture(ref group, pic);
+			}
+			tc.ClsAnim anim = e.TerFont[first].anim;
+			e.TerFont[obj].anim = new tc.ClsAnim { NextAnim = first };
+			if (anim.FirstAnim <= 0) anim.FirstAnim = obj;
+			else
+			{
+				int last = anim.FirstAnim;
+				while (e.TerFont[last].anim != null && e.TerFont[last].anim.NextAnim != first) last = e.TerFont[last].anim.NextAnim;
+				e.TerFont[last].anim.NextAnim = obj;
+			}
+			return true;
+		}
 
-		/// <summary>Pictures placed in a frame come with word processor 5 of 5.</summary>
-		internal void BuildRtfPictFrame(ref tc.StrRtfGroup group, int obj) { throw new NotSupportedException("picture frames: word processor 5 of 5"); }
+		private bool IsPictObj(int pict)
+		{
+			return pict > 0 && pict < e.TotalFonts && e.TerFont[pict].InUse && True(e.TerFont[pict].style & FNT_PICT) && e.TerFont[pict].anim != null;
+		}
 
-		/// <summary>Drawing objects (\do) come with word processor 5 of 5.</summary>
-		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int p3, int p4) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
+		/// <summary>
+		/// Picture obj of a shape floats in a frame of its own at the shape's place: the frame is the one
+		/// the shape's words that follow go to.
+		/// </summary>
+		internal void BuildRtfPictFrame(ref tc.StrRtfGroup group, int obj)
+		{
+			tc.ClsRtf rtf = group.rtf;
+			// A text box has its frame already (the one its text was read into): the picture is the
+			// shape drawn round the text.
+			int fid = rtf != null && e.frm.IsParaFrame(rtf.TextBoxParaFID) ? rtf.TextBoxParaFID
+				: group.ParaFID > 0 && group.ParaFID == e.RtfParaFID && e.frm.IsParaFrame(group.ParaFID) ? group.ParaFID : e.frm.NewParaFrame();
+			tc.StrParaFrame f = e.ParaFrame[fid];
+			f.flags = (group.FrmFlags & ~16384) | 2 | PARA_FRAME_OBJECT;
+			f.flags2 = group.FrmFlags2;
+			FrameFromShape(rtf, ref f, group.shape);
+			if (f.width <= 0) f.width = e.TerFont[obj].PictWidth;
+			if (f.height <= 0) f.height = e.TerFont[obj].PictHeight;
+			f.OrgX = f.x;
+			f.y = f.OrgY = f.ParaY;
+			f.MinHeight = f.height;
+			f.TextAngle = group.TextAngle;
+			f.pict = obj;
+			e.ParaFrame[fid] = f;
+			e.TerFont[obj].ParaFID = fid;
+			e.TerFont[obj].FrameType = 1;
+			CreateOneFont(e.TerGr, obj, true);
+			e.RtfParaFID = group.ParaFID = fid;
+			if (rtf != null)
+			{
+				rtf.PictFID = fid;
+				rtf.flags2 |= 8;
+			}
+		}
+
+		/// <summary>A drawing object's line from x1, y1 to x2, y2 (\dpptx, \dppty): its frame's box and flip.</summary>
+		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int p3, int p4)
+		{
+			if (rtfParaFID > 0 && rtfParaFID < e.TotalParaFrames) e.frm.SetLineRect(rtfParaFID, x, paraY, p3, p4);
+		}
 
 		/// <summary>Controls in the text come with word processor 5 of 5.</summary>
 		internal bool RealizeControl(int pict, System.Windows.Forms.Control ctl) { throw new NotSupportedException("form fields and controls: word processor 5 of 5"); }
 
-		/// <summary>Embedded objects and controls come with word processor 5 of 5.</summary>
-		internal void XlateSizeForPrt(int pict) { throw new NotSupportedException("embedded objects and controls: word processor 5 of 5"); }
+		/// <summary>
+		/// The printer's copy of picture or object pict (e.PrtFont): its size at the resolution of the
+		/// layout units, as the screen's copy has it in pixels.
+		/// </summary>
+		internal void XlateSizeForPrt(int pict)
+		{
+			if (pict <= 0 || pict >= e.TotalFonts || e.PrtFont == null || pict >= e.PrtFont.Length) return;
+			tc.StrFont f = e.TerFont[pict];
+			int width = TwipsToUnitX(f.PictWidth), height = TwipsToUnitY(f.PictHeight);
+			if (f.image == null && f.ParaFID > 0) width = height = 0;
+			f.height = f.BaseHeight = height;
+			f.BaseHeightAdj = -TwipsToUnitY(f.offset);
+			f.CharWidth = new int[256];
+			for (int i = 0; i < 256; i++) f.CharWidth[i] = width;
+			e.PrtFont[pict] = f;
+		}
 		#endregion
 
 		#region Fields, comments, form fields

@@ -65,6 +65,10 @@ namespace ZenlaNia.Controls.WordProcessor
 						e.RtfInHdrFtr = 0;
 						rtf.InitSect = 0;
 						e.UseW2007Features = false;
+						// The frames and the watermark were the replaced document's.
+						e.TotalParaFrames = 1;
+						e.ContainsParaFrames = false;
+						e.WmParaFID = 0;
 					}
 
 					else
@@ -261,6 +265,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 
 					FixNegativeIndents(rtf);
+					PlaceRtfFrames(rtf);
 
 					if (e.TotalSects > 1) RecreateSections();
 

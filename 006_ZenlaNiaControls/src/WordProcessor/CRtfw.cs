@@ -90,6 +90,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("\\margt").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margb").Append(Margin(s.BotMargin, s.flags & 16));
 			if (!s.IsPortrait) o.Append("\\landscape");
 			SectProps(curSect);
+			FramesStart(line1 == 0 && col1 == 0);
 
 			curFont = -1;
 			openRow = lastCell = 0;
@@ -101,6 +102,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
 				for (int i = l == line1 ? col1 : 0; i < to; i++) WriteChar(l, i);
 			}
+			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
 			o.Append("}\r\n");
 			string result = o.ToString();
@@ -169,6 +171,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				skip--;
 				return;
 			}
+			if (FrameChar(l, i)) return;
 			if (paraStart && hdrFtr != '\0' && ch == ' ' && ReaderHdrFtrEnd(l, i))
 			{
 				skip = 1;
@@ -195,7 +198,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int font = GetCurCfmt(l, i);
 			if ((e.TerFont[font].style & FNT_PICT) != 0)
 			{
-				Picture(font);
+				PictureOrShape(font);
 				return;
 			}
 			if (font != curFont) CharProps(font);
@@ -292,7 +295,15 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			o.Append("{\\pict\\pngblip\\picw").Append(image.Width).Append("\\pich").Append(image.Height);
-			o.Append("\\picwgoal").Append(e.TerFont[font].PictWidth).Append("\\pichgoal").Append(e.TerFont[font].PictHeight).Append("\r\n");
+			tc.StrFont p = e.TerFont[font];
+			// The reader takes the crops off the goal size.
+			o.Append("\\picwgoal").Append(p.PictWidth + p.CropLeft + p.CropRight).Append("\\pichgoal").Append(p.PictHeight + p.CropTop + p.CropBot);
+			if (p.CropLeft != 0) o.Append("\\piccropl").Append(p.CropLeft);
+			if (p.CropRight != 0) o.Append("\\piccropr").Append(p.CropRight);
+			if (p.CropTop != 0) o.Append("\\piccropt").Append(p.CropTop);
+			if (p.CropBot != 0) o.Append("\\piccropb").Append(p.CropBot);
+			if (p.PictAlign != 0) o.Append("\\sspicalign").Append(p.PictAlign);
+			o.Append("\r\n");
 			for (int i = 0; i < data.Length; i++)
 			{
 				o.Append(data[i].ToString("x2"));
@@ -377,6 +388,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					o.Append("\\tx").Append(tab.pos[k]);
 				}
 			}
+			FrameProps(l);
 			o.Append(' ');
 		}
 

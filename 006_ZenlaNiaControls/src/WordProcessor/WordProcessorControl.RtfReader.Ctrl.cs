@@ -2973,6 +2973,14 @@ namespace ZenlaNia.Controls.WordProcessor
 						                                   = rtf.IntParam;
 				} // if
 			}
+			else if ((RtfCmp(word, "dpastartsol") == 0 || RtfCmp(word, "dpastarthol") == 0) && e.RtfParaFID > 0)
+			{
+				e.ParaFrame[e.RtfParaFID].flags2 |= 2;
+			}
+			else if ((RtfCmp(word, "dpaendsol") == 0 || RtfCmp(word, "dpaendhol") == 0) && e.RtfParaFID > 0)
+			{
+				e.ParaFrame[e.RtfParaFID].flags2 |= 1;
+			}
 			else if (RtfCmp(word, "dplinehollow") == 0 && e.RtfParaFID > 0)
 			{
 				grp[level].gflags |= 512;

@@ -45,6 +45,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			SendMessageToParent(2724, (int)hTerWnd, 0, false);
 			TerArg.open = false;
 			draw.TerDestroyCaret();
+			draw.DisposeBkPictBM();
 			if (TerGr != null) TerGr.Dispose();
 			TerGr = null;
 			hTerWnd = IntPtr.Zero;
@@ -395,20 +396,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal System.Drawing.Graphics TerGr;
 		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
-		internal int TerInsertPictureFile(string linkPictPlaceHolder, bool p1, int p2, bool p3) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
 		internal int TerOpFlags2;
-		internal int TerPastePicture(string file, System.Drawing.Image image, int width, int height, bool undo) { throw new NotImplementedException(); }
-		internal void TerPictLinkName(int curObject, bool p1, ref string tstr) { throw new NotImplementedException(); }
 		internal COp.RECT TerRect;
 		internal void TerRepaint(bool ClearBackground) { draw.TerRepaint(ClearBackground); }
 		internal tc.StrSect[] TerSect;
 		internal tc.StrSect1[] TerSect1;
-		internal void TerSetBkPictId(int pictId, int p1, bool p2) { throw new NotImplementedException(); }
 		/// <summary>Keeps the key it is given. The rule that makes a key valid is in no file, so no key is accepted and the control stays an evaluation copy.</summary>
 		internal void TerSetLicenseKey(string key) { tc.UserKey = key; }
 		internal void TerSetModify(bool modified) { TerArg.modified = modified ? Math.Max(TerArg.modified, 1) : 0; }
-		internal void TerSetPictSize(int pict, int p1, int p2) { throw new NotImplementedException(); }
 		internal void TerSetReadOnly(bool value)
 		{
 			TerArg.ReadOnly = InitArg.ReadOnly = value;
