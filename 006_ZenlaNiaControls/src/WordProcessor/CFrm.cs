@@ -120,6 +120,17 @@ namespace ZenlaNia.Controls.WordProcessor
 			return first >= 0;
 		}
 
+		/// <summary>Whether frame fid's lines hold more than paragraph marks (a drawing object's hold one mark).</summary>
+		internal bool FrameHasText(int fid)
+		{
+			int first, last;
+			if (!FrameLines(fid, out first, out last)) return false;
+			for (int l = first; l <= last; l++)
+				for (int i = 0; i < e.text[l].len; i++)
+					if (e.text[l].fid == fid && e.text[l].txt[i] != e.ParaChar) return true;
+			return false;
+		}
+
 		/// <summary>After a change of frame fid: the pagination places it again and the window is painted again when asked.</summary>
 		private bool FrameChanged(int fid, bool repaint)
 		{
@@ -429,6 +440,116 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.PaintFlag = 4;
 			if (repaint && e.IsHandleCreated) e.draw.PaintTer();
 			return true;
+		}
+		#endregion
+
+		#region Page mode
+		/// <summary>
+		/// Page mode: adds to e.frame the screen frames of the paragraph frames anchored in the lines of
+		/// body frame bodyFrame (PageFirstLine to PageLastLine, its text from x + SpaceLeft and y +
+		/// SpaceTop), and of the watermark, for RefreshFrames to call after it made a page's body frame;
+		/// pageTop is the screen y of the page's top edge. Lines of frames take no room in the body
+		/// frame. Returns the number of frames added.
+		/// </summary>
+		internal int AddParaFrames(int bodyFrame, int pageTop)
+		{
+			tc.StrFrame body = e.frame[bodyFrame];
+			int added = 0, y = body.y + body.SpaceTop;
+			for (int l = body.PageFirstLine; l <= body.PageLastLine && l < e.TotalLines; l++)
+			{
+				int fid = e.text[l].fid;
+				if (fid != body.ParaFrameId)
+				{
+					if (IsParaFrame(fid) && (l == 0 || e.text[l - 1].fid != fid)) added += AddParaFrame(fid, bodyFrame, pageTop, y, l);
+					continue;
+				}
+				for (int i = 0; i < e.text[l].len; i++)
+				{
+					int pict = GetCurCfmt(l, i);
+					if ((e.TerFont[pict].style & FNT_PICT) == 0 || e.TerFont[pict].FrameType == 0) continue;
+					int pf = e.TerFont[pict].ParaFID, first, last;
+					if (IsParaFrame(pf) && pf != e.WmParaFID && !FrameLines(pf, out first, out last)) added += AddParaFrame(pf, bodyFrame, pageTop, y, l);
+				}
+				int cid = e.text[l].cid;
+				if (cid <= 0) y += ScrLineHeight(l, true);
+				else if (e.cell[cid].level == 0 && LineInfo(l, 32)) y += TwipsToScrY(e.tbl.RowHeight(e.cell[cid].row));
+			}
+			if (IsParaFrame(e.WmParaFID)) added += AddParaFrame(e.WmParaFID, bodyFrame, pageTop, body.y + body.SpaceTop, body.PageFirstLine);
+			return added;
+		}
+
+		/// <summary>
+		/// The screen frames of frame fid anchored at line, whose paragraph starts at screen y anchorY: a
+		/// line or rectangle (frame flags 8), a picture (2048), the watermark (2097152, in the middle of
+		/// the text area), or the text (with a rectangle, after the rectangle's frame).
+		/// </summary>
+		private int AddParaFrame(int fid, int bodyFrame, int pageTop, int anchorY, int line)
+		{
+			tc.StrParaFrame f = e.ParaFrame[fid];
+			tc.StrFrame body = e.frame[bodyFrame];
+			int textLeft = body.x + body.SpaceLeft, textWidth = body.width - body.SpaceLeft - body.SpaceRight;
+			int x = textLeft + TwipsToScrX(f.x), width = f.width > 0 ? TwipsToScrX(f.width) : textWidth - TwipsToScrX(f.x);
+			int y = (f.flags & 32) != 0 ? pageTop + TwipsToScrY(f.ParaY) : (f.flags & 64) != 0 ? body.y + body.SpaceTop + TwipsToScrY(f.ParaY) : anchorY + TwipsToScrY(f.ParaY);
+			int height = TwipsToScrY(f.height), margin = TwipsToScrX(f.margin), first, last;
+			bool lines = FrameLines(fid, out first, out last), text = FrameHasText(fid);
+			if (fid == e.WmParaFID)
+			{
+				x = textLeft + (textWidth - width) / 2;
+				y = body.y + body.SpaceTop + (body.height - body.SpaceTop - body.SpaceBot - height) / 2;
+			}
+			e.ParaFrame[fid].y = ScrToTwipsY(y - pageTop);
+			e.ParaFrame[fid].flags |= 16384;
+			int count = 0;
+			if (fid == e.WmParaFID || (f.flags & (256 | 512)) != 0 || ((f.flags & PARA_FRAME_OBJECT) != 0 && !text))
+			{
+				int n = NewScreenFrame(fid, bodyFrame, x, y, width, height);
+				e.frame[n].flags = fid == e.WmParaFID ? 2097152 : (f.flags & (256 | 512)) != 0 ? 8 : 2048;
+				e.frame[n].PageFirstLine = e.frame[n].PageLastLine = lines ? first : line;
+				count++;
+				if (!text || (f.flags & (256 | 512)) == 0) return count;
+				x += margin;
+				width -= 2 * margin;
+			}
+			int textHeight = 0;
+			if (lines && (f.flags & 67108864) == 0)
+				for (int l = first; l <= last; l++) textHeight += ScrLineHeight(l, true);
+			int t = NewScreenFrame(fid, bodyFrame, x, y, width, Math.Max(height, textHeight + (lines ? 2 * margin : 0)));
+			e.frame[t].PageFirstLine = first;
+			e.frame[t].PageLastLine = last;
+			e.frame[t].empty = !lines;
+			e.frame[t].SpaceLeft = e.frame[t].SpaceRight = (f.flags & 128) != 0 ? margin : 0;
+			e.frame[t].SpaceTop = e.frame[t].SpaceBot = (f.flags & 128) != 0 ? TwipsToScrY(f.margin / 2) : 0;
+			if ((f.flags & 1024) != 0 && (f.flags & (256 | 512)) == 0)
+			{
+				e.frame[t].border = BOR_TOP | BOR_BOTTOM | BOR_LEFT | BOR_RIGHT;
+				for (int k = 0; k < 4; k++)
+				{
+					e.frame[t].BorderWidth[k] = f.LineWdth;
+					e.frame[t].BorderColor[k] = f.LineColor;
+				}
+			}
+			return count + 1;
+		}
+
+		/// <summary>A new screen frame for paragraph frame fid on the page of body frame bodyFrame, at x, y of size width by height pixels.</summary>
+		private int NewScreenFrame(int fid, int bodyFrame, int x, int y, int width, int height)
+		{
+			if (e.TotalFrames >= e.frame.Length) e.frame = ReAlloc(e.frame, e.TotalFrames + 10);
+			int n = e.TotalFrames++;
+			e.frame[n] = default(tc.StrFrame);
+			e.frame[n].x = x;
+			e.frame[n].y = y;
+			e.frame[n].width = width;
+			e.frame[n].height = height;
+			e.frame[n].ParaFrameId = fid;
+			e.frame[n].PageNo = e.frame[bodyFrame].PageNo;
+			e.frame[n].sect = e.frame[bodyFrame].sect;
+			e.frame[n].BackColor = e.ParaFrame[fid].FillPattern > 0 ? e.ParaFrame[fid].BackColor : e.frame[bodyFrame].BackColor;
+			e.frame[n].BorderWidth = new int[4];
+			e.frame[n].BorderColor = new Color[4];
+			e.frame[n].LimitY = -1;
+			e.frame[n].DispFrame = e.frame[n].BoxFrame = n;
+			return n;
 		}
 		#endregion
 	}

@@ -59,10 +59,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.frm.FrameLines(fid, out first, out last);
 				openFrame = fid;
 				openFrameLast = last;
-				openFrameText = false;
-				for (int k = first; k <= last && !openFrameText; k++)
-					for (int j = 0; j < e.text[k].len && !openFrameText; j++)
-						openFrameText = e.text[k].txt[j] != e.ParaChar;
+				openFrameText = e.frm.FrameHasText(fid);
 				if (!openFrameText) DrawObject(fid, false);
 				else
 				{
