@@ -995,7 +995,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// Starts the timer that shows the next picture of picture pict's animation, when none runs: the
 		/// picture after the one shown, for the animation's delay. An animation shown its number of times
-		/// stops at the picture in the text.
+		/// stops at its last picture.
 		/// </summary>
 		internal void SetAnimTimer(int pict)
 		{
