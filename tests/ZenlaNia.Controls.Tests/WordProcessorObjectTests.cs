@@ -9,15 +9,6 @@ namespace ZenlaNia.Controls.Tests
 	/// <summary>The word processor's pictures and its frames, text boxes and drawing objects.</summary>
 	public class WordProcessorObjectTests
 	{
-		/// <summary>A control with its window (wide enough that a paragraph is one row) holding text.</summary>
-		private static WordProcessorControl Control(string text)
-		{
-			var wp = new WordProcessorControl();
-			wp.CreateControl();
-			wp.Text = text;
-			return wp;
-		}
-
 		/// <summary>A 40 by 20 pixel PNG at 96 dpi (600 by 300 twips) in a file of its own.</summary>
 		private static string PngFile()
 		{
@@ -29,6 +20,14 @@ namespace ZenlaNia.Controls.Tests
 				bm.Save(file, ImageFormat.Png);
 			}
 			return file;
+		}
+
+		/// <summary>A control with its window (wide enough that a paragraph is one row) holding text.</summary>
+		private static WordProcessorControl Control(string text)
+		{
+			var wp = new WordProcessorControl { Text = text };
+			wp.CreateControl();
+			return wp;
 		}
 
 		[Fact]
