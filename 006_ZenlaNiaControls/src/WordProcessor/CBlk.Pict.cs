@@ -130,9 +130,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			return pict;
 		}
 
-		/// <summary>A horizontal rule: a picture thickness twips high of a bar width twips wide in color, x twips from where it stands; flags are style bits it takes. insert puts it at the cursor.</summary>
+		/// <summary>
+		/// A horizontal rule: a picture thickness twips high of a bar width twips wide (a negative width:
+		/// that percent of the text's width) in color, x twips from where it stands; flags are style bits
+		/// it takes. insert puts it at the cursor.
+		/// </summary>
 		internal int TerCreateHtmlRule2(int x, int width, int thickness, System.Drawing.Color color, int flags, bool insert, bool repaint)
 		{
+			int percent = width < 0 ? Math.Min(-width, 100) : 0;
+			if (percent > 0) width = Math.Max(MulDiv(ScrToTwipsX(TerWrapWidth(e.CurLine, 0)), percent, 100) - x, 1);
 			if (width <= 0 || thickness <= 0 || x < 0) return -1;
 			int resX = Math.Max(e.OrigScrResX, 1), resY = Math.Max(e.OrigScrResY, 1);
 			Bitmap bm = new Bitmap(Math.Max(MulDiv(x + width, resX, 1440), 1), Math.Max(MulDiv(thickness, resY, 1440), 1));
@@ -146,6 +152,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			int pict = PictFromImage(bm, x + width, thickness);
 			if (pict < 0) return -1;
 			e.TerFont[pict].style |= flags & ~FNT_PICT;
+			e.TerFont[pict].HtmlRule = true;
+			e.TerFont[pict].PctWidth = percent;
 			if (insert && !InsertPict(pict, repaint)) return -1;
 			return pict;
 		}

@@ -1012,12 +1012,38 @@ namespace ZenlaNia.Controls.WordProcessor
 			anim.TimerId = TIMER_ANIM + pict;
 			SetTimer(e.hTerWnd, anim.TimerId, anim.delay > 0 ? anim.delay : 100);
 		}
+
+		/// <summary>HTML view: pictures sized in percent of the text's width (PctWidth) take that part of the window's width, keeping their proportions.</summary>
+		internal void AdjustHtmlPictWidth()
+		{
+			AdjustPctWidths(false);
+		}
+
+		/// <summary>HTML view: horizontal rules sized in percent of the text's width take that part of the window's width.</summary>
+		internal void AdjustHtmlRulerWidth()
+		{
+			AdjustPctWidths(true);
+		}
+
+		private void AdjustPctWidths(bool rules)
+		{
+			int text = ScrToTwipsX(TerWrapWidth(e.CurLine, 0));
+			bool changed = false;
+			for (int i = 1; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse || False(e.TerFont[i].style & FNT_PICT) || e.TerFont[i].PctWidth <= 0 || e.TerFont[i].HtmlRule != rules) continue;
+				int width = Math.Max(MulDiv(text, e.TerFont[i].PctWidth, 100), 1);
+				if (!rules) e.TerFont[i].PictHeight = Math.Max(MulDiv(e.TerFont[i].PictHeight, width, Math.Max(e.TerFont[i].PictWidth, 1)), 1);
+				e.TerFont[i].PictWidth = width;
+				CreateOneFont(e.TerGr, i, true);
+				changed = true;
+			}
+			if (changed) WordWrap(0, e.TotalLines);
+		}
 		#endregion
 
 		#region Jobs of later issues
 
-		internal void AdjustHtmlPictWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
-		internal void AdjustHtmlRulerWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
 		internal int GetBorderCell(int cellId, int firstPage, bool p2) { throw new NotSupportedException("page mode, table borders: word processor 4 of 5"); }
 		internal int GetCellSpacing(int cellId) { throw new NotSupportedException("tables, cell spacing: word processor 3 of 5"); }

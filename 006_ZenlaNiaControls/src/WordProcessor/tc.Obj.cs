@@ -8,6 +8,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			/// <summary>A picture's alignment on its line (\sspicalign).</summary>
 			internal int PictAlign;
+			/// <summary>The width of a picture in percent of the text's width in HTML view (0: its own width); HtmlRule marks a horizontal rule.</summary>
+			internal int PctWidth;
+			internal bool HtmlRule;
 		}
 
 		internal partial struct StrParaFrame
