@@ -17,7 +17,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.RightIndent = TwipsToScrX(want.RightIndentTwips);
 			want.FirstIndent = TwipsToScrX(want.FirstIndentTwips);
 			for (int i = 0; i < e.TotalPfmts; i++)
-				if (SamePara(ref e.PfmtId[i], ref want)) return i;
+				if (SamePara(ref e.PfmtId[i], ref want) && e.PfmtId[i].FmtRev == want.FmtRev) return i;
 			if (e.TotalPfmts >= e.PfmtId.Length) e.PfmtId = ReAlloc(e.PfmtId, e.PfmtId.Length + e.PfmtId.Length / 3 + 1);
 			e.PfmtId[e.TotalPfmts] = want;
 			return e.TotalPfmts++;

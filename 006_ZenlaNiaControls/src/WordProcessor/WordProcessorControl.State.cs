@@ -253,7 +253,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int ParaShading;
 		internal int ParaSpcAft;
 		internal int ParaSpcBef;
-		internal void PasteRtf() { throw new NotImplementedException(); }
 		internal tc.StrPendPict[] PendPict;
 		internal tc.StrPfmt[] PfmtId;
 		internal bool PictureClicked;
@@ -395,7 +394,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetLine(int lineNo, out string buf, out int[] attr) { throw new NotImplementedException(); }
 		internal bool TerGetReadOnly() { return TerArg.ReadOnly; }
 		internal System.Drawing.Graphics TerGr;
-		internal void TerInsertDateTime(string p0, bool p1) { throw new NotImplementedException(); }
 		internal int TerOpFlags;
 		internal int TerOpFlags2;
 		internal COp.RECT TerRect;
