@@ -445,43 +445,52 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Page mode
 		/// <summary>
-		/// Page mode: adds to e.frame the screen frames of the paragraph frames anchored in the lines of
-		/// body frame bodyFrame (PageFirstLine to PageLastLine, its text from x + SpaceLeft and y +
-		/// SpaceTop), and of the watermark, for RefreshFrames to call after it made a page's body frame;
-		/// pageTop is the screen y of the page's top edge. Lines of frames take no room in the body
-		/// frame. Returns the number of frames added.
+		/// Page mode: the screen frames (added to e.frame) of what stands at body line line, which the
+		/// page's layout puts at screen y in body frame bodyFrame (its column from x + SpaceLeft, its text
+		/// from y + SpaceTop; pageTop is the screen y of the page's top edge): a paragraph frame whose
+		/// lines start there (those lines take no room in the body), or the pictures of the line that
+		/// float in frames. Returns the number of frames added.
 		/// </summary>
-		internal int AddParaFrames(int bodyFrame, int pageTop)
+		internal int AddLineFrames(int line, int bodyFrame, int pageTop, int y)
 		{
-			tc.StrFrame body = e.frame[bodyFrame];
-			int added = 0, y = body.y + body.SpaceTop;
-			for (int l = body.PageFirstLine; l <= body.PageLastLine && l < e.TotalLines; l++)
+			int fid = e.text[line].fid, added = 0;
+			if (fid != e.frame[bodyFrame].ParaFrameId)
 			{
-				int fid = e.text[l].fid;
-				if (fid != body.ParaFrameId)
-				{
-					if (IsParaFrame(fid) && (l == 0 || e.text[l - 1].fid != fid)) added += AddParaFrame(fid, bodyFrame, pageTop, y, l);
-					continue;
-				}
-				for (int i = 0; i < e.text[l].len; i++)
-				{
-					int pict = GetCurCfmt(l, i);
-					if ((e.TerFont[pict].style & FNT_PICT) == 0 || e.TerFont[pict].FrameType == 0) continue;
-					int pf = e.TerFont[pict].ParaFID, first, last;
-					if (IsParaFrame(pf) && pf != e.WmParaFID && !FrameLines(pf, out first, out last)) added += AddParaFrame(pf, bodyFrame, pageTop, y, l);
-				}
-				int cid = e.text[l].cid;
-				if (cid <= 0) y += ScrLineHeight(l, true);
-				else if (e.cell[cid].level == 0 && LineInfo(l, 32)) y += TwipsToScrY(e.tbl.RowHeight(e.cell[cid].row));
+				if (IsParaFrame(fid) && (line == 0 || e.text[line - 1].fid != fid)) added += AddParaFrame(fid, bodyFrame, pageTop, y, line);
+				return added;
 			}
-			if (IsParaFrame(e.WmParaFID)) added += AddParaFrame(e.WmParaFID, bodyFrame, pageTop, body.y + body.SpaceTop, body.PageFirstLine);
+			for (int i = 0; i < e.text[line].len; i++)
+			{
+				int pict = GetCurCfmt(line, i);
+				if ((e.TerFont[pict].style & FNT_PICT) == 0 || e.TerFont[pict].FrameType == 0) continue;
+				int pf = e.TerFont[pict].ParaFID, first, last;
+				if (IsParaFrame(pf) && pf != e.WmParaFID && !FrameLines(pf, out first, out last)) added += AddParaFrame(pf, bodyFrame, pageTop, y, line);
+			}
 			return added;
 		}
 
 		/// <summary>
+		/// Page mode: the watermark's screen frame (frame flags 2097152, painted before the others) in the
+		/// middle of a page's text area left, top, width by height, after the page's other frames, which
+		/// it makes transparent (flags 16) to show through them; -1 without a watermark.
+		/// </summary>
+		internal int AddWatermarkFrame(int bodyFrame, int left, int top, int width, int height)
+		{
+			int fid = e.WmParaFID;
+			if (!IsParaFrame(fid)) return -1;
+			for (int f = 0; f < e.TotalFrames; f++)
+				if (e.frame[f].PageNo == e.frame[bodyFrame].PageNo) e.frame[f].flags |= 16;
+			int w = TwipsToScrX(e.ParaFrame[fid].width), h = TwipsToScrY(e.ParaFrame[fid].height);
+			int n = NewScreenFrame(fid, bodyFrame, left + (width - w) / 2, top + (height - h) / 2, w, h);
+			e.frame[n].flags = 2097152;
+			e.frame[n].PageFirstLine = e.frame[n].PageLastLine = e.frame[bodyFrame].PageFirstLine;
+			return n;
+		}
+
+		/// <summary>
 		/// The screen frames of frame fid anchored at line, whose paragraph starts at screen y anchorY: a
-		/// line or rectangle (frame flags 8), a picture (2048), the watermark (2097152, in the middle of
-		/// the text area), or the text (with a rectangle, after the rectangle's frame).
+		/// line or rectangle (frame flags 8), a picture (2048), or the text (with a rectangle, after the
+		/// rectangle's frame).
 		/// </summary>
 		private int AddParaFrame(int fid, int bodyFrame, int pageTop, int anchorY, int line)
 		{
@@ -492,18 +501,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			int y = (f.flags & 32) != 0 ? pageTop + TwipsToScrY(f.ParaY) : (f.flags & 64) != 0 ? body.y + body.SpaceTop + TwipsToScrY(f.ParaY) : anchorY + TwipsToScrY(f.ParaY);
 			int height = TwipsToScrY(f.height), margin = TwipsToScrX(f.margin), first, last;
 			bool lines = FrameLines(fid, out first, out last), text = FrameHasText(fid);
-			if (fid == e.WmParaFID)
-			{
-				x = textLeft + (textWidth - width) / 2;
-				y = body.y + body.SpaceTop + (body.height - body.SpaceTop - body.SpaceBot - height) / 2;
-			}
 			e.ParaFrame[fid].y = ScrToTwipsY(y - pageTop);
 			e.ParaFrame[fid].flags |= 16384;
 			int count = 0;
-			if (fid == e.WmParaFID || (f.flags & (256 | 512)) != 0 || ((f.flags & PARA_FRAME_OBJECT) != 0 && !text))
+			if ((f.flags & (256 | 512)) != 0 || ((f.flags & PARA_FRAME_OBJECT) != 0 && !text))
 			{
 				int n = NewScreenFrame(fid, bodyFrame, x, y, width, height);
-				e.frame[n].flags = fid == e.WmParaFID ? 2097152 : (f.flags & (256 | 512)) != 0 ? 8 : 2048;
+				e.frame[n].flags = (f.flags & (256 | 512)) != 0 ? 8 : 2048;
 				e.frame[n].PageFirstLine = e.frame[n].PageLastLine = lines ? first : line;
 				count++;
 				if (!text || (f.flags & (256 | 512)) == 0) return count;
@@ -537,10 +541,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.TotalFrames >= e.frame.Length) e.frame = ReAlloc(e.frame, e.TotalFrames + 10);
 			int n = e.TotalFrames++;
 			e.frame[n] = default(tc.StrFrame);
-			e.frame[n].x = x;
-			e.frame[n].y = y;
-			e.frame[n].width = width;
-			e.frame[n].height = height;
+			e.frame[n].x = e.frame[n].ScrX = x;
+			e.frame[n].y = e.frame[n].ScrY = y;
+			e.frame[n].width = e.frame[n].ScrWidth = width;
+			e.frame[n].height = e.frame[n].ScrHeight = height;
 			e.frame[n].ParaFrameId = fid;
 			e.frame[n].PageNo = e.frame[bodyFrame].PageNo;
 			e.frame[n].sect = e.frame[bodyFrame].sect;

@@ -329,13 +329,21 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Widths
+		/// <summary>Whether picture FontId floats in a frame in page mode, where its frame shows it and its place in the text takes no room.</summary>
+		internal bool FloatsInPage(int FontId)
+		{
+			return e.TerArg.PageMode && (e.TerFont[FontId].style & FNT_PICT) != 0 && e.TerFont[FontId].FrameType != 0 && e.TerFont[FontId].ParaFID > 0;
+		}
 
 		/// <summary>The width in pixels of character ch in format FontId (pictures: the picture's width).</summary>
 		internal int LwrCharWidth(int FontId, bool screen, char ch)
 		{
 			if (FontId < 0 || FontId >= e.TotalFonts) FontId = 0;
 			if ((e.TerFont[FontId].style & FNT_PICT) != 0)
+			{
+				if (FloatsInPage(FontId)) return 0;
 				return e.TerFont[FontId].CharWidth != null ? e.TerFont[FontId].CharWidth[24] : TwipsToScrX(e.TerFont[FontId].PictWidth);
+			}
 			if (HiddenText(FontId)) return 0;
 			if (e.TerFont[FontId].CharWidth == null && !CreateOneFont(e.TerGr, FontId, true)) return 0;
 			if (ch < 256) return e.TerFont[FontId].CharWidth[ch];
@@ -494,7 +502,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int font = cfmt == null || i >= cfmt.Length ? uniFmt : cfmt[i];
 				if (font < 0 || font >= e.TotalFonts) font = 0;
-				if (HiddenText(font) && len > 1) continue;
+				if ((HiddenText(font) || FloatsInPage(font)) && len > 1) continue;
 				if (e.TerFont[font].CharWidth == null && (e.TerFont[font].style & FNT_PICT) == 0) CreateOneFont(e.TerGr, font, true);
 				int a = e.TerFont[font].BaseHeight - e.TerFont[font].BaseHeightAdj;
 				int b = e.TerFont[font].height - e.TerFont[font].BaseHeight + e.TerFont[font].BaseHeightAdj;

@@ -268,15 +268,21 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Pictures and paper
 		/// <summary>
-		/// Gives picture pict the height and width given: screen pixels when screen is true, else
-		/// twips. Its line height follows.
+		/// Shows picture thisPict p1 pixels high and p2 wide: kept as the picture's size (twips) with p3,
+		/// else only while it is drawn; 0 for both shows it at its own size again.
 		/// </summary>
 		internal void SetPictSize(int thisPict, int p1, int p2, bool p3)
 		{
 			if (thisPict <= 0 || thisPict >= e.TotalFonts) return;
-			e.TerFont[thisPict].PictHeight = p3 ? ScrToTwipsY(p1) : p1;
-			e.TerFont[thisPict].PictWidth = p3 ? ScrToTwipsX(p2) : p2;
+			if (p3 && (p1 != 0 || p2 != 0))
+			{
+				e.TerFont[thisPict].PictHeight = ScrToTwipsY(p1);
+				e.TerFont[thisPict].PictWidth = ScrToTwipsX(p2);
+			}
 			CreateOneFont(e.TerGr, thisPict, true);
+			if (p3 || (p1 == 0 && p2 == 0)) return;
+			e.TerFont[thisPict].height = e.TerFont[thisPict].BaseHeight = p1;
+			for (int i = 0; i < e.TerFont[thisPict].CharWidth.Length; i++) e.TerFont[thisPict].CharWidth[i] = p2;
 		}
 
 		/// <summary>The paper kind of the section being read, from the paper's size.</summary>
