@@ -1080,27 +1080,227 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.DragObj[slot].ObjPoint[0] = p1;
 			e.DragObj[slot].ObjPoint[1] = p2;
 		}
+		/// <summary>The drag objects of a selected picture (1), a paragraph frame (2) and a control (3): eight handles around the object.</summary>
+		internal const int DOB_PICT = 1, DOB_FRAME = 2, DOB_CTL = 3;
 
-		internal void DrawDragFrameTabs() { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void DrawDragPictRect() { throw new NotSupportedException("pictures: word processor 5 of 5"); }
-		internal void ShowControlDragObjects(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal void ShowPictureDragObjects(int fmtid) { throw new NotSupportedException("pictures: word processor 5 of 5"); }
+		/// <summary>A drag object of the type for object id whose box is rect: its eight handles (corners and middles of the sides) and the box's corners.</summary>
+		private void AddHandles(int type, int id, RECT rect)
+		{
+			int slot = GetDragObjectSlot(), size = Math.Max(TwipsToScrX(60), 3);
+			int mx = (rect.left + rect.right) / 2, my = (rect.top + rect.bottom) / 2;
+			Point[] at = { new Point(rect.left, rect.top), new Point(mx, rect.top), new Point(rect.right, rect.top), new Point(rect.right, my),
+				new Point(rect.right, rect.bottom), new Point(mx, rect.bottom), new Point(rect.left, rect.bottom), new Point(rect.left, my) };
+			e.DragObj[slot].InUse = true;
+			e.DragObj[slot].type = type;
+			e.DragObj[slot].id1 = id;
+			e.DragObj[slot].HotRect = new RECT[at.Length];
+			e.DragObj[slot].HotRectCount = at.Length;
+			for (int i = 0; i < at.Length; i++)
+				SetRect(out e.DragObj[slot].HotRect[i], at[i].X - size / 2, at[i].Y - size / 2, at[i].X - size / 2 + size, at[i].Y - size / 2 + size);
+			e.DragObj[slot].ObjPoint = new[] { at[0], at[2], at[4], at[6], at[0] };
+			e.DragObj[slot].ObjPointCount = 5;
+		}
+
+		/// <summary>Shows or takes away (they are drawn inverted) the handles of the drag objects of the types from first to last; a paint of the whole window (PaintFlag 4) takes them away itself.</summary>
+		private bool ToggleHandles(int first, int last, bool shown)
+		{
+			if (shown && e.PaintFlag == 4) return false;
+			if (e.DragObj == null || !e.IsHandleCreated || e.TerGr == null) return !shown;
+			for (int i = 0; i < e.DragObj.Length; i++)
+			{
+				if (!e.DragObj[i].InUse || e.DragObj[i].type < first || e.DragObj[i].type > last) continue;
+				for (int k = 0; k < e.DragObj[i].HotRectCount; k++)
+				{
+					RECT r = e.DragObj[i].HotRect[k];
+					InvertArea(e.TerGr, new System.Drawing.Rectangle(r.left, r.top, r.right - r.left, r.bottom - r.top));
+				}
+			}
+			return !shown;
+		}
+
+		/// <summary>Shows the handles of the paragraph frames' drag objects, or takes them away when shown.</summary>
+		internal void DrawDragFrameTabs()
+		{
+			e.FrameTabsHilighted = ToggleHandles(DOB_FRAME, DOB_FRAME, e.FrameTabsHilighted);
+		}
+
+		/// <summary>Shows the handles of the selected picture or control, or takes them away when shown.</summary>
+		internal void DrawDragPictRect()
+		{
+			e.PictureHilighted = ToggleHandles(DOB_PICT, DOB_CTL, e.PictureHilighted);
+		}
+
+		/// <summary>The handles of a control the text holds, while the control is the selected object.</summary>
+		internal void ShowControlDragObjects(int pict)
+		{
+			Control ctl = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].ctl : null;
+			if (ctl == null || !e.PictureClicked || GetCurCfmt(e.HilightBegRow, e.HilightBegCol) != pict) return;
+			DeleteDragObjects(DOB_CTL, DOB_CTL);
+			RECT rect;
+			Point at = ctl.Location;
+			SetRect(out rect, at.X - e.TerWinRect.left + e.TerWinOrgX - 1, at.Y - e.TerWinRect.top + e.TerWinOrgY - 1,
+				at.X - e.TerWinRect.left + e.TerWinOrgX + ctl.Width, at.Y - e.TerWinRect.top + e.TerWinOrgY + ctl.Height);
+			AddHandles(DOB_CTL, pict, rect);
+		}
+
+		/// <summary>Paints the window and shows the handles of picture fmtid, which is selected, where the paint drew it.</summary>
+		internal void ShowPictureDragObjects(int fmtid)
+		{
+			e.PaintFlag = 4;
+			PaintTer();
+			if (fmtid <= 0 || fmtid >= e.TotalFonts || False(e.TerFont[fmtid].style & 128)) return;
+			DeleteDragObjects(DOB_PICT, DOB_PICT);
+			int x = e.TerFont[fmtid].PictX + e.TerWinOrgX, y = e.TerFont[fmtid].PictY + e.TerWinOrgY;
+			RECT rect;
+			SetRect(out rect, x, y, x + e.TerFont[fmtid].CharWidth[24], y + e.TerFont[fmtid].height);
+			AddHandles(DOB_PICT, fmtid, rect);
+			e.PictureHilighted = false;
+			DrawDragPictRect();
+		}
+		#endregion
+
+		#region Frames, controls and animations
+		/// <summary>
+		/// Where a paragraph frame (frameNo, or any but the one painted when -1) stands in the blank
+		/// rect of a line: the units of blank before it (bkOverflow) and the units it covers
+		/// (frameOverflow); both 0 when none does. frame is the frame found, -1 when none.
+		/// </summary>
+		internal void GetFrameSpace(int frameNo, RECT rect, out int bkOverflow, out int frameOverflow, out int frame)
+		{
+			bkOverflow = frameOverflow = 0;
+			frame = -1;
+			for (int l = 0; l < e.TotalFrames; l++)
+			{
+				if ((frameNo >= 0 && l != frameNo) || l == e.CurFrame || e.frame[l].ParaFrameId <= 0) continue;
+				int left = e.frame[l].x, right = left + e.frame[l].width, top = e.frame[l].y, bottom = top + e.frame[l].height;
+				if (bottom <= rect.top || top >= rect.bottom || right <= rect.left || left >= rect.right) continue;
+				bkOverflow = ScrToUnitX(Math.Max(left - rect.left, 0));
+				frameOverflow = ScrToUnitX(Math.Min(right, rect.right) - Math.Max(left, rect.left));
+				frame = l;
+				return;
+			}
+		}
+
+		/// <summary>
+		/// The ends of a line object: the diagonal of frame frameNo's box, or with -ParaFID of the box
+		/// given in x1, y1 to x2, y2; a flipped line (flags2 4 across, 8 up) runs along the other diagonal.
+		/// </summary>
+		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2)
+		{
+			int fid;
+			if (frameNo >= 0)
+			{
+				if (frameNo >= e.TotalFrames) return;
+				fid = e.frame[frameNo].ParaFrameId;
+				x1 = e.frame[frameNo].x;
+				y1 = e.frame[frameNo].y;
+				x2 = x1 + e.frame[frameNo].width;
+				y2 = y1 + e.frame[frameNo].height;
+			}
+			else fid = -frameNo;
+			if (fid <= 0 || fid >= e.TotalParaFrames) return;
+			if (True(e.ParaFrame[fid].flags2 & 4)) SwapInts(ref x1, ref x2);
+			if (True(e.ParaFrame[fid].flags2 & 8)) SwapInts(ref y1, ref y2);
+		}
+
+		/// <summary>Whether picture pict is a control the text holds.</summary>
+		internal bool IsControl(int pict)
+		{
+			return pict >= 0 && pict < e.TotalFonts && e.TerFont[pict].ctl != null;
+		}
+
+		/// <summary>
+		/// Hides the control of picture i that a paint marked as moved (flags 4) and lets go of its
+		/// place on the screen, or every control with -1; true when a shown control was hidden.
+		/// </summary>
+		internal bool HideControl(int i)
+		{
+			bool hidden = false;
+			for (int pict = i < 0 ? 0 : i; pict < (i < 0 ? e.TotalFonts : i + 1) && pict < e.TotalFonts; pict++)
+			{
+				Control ctl = e.TerFont[pict].ctl;
+				if (ctl == null) continue;
+				e.TerFont[pict].flags = tc.ResetUintFlag(ref e.TerFont[pict].flags, 4);
+				for (int n = 0; n < e.TotalScrCtls; n++)
+					if (e.ScrCtl[n].InUse && e.ScrCtl[n].pict == pict) e.ScrCtl[n].InUse = false;
+				if (!ctl.Visible) continue;
+				ctl.Visible = false;
+				hidden = true;
+			}
+			return hidden;
+		}
+
+		/// <summary>
+		/// Starts the timer that shows the next picture of picture pict's animation, when none runs: the
+		/// picture after the one shown, for the animation's delay. An animation shown its number of times
+		/// stops at its last picture.
+		/// </summary>
+		internal void SetAnimTimer(int pict)
+		{
+			tc.ClsAnim anim = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].anim : null;
+			if (anim == null || anim.TimerId != 0 || anim.FirstAnim <= 0 || !e.IsHandleCreated) return;
+			int cur = anim.CurAnim > 0 ? anim.CurAnim : pict;
+			int next = cur == pict ? anim.FirstAnim : (e.TerFont[cur].anim != null ? e.TerFont[cur].anim.NextAnim : pict);
+			if (next == pict)
+			{
+				anim.LoopsDone++;
+				if (anim.loops > 0 && anim.LoopsDone >= anim.loops) return;
+			}
+			anim.NextAnim = next;
+			anim.TimerId = TIMER_ANIM + pict;
+			SetTimer(e.hTerWnd, anim.TimerId, anim.delay > 0 ? anim.delay : 100);
+		}
+
+		/// <summary>
+		/// HTML view, after the window's width changed: pictures sized in percent of the text's width
+		/// (PctWidth) take that part of it, keeping their proportions; other pictures narrow to the text.
+		/// </summary>
+		internal void AdjustHtmlPictWidth()
+		{
+			AdjustPctWidths(false);
+			NarrowPictures();
+		}
+
+		/// <summary>
+		/// HTML view, after the window's width changed: the pages are as wide as the window (the ruler
+		/// shows it), and horizontal rules sized in percent of the text's width take that part of it.
+		/// </summary>
+		internal void AdjustHtmlRulerWidth()
+		{
+			PagesAsWideAsTheWindow();
+			AdjustPctWidths(true);
+		}
+
+		private void AdjustPctWidths(bool rules)
+		{
+			int text = ScrToTwipsX(TerWrapWidth(e.CurLine, 0));
+			bool changed = false;
+			for (int i = 1; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse || False(e.TerFont[i].style & FNT_PICT) || e.TerFont[i].PctWidth <= 0 || e.TerFont[i].HtmlRule != rules) continue;
+				int width = Math.Max(MulDiv(text, e.TerFont[i].PctWidth, 100), 1);
+				if (!rules) e.TerFont[i].PictHeight = Math.Max(MulDiv(e.TerFont[i].PictHeight, width, Math.Max(e.TerFont[i].PictWidth, 1)), 1);
+				e.TerFont[i].PictWidth = width;
+				CreateOneFont(e.TerGr, i, true);
+				changed = true;
+			}
+			if (changed) WordWrap(0, e.TotalLines);
+		}
 		#endregion
 
 		#region Jobs of later issues
 
 		/// <summary>
-		/// In the HTML view (the text as wide as the window) after the window's width changed: a
-		/// picture wider than the text narrows to it, its height in proportion, and grows back up to
-		/// its own size as the window widens.
+		/// A picture wider than the text (and not sized in percent) narrows to it, its height in
+		/// proportion, and grows back up to its own size as the window widens.
 		/// </summary>
-		internal void AdjustHtmlPictWidth()
+		private void NarrowPictures()
 		{
 			int room = ScrToTwipsX(TerWrapWidth(0, -1));
 			bool changed = false;
 			for (int i = 1; i < e.TotalFonts; i++)
 			{
-				if (!e.TerFont[i].InUse || (e.TerFont[i].style & FNT_PICT) == 0 || e.TerFont[i].PictWidth <= 0) continue;
+				if (!e.TerFont[i].InUse || (e.TerFont[i].style & FNT_PICT) == 0 || e.TerFont[i].PictWidth <= 0 || e.TerFont[i].PctWidth > 0) continue;
 				if (e.TerFont[i].OrigPictWidth <= 0)
 				{
 					e.TerFont[i].OrigPictWidth = e.TerFont[i].PictWidth;
@@ -1116,8 +1316,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (changed) WordWrap(0, e.TotalLines);
 		}
 
-		/// <summary>In the HTML view, where the text is as wide as the window: the pages' width follows the window, so the ruler shows the window's width.</summary>
-		internal void AdjustHtmlRulerWidth()
+		/// <summary>The pages are as wide as the window (the ruler shows the window's width).</summary>
+		private void PagesAsWideAsTheWindow()
 		{
 			for (int s = 0; s < e.TotalSects; s++)
 			{
@@ -1127,8 +1327,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
-		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
 		/// <summary>
 		/// The cell below cellId that shares its bottom edge on page firstPage: a cell of the next row on the
 		/// same page whose span meets the cell's; 0 when the cell's bottom is the table's edge there.
@@ -1153,20 +1351,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (row <= 0 || row >= e.TableAux.Length || e.TableAux[row].FirstPage == e.TableAux[row].LastPage) return false;
 			return firstPage == (first ? e.TableAux[row].FirstPage : e.TableAux[row].LastPage);
 		}
-		/// <summary>Hides the window of the embedded control of format i (-1: of every format); true when one was showing.</summary>
-		internal bool HideControl(int i)
-		{
-			bool hidden = false;
-			for (int f = Math.Max(i, 0); f < e.TotalFonts && (i < 0 || f == i); f++)
-			{
-				if (!e.TerFont[f].InUse || e.TerFont[f].ctl == null || !e.TerFont[f].ctl.Visible) continue;
-				e.TerFont[f].ctl.Visible = false;
-				hidden = true;
-			}
-			return hidden;
-		}
-		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
 		/// <summary>The section of page curPage when the page has a header (h: its lines, the marks included), else -1.</summary>
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h)
 		{
