@@ -51,6 +51,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 			if (!any) return false;
 			e.ud.TerSaveUndo(line1, col1, line2, col2, 'D');
+			// While changes are tracked, deleted text stays, marked as deleted.
+			if (e.trk.TrackDelete(line1, col1, line2, col2, repaint)) return true;
 
 			for (int l = line2; l >= line1; l--)
 			{

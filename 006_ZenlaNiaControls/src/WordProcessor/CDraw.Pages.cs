@@ -203,10 +203,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.frame[body].SpaceLeft = left;
 			e.frame[body].SpaceRight = margins ? mR : 0;
 			e.frame[body].flags = stretch;
+			anchors.Clear();
 			int y = FlowFrames(body, first, last, 0, x + left, textTop, textW, page, sect);
 			int end = e.TotalFrames - 1;
 			if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - y, 0);
 			else if (textBot > y) AddFrame(x, y, width, textBot - y, page, sect, stretch);
+			// The paragraph frames (text boxes, pictures, drawing objects) anchored at the body's lines.
+			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], a[2], y0, a[1]);
 
 			// The space below the text, then the header and the footer in the margins.
 			int bottom = margins ? y0 + bt + pgH : y0 + PageSlotHeight(page);
@@ -239,7 +242,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.frame[f].flags = 256 | 2 | 1;
 				e.frame[f].LeftBorderWdth = e.LeftBorderWidth;
 			}
+			e.frm.AddWatermarkFrame(body, x + left, textTop, textW, textBot - textTop);
 		}
+
+		/// <summary>The body lines of the page being laid out where paragraph frames are anchored: line, y, frame.</summary>
+		private readonly System.Collections.Generic.List<int[]> anchors = new System.Collections.Generic.List<int[]>();
 
 		/// <summary>The frame of a header or footer (its lines between the marks h gives) at y.</summary>
 		private void HdrFtrFrame(tc.StrHdrFtr h, int x, int y, int width, int left, int right, int page, int sect)
@@ -266,6 +273,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (TableLevel(l) <= lev)
 				{
+					if (lev == 0 && e.frame[frame].CellId == 0)
+					{
+						// A body line is where the paragraph frames it holds stand; a frame's own lines take no room in the body.
+						anchors.Add(new[] { l, y, frame });
+						if (e.text[l].fid != 0)
+						{
+							l++;
+							continue;
+						}
+					}
 					if (run < 0)
 					{
 						run = AddFrame(e.frame[frame].x, y, e.frame[frame].width, 0, page, sect);

@@ -48,6 +48,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.SectLine = -1;
 			e._lastCurCol = -1;
 			e.InputFontId = -1;
+			e.LinkPictDir = e.UserDir = e.DocName = "";
 			e.EditLine = -1;
 			e.LineWidth = 32000;
 			e.WinYOffsetLine = -1;

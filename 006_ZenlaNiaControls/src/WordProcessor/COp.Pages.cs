@@ -338,6 +338,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					row = FlowRow(l, 0);
 					height = RowScrHeight(row, l, next - 1, 0);
 				}
+				else if (e.text[l].fid != 0) height = 0;	// a paragraph frame's lines stand in the frame, not in the body
 				else height = LineEndsInBreak(l) && e.text[l].len == 1 ? 0 : ScrLineHeight(l, true);
 				if (hasBody && used + height > body)
 				{
