@@ -48,6 +48,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.TerArg.ReadOnly) return e.blk.RefuseEdit("MSG_READ_ONLY");
 			if (e.HilightType != HI_NONE && !e.blk.TerDeleteBlock(false) && e.HilightType != HI_NONE) return false;
 			if ((e.TerFont[e.io.InputFont()].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
+			if (e.dsh.TypeDash(ch)) return true;
+			e.misc.AutoComplete(ch);
 			int line = e.CurLine, col = e.CurCol;
 			bool over = !e.InsertMode && ch != '\r' && col < e.text[line].len && e.text[line].txt[col] >= ' ';
 			if (over && (e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
@@ -411,12 +413,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Drag and drop
-		// Dropping text and objects into the document is word processor 5 of 5: until then a drag
-		// over the control is refused, so no drop arrives.
-		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
-		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { ev.Effect = DragDropEffects.None; }
+		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
+		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
 		internal void OnDragLeave(System.EventArgs ev) { }
-		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { throw new NotSupportedException("drag and drop: word processor 5 of 5"); }
+		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { e.drag.DragDrop(ev); }
 		#endregion
 	}
 }

@@ -167,7 +167,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (l < 0 || l >= e.TotalFrames || e.frame[l].CellId <= 0 || e.frame[l].empty || !TableHilighted()) return false;
 			return LineSelected(e.frame[l].PageFirstLine) && LineSelected(e.frame[l].PageLastLine);
 		}
-		internal bool HilightTableCol(int mouseLine, bool p1, bool p2) { throw new NotSupportedException("tables, column selection: word processor 3 of 5"); }
+		/// <summary>Drags a column selection to the column of mouseLine (the table module does it).</summary>
+		internal bool HilightTableCol(int mouseLine, bool unused, bool repaint) { return e.tbl.HilightTableCol(mouseLine, repaint); }
 		#endregion
 
 		#region Rows, columns and scrolling
@@ -536,20 +537,123 @@ namespace ZenlaNia.Controls.WordProcessor
 			return Math.Max(Math.Min(TotalSegs, seg.Length) - 1, 0);
 		}
 
-		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
-		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags) { throw new NotSupportedException("right-to-left text: word processor 5 of 5"); }
+		/// <summary>The display segments of line (see GetLineSeg2), its text starting at x in its frame.</summary>
+		internal tc.StrLineSeg[] GetLineSeg(int line, ushort[] CharWidth, out int SegCount, int x)
+		{
+			ushort[] cfmt = new ushort[e.text[line].len];
+			for (int i = 0; i < cfmt.Length; i++) cfmt[i] = (ushort)GetCurCfmt(line, i);
+			return GetLineSeg2(line, CharWidth, out SegCount, e.text[line].len, x, e.text[line].txt, cfmt, 0);
+		}
 
-		/// <summary>An x of a right-to-left line mirrored in its frame; unchanged on left-to-right lines.</summary>
+		/// <summary>The character a bracket becomes when it stands in right-to-left text; 0 for other characters.</summary>
+		private static char MirrorOf(char ch)
+		{
+			int k = "()[]{}<>".IndexOf(ch);
+			return k < 0 ? '\0' : ")(][}{><"[k];
+		}
+
+		/// <summary>
+		/// The display segments of a line with right-to-left text: runs of characters of one
+		/// direction (letters of right-to-left scripts or in right-to-left formats; other letters and
+		/// digits left to right; spaces and signs take the direction around them, else the
+		/// paragraph's), and each bracket in right-to-left text a segment of its own that shows its
+		/// mirror. Each segment keeps where it starts on the screen (the frame's ScrX plus x plus the
+		/// widths before it), its width, the ends of the line's text (marks left out) and the
+		/// paragraph's direction (line -1: right to left).
+		/// </summary>
+		internal tc.StrLineSeg[] GetLineSeg2(int line, ushort[] CharWidth, out int SegCount, int len, int x, char[] text, ushort[] cfmt, int flags)
+		{
+			len = Math.Min(len, text.Length);
+			bool baseRtl = line < 0 || line >= e.TotalLines || e.PfmtId[e.text[line].pfmt].flow == 2;
+			sbyte[] dir = new sbyte[len];
+			for (int i = 0; i < len; i++)
+			{
+				char ch = text[i];
+				int font = cfmt != null && i < cfmt.Length ? cfmt[i] : 0;
+				if (IsRtlChar(ch) || (char.IsLetter(ch) && (e.TerFont[font].rtl || e.TerFont[font].flow == 2))) dir[i] = 1;
+				else if (char.IsLetterOrDigit(ch)) dir[i] = -1;
+			}
+			// Neutral characters between two runs of one direction take it; others the paragraph's.
+			for (int i = 0; i < len; i++)
+			{
+				if (dir[i] != 0) continue;
+				int j = i;
+				while (j < len && dir[j] == 0) j++;
+				sbyte paragraph = baseRtl ? (sbyte)1 : (sbyte)-1;
+				sbyte before = i > 0 ? dir[i - 1] : paragraph, after = j < len ? dir[j] : paragraph;
+				for (int k = i; k < j; k++) dir[k] = before == after ? before : paragraph;
+				i = j - 1;
+			}
+			System.Collections.Generic.List<tc.StrLineSeg> segs = new System.Collections.Generic.List<tc.StrLineSeg>();
+			int at = e.frame[e.CurFrame].ScrX + x, textEnd = at;
+			for (int i = 0; i < len;)
+			{
+				char mirror = dir[i] == 1 ? MirrorOf(text[i]) : '\0';
+				int j = i + 1;
+				if (mirror == '\0')
+					while (j < len && dir[j] == dir[i] && (dir[j] != 1 || MirrorOf(text[j]) == '\0')) j++;
+				tc.StrLineSeg seg = new tc.StrLineSeg { col = i, count = j - i, rtl = dir[i] == 1 && mirror == '\0', MirrorChar = mirror, x = at, BaseRtl = baseRtl };
+				for (int k = i; k < j; k++)
+				{
+					int w = CharWidth != null && k < CharWidth.Length ? CharWidth[k] : 0;
+					seg.width += w;
+					if (text[k] >= ' ' || text[k] == '\t') textEnd = at + seg.width;
+				}
+				at += seg.width;
+				segs.Add(seg);
+				i = j;
+			}
+			if (segs.Count == 0) segs.Add(new tc.StrLineSeg { rtl = baseRtl, x = at, BaseRtl = baseRtl });
+			tc.StrLineSeg[] result = segs.ToArray();
+			for (int k = 0; k < result.Length; k++)
+			{
+				result[k].LineLeft = result[0].x;
+				result[k].LineRight = textEnd;
+			}
+			SegCount = result.Length;
+			return result;
+		}
+
+		/// <summary>The left and right ends on the screen of the text of the current frame, which a right-to-left line is mirrored between.</summary>
+		private void RtlAxis(int curFrame, out int left, out int right)
+		{
+			if (curFrame < 0 || curFrame >= e.TotalFrames) curFrame = 0;
+			left = e.frame[curFrame].ScrX + e.frame[curFrame].SpaceLeft;
+			int width = e.TerArg.PageMode ? e.frame[curFrame].ScrWidth - e.frame[curFrame].SpaceLeft - e.frame[curFrame].SpaceRight : TerWrapWidth(0, -1);
+			right = left + Math.Max(width, 0);
+		}
+
+		/// <summary>
+		/// Where something laid out left to right at x1, width wide, stands on a line with
+		/// right-to-left text: in a right-to-left paragraph mirrored in the line's text (its place on
+		/// the line set by the paragraph's alignment), a left-to-right segment as a whole, keeping its
+		/// own order; in a left-to-right paragraph only inside its right-to-left segment; for no
+		/// segment (the ruler's marks) in the frame. Unchanged on left-to-right lines.
+		/// </summary>
 		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3)
 		{
 			if (!e.ScrRtl) return x1;
-			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+			int left, right;
+			if (p3.count == 0)
+			{
+				RtlAxis(curFrame, out left, out right);
+				return left + right - x1 - p1;
+			}
+			// In a left-to-right paragraph only the right-to-left segments turn, each in its place.
+			if (!p3.BaseRtl) return p3.rtl ? 2 * p3.x + p3.width - x1 - p1 : x1;
+			left = p3.LineLeft;
+			right = p3.LineRight;
+			if (p3.rtl) return left + right - x1 - p1;
+			return left + right - p3.x - p3.width + (x1 - p3.x);
 		}
 
+		/// <summary>A rectangle of a right-to-left line, mirrored as RtlX mirrors its left edge.</summary>
 		internal void RtlRect(ref RECT rect, int curFrame, tc.StrLineSeg p2)
 		{
 			if (!e.ScrRtl) return;
-			throw new NotSupportedException("right-to-left text: word processor 5 of 5");
+			int width = rect.right - rect.left;
+			rect.left = RtlX(rect.left, width, curFrame, p2);
+			rect.right = rect.left + width;
 		}
 
 		/// <summary>The text angle of a frame's cell or paragraph frame.</summary>
@@ -561,35 +665,64 @@ namespace ZenlaNia.Controls.WordProcessor
 			return 0;
 		}
 
-		internal int FrameRotateX(int x1, int y1, int curFrame)
+		/// <summary>
+		/// The turn that puts text laid out across a frame of rotated text (along its height, rows
+		/// down its width, from its ScrX/ScrY corner) where the frame shows it: at 90 degrees it reads
+		/// from the bottom up, at 270 from the top down. Null for a frame that is not rotated.
+		/// </summary>
+		private System.Drawing.Drawing2D.Matrix FrameTurn(int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return x1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			int angle = FrameAngle(curFrame);
+			if (angle != 90 && angle != 270) return null;
+			float x0 = e.frame[curFrame].ScrX, y0 = e.frame[curFrame].ScrY;
+			if (angle == 90) return new System.Drawing.Drawing2D.Matrix(0, -1, 1, 0, x0 - y0, y0 + e.frame[curFrame].ScrHeight + x0);
+			return new System.Drawing.Drawing2D.Matrix(0, 1, -1, 0, x0 + e.frame[curFrame].ScrWidth + y0, y0 - x0);
 		}
 
-		internal int FrameRotateY(int x1, int y1, int curFrame)
+		private Point FrameRotate(int x1, int y1, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return y1;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			System.Drawing.Drawing2D.Matrix turn = FrameTurn(curFrame);
+			if (turn == null) return new Point(x1, y1);
+			Point[] p = { new Point(x1, y1) };
+			using (turn) turn.TransformPoints(p);
+			return p[0];
 		}
 
+		internal int FrameRotateX(int x1, int y1, int curFrame) { return FrameRotate(x1, y1, curFrame).X; }
+
+		internal int FrameRotateY(int x1, int y1, int curFrame) { return FrameRotate(x1, y1, curFrame).Y; }
+
+		/// <summary>A rectangle of a rotated frame's text where the frame shows it, its corners in order.</summary>
 		internal void FrameRotateRect(ref RECT rect, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			Point a = FrameRotate(rect.left, rect.top, curFrame), b = FrameRotate(rect.right, rect.bottom, curFrame);
+			rect.left = Math.Min(a.X, b.X);
+			rect.right = Math.Max(a.X, b.X);
+			rect.top = Math.Min(a.Y, b.Y);
+			rect.bottom = Math.Max(a.Y, b.Y);
 		}
 
+		/// <summary>The state of the Graphics before FrameRotateDC turned it.</summary>
+		private System.Drawing.Drawing2D.GraphicsState unturned;
+		private Graphics turned;
+
+		/// <summary>Turns the Graphics the frame's text is drawn on, so that text laid out across the frame is drawn rotated.</summary>
 		internal void FrameRotateDC(Graphics gr, int curFrame)
 		{
-			if (FrameAngle(curFrame) == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			System.Drawing.Drawing2D.Matrix turn = FrameTurn(curFrame);
+			if (turn == null) return;
+			turned = DrawSurface(gr);
+			unturned = turned.Save();
+			using (turn) turned.MultiplyTransform(turn);
 		}
 
 		/// <summary>Turns the Graphics back from a frame's rotation; nothing is turned while no frame is rotated.</summary>
 		internal void FrameNoRotateDC(Graphics gr)
 		{
-			if (e.ScrFrameAngle == 0) return;
-			throw new NotSupportedException("rotated text in frames and cells: word processor 5 of 5");
+			if (turned == null) return;
+			turned.Restore(unturned);
+			turned = null;
+			unturned = null;
 		}
 
 		/// <summary>Whether the default language is written right to left.</summary>
@@ -653,6 +786,57 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (lvl >= e.list[list].LevelCount || lvl >= e.list[list].level.Length) return false;
 			ls2 = e.list[list].level[lvl];
 			return true;
+		}
+
+		/// <summary>
+		/// The number of a paragraph of a list (bullet bltId names the list override and level): the
+		/// level's text with each level's place filled by that level's count so far, kept in the first
+		/// row's tabw (ListText, ListFontId) and marked by LineFlags.ListNumber, as DrawBullet shows it.
+		/// </summary>
+		internal void SetListText(int line, int bltId)
+		{
+			int or = e.TerBlt[bltId].ls, lvl = Math.Max(0, Math.Min(8, e.TerBlt[bltId].lvl));
+			int[] count = new int[9];
+			bool[] seen = new bool[9];
+			for (int l = 0; l <= line; l++)
+			{
+				if (l > 0 && (e.text[l - 1].flags & 3) == 0) continue;
+				int b = e.PfmtId[e.text[l].pfmt].BltId;
+				if (b <= 0 || b >= e.TotalBlts || e.TerBlt[b].ls != or) continue;
+				int k = Math.Max(0, Math.Min(8, e.TerBlt[b].lvl));
+				tc.StrListLevel at;
+				count[k] = seen[k] ? count[k] + 1 : GetListLevelPtr(or, k, out at) ? at.start : 1;
+				seen[k] = true;
+				for (int j = k + 1; j < 9; j++) seen[j] = false;
+			}
+			tc.StrListLevel ls;
+			StringBuilder sb = new StringBuilder();
+			if (GetListLevelPtr(or, lvl, out ls) && ls.text != null)
+				for (int i = 1; i <= ls.text[0] && i < ls.text.Length; i++)
+				{
+					char ch = ls.text[i];
+					tc.StrListLevel place;
+					if (ch >= 9) sb.Append(ch);
+					else sb.Append(ListNumber(count[ch], GetListLevelPtr(or, ch, out place) ? place.NumType : 0));
+				}
+			if (e.text[line].tabw == null) e.text[line].tabw = new tc.ClsTabw();
+			e.text[line].tabw.ListText = sb.ToString();
+			e.text[line].tabw.ListFontId = ls.FontId > 0 && ls.FontId < e.TotalFonts ? ls.FontId : GetCurCfmt(line, 0);
+			e.text[line].flags |= (int)LineFlags.ListNumber;
+		}
+
+		/// <summary>A list number in the form of an RTF level number type (1 I, 2 i, 3 A, 4 a, 22 01, else 1).</summary>
+		private string ListNumber(int number, int numType)
+		{
+			switch (numType)
+			{
+				case 1: return romanize(number, true);
+				case 2: return romanize(number, false);
+				case 3: return AlphaFormat(number, true);
+				case 4: return AlphaFormat(number, false);
+				case 22: return number.ToString("00");
+				default: return number.ToString();
+			}
 		}
 
 		/// <summary>A list number as letters: a to z, then aa, bb ... (upper case on request).</summary>
@@ -896,20 +1080,253 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.DragObj[slot].ObjPoint[0] = p1;
 			e.DragObj[slot].ObjPoint[1] = p2;
 		}
+		/// <summary>The drag objects of a selected picture (1), a paragraph frame (2) and a control (3): eight handles around the object.</summary>
+		internal const int DOB_PICT = 1, DOB_FRAME = 2, DOB_CTL = 3;
 
-		internal void DrawDragFrameTabs() { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void DrawDragPictRect() { throw new NotSupportedException("pictures: word processor 5 of 5"); }
-		internal void ShowControlDragObjects(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal void ShowPictureDragObjects(int fmtid) { throw new NotSupportedException("pictures: word processor 5 of 5"); }
+		/// <summary>A drag object of the type for object id whose box is rect: its eight handles (corners and middles of the sides) and the box's corners.</summary>
+		private void AddHandles(int type, int id, RECT rect)
+		{
+			int slot = GetDragObjectSlot(), size = Math.Max(TwipsToScrX(60), 3);
+			int mx = (rect.left + rect.right) / 2, my = (rect.top + rect.bottom) / 2;
+			Point[] at = { new Point(rect.left, rect.top), new Point(mx, rect.top), new Point(rect.right, rect.top), new Point(rect.right, my),
+				new Point(rect.right, rect.bottom), new Point(mx, rect.bottom), new Point(rect.left, rect.bottom), new Point(rect.left, my) };
+			e.DragObj[slot].InUse = true;
+			e.DragObj[slot].type = type;
+			e.DragObj[slot].id1 = id;
+			e.DragObj[slot].HotRect = new RECT[at.Length];
+			e.DragObj[slot].HotRectCount = at.Length;
+			for (int i = 0; i < at.Length; i++)
+				SetRect(out e.DragObj[slot].HotRect[i], at[i].X - size / 2, at[i].Y - size / 2, at[i].X - size / 2 + size, at[i].Y - size / 2 + size);
+			e.DragObj[slot].ObjPoint = new[] { at[0], at[2], at[4], at[6], at[0] };
+			e.DragObj[slot].ObjPointCount = 5;
+		}
+
+		/// <summary>Shows or takes away (they are drawn inverted) the handles of the drag objects of the types from first to last; a paint of the whole window (PaintFlag 4) takes them away itself.</summary>
+		private bool ToggleHandles(int first, int last, bool shown)
+		{
+			if (shown && e.PaintFlag == 4) return false;
+			if (e.DragObj == null || !e.IsHandleCreated || e.TerGr == null) return !shown;
+			for (int i = 0; i < e.DragObj.Length; i++)
+			{
+				if (!e.DragObj[i].InUse || e.DragObj[i].type < first || e.DragObj[i].type > last) continue;
+				for (int k = 0; k < e.DragObj[i].HotRectCount; k++)
+				{
+					RECT r = e.DragObj[i].HotRect[k];
+					InvertArea(e.TerGr, new System.Drawing.Rectangle(r.left, r.top, r.right - r.left, r.bottom - r.top));
+				}
+			}
+			return !shown;
+		}
+
+		/// <summary>Shows the handles of the paragraph frames' drag objects, or takes them away when shown.</summary>
+		internal void DrawDragFrameTabs()
+		{
+			e.FrameTabsHilighted = ToggleHandles(DOB_FRAME, DOB_FRAME, e.FrameTabsHilighted);
+		}
+
+		/// <summary>Shows the handles of the selected picture or control, or takes them away when shown.</summary>
+		internal void DrawDragPictRect()
+		{
+			e.PictureHilighted = ToggleHandles(DOB_PICT, DOB_CTL, e.PictureHilighted);
+		}
+
+		/// <summary>The handles of a control the text holds, while the control is the selected object.</summary>
+		internal void ShowControlDragObjects(int pict)
+		{
+			Control ctl = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].ctl : null;
+			if (ctl == null || !e.PictureClicked || GetCurCfmt(e.HilightBegRow, e.HilightBegCol) != pict) return;
+			DeleteDragObjects(DOB_CTL, DOB_CTL);
+			RECT rect;
+			Point at = ctl.Location;
+			SetRect(out rect, at.X - e.TerWinRect.left + e.TerWinOrgX - 1, at.Y - e.TerWinRect.top + e.TerWinOrgY - 1,
+				at.X - e.TerWinRect.left + e.TerWinOrgX + ctl.Width, at.Y - e.TerWinRect.top + e.TerWinOrgY + ctl.Height);
+			AddHandles(DOB_CTL, pict, rect);
+		}
+
+		/// <summary>Paints the window and shows the handles of picture fmtid, which is selected, where the paint drew it.</summary>
+		internal void ShowPictureDragObjects(int fmtid)
+		{
+			e.PaintFlag = 4;
+			PaintTer();
+			if (fmtid <= 0 || fmtid >= e.TotalFonts || False(e.TerFont[fmtid].style & 128)) return;
+			DeleteDragObjects(DOB_PICT, DOB_PICT);
+			int x = e.TerFont[fmtid].PictX + e.TerWinOrgX, y = e.TerFont[fmtid].PictY + e.TerWinOrgY;
+			RECT rect;
+			SetRect(out rect, x, y, x + e.TerFont[fmtid].CharWidth[24], y + e.TerFont[fmtid].height);
+			AddHandles(DOB_PICT, fmtid, rect);
+			e.PictureHilighted = false;
+			DrawDragPictRect();
+		}
+		#endregion
+
+		#region Frames, controls and animations
+		/// <summary>
+		/// Where a paragraph frame (frameNo, or any but the one painted when -1) stands in the blank
+		/// rect of a line: the units of blank before it (bkOverflow) and the units it covers
+		/// (frameOverflow); both 0 when none does. frame is the frame found, -1 when none.
+		/// </summary>
+		internal void GetFrameSpace(int frameNo, RECT rect, out int bkOverflow, out int frameOverflow, out int frame)
+		{
+			bkOverflow = frameOverflow = 0;
+			frame = -1;
+			for (int l = 0; l < e.TotalFrames; l++)
+			{
+				if ((frameNo >= 0 && l != frameNo) || l == e.CurFrame || e.frame[l].ParaFrameId <= 0) continue;
+				int left = e.frame[l].x, right = left + e.frame[l].width, top = e.frame[l].y, bottom = top + e.frame[l].height;
+				if (bottom <= rect.top || top >= rect.bottom || right <= rect.left || left >= rect.right) continue;
+				bkOverflow = ScrToUnitX(Math.Max(left - rect.left, 0));
+				frameOverflow = ScrToUnitX(Math.Min(right, rect.right) - Math.Max(left, rect.left));
+				frame = l;
+				return;
+			}
+		}
+
+		/// <summary>
+		/// The ends of a line object: the diagonal of frame frameNo's box, or with -ParaFID of the box
+		/// given in x1, y1 to x2, y2; a flipped line (flags2 4 across, 8 up) runs along the other diagonal.
+		/// </summary>
+		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2)
+		{
+			int fid;
+			if (frameNo >= 0)
+			{
+				if (frameNo >= e.TotalFrames) return;
+				fid = e.frame[frameNo].ParaFrameId;
+				x1 = e.frame[frameNo].x;
+				y1 = e.frame[frameNo].y;
+				x2 = x1 + e.frame[frameNo].width;
+				y2 = y1 + e.frame[frameNo].height;
+			}
+			else fid = -frameNo;
+			if (fid <= 0 || fid >= e.TotalParaFrames) return;
+			if (True(e.ParaFrame[fid].flags2 & 4)) SwapInts(ref x1, ref x2);
+			if (True(e.ParaFrame[fid].flags2 & 8)) SwapInts(ref y1, ref y2);
+		}
+
+		/// <summary>Whether picture pict is a control the text holds.</summary>
+		internal bool IsControl(int pict)
+		{
+			return pict >= 0 && pict < e.TotalFonts && e.TerFont[pict].ctl != null;
+		}
+
+		/// <summary>
+		/// Hides the control of picture i that a paint marked as moved (flags 4) and lets go of its
+		/// place on the screen, or every control with -1; true when a shown control was hidden.
+		/// </summary>
+		internal bool HideControl(int i)
+		{
+			bool hidden = false;
+			for (int pict = i < 0 ? 0 : i; pict < (i < 0 ? e.TotalFonts : i + 1) && pict < e.TotalFonts; pict++)
+			{
+				Control ctl = e.TerFont[pict].ctl;
+				if (ctl == null) continue;
+				e.TerFont[pict].flags = tc.ResetUintFlag(ref e.TerFont[pict].flags, 4);
+				for (int n = 0; n < e.TotalScrCtls; n++)
+					if (e.ScrCtl[n].InUse && e.ScrCtl[n].pict == pict) e.ScrCtl[n].InUse = false;
+				if (!ctl.Visible) continue;
+				ctl.Visible = false;
+				hidden = true;
+			}
+			return hidden;
+		}
+
+		/// <summary>
+		/// Starts the timer that shows the next picture of picture pict's animation, when none runs: the
+		/// picture after the one shown, for the animation's delay. An animation shown its number of times
+		/// stops at its last picture.
+		/// </summary>
+		internal void SetAnimTimer(int pict)
+		{
+			tc.ClsAnim anim = pict > 0 && pict < e.TotalFonts ? e.TerFont[pict].anim : null;
+			if (anim == null || anim.TimerId != 0 || anim.FirstAnim <= 0 || !e.IsHandleCreated) return;
+			int cur = anim.CurAnim > 0 ? anim.CurAnim : pict;
+			int next = cur == pict ? anim.FirstAnim : (e.TerFont[cur].anim != null ? e.TerFont[cur].anim.NextAnim : pict);
+			if (next == pict)
+			{
+				anim.LoopsDone++;
+				if (anim.loops > 0 && anim.LoopsDone >= anim.loops) return;
+			}
+			anim.NextAnim = next;
+			anim.TimerId = TIMER_ANIM + pict;
+			SetTimer(e.hTerWnd, anim.TimerId, anim.delay > 0 ? anim.delay : 100);
+		}
+
+		/// <summary>
+		/// HTML view, after the window's width changed: pictures sized in percent of the text's width
+		/// (PctWidth) take that part of it, keeping their proportions; other pictures narrow to the text.
+		/// </summary>
+		internal void AdjustHtmlPictWidth()
+		{
+			AdjustPctWidths(false);
+			NarrowPictures();
+		}
+
+		/// <summary>
+		/// HTML view, after the window's width changed: the pages are as wide as the window (the ruler
+		/// shows it), and horizontal rules sized in percent of the text's width take that part of it.
+		/// </summary>
+		internal void AdjustHtmlRulerWidth()
+		{
+			PagesAsWideAsTheWindow();
+			AdjustPctWidths(true);
+		}
+
+		private void AdjustPctWidths(bool rules)
+		{
+			int text = ScrToTwipsX(TerWrapWidth(e.CurLine, 0));
+			bool changed = false;
+			for (int i = 1; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse || False(e.TerFont[i].style & FNT_PICT) || e.TerFont[i].PctWidth <= 0 || e.TerFont[i].HtmlRule != rules) continue;
+				int width = Math.Max(MulDiv(text, e.TerFont[i].PctWidth, 100), 1);
+				if (!rules) e.TerFont[i].PictHeight = Math.Max(MulDiv(e.TerFont[i].PictHeight, width, Math.Max(e.TerFont[i].PictWidth, 1)), 1);
+				e.TerFont[i].PictWidth = width;
+				CreateOneFont(e.TerGr, i, true);
+				changed = true;
+			}
+			if (changed) WordWrap(0, e.TotalLines);
+		}
 		#endregion
 
 		#region Jobs of later issues
 
-		internal void AdjustHtmlPictWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
-		internal void AdjustHtmlRulerWidth() { throw new NotSupportedException("HTML view: word processor 5 of 5"); }
+		/// <summary>
+		/// A picture wider than the text (and not sized in percent) narrows to it, its height in
+		/// proportion, and grows back up to its own size as the window widens.
+		/// </summary>
+		private void NarrowPictures()
+		{
+			int room = ScrToTwipsX(TerWrapWidth(0, -1));
+			bool changed = false;
+			for (int i = 1; i < e.TotalFonts; i++)
+			{
+				if (!e.TerFont[i].InUse || (e.TerFont[i].style & FNT_PICT) == 0 || e.TerFont[i].PictWidth <= 0 || e.TerFont[i].PctWidth > 0) continue;
+				if (e.TerFont[i].OrigPictWidth <= 0)
+				{
+					e.TerFont[i].OrigPictWidth = e.TerFont[i].PictWidth;
+					e.TerFont[i].OrigPictHeight = e.TerFont[i].PictHeight;
+				}
+				int width = Math.Min(e.TerFont[i].OrigPictWidth, Math.Max(room, 1));
+				if (width == e.TerFont[i].PictWidth) continue;
+				e.TerFont[i].PictWidth = width;
+				e.TerFont[i].PictHeight = MulDiv(e.TerFont[i].OrigPictHeight, width, e.TerFont[i].OrigPictWidth);
+				CreateOneFont(e.TerGr ?? MeasureGraphics(), i, true);
+				changed = true;
+			}
+			if (changed) WordWrap(0, e.TotalLines);
+		}
+
+		/// <summary>The pages are as wide as the window (the ruler shows the window's width).</summary>
+		private void PagesAsWideAsTheWindow()
+		{
+			for (int s = 0; s < e.TotalSects; s++)
+			{
+				float width = TwipsToInches(ScrToTwipsX(e.TerWinWidth)) + e.TerSect[s].LeftMargin + e.TerSect[s].RightMargin;
+				if (e.TerSect[s].IsPortrait) e.TerSect[s].PprWidth = width;
+				else e.TerSect[s].PprHeight = width;
+			}
+		}
 		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
-		internal void GetFrameSpace(int p0, RECT rect, out int bk_ovrflx, out int frme_ovrflx_, out int _) { throw new NotSupportedException("frames: word processor 5 of 5"); }
-		internal void GetLinePoints(int frameNo, ref int x1, ref int y1, ref int x2, ref int y2) { throw new NotSupportedException("drawing objects: word processor 5 of 5"); }
 		/// <summary>
 		/// The cell below cellId that shares its bottom edge on page firstPage: a cell of the next row on the
 		/// same page whose span meets the cell's; 0 when the cell's bottom is the table's edge there.
@@ -934,20 +1351,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (row <= 0 || row >= e.TableAux.Length || e.TableAux[row].FirstPage == e.TableAux[row].LastPage) return false;
 			return firstPage == (first ? e.TableAux[row].FirstPage : e.TableAux[row].LastPage);
 		}
-		/// <summary>Hides the window of the embedded control of format i (-1: of every format); true when one was showing.</summary>
-		internal bool HideControl(int i)
-		{
-			bool hidden = false;
-			for (int f = Math.Max(i, 0); f < e.TotalFonts && (i < 0 || f == i); f++)
-			{
-				if (!e.TerFont[f].InUse || e.TerFont[f].ctl == null || !e.TerFont[f].ctl.Visible) continue;
-				e.TerFont[f].ctl.Visible = false;
-				hidden = true;
-			}
-			return hidden;
-		}
-		internal bool IsControl(int pict) { throw new NotSupportedException("embedded objects: word processor 5 of 5"); }
-		internal void SetAnimTimer(int pict) { throw new NotSupportedException("animated pictures: word processor 5 of 5"); }
 		/// <summary>The section of page curPage when the page has a header (h: its lines, the marks included), else -1.</summary>
 		internal int PageHdrSect(int curPage, out tc.StrHdrFtr h)
 		{

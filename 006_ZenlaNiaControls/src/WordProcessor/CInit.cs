@@ -48,6 +48,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.SectLine = -1;
 			e._lastCurCol = -1;
 			e.InputFontId = -1;
+			e.LinkPictDir = e.UserDir = e.DocName = "";
 			e.EditLine = -1;
 			e.LineWidth = 32000;
 			e.WinYOffsetLine = -1;
@@ -89,6 +90,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.StyleId = new tc.StrStyle[10];
 			e.TotalSID = 1;
 			e.StyleId[0].name = "Normal";
+			e.CurSID = -1;
 			e.TerTab = new tc.StrTab[10];
 			e.TerBlt = new tc.StrBlt[10];
 			e.list = new tc.StrList[5];

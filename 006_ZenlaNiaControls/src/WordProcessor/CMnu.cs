@@ -40,6 +40,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				return false;
 			}
 			if (IsNavigation(id)) return Navigate(id, extend);
+			if (IsViewCommand(id)) return ProcessViewCommand(id);
 			switch (id)
 			{
 				case ID_DEL: return DeleteChar(false);
@@ -218,6 +219,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
 				dialog.Filter = "Documents (*.rtf;*.docx;*.txt)|*.rtf;*.docx;*.txt|All files (*.*)|*.*";
+				dialog.InitialDirectory = e.DocDir;
 				if (dialog.ShowDialog(e) != DialogResult.OK) return false;
 				e.ReadTerFile(dialog.FileName);
 			}

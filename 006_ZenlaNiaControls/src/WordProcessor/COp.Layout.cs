@@ -74,9 +74,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (FontId < 0 || FontId >= e.TotalFonts) return false;
 			if ((e.TerFont[FontId].style & FNT_PICT) != 0)
 			{
-				e.TerFont[FontId].height = TwipsToScrY(e.TerFont[FontId].PictHeight);
+				// A shape's stand-in (no image, in a frame) takes no room in the text: its frame is drawn.
+				bool standIn = e.TerFont[FontId].image == null && e.TerFont[FontId].ParaFID > 0;
+				e.TerFont[FontId].height = standIn ? 0 : TwipsToScrY(e.TerFont[FontId].PictHeight);
 				e.TerFont[FontId].BaseHeight = e.TerFont[FontId].height;
-				e.TerFont[FontId].BaseHeightAdj = 0;
+				e.TerFont[FontId].BaseHeightAdj = -TwipsToScrY(e.TerFont[FontId].offset);
+				// The drawing reads a picture's width from any entry of its widths (CharWidth[24]).
+				int width = standIn ? 0 : TwipsToScrX(e.TerFont[FontId].PictWidth);
+				if (e.TerFont[FontId].CharWidth == null) e.TerFont[FontId].CharWidth = new int[256];
+				for (int i = 0; i < 256; i++) e.TerFont[FontId].CharWidth[i] = width;
 				return true;
 			}
 			int style = e.TerFont[FontId].style;
@@ -99,7 +105,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			Font font;
 			try
 			{
-				font = new Font(face, emPixels, fs, GraphicsUnit.Pixel);
+				FontFamily loaded = CFnt.ExtFontFamily(face);
+				font = loaded != null ? new Font(loaded, emPixels, fs, GraphicsUnit.Pixel) : new Font(face, emPixels, fs, GraphicsUnit.Pixel);
 			}
 			catch (ArgumentException)
 			{
@@ -323,11 +330,21 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Widths
+		/// <summary>Whether picture FontId floats in a frame in page mode, where its frame shows it and its place in the text takes no room.</summary>
+		internal bool FloatsInPage(int FontId)
+		{
+			return e.TerArg.PageMode && (e.TerFont[FontId].style & FNT_PICT) != 0 && e.TerFont[FontId].FrameType != 0 && e.TerFont[FontId].ParaFID > 0;
+		}
+
 		/// <summary>The width in pixels of character ch in format FontId (pictures: the picture's width).</summary>
 		internal int LwrCharWidth(int FontId, bool screen, char ch)
 		{
 			if (FontId < 0 || FontId >= e.TotalFonts) FontId = 0;
-			if ((e.TerFont[FontId].style & FNT_PICT) != 0) return TwipsToScrX(e.TerFont[FontId].PictWidth);
+			if ((e.TerFont[FontId].style & FNT_PICT) != 0)
+			{
+				if (FloatsInPage(FontId)) return 0;
+				return e.TerFont[FontId].CharWidth != null ? e.TerFont[FontId].CharWidth[24] : TwipsToScrX(e.TerFont[FontId].PictWidth);
+			}
 			if (HiddenText(FontId)) return 0;
 			if (e.TerFont[FontId].CharWidth == null && !CreateOneFont(e.TerGr, FontId, true)) return 0;
 			if (ch < 256) return e.TerFont[FontId].CharWidth[ch];
@@ -383,8 +400,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int pfmt = e.text[j].pfmt;
 			int x = e.PfmtId[pfmt].LeftIndent;
-			if ((e.text[j].flags & 4) != 0) x += e.PfmtId[pfmt].FirstIndent;
+			if ((e.text[j].flags & 4) != 0) x += FirstRowIndent(pfmt);
 			return Math.Max(x, 0);
+		}
+
+		/// <summary>
+		/// Where a paragraph's first row starts from its left indent: the first line indent; with a
+		/// bullet or number, which stands at the first line indent, the text starts at the left indent
+		/// when the first line hangs, else a list indent further on.
+		/// </summary>
+		internal int FirstRowIndent(int pfmt)
+		{
+			int first = e.PfmtId[pfmt].FirstIndent;
+			if (e.PfmtId[pfmt].BltId <= 0) return first;
+			return first < 0 ? 0 : first + TwipsToScrX(CPar.ListIndent);
 		}
 
 		/// <summary>The tab stops of paragraph format pfmt.</summary>
@@ -486,7 +515,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int font = cfmt == null || i >= cfmt.Length ? uniFmt : cfmt[i];
 				if (font < 0 || font >= e.TotalFonts) font = 0;
-				if (HiddenText(font) && len > 1) continue;
+				if ((HiddenText(font) || FloatsInPage(font)) && len > 1) continue;
 				if (e.TerFont[font].CharWidth == null && (e.TerFont[font].style & FNT_PICT) == 0) CreateOneFont(e.TerGr, font, true);
 				int a = e.TerFont[font].BaseHeight - e.TerFont[font].BaseHeightAdj;
 				int b = e.TerFont[font].height - e.TerFont[font].BaseHeight + e.TerFont[font].BaseHeightAdj;
@@ -548,22 +577,34 @@ namespace ZenlaNia.Controls.WordProcessor
 			SpcAft = ParaSpcAft + extra;
 		}
 
-		/// <summary>The space an object placed above line j takes; such objects come with paragraph frames (word processor 5 of 5).</summary>
+		/// <summary>
+		/// The space the frames standing before paragraph j take above its first line in page mode: those
+		/// the text goes above and below (WrapType 1), each with its distance from the text.
+		/// </summary>
 		internal int GetObjSpcBef(int j, bool screen)
 		{
-			if (!LineInfo(j, 8192)) return 0;
-			throw new NotSupportedException("space before a frame object: word processor 5 of 5");
+			if (!e.TerArg.PageMode || j <= 0 || j >= e.TotalLines || e.text[j].fid != 0 || (e.text[j].flags & 4) == 0) return 0;
+			int space = 0, fid = -1;
+			for (int l = j - 1; l >= 0 && e.text[l].fid > 0; l--)
+			{
+				if (e.text[l].fid == fid) continue;
+				fid = e.text[l].fid;
+				if (fid < e.TotalParaFrames && e.ParaFrame[fid].InUse && e.ParaFrame[fid].WrapType == 1 && (e.ParaFrame[fid].flags & (32 | 64)) == 0)
+					space += Math.Max(e.ParaFrame[fid].ParaY, 0) + e.ParaFrame[fid].height + e.ParaFrame[fid].DistFromText;
+			}
+			return screen ? TwipsToScrY(space) : TwipsToUnitY(space);
 		}
 
 		/// <summary>The first-row offset of line j: its paragraph's first indent, and whether it has a bullet.</summary>
 		internal int GetFirstIndent(int j, out int FirstIndent, out bool HasBullet, out int ExtCharSpaceW, bool screen)
 		{
 			int pfmt = e.text[j].pfmt;
-			FirstIndent = e.PfmtId[pfmt].FirstIndent;
 			HasBullet = e.PfmtId[pfmt].BltId > 0;
+			int indent = Math.Max(FirstRowIndent(pfmt), -e.PfmtId[pfmt].LeftIndent);
+			// With a bullet, the bullet stands FirstIndent left of where the text starts.
+			FirstIndent = HasBullet ? indent - Math.Max(e.PfmtId[pfmt].FirstIndent, -e.PfmtId[pfmt].LeftIndent) : e.PfmtId[pfmt].FirstIndent;
 			ExtCharSpaceW = 0;
-			if (e.PfmtId[pfmt].LeftIndent + FirstIndent < 0) return -e.PfmtId[pfmt].LeftIndent;
-			return FirstIndent;
+			return indent;
 		}
 		#endregion
 

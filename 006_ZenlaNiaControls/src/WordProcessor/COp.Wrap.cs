@@ -80,6 +80,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			// Positions inside the paragraph, as offsets into the joined text.
 			List<int[]> marks = TrackedPositions(p, q);
+			List<KeyValuePair<int, tc.StrTag>> tags = TakeTags(p, q);
 
 			// Split into rows.
 			List<int> rowEnds = SplitRows(p, chars, fmts, total, last.pfmt);
@@ -116,13 +117,15 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.text[l].fid = last.fid;
 				e.text[l].flags = keepFlags | (r == 0 || startsPara ? 4 : 0) | EndFlags(len > 0 ? chars[end - 1] : '\0');
 				startsPara = (e.text[l].flags & 3) != 0;
-				e.text[l].flags2 = keepFlags2;
+				// flags2 32: a row with right-to-left text, drawn in segments of one direction.
+				e.text[l].flags2 = (keepFlags2 & ~32) | (RtlRow(chars, start, end, last.pfmt) ? 32 : 0);
 				e.text[l].tabw = r == rows - 1 ? last.tabw : null;
 				int b, x;
 				e.text[l].height = GetLineHeight(l, out b, out x);
 				start = end;
 			}
 			RestorePositions(p, marks, rowEnds);
+			PutTags(p, tags, rowEnds);
 			return rows;
 		}
 
@@ -145,7 +148,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			do
 			{
 				int start = i;
-				int x = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? e.PfmtId[pfmt].FirstIndent : 0), 0);
+				int x = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
 				int lastBreak = -1;
 				while (i < total)
 				{

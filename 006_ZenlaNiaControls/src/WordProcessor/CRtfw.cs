@@ -84,12 +84,14 @@ namespace ZenlaNia.Controls.WordProcessor
 				o.Append("\\red").Append(c.R).Append("\\green").Append(c.G).Append("\\blue").Append(c.B).Append(';');
 			}
 			o.Append("}\r\n");
+			Info();
 			tc.StrSect s = e.TerSect[curSect];
 			o.Append("\\paperw").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\paperh").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
 			o.Append("\\margl").Append(Twips(s.LeftMargin)).Append("\\margr").Append(Twips(s.RightMargin));
 			o.Append("\\margt").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margb").Append(Margin(s.BotMargin, s.flags & 16));
 			if (!s.IsPortrait) o.Append("\\landscape");
 			SectProps(curSect);
+			FramesStart(line1 == 0 && col1 == 0);
 
 			curFont = -1;
 			openRow = lastCell = 0;
@@ -101,6 +103,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
 				for (int i = l == line1 ? col1 : 0; i < to; i++) WriteChar(l, i);
 			}
+			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
 			o.Append("}\r\n");
 			string result = o.ToString();
@@ -169,6 +172,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				skip--;
 				return;
 			}
+			if (FrameChar(l, i)) return;
 			if (paraStart && hdrFtr != '\0' && ch == ' ' && ReaderHdrFtrEnd(l, i))
 			{
 				skip = 1;
@@ -195,7 +199,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int font = GetCurCfmt(l, i);
 			if ((e.TerFont[font].style & FNT_PICT) != 0)
 			{
-				Picture(font);
+				PictureOrShape(font);
 				return;
 			}
 			if (font != curFont) CharProps(font);
@@ -292,7 +296,15 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			o.Append("{\\pict\\pngblip\\picw").Append(image.Width).Append("\\pich").Append(image.Height);
-			o.Append("\\picwgoal").Append(e.TerFont[font].PictWidth).Append("\\pichgoal").Append(e.TerFont[font].PictHeight).Append("\r\n");
+			tc.StrFont p = e.TerFont[font];
+			// The reader takes the crops off the goal size.
+			o.Append("\\picwgoal").Append(p.PictWidth + p.CropLeft + p.CropRight).Append("\\pichgoal").Append(p.PictHeight + p.CropTop + p.CropBot);
+			if (p.CropLeft != 0) o.Append("\\piccropl").Append(p.CropLeft);
+			if (p.CropRight != 0) o.Append("\\piccropr").Append(p.CropRight);
+			if (p.CropTop != 0) o.Append("\\piccropt").Append(p.CropTop);
+			if (p.CropBot != 0) o.Append("\\piccropb").Append(p.CropBot);
+			if (p.PictAlign != 0) o.Append("\\sspicalign").Append(p.PictAlign);
+			o.Append("\r\n");
 			for (int i = 0; i < data.Length; i++)
 			{
 				o.Append(data[i].ToString("x2"));
@@ -377,7 +389,9 @@ namespace ZenlaNia.Controls.WordProcessor
 					o.Append("\\tx").Append(tab.pos[k]);
 				}
 			}
+			FrameProps(l);
 			o.Append(' ');
+			Bullet(p.BltId);
 		}
 
 		/// <summary>The paragraph's borders (flags 16 top, 32 bottom, 64 left, 128 right, 65536 between; 256 double, 512 thick).</summary>
