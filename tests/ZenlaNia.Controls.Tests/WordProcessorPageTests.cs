@@ -27,6 +27,11 @@ namespace ZenlaNia.Controls.Tests
 		/// <summary>A control made in page mode (print view: whole pages on a grey ground) with the three pages.</summary>
 		private static void WithPages(Action<WordProcessorControl> test)
 		{
+			WithPages(ThreePages(), test);
+		}
+
+		private static void WithPages(string rtf, Action<WordProcessorControl> test)
+		{
 			using (var form = new Form { Width = 900, Height = 700 })
 			{
 				var editor = new WordProcessorControl { Dock = DockStyle.Fill };
@@ -38,7 +43,7 @@ namespace ZenlaNia.Controls.Tests
 				form.Controls.Add(editor);
 				form.Show();
 				UI.PumpUntil(() => editor.IsHandleCreated);
-				editor.Rtf = ThreePages();
+				editor.Rtf = rtf;
 				test(editor);
 			}
 		}
@@ -109,6 +114,28 @@ namespace ZenlaNia.Controls.Tests
 				PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
 				Assert.Equal(3, pages.Length);
 				foreach (PreviewPageInfo page in pages) Assert.True(Ink((Bitmap)page.Image) > 50);
+			});
+		}
+
+		[Fact]
+		public void FootnotesStandAtTheFootOfTheirPage()
+		{
+			// 30 short paragraphs fit one page; each one's footnote of two lines takes room at the foot of the page.
+			var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\paperw12240\paperh15840\margl1440\margr1440\margt1440\margb1440");
+			for (int i = 0; i < 30; i++)
+				rtf.Append(@"\pard\fs24 Paragraph " + i + @"{\super\chftn}{\footnote\pard\plain\fs20{\super\chftn} A footnote long enough to take two lines at the foot of the page: it goes on and on until it wraps.}.\par ");
+			WithPages(rtf.Append("}").ToString(), editor =>
+			{
+				int pages, current;
+				Assert.True(editor.TerGetPageCount(out pages, out current));
+				Assert.True(pages >= 2, "the footnotes took no room");
+				// The page as printed: the notes in the last inch of the text, which the body does not reach.
+				using (Bitmap page = editor.TerPageBitmap(0))
+				{
+					int dpi = page.Height * 100 / 1100, top = page.Height - dpi * 2;
+					using (Bitmap notes = page.Clone(new Rectangle(dpi, top, dpi * 6, dpi), page.PixelFormat))
+						Assert.True(Ink(notes) > 100, "no footnotes at the foot of the page");
+				}
 			});
 		}
 

@@ -1326,7 +1326,68 @@ namespace ZenlaNia.Controls.WordProcessor
 				else e.TerSect[s].PprHeight = width;
 			}
 		}
-		internal int ExtractFootnote(Graphics gr, int lenSepnLine, int y, int l, int p4, bool screen, bool p6) { throw new NotSupportedException("page mode, footnotes: word processor 4 of 5"); }
+		/// <summary>
+		/// The footnotes whose text begins on line l (each a run of footnote text characters, style 2048,
+		/// that the reader put after its reference) one below the other from x,y, wrapped to the text width
+		/// of section sect's page: drawn when DrawIt, else measured only. Returns their height.
+		/// </summary>
+		internal int ExtractFootnote(Graphics gr, int x, int y, int l, int sect, bool screen, bool DrawIt)
+		{
+			int width = ScrToUnitX((int)((PageWidthInches(sect) - e.TerSect[sect].LeftMargin - e.TerSect[sect].RightMargin) * e.ScrResX));
+			int height = 0, spaceBef = e.SpaceBef, spaceAft = e.SpaceAft;
+			e.SpaceBef = e.SpaceAft = 0;
+			try
+			{
+				for (int col = 0; col < e.text[l].len; col++)
+				{
+					if (!IsFootnoteChar(l, col)) continue;
+					bool begun = col > 0 || l == 0 || e.text[l - 1].len == 0 || !IsFootnoteChar(l - 1, e.text[l - 1].len - 1);
+					int len = CollectFootnote(l, col);
+					if (begun) height += DrawOneFootnote(gr, x, y + height, l, len, width, screen, DrawIt);
+					while (col + 1 < e.text[l].len && IsFootnoteChar(l, col + 1)) col++;
+				}
+			}
+			finally
+			{
+				e.SpaceBef = spaceBef;
+				e.SpaceAft = spaceAft;
+			}
+			return height;
+		}
+
+		private bool IsFootnoteChar(int l, int col)
+		{
+			return (e.TerFont[GetCurCfmt(l, col)].style & (2048 | 32768)) == 2048;
+		}
+
+		/// <summary>
+		/// The characters of the footnote text from line l, column col on (over the lines after it while
+		/// the text goes on) into e.wrap, with their formats and widths; returns their count.
+		/// </summary>
+		private int CollectFootnote(int l, int col)
+		{
+			var chars = new System.Collections.Generic.List<char>();
+			var fmts = new System.Collections.Generic.List<ushort>();
+			var widths = new System.Collections.Generic.List<int>();
+			e.TerOpFlags2 |= 8;		// footnote text is measured as shown
+			for (; l < e.TotalLines; l++, col = 0)
+			{
+				for (; col < e.text[l].len && IsFootnoteChar(l, col); col++)
+				{
+					char ch = e.text[l].txt[col];
+					int font = GetCurCfmt(l, col);
+					chars.Add(ch);
+					fmts.Add((ushort)font);
+					widths.Add(ch < ' ' ? 0 : LwrCharWidth(font, true, ch));
+				}
+				if (col < e.text[l].len) break;
+			}
+			ResetTerOpFlag2(8);
+			e.wrap = chars.ToArray();
+			e.WrapCfmt = fmts.ToArray();
+			e.WrapCharWidth = widths.ToArray();
+			return chars.Count;
+		}
 		/// <summary>
 		/// The cell below cellId that shares its bottom edge on page firstPage: a cell of the next row on the
 		/// same page whose span meets the cell's; 0 when the cell's bottom is the table's edge there.
@@ -1362,7 +1423,38 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			e.prt.PaintPreview(e.TerGr);
 		}
-		internal void PrintOneLine(int line, Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight) { throw new NotSupportedException("printing: word processor 4 of 5"); }
+		/// <summary>
+		/// Prints a line of text of line line (its characters text[0..len) in the formats cfmt, each as wide
+		/// as CharWidth gives) with its left end at x and its top at y, in layout units, on a line
+		/// LineHeight high whose text stands on BaseHeight; clip keeps it inside frame CurFrame. CellHeight
+		/// gets the height the line took.
+		/// </summary>
+		internal void PrintOneLine(int line, Graphics gr, int x, int y, char[] text, ushort[] cfmt, int len, int LineHeight, int BaseHeight, int[] NegSpace, int pfmt, int HyphenPos, int CharCol, int YPosAdj, int CurFrame, int LeftMarg, int PageX, ushort[] CharWidth, bool clip, int FieldX, int FieldX2, int OrigY, ref int CellHeight)
+		{
+			ushort[] widths = e.pLineCharWidth, fmts = e.TempCfmt;
+			int opFlags = e.TerOpFlags, frame = e.CurFrame;
+			System.Drawing.Drawing2D.GraphicsState state = clip ? gr.Save() : null;
+			try
+			{
+				e.CurFrame = CurFrame;
+				if (clip) gr.IntersectClip(new Rectangle(e.frame[CurFrame].x, e.frame[CurFrame].y, e.frame[CurFrame].width, e.frame[CurFrame].height));
+				e.TerOpFlags |= 1024;		// the characters' formats and widths are those given
+				e.TempCfmt = cfmt;
+				e.pLineCharWidth = new ushort[len + 1];
+				Array.Copy(CharWidth, e.pLineCharWidth, Math.Min(len, CharWidth.Length));
+				e.NextX = x;
+				DisplayText(gr, 0, y, LineHeight, BaseHeight, text, len, line, false, 'T');
+				CellHeight = LineHeight;
+			}
+			finally
+			{
+				e.pLineCharWidth = widths;
+				e.TempCfmt = fmts;
+				e.TerOpFlags = opFlags;
+				e.CurFrame = frame;
+				if (state != null) gr.Restore(state);
+			}
+		}
 		/// <summary>
 		/// After a header or footer was asked to be placed (e.PosPageHdrFtr): the pages and with them each
 		/// page's header and footer and the height they leave the body are made again; repaint paints.

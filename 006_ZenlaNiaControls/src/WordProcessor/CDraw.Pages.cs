@@ -208,6 +208,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			int end = e.TotalFrames - 1;
 			if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - y, 0);
 			else if (textBot > y) AddFrame(x, y, width, textBot - y, page, sect, stretch);
+			// The footnotes of the page's lines at the foot of its text, under a separator line.
+			int notes = FootnoteRoom(FootnotesScrHeight(first, last, sect));
+			if (notes > 0)
+			{
+				int f = AddFrame(x + left, Math.Max(textBot - notes, y), textW, notes, page, sect, 8192);
+				e.frame[f].PageFirstLine = first;
+				e.frame[f].PageLastLine = last;
+			}
 			// The paragraph frames (text boxes, pictures, drawing objects) anchored at the body's lines.
 			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], a[2], y0, a[1]);
 

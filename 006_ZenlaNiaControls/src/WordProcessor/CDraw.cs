@@ -467,7 +467,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					else if ( True( e.frame[l].flags & 8192 ) )
 					{ // Footnote Marker
-						DrawFootnote( gr, l, true );
+						DrawFootnote( gr, l, !e.InPrinting );
 					}
 					else
 					{ // Regular Frame or Table Cell

@@ -325,7 +325,18 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool HiddenText(int FontId)
 		{
 			if (FontId < 0 || FontId >= e.TotalFonts) return false;
+			if (FootnoteInPage(FontId)) return true;
 			return (e.TerFont[FontId].style & FNT_HIDDEN) != 0 && !e.ShowHiddenText;
+		}
+
+		/// <summary>
+		/// Footnote text (style 2048, read inline after its reference) in page mode: it stands at the foot
+		/// of its page (CDraw.DrawFootnote) and takes no room in the body, except while the footnotes are
+		/// laid out (TerOpFlags2 8). Endnote text (2048 with 32768) stays in the text.
+		/// </summary>
+		internal bool FootnoteInPage(int FontId)
+		{
+			return e.TerArg.PageMode && (e.TerFont[FontId].style & (2048 | 32768)) == 2048 && (e.TerOpFlags2 & 8) == 0;
 		}
 		#endregion
 

@@ -283,6 +283,28 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		#endregion
 
+		#region Footnotes
+		/// <summary>
+		/// The height on the screen of the footnotes whose text the body lines first to last of section
+		/// sect hold (0 outside page mode, where footnote text stays in the text).
+		/// </summary>
+		internal int FootnotesScrHeight(int first, int last, int sect)
+		{
+			int height = 0;
+			if (!e.TerArg.PageMode) return 0;
+			for (int l = first; l <= last && l < e.TotalLines; l++)
+				if ((e.text[l].flags & (int)LineFlags.ContainsFootnoteText) != 0 && !IsHdrFtrLine(l))
+					height += e.draw.ExtractFootnote(e.TerGr, 0, 0, l, sect, true, false);
+			return height;
+		}
+
+		/// <summary>The room that footnotes of height notes take at the foot of a page: with the space above them (the separator line's) and below.</summary>
+		internal int FootnoteRoom(int notes)
+		{
+			return notes > 0 ? notes + 2 * TwipsToScrY(50) : 0;
+		}
+		#endregion
+
 		#region Pagination
 		/// <summary>
 		/// Makes the pages again; the text is wrapped first when wrap is set. p1 and p2 (the reader's count of
@@ -319,7 +341,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int l = 0, s = 0; l < e.TotalLines - 1 && s + 1 < sects; l++)
 				if (e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20) sectFirstLine[++s] = l + 1;
 			tc.StrHdrFtr[,] kinds = SectHdrFtr(sectFirstLine, sects);
-			int sect = 0, page = 0, used = 0, number = 1, sectPage = 0;
+			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0;
 			bool hasBody = false;
 			NewPage(0, 0, 0, false, ref number, true, kinds);
 			int body = PageBodyScrHeight(0, 0);
@@ -340,17 +362,19 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				else if (e.text[l].fid != 0) height = 0;	// a paragraph frame's lines stand in the frame, not in the body
 				else height = LineEndsInBreak(l) && e.text[l].len == 1 ? 0 : ScrLineHeight(l, true);
-				if (hasBody && used + height > body)
+				int lineNotes = FootnotesScrHeight(l, next - 1, sect);
+				if (hasBody && used + height + FootnoteRoom(notes + lineNotes) > body)
 				{
 					e.PageInfo[page].LastLine = l - 1;
 					page++;
 					NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
 					body = PageBodyScrHeight(sect, page);
-					used = 0;
+					used = notes = 0;
 				}
 				for (int k = l; k < next; k++) e.text[k].page = page;
 				if (row > 0 && row < e.TableAux.Length) e.TableAux[row].FirstPage = e.TableAux[row].LastPage = page;
 				used += height;
+				notes += lineNotes;
 				hasBody = true;
 				char last = e.text[next - 1].len > 0 ? e.text[next - 1].txt[e.text[next - 1].len - 1] : '\0';
 				l = next;
@@ -366,7 +390,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					NewPage(page, l, sect, true, ref number, page == sectPage, kinds);
 					body = PageBodyScrHeight(sect, page);
-					used = 0;
+					used = notes = 0;
 					hasBody = false;
 				}
 			}
