@@ -139,6 +139,33 @@ namespace ZenlaNia.Controls.Tests
 			});
 		}
 
+		[Fact]
+		public void PageReferenceShowsThePageOfItsBookmarkAndLinksToIt()
+		{
+			WithPages(ThreePages().Replace("Page 3 begins", @"{\*\bkmkstart end}Page 3 begins"), editor =>
+			{
+				editor.Select(editor.Text.IndexOf("Page 1"), 0);
+				Assert.False(editor.TerInsertPageRef("none", false, false, true));
+				Assert.True(editor.TerInsertPageRef("end", true, false, true));
+				Assert.True(editor.TerInsertPageRef("end", false, true, true));
+				Assert.Contains("3cPage 1", editor.Text);
+				// A page break before the bookmark moves it to page 4: the references follow.
+				editor.Select(editor.Text.IndexOf("Page 2"), 0);
+				editor.PerformCommand("InsertPageBreak");
+				Assert.True(editor.TerUpdateDynField(true));
+				Assert.Contains("4dPage 1", editor.Text);
+				// The first one is a link to the bookmark.
+				string target = null;
+				editor.Hypertext += (object sender, ref tc.StrHyperlink link) => { target = link.text + "=" + link.target; link.used = true; };
+				Assert.True(editor.TerSetLinkDblClick(false));
+				int line = editor.PageInfo[0].FirstLine;
+				while (editor.text[line].len == 0 || editor.text[line].txt[0] != '4') line++;
+				Assert.False(editor.link.ClickLink(line, 1, false));
+				Assert.True(editor.link.ClickLink(line, 0, false));
+				Assert.Equal("4=#end", target);
+			});
+		}
+
 		/// <summary>The document's pages into bitmaps of a letter page at 100 pixels an inch, as the preview makes them.</summary>
 		private static void PrintPages(PrintDocument doc)
 		{

@@ -7,7 +7,8 @@ namespace ZenlaNia.Controls.WordProcessor
 {
 	/// <summary>
 	/// Fields: text whose format carries a field id (TerFont FieldId) and code (FieldCode). 1 page
-	/// number, 5 number of pages, 8 date (code: its picture), 10 print date, 17 pages of the section and
+	/// number, 5 number of pages, 8 date (code: its picture), 10 print date, 16 the page of a bookmark
+	/// (code: the bookmark, \h, \* alphabetic), 17 pages of the section and
 	/// 18 a user field (its text comes from the SetUserField event) are worked out when painted; 2 a text
 	/// form field (code: its name); 3 and 4 a check box and a list form field, pictures shown as controls
 	/// (code: the name, AuxId the control's id); 6 the name of a data (merge) field between braces and 7
@@ -347,6 +348,15 @@ namespace ZenlaNia.Controls.WordProcessor
 					return (pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1).ToString();
 				case 5:
 					return Math.Max(e.TotalPages, 1).ToString();
+				case 16:
+					string code = e.TerFont[font].FieldCode ?? "";
+					int bl, bc;
+					if (!e.fnt.TerGetTagPos2(0, CLink.LinkAddress(code), 1, out bl, out bc)) return null;
+					pg = e.text[bl].page;
+					int number = pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1;
+					if (code.IndexOf("\\* alphabetic", StringComparison.OrdinalIgnoreCase) < 0) return number.ToString();
+					text = CRtfr.Letters(number);
+					return code.Contains("ALPHABETIC") ? text.ToUpper() : text;
 				case 17:
 					int sect = GetSection(line), count = 0;
 					for (int i = 0; i < e.TotalPages; i++) if (e.PageInfo[i].TopSect == sect) count++;

@@ -34,10 +34,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool LinkDblClick;
 
 		#region Text links
-		/// <summary>Whether a format is link text: of a hyperlink field or of the hyperlink style.</summary>
+		/// <summary>Whether a format is link text: of a hyperlink field, of a page reference that links to its bookmark (\h) or of the hyperlink style.</summary>
 		internal bool IsLink(int font)
 		{
-			return font >= 0 && font < e.TotalFonts && (e.TerFont[font].FieldId == (int)TerFieldCode.TROSEFHYPER || (e.TerFont[font].style & (int)CharacterStyles.Hyperlink) != 0);
+			return font >= 0 && font < e.TotalFonts && (e.TerFont[font].FieldId == (int)TerFieldCode.TROSEFHYPER || (e.TerFont[font].style & (int)CharacterStyles.Hyperlink) != 0
+				|| (e.TerFont[font].FieldId == 16 && (e.TerFont[font].FieldCode ?? "").Contains("\\h")));
 		}
 
 		private string LinkOf(int font)
@@ -92,6 +93,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			tc.StrHyperlink link = new tc.StrHyperlink { text = text.ToString() };
 			if (e.TerFont[font].FieldId == (int)TerFieldCode.TROSEFHYPER) link.target = LinkAddress(e.TerFont[font].FieldCode);
+			else if (e.TerFont[font].FieldId == 16) link.target = "#" + LinkAddress(e.TerFont[font].FieldCode);
 			else link.target = (hidden.Length > 0 ? hidden : text).ToString().Trim();
 			return e.SendLinkMessageToParent(ref link);
 		}

@@ -224,10 +224,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return (info & type) != 0;
 		}
 
-		/// <summary>Fields whose text the engine works out while painting (page numbers, dates, user fields).</summary>
+		/// <summary>Fields whose text the engine works out while painting (page numbers, page references, dates, user fields).</summary>
 		internal bool IsDynField(int FieldId)
 		{
-			return FieldId == 1 || FieldId == 5 || FieldId == 8 || FieldId == 10 || FieldId == 17 || FieldId == 18;
+			return FieldId == 1 || FieldId == 5 || FieldId == 8 || FieldId == 10 || FieldId == 16 || FieldId == 17 || FieldId == 18;
 		}
 
 		/// <summary>The absolute character offset of (row, col); a col of -1 means row is already absolute.</summary>

@@ -169,10 +169,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			return height;
 		}
 
-		/// <summary>A page reference is a field, as page numbers are: fields come with word processor 5 of 5.</summary>
+		/// <summary>
+		/// Puts a page reference to bookmark in at the cursor: a PAGEREF field (16, its code the bookmark
+		/// with \h when it is a link to the bookmark, \* alphabetic when the number is shown in letters)
+		/// showing the page number of the bookmark's line, worked out again like the page number fields.
+		/// False when there is no such bookmark.
+		/// </summary>
 		internal bool TerInsertPageRef(string bookmark, bool isHyperlink, bool isAlphabetic, bool repaint)
 		{
-			throw new NotSupportedException("page reference fields: word processor 5 of 5");
+			int line, col;
+			if (string.IsNullOrEmpty(bookmark) || !e.fnt.TerGetTagPos2(0, bookmark, 1, out line, out col)) return false;
+			Pages();
+			string code = " " + (bookmark.IndexOf(' ') >= 0 ? "\"" + bookmark + "\"" : bookmark) + (isHyperlink ? " \\h" : "") + (isAlphabetic ? " \\* alphabetic" : "");
+			return e.fld.TerInsertDynamicField(16, null, code, repaint);
 		}
 
 		/// <summary>A page whose body has no text to show: only marks, breaks and spaces.</summary>

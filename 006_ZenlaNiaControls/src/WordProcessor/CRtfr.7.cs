@@ -235,7 +235,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 
-		private static string Letters(int n)
+		internal static string Letters(int n)
 		{
 			if (n <= 0) return "";
 			return new string((char)('a' + (n - 1) % 26), (n - 1) / 26 + 1);
