@@ -77,6 +77,23 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void TablePastedAtTheStartOfACell_OverwritesItsColumnsRowByRow_RowsBeyondTheTableFollowIt()
+		{
+			var wp = new WordProcessorControl { UseWin = false };
+			wp.TerCreateControl();
+			wp.Rtf = @"{\rtf1\ansi\pard Before\par\trowd\cellx2000\cellx4000\cellx6000\pard\intbl A1\cell A2\cell A3\cell\row"
+				+ @"\trowd\cellx2000\cellx4000\cellx6000\pard\intbl B1\cell B2\cell B3\cell\row\pard After\par}";
+			wp.Select(wp.Text.IndexOf("A2"), 0);
+			wp.Selection.Rtf = @"{\rtf1\ansi\trowd\cellx1500\cellx3000\pard\intbl X1\cell X2\cell\row\trowd\cellx1500\cellx3000\pard\intbl Y1\cell Y2\cell\row"
+				+ @"\trowd\cellx1500\cellx3000\pard\intbl Z1\cell Z2\cell\row}";
+			Assert.Equal("Before\nA1\tX1\tX2\t\u0012B1\tY1\tY2\t\u0012Z1\tZ2\t\u0012After", wp.Text);
+			wp.Select(wp.Text.IndexOf("Y1"), 0);
+			Assert.Equal(new[] { 3, 3 }, Shape(wp));
+			wp.Select(wp.Text.IndexOf("Z1"), 0);
+			Assert.Equal(new[] { 2 }, Shape(wp));
+		}
+
+		[Fact]
 		public void SelectTableThenDeleteRows_TakesTheTableAway()
 		{
 			var wp = Control("ab");

@@ -1372,7 +1372,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				return false;
 			}
 			int row = e.RtfCurRowId;
-			if (row <= 0 || !e.TableRow[row].InUse || True(e.TableRow[row].flags & 16384))
+			// A table pasted at the start of a cell goes into the rows of the table there, which stay as they are.
+			bool pasteInto = PastingInto(rtf, row);
+			if (!pasteInto && (row <= 0 || !e.TableRow[row].InUse || True(e.TableRow[row].flags & 16384)))
 			{
 				// A row prepared by \row and left when the table ended goes.
 				if (rtf.OpenRowId > 0 && True(e.TableAux[rtf.OpenRowId].flags & 4))
@@ -1389,9 +1391,12 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.RtfCurRowId = row;
 				e.RtfCurCellId = 0;
 			}
-			e.TableRow[row].CellMargin = 108;
-			e.TableRow[row].indent = e.TableRow[row].AddedIndent = 0;
-			rtf.DefCell = e.TableRow[row].FirstCell;
+			if (!pasteInto)
+			{
+				e.TableRow[row].CellMargin = 108;
+				e.TableRow[row].indent = e.TableRow[row].AddedIndent = 0;
+			}
+			rtf.DefCell = pasteInto ? 0 : e.TableRow[row].FirstCell;
 			rtf.PrevCellX = e.RtfLastCellX = 0;
 			rtf.TableRead = 1;
 			rtf.SkipSpaces = true;
@@ -1491,7 +1496,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			int level = Math.Max(rtf.CurTblLevel, 1);
 			bool cellx = rtf.IsControlWord && RtfCmp(rtf.CurWord, "cellx") == 0;
 			int cell;
-			if (cellx)
+			if (cellx && PastingInto(rtf, row))
+			{
+				// The cells of the table pasted into keep their widths and properties.
+				e.RtfLastCellX = rtf.PrevCellX = rtf.IntParam;
+				ResetRtfCellProps(ref group[groupLevel]);
+			}
+			else if (cellx)
 			{
 				// The cell starts where the one before it ends (the first where \trleft says).
 				int width = rtf.IntParam - rtf.PrevCellX;
@@ -1607,6 +1618,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int row = e.RtfCurRowId;
 			if (row <= 0) return true;
+			if (PastingInto(rtf, row)) return NextPasteRow(rtf, row);
 			tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
 			// Cells after the one the row ended in got no text: the row has fewer cells than the one it was copied from.
 			int last = e.RtfCurCellId;
@@ -1657,8 +1669,61 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TableRow[rtfCurRowId].PrefWidth = width;
 		}
 
-		/// <summary>Pasting table columns into a table comes with word processor 3 of 5.</summary>
-		internal void DelExistingCells(int rtfCurRowId) { throw new NotSupportedException("pasting table columns: word processor 3 of 5"); }
+		/// <summary>A row of a table pasted at the start of a cell (rtf.PastingColumn) is read into row, a row of the document's table there.</summary>
+		private bool PastingInto(tc.ClsRtf rtf, int row)
+		{
+			return rtf.PastingColumn && row > 0 && e.TableRow[row].InUse && True(e.TableRow[row].flags & 16384);
+		}
+
+		/// <summary>
+		/// \row of a row pasted into row (a row of the table at the cursor): the row's cells from the
+		/// paste's column to the one the pasted row ended in (e.RtfCurCellId) took the pasted cells' text
+		/// before their own, which goes; the row end belongs to the row's last cell (the paste may add cells).
+		/// </summary>
+		internal void DelExistingCells(int rtfCurRowId)
+		{
+			int last = e.RtfCurCellId, l = e.CurLine;
+			if (last <= 0 || e.cell[last].row != rtfCurRowId || l < 0 || l >= e.TotalLines) return;
+			int lev = e.cell[last].level;
+			// The text read so far stands before line l: from there to the row's end the cells' own text.
+			var pasted = new System.Collections.Generic.HashSet<int>();
+			for (int c = LevelCell(lev, l); c > 0 && pasted.Add(c) && c != last; c = e.cell[c].NextCell) { }
+			while (l < e.TotalLines && FlowRow(l, lev) == rtfCurRowId && !IsFlowRowEnd(l, lev))
+			{
+				if (pasted.Contains(LevelCell(lev, l))) MoveLineArrays(l, 1, 'D');
+				else l++;
+			}
+			e.tbl.FixRowEnd(rtfCurRowId);
+		}
+
+		/// <summary>
+		/// After a row pasted into row: the next pasted row goes into the table's next row, from the same
+		/// column; when the table has no more (or the row is shorter), the rest of the paste follows the
+		/// table as a table of its own.
+		/// </summary>
+		private bool NextPasteRow(tc.ClsRtf rtf, int row)
+		{
+			int next = e.TableRow[row].NextRow, cell = 0;
+			if (next > 0)
+			{
+				System.Collections.Generic.List<int> cells = e.tbl.RowCells(next);
+				if (rtf.InitTblCol < cells.Count) cell = cells[rtf.InitTblCol];
+			}
+			e.RtfLastCellX = rtf.PrevCellX = 0;
+			rtf.DefCell = 0;
+			if (cell > 0)
+			{
+				e.RtfCurRowId = next;
+				e.RtfCurCellId = rtf.InsertBefCell = cell;
+				return true;
+			}
+			rtf.PastingColumn = false;
+			e.RtfCurRowId = e.RtfCurCellId = 0;
+			int first, end;
+			System.Collections.Generic.List<int> rows = e.tbl.TableRows(row);
+			if (e.tbl.RowLines(rows[rows.Count - 1], out first, out end)) e.CurLine = end + 1;
+			return true;
+		}
 
 		/// <summary>The column of a cell in its row, from 0.</summary>
 		internal int GetCellColumn(int rtfCurCellId, bool p1)
