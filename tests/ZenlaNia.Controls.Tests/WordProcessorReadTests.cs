@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.IO.Compression;
 using System.Text;
 using System.Windows.Forms;
@@ -135,6 +136,12 @@ namespace ZenlaNia.Controls.Tests
 		/// <summary>A .docx package holding one paragraph with a bold run.</summary>
 		private static byte[] Docx()
 		{
+			return Docx("<w:p><w:r><w:t xml:space=\"preserve\">Plain </w:t></w:r><w:r><w:rPr><w:b/></w:rPr><w:t>Bold</w:t></w:r></w:p>");
+		}
+
+		/// <summary>A .docx package of the body given, with the other parts given (name, then content).</summary>
+		private static byte[] Docx(string body, params string[] parts)
+		{
 			using (var stream = new MemoryStream())
 			{
 				using (var zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
@@ -145,9 +152,38 @@ namespace ZenlaNia.Controls.Tests
 					};
 					add("[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/word/document.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml\"/></Types>");
 					add("_rels/.rels", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"word/document.xml\"/></Relationships>");
-					add("word/document.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p><w:r><w:t xml:space=\"preserve\">Plain </w:t></w:r><w:r><w:rPr><w:b/></w:rPr><w:t>Bold</w:t></w:r></w:p></w:body></w:document>");
+					add("word/document.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:v=\"urn:schemas-microsoft-com:vml\"><w:body>" + body + "</w:body></w:document>");
+					for (int i = 0; i + 1 < parts.Length; i += 2) add(parts[i], parts[i + 1]);
 				}
 				return stream.ToArray();
+			}
+		}
+
+		[Fact]
+		public void ADocxControlIsShownAsTheWindowsFormsControlOfItsClass_WithItsState()
+		{
+			byte[] docx = Docx("<w:p><w:r><w:t>Box:</w:t></w:r><w:r><w:object><v:shape id=\"s1\" style=\"width:90pt;height:18pt\"/>"
+				+ "<w:control r:id=\"rId6\" w:name=\"CheckBox1\" w:shapeid=\"s1\"/></w:object></w:r></w:p>",
+				"word/_rels/document.xml.rels", "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId6\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/control\" Target=\"activeX/activeX1.xml\"/></Relationships>",
+				"word/activeX/activeX1.xml", "<?xml version=\"1.0\"?><ax:ocx ax:classid=\"{8BD21D40-EC42-11CE-9E0D-00AA006002F3}\" ax:persistence=\"persistPropertyBag\" xmlns:ax=\"http://schemas.microsoft.com/office/2006/activeX\">"
+				+ "<ax:ocxPr ax:name=\"Caption\" ax:value=\"Agree\"/><ax:ocxPr ax:name=\"Value\" ax:value=\"1\"/></ax:ocx>");
+			string file = Path.Combine(Path.GetTempPath(), "wpread-control.docx");
+			File.WriteAllBytes(file, docx);
+			try
+			{
+				using (var wp = new WordProcessorControl())
+				{
+					wp.CreateControl();
+					wp.ReadTerFile(file);
+					var box = wp.Controls.OfType<System.Windows.Forms.CheckBox>().Single();
+					Assert.Equal("Agree", box.Text);
+					Assert.True(box.Checked);
+					Assert.Equal(1440 * 90 / 72, wp.TerFont[wp.TerGetCurFont(0, 4)].PictWidth);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
 			}
 		}
 

@@ -489,6 +489,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				ctl = (System.Windows.Forms.Control)Activator.CreateInstance(type);
 			}
 			if (ctl is System.Windows.Forms.CheckBox) ((System.Windows.Forms.CheckBox)ctl).Checked = form.InitNum != 0;
+			else if (ctl is System.Windows.Forms.RadioButton) ((System.Windows.Forms.RadioButton)ctl).Checked = form.InitNum != 0;
 			else if (ctl is System.Windows.Forms.ComboBox)
 			{
 				System.Windows.Forms.ComboBox cb = (System.Windows.Forms.ComboBox)ctl;
@@ -502,6 +503,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				tb.Text = form.InitText ?? "";
 				tb.BorderStyle = form.border ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.None;
 			}
+			if (!(ctl is System.Windows.Forms.TextBox) && !(ctl is System.Windows.Forms.ComboBox) && !string.IsNullOrEmpty(form.InitText)) ctl.Text = form.InitText;
 			ctl.Enabled = !form.IsProtected;
 			if (form.id == 0) form.id = pict;
 			e.TerFont[pict].AuxId = form.id;

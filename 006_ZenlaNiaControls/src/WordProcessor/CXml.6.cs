@@ -72,8 +72,46 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
-		/// <summary>Controls (ActiveX) come with word processor 5 of 5.</summary>
-		internal bool DoXmlActiveX(tc.ClsRtf rtf, bool begin, string ele, int eleLen) { throw new NotSupportedException("controls: word processor 5 of 5"); }
+		/// <summary>
+		/// An element of a control's part (word/activeX/activeXN.xml), read for the control a w:object
+		/// shows (rtf.XmlControl): ax:ocx's class id gives the Windows Forms class that stands for the
+		/// control, the properties kept as text (ax:ocxPr Caption, Text, Value, Enabled) its state.
+		/// </summary>
+		internal bool DoXmlActiveX(tc.ClsRtf rtf, bool begin, string ele, int eleLen)
+		{
+			tc.ClsForm form = rtf.XmlControl;
+			string name, val;
+			if (form == null || !begin) return true;
+			if (XmlCmp(ele, eleLen, "ax:ocx"))
+			{
+				if (XmlAttrib(rtf, "classid", out val)) form.CtlClass = ControlClass(val);
+			}
+			else if (XmlCmp(ele, eleLen, "ax:ocxPr") && XmlAttrib(rtf, "name", out name) && XmlAttrib(rtf, "value", out val))
+			{
+				bool on = val == "1" || strcmpi(val, "true") == 0;
+				if (strcmpi(name, "Caption") == 0 || strcmpi(name, "Text") == 0) form.InitText = val;
+				else if (strcmpi(name, "Value") == 0 && (form.CtlClass == "CheckBox" || form.CtlClass == "RadioButton")) form.InitNum = on ? 1 : 0;
+				else if (strcmpi(name, "Value") == 0) form.InitText = val;
+				else if (strcmpi(name, "Enabled") == 0) form.IsProtected = !on;
+			}
+			return true;
+		}
+
+		/// <summary>The Windows Forms class that stands for a control of Microsoft Forms class id clsid; "" for another control.</summary>
+		private static string ControlClass(string clsid)
+		{
+			switch (clsid.Trim().Trim('{', '}').ToUpperInvariant())
+			{
+				case "8BD21D10-EC42-11CE-9E0D-00AA006002F3": return "TextBox";
+				case "8BD21D20-EC42-11CE-9E0D-00AA006002F3": return "ListBox";
+				case "8BD21D30-EC42-11CE-9E0D-00AA006002F3": return "ComboBox";
+				case "8BD21D40-EC42-11CE-9E0D-00AA006002F3": return "CheckBox";
+				case "8BD21D50-EC42-11CE-9E0D-00AA006002F3": return "RadioButton";
+				case "D7053240-CE69-11CD-A777-00DD01143C57": return "Button";
+				case "978C9E23-D4B0-11CE-BF2D-00AA003F40D0": return "Label";
+			}
+			return "";
+		}
 
 		/// <summary>A number written with a '.' for the decimal point, as in XML; 0 when there is none.</summary>
 		internal double UsaStrToDouble(string str)
@@ -820,28 +858,48 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (XmlAttribQ(rtf, "r:id", out val)) rtf.XmlPictRel = val;
 			}
+			else if (XmlCmp(ele, eleLen, "w:control"))
+			{
+				// A control: its class and state are in the part its relationship names (DoXmlActiveX).
+				rtf.XmlControl = new tc.ClsForm { name = XmlAttrib(rtf, "name", out val) ? val : "", InitText = "", ListItems = "", FontId = -1 };
+				string target = XmlAttribQ(rtf, "r:id", out val) ? XmlRelTarget(rtf, val) : null;
+				if (target != null)
+				{
+					int file = rtf.XmFile;
+					rtf.XmFile = 6;
+					ProcessXmlInnerFile(rtf, rtf.InputType, rtf.XmlInFile, rtf.XmlBuf, target, true);
+					rtf.XmFile = file;
+				}
+				if (string.IsNullOrEmpty(rtf.XmlControl.CtlClass)) rtf.XmlControl = null;
+			}
 			return true;
 		}
 
-		/// <summary>The picture a drawing or pict named is read from the package and put in the text.</summary>
+		/// <summary>The part of the package that relationship rel of the part being read names; null for none or an outside one.</summary>
+		private string XmlRelTarget(tc.ClsRtf rtf, string rel)
+		{
+			UpdateXmlRels(rtf);
+			for (int i = 0; i < rtf.TotalXmlRels; i++)
+				if (strcmpi(rtf.rels[i].ResId, rel) == 0 && !rtf.rels[i].external) return rtf.rels[i].target;
+			return null;
+		}
+
+		/// <summary>The picture a drawing or pict named is read from the package and put in the text; an object's control (rtf.XmlControl) stands in its place.</summary>
 		private void InsertXmlPicture(tc.ClsRtf rtf)
 		{
 			string rel = rtf.XmlPictRel;
 			int width = rtf.XmlPictWidth, height = rtf.XmlPictHeight;
+			tc.ClsForm form = rtf.XmlControl;
 			rtf.XmlPictRel = null;
 			rtf.XmlPictWidth = rtf.XmlPictHeight = 0;
-			if (string.IsNullOrEmpty(rel)) return;
-			UpdateXmlRels(rtf);
-			string target = null;
-			for (int i = 0; i < rtf.TotalXmlRels; i++)
-				if (strcmpi(rtf.rels[i].ResId, rel) == 0 && !rtf.rels[i].external) { target = rtf.rels[i].target; break; }
-			if (target == null) return;
+			rtf.XmlControl = null;
+			string target = string.IsNullOrEmpty(rel) ? null : XmlRelTarget(rtf, rel);
 			bool found;
-			byte[] data = GetXmlFileData(rtf.InputType, rtf.XmlInFile, rtf.XmlBuf, rtf.XmlBuf == null ? 0 : rtf.XmlBuf.Length, target, out found);
-			if (data == null) return;
+			byte[] data = target == null ? null : GetXmlFileData(rtf.InputType, rtf.XmlInFile, rtf.XmlBuf, rtf.XmlBuf == null ? 0 : rtf.XmlBuf.Length, target, out found);
+			if (data == null && form == null) return;
 			tc.StrRtfPict pict = default(tc.StrRtfPict).init();
 			pict.data = data;
-			pict.DataSize = data.Length;
+			pict.DataSize = data == null ? 0 : data.Length;
 			try
 			{
 				pict.image = Image.FromStream(new MemoryStream(data));
@@ -862,6 +920,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			pict.width = width > 0 ? width : pict.OrigWidth;
 			pict.height = height > 0 ? height : pict.OrigHeight;
+			if (form != null)
+			{
+				pict.type = 6;
+				pict.form = form;
+			}
 			if (rtf.OutBufLen > 0) SendRtfText(rtf);
 			tc.StrRtfObject obj = default(tc.StrRtfObject);
 			ImportRtfData(6, ref rtf.group[rtf.GroupLevel], null, pict, obj);

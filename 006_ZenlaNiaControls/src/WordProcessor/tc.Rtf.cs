@@ -33,6 +33,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			/// <summary>The picture a DOCX drawing names (its relationship id) and its size in twips.</summary>
 			internal string XmlPictRel;
 			internal int XmlPictWidth, XmlPictHeight;
+			/// <summary>The control (w:control) a DOCX object shows in its picture's place: its class and state from its part.</summary>
+			internal ClsForm XmlControl;
 		}
 
 		/// <summary>A DOCX table being read: its grid's column widths, its indent, the row and column reached.</summary>
