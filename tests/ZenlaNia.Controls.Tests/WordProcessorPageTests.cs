@@ -166,6 +166,30 @@ namespace ZenlaNia.Controls.Tests
 			});
 		}
 
+		[Fact]
+		public void PageMetafileIsAnEmfHoldingThePage()
+		{
+			WithPages(editor =>
+			{
+				var output = new System.IO.MemoryStream();
+				using (System.Drawing.Imaging.Metafile meta = editor.TerPageMetafile(0, output))
+				using (Bitmap page = editor.TerPageBitmap(0))
+				{
+					Assert.True(meta.GetMetafileHeader().IsEmf());
+					byte[] emf = output.ToArray();
+					Assert.Equal(0x464D4520, BitConverter.ToInt32(emf, 40));
+					// The records after the header: the page's picture (EMR_STRETCHDIBITS) as wide and high as the page, with its ink.
+					int at = BitConverter.ToInt32(emf, 4), ink = 0;
+					Assert.Equal(81, BitConverter.ToInt32(emf, at));
+					Assert.Equal(page.Width, BitConverter.ToInt32(emf, at + 80 + 4));
+					Assert.Equal(page.Height, BitConverter.ToInt32(emf, at + 80 + 8));
+					for (int i = at + BitConverter.ToInt32(emf, at + 56), end = i + BitConverter.ToInt32(emf, at + 60); i < end; i += 4)
+						if (emf[i] + emf[i + 1] + emf[i + 2] < 300) ink++;
+					Assert.True(ink > 200, ink + " dark pixels");
+				}
+			});
+		}
+
 		/// <summary>The document's pages into bitmaps of a letter page at 100 pixels an inch, as the preview makes them.</summary>
 		private static void PrintPages(PrintDocument doc)
 		{

@@ -248,8 +248,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Records a page into a new metafile (to output when given) at unitsPerInch units an inch and zoom percent.</summary>
 		private Metafile RecordPage(int page, System.IO.Stream output, int unitsPerInch, int zoom)
 		{
-			// Mono makes a Metafile but records nothing drawn into it (an empty stream, no records).
-			if (!Win32.IsWindows) throw new NotSupportedException("a page as a metafile: Mono records no drawing into a metafile");
+			// Mono makes a Metafile but records nothing drawn into it (an empty stream, no records): the page is written as one instead.
+			if (!Win32.IsWindows) return PageEmf(page, output, unitsPerInch, zoom);
 			Pages();
 			if (page < 0 || page >= e.TotalPages || unitsPerInch <= 0 || zoom <= 0) return null;
 			int sect = e.PageInfo[page].TopSect;
@@ -276,6 +276,71 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.draw.PaintPageTo(g, page);
 			}
 			return meta;
+		}
+
+		/// <summary>
+		/// A page as a metafile where drawing into one records nothing (Mono): the page drawn into a bitmap
+		/// of unitsPerInch units an inch at zoom percent, written as an enhanced metafile of three records
+		/// (the header, EMR_STRETCHDIBITS putting the bitmap on the page, EMR_EOF), to output when given.
+		/// </summary>
+		private Metafile PageEmf(int page, System.IO.Stream output, int unitsPerInch, int zoom)
+		{
+			byte[] emf;
+			using (Bitmap bmp = TerPageBitmapHin(page, zoom, unitsPerInch))
+			{
+				if (bmp == null) return null;
+				emf = Emf(bmp, unitsPerInch * zoom / 100.0);
+			}
+			if (output != null) output.Write(emf, 0, emf.Length);
+			return new Metafile(new System.IO.MemoryStream(emf));
+		}
+
+		/// <summary>The enhanced metafile of a bitmap of dpi pixels an inch: its frame is the bitmap's size.</summary>
+		private static byte[] Emf(Bitmap bmp, double dpi)
+		{
+			int width = bmp.Width, height = bmp.Height, stride = width * 4, bits = stride * height;
+			const int header = 108, dib = 80 + 40;
+			var ms = new System.IO.MemoryStream();
+			var w = new System.IO.BinaryWriter(ms);
+			Action<int, int, int, int> rect = (l, t, r, b) => { w.Write(l); w.Write(t); w.Write(r); w.Write(b); };
+			// EMR_HEADER: bounds in pixels, frame in hundredths of a millimetre, the reference device the page itself.
+			w.Write(1); w.Write(header);
+			rect(0, 0, width - 1, height - 1);
+			rect(0, 0, (int)Math.Round(width * 2540 / dpi) - 1, (int)Math.Round(height * 2540 / dpi) - 1);
+			w.Write(0x464D4520); w.Write(0x10000); w.Write(header + dib + bits + 20); w.Write(3);
+			w.Write((short)1); w.Write((short)0);
+			w.Write(0); w.Write(0); w.Write(0);
+			w.Write(width); w.Write(height);
+			w.Write((int)Math.Round(width * 25.4 / dpi)); w.Write((int)Math.Round(height * 25.4 / dpi));
+			w.Write(0); w.Write(0); w.Write(0);
+			w.Write((int)Math.Round(width * 25400 / dpi)); w.Write((int)Math.Round(height * 25400 / dpi));
+			// EMR_STRETCHDIBITS: the whole bitmap (a 32-bit DIB, rows bottom up) onto the whole page, SRCCOPY.
+			w.Write(81); w.Write(dib + bits);
+			rect(0, 0, width - 1, height - 1);
+			w.Write(0); w.Write(0); w.Write(0); w.Write(0); w.Write(width); w.Write(height);
+			w.Write(80); w.Write(40); w.Write(dib); w.Write(bits); w.Write(0); w.Write(0x00CC0020);
+			w.Write(width); w.Write(height);
+			int perMetre = (int)Math.Round(dpi / 0.0254);
+			w.Write(40); w.Write(width); w.Write(height); w.Write((short)1); w.Write((short)32); w.Write(0); w.Write(bits);
+			w.Write(perMetre); w.Write(perMetre); w.Write(0); w.Write(0);
+			BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppRgb);
+			try
+			{
+				byte[] row = new byte[stride];
+				for (int y = height - 1; y >= 0; y--)
+				{
+					System.Runtime.InteropServices.Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, stride);
+					w.Write(row);
+				}
+			}
+			finally
+			{
+				bmp.UnlockBits(data);
+			}
+			// EMR_EOF
+			w.Write(14); w.Write(20); w.Write(0); w.Write(16); w.Write(20);
+			w.Flush();
+			return ms.ToArray();
 		}
 
 		/// <summary>The pages as they stand for an image of one of them.</summary>
