@@ -153,6 +153,73 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
+		/// <summary>What a character holds beyond its look: field, note, tracked change, comment and styles.</summary>
+		private static string Marks(WordProcessorControl wp, int l, int i)
+		{
+			var f = wp.TerFont[wp.fnt.GetCurCfmt(l, i)];
+			string rev = (f.InsRev > 0 ? wp.reviewer[f.InsRev].name : "") + "/" + (f.DelRev > 0 ? wp.reviewer[f.DelRev].name : "")
+				+ "/" + (f.FmtRev > 0 ? wp.reviewer[f.FmtRev].name + wp.TerFont[f.FmtOrigFont].style : "");
+			string story = f.StoryIds == null ? "" : wp.story[int.Parse(f.StoryIds.TrimEnd(','))].text;
+			var p = wp.PfmtId[wp.text[l].pfmt];
+			return wp.text[l].txt[i] + " " + f.FieldId + f.FieldCode + " " + f.style + " " + rev + " " + story + " " + wp.StyleId[f.CharStyId].name
+				+ " " + wp.StyleId[p.StyId].name + " " + wp.TerBlt[p.BltId].ls + "." + wp.TerBlt[p.BltId].lvl;
+		}
+
+		[Fact]
+		public void RtfKeepsFieldsNotesChangesCommentsTagsStylesAndLists()
+		{
+			const string fixture = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\stylesheet{\s0 Normal;}{\s1\li360\b heading 1;}{\*\cs2 \additive\i Emph;}}
+{\*\listtable{\list\listtemplateid5{\listlevel\levelnfc0\levelstartat3{\leveltext\'02\'00.;}}{\listlevel\levelnfc4{\leveltext\'02\'01);}}\listid9}}
+{\*\listoverridetable{\listoverride\listid9\listoverridecount0\ls1}}{\*\revtbl{Unknown;}{Alice;}}
+{\pard\s1\li360\b Title {\cs2\i word}\par}
+\pard Go {\field{\*\fldinst HYPERLINK ""http://x.org/""}{\fldrslt site}} on {\field{\*\fldinst NUMPAGES}{\fldrslt 1}} {\field{\*\fldinst MERGEFIELD City}{\fldrslt Rome}}\par
+\pard Note{\super\chftn{\footnote\pard\plain{\super\chftn} Foot.}}{\super\chftn{\footnote\ftnalt\pard\plain{\super\chftn} End.}}\par
+\pard {\revised\revauth1 in}{\deleted\revauthdel1 out}{\crauth1{\*\oldcprops\plain\i}\b fmt} {\*\atrfstart 4}seen{\*\atrfend 4}{\*\atnid AB}{\*\atnauthor Ann}\chatn{\*\annotation{\*\atnref 4}\pard\plain Check it}\par
+\pard {\*\bkmkstart here}mark{\*\sstag5 own}ed {\tc\tcl2 entry}\par
+\pard\ls1\fi-360\li720 One\par\pard\ls1\ilvl1\fi-360\li1080 Sub\par
+\pard End\par}";
+			using (var first = Create(""))
+			using (var second = Create(""))
+			{
+				first.Rtf = fixture;
+				string rtf = first.Rtf;
+				second.Rtf = rtf;
+
+				Assert.Contains("{\\field{\\*\\fldinst HYPERLINK \"http://x.org/\"}{\\fldrslt ", rtf);
+				Assert.Contains("{\\footnote\\ftnalt ", rtf);
+				Assert.Contains("{\\*\\annotation{\\*\\atnref ", rtf);
+				Assert.Equal(first.Text, second.Text);
+				int last = first.TotalLines - 1;
+				Assert.Equal(first.TotalLines, second.TotalLines);
+				var all = new System.Text.StringBuilder();
+				for (int l = 0; l < first.TotalLines; l++)
+					for (int i = 0; i < first.text[l].len - (l == last ? 1 : 0); i++)
+					{
+						string mark = Marks(first, l, i);
+						all.Append(mark).Append('\n');
+						Assert.Equal(mark, Marks(second, l, i));
+					}
+				foreach (string kept in new[] { "s 14\"http://x.org/\"", "1 5 ", "R 7 ", "{ 6 512", "F 0 2048", "E 0 34816", "i 0 0 Alice//",
+					"o 0 0 /Alice/", "f 0 2 //Alice4", "s 0 0 // Check it", "e 13\\tcl2", "T 0 2 //  Default Paragraph Font heading 1", "w 0 4 //  Emph heading 1", "S 0 0 //  Default Paragraph Font Normal 1.1" })
+					Assert.Contains(kept, all.ToString());
+				string tags = "";
+				for (int l = 0; l < first.TotalLines; l++)
+				{
+					Assert.Equal(TagsOf(first, l), TagsOf(second, l));
+					tags += TagsOf(first, l);
+				}
+				Assert.Contains("1here@", tags);
+				Assert.Contains("5own@", tags);
+			}
+		}
+
+		private static string TagsOf(WordProcessorControl wp, int l)
+		{
+			var tabw = wp.text[l].tabw;
+			if (tabw == null || tabw.tags == null) return "";
+			return string.Join(",", tabw.tags.ConvertAll(t => t.flags + t.name + "@" + t.col));
+		}
+
 		[Fact]
 		public void UndoAndRedoRestoreTheText()
 		{

@@ -55,6 +55,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!IsDrawObject(fid)) return false;
 			if (fid != openFrame)
 			{
+				CloseGroups(0);
 				int first, last;
 				e.frm.FrameLines(fid, out first, out last);
 				openFrame = fid;
@@ -75,6 +76,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The end of a text box's text: its place, outline and fill follow it.</summary>
 		private void CloseDrawObject()
 		{
+			CloseGroups(0);
 			if (openFrameText)
 			{
 				o.Append("}");
@@ -164,6 +166,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			tc.StrFont p = e.TerFont[font];
 			int fid = p.ParaFID;
+			if (FormControl(font)) return;
 			if (p.image == null)
 			{
 				int first, last;

@@ -11,7 +11,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// The RTF writer: the document, or a part of it, as RTF the reader turns back into the same text
 	/// and formats. It writes the font and colour tables made from the formats (e.TerFont), the
 	/// character formats, the paragraph formats (e.PfmtId) with their tabs, borders and shading, the
-	/// sections with their page size and margins, headers and footers, tables and pictures.
+	/// sections with their page size and margins, headers and footers, tables and pictures; the
+	/// styles and lists, fields, notes, tracked changes, comments and tags are in its other parts.
 	/// </summary>
 	internal partial class CRtfw : COp
 	{
@@ -84,6 +85,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				o.Append("\\red").Append(c.R).Append("\\green").Append(c.G).Append("\\blue").Append(c.B).Append(';');
 			}
 			o.Append("}\r\n");
+			Stylesheet();
+			Lists();
+			Reviewers();
 			Info();
 			tc.StrSect s = e.TerSect[curSect];
 			o.Append("\\paperw").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\paperh").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
@@ -98,11 +102,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			paraStart = true;
 			hdrFtr = '\0';
 			skip = 0;
+			MarksStart();
 			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
 			{
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
-				for (int i = l == line1 ? col1 : 0; i < to; i++) WriteChar(l, i);
+				for (int i = l == line1 ? col1 : 0; i < to; i++)
+				{
+					Tags(l, i, false);
+					WriteChar(l, i);
+				}
+				if (to == e.text[l].len) Tags(l, to, true);
 			}
+			MarksEnd();
 			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
 			o.Append("}\r\n");
@@ -164,6 +175,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int cid = e.text[l].cid;
 			if (IsHdrFtrChar(ch))
 			{
+				CloseGroups(0);
 				HdrFtrMark(ch);
 				return;
 			}
@@ -180,11 +192,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (ch == 18)
 			{
+				CloseGroups(0);
 				RowEnd(cid);
 				return;
 			}
 			if (ch == 20)
 			{
+				CloseGroups(0);
 				o.Append("\\sect\r\n");
 				if (curSect + 1 < e.TotalSects) curSect++;
 				SectProps(curSect);
@@ -197,6 +211,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				paraStart = false;
 			}
 			int font = GetCurCfmt(l, i);
+			if (Marks(l, i, font)) return;
 			if ((e.TerFont[font].style & FNT_PICT) != 0)
 			{
 				PictureOrShape(font);
@@ -213,12 +228,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				o.Append("\\par\r\n");
 				paraStart = true;
+				CloseGroups(0);
 			}
 			else if (ch == e.CellChar)
 			{
 				o.Append(cid > 0 && e.cell[cid].level > 0 ? "\\nestcell " : "\\cell ");
 				if (cid > 0) lastCell = cid;
 				paraStart = true;
+				CloseGroups(0);
 			}
 			else if (ch == 12) o.Append("\\page ");
 			else if (ch == 15) o.Append("\\line ");
@@ -247,7 +264,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		private void CharProps(int font)
 		{
 			tc.StrFont f = e.TerFont[font];
-			o.Append("\\plain\\f").Append(faces.IndexOf(FaceKey(font))).Append("\\fs").Append(f.TwipsSize / 10);
+			o.Append("\\plain");
+			CharStyle(f);
+			o.Append("\\f").Append(faces.IndexOf(FaceKey(font))).Append("\\fs").Append(f.TwipsSize / 10);
 			int style = f.style;
 			if ((style & FNT_BOLD) != 0) o.Append("\\b");
 			if ((style & FNT_ITALIC) != 0) o.Append("\\i");
@@ -355,6 +374,16 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (e.cell[cid].level > 0) o.Append("\\itap").Append(e.cell[cid].level + 1);
 			}
 			tc.StrPfmt p = e.PfmtId[e.text[l].pfmt];
+			ParaProps(p);
+			FrameProps(l);
+			o.Append(' ');
+			Bullet(p.BltId);
+		}
+
+		/// <summary>A paragraph format: its style, alignment, indents, spacing, keeping, borders, shading, tabs and list.</summary>
+		private void ParaProps(tc.StrPfmt p)
+		{
+			ParaStyle(p);
 			if ((p.flags & 1) != 0) o.Append("\\qc");
 			else if ((p.flags & 2) != 0) o.Append("\\qr");
 			else if ((p.flags & 2048) != 0) o.Append("\\qj");
@@ -389,9 +418,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					o.Append("\\tx").Append(tab.pos[k]);
 				}
 			}
-			FrameProps(l);
-			o.Append(' ');
-			Bullet(p.BltId);
+			ListProps(p.BltId);
 		}
 
 		/// <summary>The paragraph's borders (flags 16 top, 32 bottom, 64 left, 128 right, 65536 between; 256 double, 512 thick).</summary>
