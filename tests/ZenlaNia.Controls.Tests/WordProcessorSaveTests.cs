@@ -244,5 +244,29 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.CanUndo);
 			}
 		}
+
+		[Fact]
+		public void UndoPutsBackAFramesPlaceAndParameters()
+		{
+			using (var wp = Create("Hello World"))
+			{
+				int box = wp.TerInsertDrawObject3(CFrm.DOB_TEXT_BOX, 100, 200, 2000, 800, 0, 0, true);
+				Assert.True(wp.TerMoveParaFrame(box, 500, 600, -1, -1));
+				Assert.True(wp.TerSetFrameParam(box, CFrm.FP_WIDTH, 3000));
+
+				Assert.True(wp.ud.TerUndo());
+				Assert.Equal(new[] { 500, 600, 2000 }, new[] { wp.ParaFrame[box].x, wp.ParaFrame[box].ParaY, wp.ParaFrame[box].width });
+				Assert.True(wp.ud.TerUndo());
+				Assert.Equal(new[] { 100, 200, 2000 }, new[] { wp.ParaFrame[box].x, wp.ParaFrame[box].ParaY, wp.ParaFrame[box].width });
+				Assert.True(wp.ud.TerUndo());
+				Assert.Equal(0, wp.text[0].fid);
+				Assert.Equal("Hello World", wp.Text);
+
+				wp.Redo();
+				wp.Redo();
+				Assert.Equal(box, wp.text[0].fid);
+				Assert.Equal(500, wp.ParaFrame[box].x);
+			}
+		}
 	}
 }

@@ -156,6 +156,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			paraFID = 0;
 			if (e.TerArg.ReadOnly) return -1;
 			int kind = shapeId == 20 ? DOB_LINE : shapeId == 202 ? DOB_TEXT_BOX : DOB_RECT;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			int fid = NewDrawObject(kind, x, y, width, height, flags, flags2);
 			e.ParaFrame[fid].ShapeType = shapeId;
 			e.ParaFrame[fid].LineWdth = Math.Max(thickness, 0);
@@ -192,6 +193,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (type != DOB_TEXT_BOX && type != DOB_LINE && type != DOB_RECT) return 0;
 			if (e.TerArg.ReadOnly) return 0;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			int fid = NewDrawObject(type, x, y, width, height, flags, flags2);
 			if (insert) WordWrap(PlaceFrame(fid, e.CurLine), 1);
 			FrameChanged(fid, true);
@@ -202,6 +204,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerInsertArrowLineObject(int x1, int y1, int x2, int y2, bool start)
 		{
 			if (e.TerArg.ReadOnly) return 0;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			int fid = NewDrawObject(DOB_LINE, 0, 0, 0, 0, 0, start ? 2 : 1);
 			SetLineRect(fid, x1, y1, x2, y2);
 			WordWrap(PlaceFrame(fid, e.CurLine), 1);
@@ -224,6 +227,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerConnectTextBoxes(int fromFID, int toFID)
 		{
 			if (!IsParaFrame(fromFID) || fromFID == toFID || (toFID != 0 && !IsParaFrame(toFID))) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			int old = e.ParaFrame[fromFID].NextId;
 			if (IsParaFrame(old)) e.ParaFrame[old].PrevId = 0;
 			e.ParaFrame[fromFID].NextId = toFID;
@@ -270,6 +274,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSetFrameParam(int frameId, int type, int val)
 		{
 			if (!IsParaFrame(frameId)) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			switch (type)
 			{
 				case FP_X: e.ParaFrame[frameId].x = e.ParaFrame[frameId].OrgX = val; break;
@@ -306,6 +311,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSetFrameParamClr(int frameId, int type, System.Drawing.Color clr)
 		{
 			if (!IsParaFrame(frameId)) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			if (type == FP_LINE_COLOR) e.ParaFrame[frameId].LineColor = clr;
 			else if (type == FP_BACK_COLOR)
 			{
@@ -320,6 +326,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSetFrameTextDist(int paraFID, int dist)
 		{
 			if (!IsParaFrame(paraFID) || dist < 0) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			e.ParaFrame[paraFID].DistFromText = dist;
 			return FrameChanged(paraFID, true);
 		}
@@ -328,6 +335,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSetObjectWrapStyle(int frameId, int wrapStyle)
 		{
 			if (!IsParaFrame(frameId) || wrapStyle < 0 || wrapStyle > 3) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			e.ParaFrame[frameId].WrapType = wrapStyle;
 			if (wrapStyle == 3) e.ParaFrame[frameId].flags |= 8192;
 			else tc.ResetUintFlag(ref e.ParaFrame[frameId].flags, 8192);
@@ -360,6 +368,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (!IsParaFrame(paraFID)) return false;
 			if (page >= e.TotalPages) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			if (frameX != -1) e.ParaFrame[paraFID].x = e.ParaFrame[paraFID].OrgX = frameX;
 			if (frameY != -1) e.ParaFrame[paraFID].ParaY = e.ParaFrame[paraFID].y = e.ParaFrame[paraFID].OrgY = frameY;
 			if (frmWidth > 0) e.ParaFrame[paraFID].width = frmWidth;

@@ -5,8 +5,9 @@ using System.Drawing;
 namespace ZenlaNia.Controls.WordProcessor
 {
 	/// <summary>
-	/// Undo and redo. Before a change, TerSaveUndo keeps the document as it stands (lines, formats,
-	/// tables, sections, cursor and selection); the calls that carry the same e.UndoRef (one edit, or
+	/// Undo and redo. Before a change, TerSaveUndo keeps the document as it stands (lines with their
+	/// tags, formats, paragraph formats, styles, tables, sections, frames and drawing objects,
+	/// comments, cursor and selection); the calls that carry the same e.UndoRef (one edit, or
 	/// the keys typed between two paints) keep one state. Undo puts the last kept state back and keeps
 	/// the state it replaces for Redo.
 	/// </summary>
@@ -25,7 +26,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal tc.StrTableAux[] TableAux;
 			internal tc.StrSect[] sect;
 			internal tc.StrSect1[] sect1;
-			internal int TotalFonts, TotalCells, TotalTableRows, TotalSects;
+			internal tc.StrParaFrame[] frame;
+			internal tc.StrPfmt[] pfmt;
+			internal tc.StrStyle[] style;
+			internal tc.ClsStory[] story;
+			internal int TotalFonts, TotalCells, TotalTableRows, TotalSects, TotalParaFrames, TotalPfmts, TotalSID, TotalStories, WmParaFID;
+			internal bool WmWashed;
 			internal int CurLine, CurCol, BeginLine, HilightType, HilightBegRow, HilightBegCol, HilightEndRow, HilightEndCol;
 		}
 
@@ -98,18 +104,43 @@ namespace ZenlaNia.Controls.WordProcessor
 				s.text[i] = e.text[i];
 				if (e.text[i].txt != null) s.text[i].txt = (char[])e.text[i].txt.Clone();
 				if (e.text[i].fmt != null) s.text[i].fmt = (ushort[])e.text[i].fmt.Clone();
+				if (e.text[i].tabw != null) s.text[i].tabw = e.text[i].tabw.Copy();
 			}
 			s.font = (tc.StrFont[])e.TerFont.Clone();
 			s.cell = (tc.StrCell[])e.cell.Clone();
+			for (int i = 0; i < s.cell.Length; i++)
+			{
+				if (s.cell[i].BorderColor != null) s.cell[i].BorderColor = (Color[])s.cell[i].BorderColor.Clone();
+				if (s.cell[i].BorderWidth != null) s.cell[i].BorderWidth = (int[])s.cell[i].BorderWidth.Clone();
+			}
 			s.CellAux = (tc.StrCellAux[])e.CellAux.Clone();
 			s.TableRow = (tc.StrTableRow[])e.TableRow.Clone();
+			for (int i = 0; i < s.TableRow.Length; i++)
+			{
+				if (s.TableRow[i].BorderColor != null) s.TableRow[i].BorderColor = (Color[])s.TableRow[i].BorderColor.Clone();
+				if (s.TableRow[i].BorderWidth != null) s.TableRow[i].BorderWidth = (int[])s.TableRow[i].BorderWidth.Clone();
+			}
 			s.TableAux = (tc.StrTableAux[])e.TableAux.Clone();
 			s.sect = (tc.StrSect[])e.TerSect.Clone();
+			for (int i = 0; i < e.TotalSects; i++) s.sect[i] = e.TerSect[i].Copy();
 			s.sect1 = (tc.StrSect1[])e.TerSect1.Clone();
+			s.frame = (tc.StrParaFrame[])e.ParaFrame.Clone();
+			for (int i = 0; i < s.frame.Length; i++)
+				if (s.frame[i].pPoint != null) s.frame[i].pPoint = (Point[])s.frame[i].pPoint.Clone();
+			s.pfmt = (tc.StrPfmt[])e.PfmtId.Clone();
+			s.style = (tc.StrStyle[])e.StyleId.Clone();
+			s.story = new tc.ClsStory[e.story.Length];
+			for (int i = 0; i < e.TotalStories && i < e.story.Length; i++) s.story[i] = e.story[i] == null ? null : e.story[i].Copy();
 			s.TotalFonts = e.TotalFonts;
 			s.TotalCells = e.TotalCells;
 			s.TotalTableRows = e.TotalTableRows;
 			s.TotalSects = e.TotalSects;
+			s.TotalParaFrames = e.TotalParaFrames;
+			s.TotalPfmts = e.TotalPfmts;
+			s.TotalSID = e.TotalSID;
+			s.TotalStories = e.TotalStories;
+			s.WmParaFID = e.WmParaFID;
+			s.WmWashed = e.WmWashed;
 			s.CurLine = e.CurLine;
 			s.CurCol = e.CurCol;
 			s.BeginLine = e.BeginLine;
@@ -119,6 +150,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			s.HilightEndRow = e.HilightEndRow;
 			s.HilightEndCol = e.HilightEndCol;
 			return s;
+		}
+
+		/// <summary>The kept entries copied over the present ones (the table keeps its size when it has grown since).</summary>
+		private static T[] Restore<T>(T[] present, T[] kept)
+		{
+			if (present == null || present.Length < kept.Length) return kept;
+			Array.Copy(kept, present, kept.Length);
+			return present;
 		}
 
 		/// <summary>Makes state the document's; the tables only grow, so the kept entries are copied over the present ones.</summary>
@@ -138,10 +177,20 @@ namespace ZenlaNia.Controls.WordProcessor
 				Array.Copy(s.TableAux, e.TableAux, s.TableAux.Length);
 				Array.Copy(s.sect, e.TerSect, s.sect.Length);
 				Array.Copy(s.sect1, e.TerSect1, s.sect1.Length);
+				e.ParaFrame = Restore(e.ParaFrame, s.frame);
+				e.PfmtId = Restore(e.PfmtId, s.pfmt);
+				e.StyleId = Restore(e.StyleId, s.style);
+				e.story = Restore(e.story, s.story);
 				e.TotalFonts = s.TotalFonts;
 				e.TotalCells = s.TotalCells;
 				e.TotalTableRows = s.TotalTableRows;
 				e.TotalSects = s.TotalSects;
+				e.TotalParaFrames = s.TotalParaFrames;
+				e.TotalPfmts = s.TotalPfmts;
+				e.TotalSID = s.TotalSID;
+				e.TotalStories = s.TotalStories;
+				e.WmParaFID = s.WmParaFID;
+				e.WmWashed = s.WmWashed;
 				RecreateFonts(MeasureGraphics());
 				e.CurLine = s.CurLine;
 				e.CurCol = s.CurCol;
