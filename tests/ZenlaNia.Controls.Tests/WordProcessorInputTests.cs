@@ -225,6 +225,30 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void OnARightToLeftLineTheCaretAndTheMouseFollowTheMirroredText()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard\rtlpar\fs40 \u1513?\u1500?\u1493?\u1501? abc\par}";
+				UI.Pump(50);
+				var x = new int[6];
+				int y = 0;
+				for (int col = 0; col < x.Length; col++) Assert.True(wp.TerTextPosToPix(1, 0, col, out x[col], out y));
+
+				// The first character stands at the right, the left-to-right word after the others, at their left.
+				Assert.True(x[0] > x[1] && x[1] > x[2] && x[2] > x[3]);
+				Assert.True(x[5] < x[3]);
+				wp.Click(x[1] - 2, y + 5);
+				Assert.Equal(1, wp.Start);
+				wp.Click(x[5] + 2, y + 5);
+				Assert.Equal(5, wp.Start);
+				wp.SetTerCursorPos(0, 0, true);
+				Assert.Equal(x[0], wp.CaretRect.X);
+			}
+		}
+
+		[Fact]
 		public void ADragSelectsUpToTheCharacterUnderThePointerAndADoubleClickAWord()
 		{
 			var (form, wp) = Show("one two three\nfour");

@@ -754,7 +754,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Moves the caret to the cursor (CurLine, CurCol) as the last paint laid it out: the left edge of
-		/// the cursor's character, over the text height of its row. Off the text window it is not shown.
+		/// the cursor's character (its right edge in right-to-left text), over the text height of its row. Off the text window it is not shown.
 		/// </summary>
 		internal void OurSetCaretPos()
 		{
@@ -770,7 +770,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					int before, after, paraBefore, paraAfter;
 					GetLineSpacing2(line, e.RowHeight[row], out before, out after, out paraBefore, out paraAfter, true);
-					int x = e.draw.ColToUnits(e.CurCol, line, 0) - e.TerWinOrgX + e.TerWinRect.left;
+					int x = e.pos.ColX(frame, row, line, e.CurCol) - e.TerWinOrgX + e.TerWinRect.left;
 					int y = e.RowY[row] + before - e.TerWinOrgY + e.TerWinRect.top;
 					System.Drawing.Rectangle caret = new System.Drawing.Rectangle(x, y, Math.Max(e.CaretWidth, 1), e.RowHeight[row]);
 					caret.Intersect(ToRectangle(e.TerWinRect));

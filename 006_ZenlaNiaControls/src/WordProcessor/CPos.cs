@@ -153,13 +153,82 @@ namespace ZenlaNia.Controls.WordProcessor
 			return false;
 		}
 
-		/// <summary>The x of column col of a painted row, in document coordinates.</summary>
-		private int ColX(int frame, int row, int line, int col)
+		/// <summary>
+		/// The x of column col of a painted row, in document coordinates. On a row with right-to-left
+		/// text it is where the paint shows it: the last pixel of a right-to-left character, the first
+		/// of another; after the last character, the edge past it.
+		/// </summary>
+		internal int ColX(int frame, int row, int line, int col)
 		{
 			ushort[] widths = GetLineCharWidth(line);
 			int x = e.frame[frame].ScrX + e.RowX[row];
-			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
-			return x;
+			int len = e.text[line].len, count;
+			tc.StrLineSeg[] segs = len > 0 ? RtlSegs(frame, row, line, widths, out count) : null;
+			int c = segs == null ? col : Math.Min(col, len - 1);
+			for (int i = 0; i < c && i < len; i++) x += widths[i];
+			if (segs == null) return x;
+			tc.StrLineSeg seg = segs[e.draw.GetCharSeg(line, c, segs.Length, segs)];
+			int left = ShownX(frame, seg, x, widths[c]);
+			if (col >= len) return (seg.rtl || seg.MirrorChar != '\0') ? left : left + widths[c];
+			return seg.rtl || seg.MirrorChar != '\0' ? left + Math.Max(widths[c] - 1, 0) : left;
+		}
+
+		/// <summary>The display segments of a painted row with right-to-left text (flags2 32) as the paint makes them; null for other rows.</summary>
+		private tc.StrLineSeg[] RtlSegs(int frame, int row, int line, ushort[] widths, out int count)
+		{
+			count = 0;
+			if ((e.text[line].flags2 & 32) == 0) return null;
+			int paintFrame = e.CurFrame;
+			e.CurFrame = frame;
+			try
+			{
+				tc.StrLineSeg[] segs = e.draw.GetLineSeg(line, widths, out count, e.RowX[row]);
+				return count > 0 ? segs : null;
+			}
+			finally
+			{
+				e.CurFrame = paintFrame;
+			}
+		}
+
+		/// <summary>Where the paint shows a character of a right-to-left row that is laid out at x, width wide, in segment seg.</summary>
+		private int ShownX(int frame, tc.StrLineSeg seg, int x, int width)
+		{
+			bool paintRtl = e.ScrRtl;
+			e.ScrRtl = true;
+			try
+			{
+				return e.draw.RtlX(x, width, frame, seg);
+			}
+			finally
+			{
+				e.ScrRtl = paintRtl;
+			}
+		}
+
+		/// <summary>
+		/// The column under x (document coordinates) of a painted row with right-to-left text: the
+		/// character shown there, else the one shown nearest to it; -1 for other rows.
+		/// </summary>
+		private int ShownColAt(int frame, int row, int line, int x)
+		{
+			ushort[] widths = GetLineCharWidth(line);
+			int count, len = e.text[line].len;
+			tc.StrLineSeg[] segs = len > 0 ? RtlSegs(frame, row, line, widths, out count) : null;
+			if (segs == null) return -1;
+			int best = 0, bestGap = int.MaxValue, at = e.frame[frame].ScrX + e.RowX[row];
+			for (int i = 0; i < len; i++)
+			{
+				int left = ShownX(frame, segs[e.draw.GetCharSeg(line, i, segs.Length, segs)], at, widths[i]);
+				int gap = x < left ? left - x : x >= left + widths[i] ? x - (left + widths[i]) + 1 : 0;
+				if (gap < bestGap)
+				{
+					best = i;
+					bestGap = gap;
+				}
+				at += widths[i];
+			}
+			return best;
 		}
 
 		/// <summary>
@@ -179,6 +248,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The column of a line under x (from the left of its frame): the character x falls on, the last one past the end.</summary>
 		internal int ColAtX(int line, int x)
 		{
+			int frame, row;
+			if (PaintedRow(line, out frame, out row))
+			{
+				int shown = ShownColAt(frame, row, line, x + e.frame[frame].ScrX);
+				if (shown >= 0) return shown;
+			}
 			int len = e.text[line].len, col = 0;
 			ushort[] widths = GetLineCharWidth(line);
 			for (int at = LineX(line, 0); col < len - 1 && x >= at + widths[col]; col++) at += widths[col];
@@ -264,11 +339,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			int len = e.text[line].len;
 			int at = e.frame[frame].ScrX + e.RowX[row];
 			ushort[] widths = GetLineCharWidth(line);
-			col = 0;
-			while (col < len && x >= at + widths[col])
+			col = ShownColAt(frame, row, line, x);
+			if (col < 0)
 			{
-				at += widths[col];
-				col++;
+				col = 0;
+				while (col < len && x >= at + widths[col])
+				{
+					at += widths[col];
+					col++;
+				}
 			}
 			if (col >= len) col = Math.Max(len - 1, 0);
 			int top = e.TerWinOrgY, left = e.TerWinOrgX;
@@ -305,8 +384,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.MouseCol = col;
 			int frame, row;
 			if (PaintedRow(line, out frame, out row))
-				e.MouseOnTextLine = p.Y >= e.RowY[row] && p.Y < e.RowY[row + 1]
-					&& p.X >= e.frame[frame].ScrX + e.RowX[row] && p.X < ColX(frame, row, line, e.text[line].len);
+			{
+				int count;
+				tc.StrLineSeg[] segs = e.text[line].len > 0 ? RtlSegs(frame, row, line, GetLineCharWidth(line), out count) : null;
+				int left = segs == null ? e.frame[frame].ScrX + e.RowX[row] : segs[0].LineLeft;
+				int right = segs == null ? ColX(frame, row, line, e.text[line].len) : segs[0].LineRight;
+				e.MouseOnTextLine = p.Y >= e.RowY[row] && p.Y < e.RowY[row + 1] && p.X >= left && p.X < right;
+			}
 			if (overShoot) e.MouseOverShoot = side;
 		}
 		#endregion
