@@ -111,7 +111,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					Tags(l, i, false);
 					WriteChar(l, i);
 				}
-				if (to == e.text[l].len) Tags(l, to, true);
+				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
+				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
 			MarksEnd();
 			FramesEnd();
