@@ -322,6 +322,29 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void UndoKeepsNoMoreStepsThanItsLimit_AMenuItemCarriesOutItsCommand()
+		{
+			WithEditor((editor, form) =>
+			{
+				editor.Text = "";
+				editor.TerSetMaxUndo(2);
+				editor.Type("a");
+				editor.Type("b");
+				editor.Type("c");
+				editor.Undo();
+				editor.Undo();
+				Assert.Equal("a", editor.Text);
+				editor.Undo();
+				Assert.Equal("a", editor.Text);
+
+				var menu = new MenuItem("Edit");
+				editor.TerAddMenuItem(menu, "Select all", (int)MenuCommand.SelectAll);
+				menu.MenuItems[0].PerformClick();
+				Assert.Equal("a", ((ITextEditor)editor).SelectedText);
+			});
+		}
+
+		[Fact]
 		public void InTheHtmlViewThePageIsAsWideAsTheWindow()
 		{
 			WithEditor((editor, form) =>
