@@ -27,6 +27,11 @@ namespace ZenlaNia.Controls.Tests
 		/// <summary>A control made in page mode (print view: whole pages on a grey ground) with the three pages.</summary>
 		private static void WithPages(Action<WordProcessorControl> test)
 		{
+			WithPages(ThreePages(), test);
+		}
+
+		private static void WithPages(string rtf, Action<WordProcessorControl> test)
+		{
 			using (var form = new Form { Width = 900, Height = 700 })
 			{
 				var editor = new WordProcessorControl { Dock = DockStyle.Fill };
@@ -38,7 +43,7 @@ namespace ZenlaNia.Controls.Tests
 				form.Controls.Add(editor);
 				form.Show();
 				UI.PumpUntil(() => editor.IsHandleCreated);
-				editor.Rtf = ThreePages();
+				editor.Rtf = rtf;
 				test(editor);
 			}
 		}
@@ -109,6 +114,79 @@ namespace ZenlaNia.Controls.Tests
 				PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
 				Assert.Equal(3, pages.Length);
 				foreach (PreviewPageInfo page in pages) Assert.True(Ink((Bitmap)page.Image) > 50);
+			});
+		}
+
+		[Fact]
+		public void FootnotesStandAtTheFootOfTheirPage()
+		{
+			// 30 short paragraphs fit one page; each one's footnote of two lines takes room at the foot of the page.
+			var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\paperw12240\paperh15840\margl1440\margr1440\margt1440\margb1440");
+			for (int i = 0; i < 30; i++)
+				rtf.Append(@"\pard\fs24 Paragraph " + i + @"{\super\chftn}{\footnote\pard\plain\fs20{\super\chftn} A footnote long enough to take two lines at the foot of the page: it goes on and on until it wraps.}.\par ");
+			WithPages(rtf.Append("}").ToString(), editor =>
+			{
+				int pages, current;
+				Assert.True(editor.TerGetPageCount(out pages, out current));
+				Assert.True(pages >= 2, "the footnotes took no room");
+				// The page as printed: the notes in the last inch of the text, which the body does not reach.
+				using (Bitmap page = editor.TerPageBitmap(0))
+				{
+					int dpi = page.Height * 100 / 1100, top = page.Height - dpi * 2;
+					using (Bitmap notes = page.Clone(new Rectangle(dpi, top, dpi * 6, dpi), page.PixelFormat))
+						Assert.True(Ink(notes) > 100, "no footnotes at the foot of the page");
+				}
+			});
+		}
+
+		[Fact]
+		public void PageReferenceShowsThePageOfItsBookmarkAndLinksToIt()
+		{
+			WithPages(ThreePages().Replace("Page 3 begins", @"{\*\bkmkstart end}Page 3 begins"), editor =>
+			{
+				editor.Select(editor.Text.IndexOf("Page 1"), 0);
+				Assert.False(editor.TerInsertPageRef("none", false, false, true));
+				Assert.True(editor.TerInsertPageRef("end", true, false, true));
+				Assert.True(editor.TerInsertPageRef("end", false, true, true));
+				Assert.Contains("3cPage 1", editor.Text);
+				// A page break before the bookmark moves it to page 4: the references follow.
+				editor.Select(editor.Text.IndexOf("Page 2"), 0);
+				editor.PerformCommand("InsertPageBreak");
+				Assert.True(editor.TerUpdateDynField(true));
+				Assert.Contains("4dPage 1", editor.Text);
+				// The first one is a link to the bookmark.
+				string target = null;
+				editor.Hypertext += (object sender, ref tc.StrHyperlink link) => { target = link.text + "=" + link.target; link.used = true; };
+				Assert.True(editor.TerSetLinkDblClick(false));
+				int line = editor.PageInfo[0].FirstLine;
+				while (editor.text[line].len == 0 || editor.text[line].txt[0] != '4') line++;
+				Assert.False(editor.link.ClickLink(line, 1, false));
+				Assert.True(editor.link.ClickLink(line, 0, false));
+				Assert.Equal("4=#end", target);
+			});
+		}
+
+		[Fact]
+		public void PageMetafileIsAnEmfHoldingThePage()
+		{
+			WithPages(editor =>
+			{
+				var output = new System.IO.MemoryStream();
+				using (System.Drawing.Imaging.Metafile meta = editor.TerPageMetafile(0, output))
+				using (Bitmap page = editor.TerPageBitmap(0))
+				{
+					Assert.True(meta.GetMetafileHeader().IsEmf());
+					byte[] emf = output.ToArray();
+					Assert.Equal(0x464D4520, BitConverter.ToInt32(emf, 40));
+					// The records after the header: the page's picture (EMR_STRETCHDIBITS) as wide and high as the page, with its ink.
+					int at = BitConverter.ToInt32(emf, 4), ink = 0;
+					Assert.Equal(81, BitConverter.ToInt32(emf, at));
+					Assert.Equal(page.Width, BitConverter.ToInt32(emf, at + 80 + 4));
+					Assert.Equal(page.Height, BitConverter.ToInt32(emf, at + 80 + 8));
+					for (int i = at + BitConverter.ToInt32(emf, at + 56), end = i + BitConverter.ToInt32(emf, at + 60); i < end; i += 4)
+						if (emf[i] + emf[i + 1] + emf[i + 2] < 300) ink++;
+					Assert.True(ink > 200, ink + " dark pixels");
+				}
 			});
 		}
 
