@@ -9,7 +9,7 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// <summary>
 	/// The drawing module's own helpers: positions of rows and columns on the screen, the scroll
 	/// bars, colours, selections over tables, comments and tracked changes at a character, drag
-	/// objects, list numbers. Jobs of later word-processor issues throw NotSupportedException.
+	/// objects, list numbers.
 	/// </summary>
 	internal partial class CDraw : COp
 	{
