@@ -150,6 +150,14 @@ namespace ZenlaNia.Controls.Tests
 			int pos, type, flags;
 			Assert.Equal(1, wp.TerGetTabStop(1, 0, out pos, out type, out flags));
 			Assert.Equal(2880, pos);
+
+			// Pasted RTF with tab stops of its own leaves those of the document as they are.
+			wp.SetTerCursorPos(0, 0, false);
+			wp.TerSetTab(0, 1440, 0, false);
+			Clipboard.SetData(DataFormats.Rtf, @"{\rtf1{\pard\tx4320 Pasted\par}}");
+			wp.Paste();
+			Assert.Equal(1, wp.TerGetTabStop(LineOf(wp, "Styled"), 0, out pos, out type, out flags));
+			Assert.Equal(1440, pos);
 		}
 
 		[Fact]

@@ -33,22 +33,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				sorted.type[k] = tabs.type == null ? 0 : tabs.type[order[k]];
 				sorted.flags[k] = tabs.flags == null ? 0 : tabs.flags[order[k]];
 			}
-			int free = -1;
-			for (int id = 1; id < e.TerTab.Length; id++)
-			{
-				if (e.TerTab[id].pos == null)
-				{
-					if (free < 0) free = id;
-				}
-				else if (SameTabs(e.TerTab[id], sorted)) return id;
-			}
-			if (free < 0)
-			{
-				free = e.TerTab.Length;
-				e.TerTab = ReAlloc(e.TerTab, free + free / 2 + 1);
-			}
-			e.TerTab[free] = sorted;
-			return free;
+			return GetTabId(ref sorted);
 		}
 		internal bool TerGetParaInfo(int lineNo, out int leftIndent, out int rightIndent, out int firstIndent, out int tabId, out int styId, out int auxId, out int shading, out int pflags, out int spaceBefore, out int spaceAfter, out int spaceBetween, out int flags)
 		{
@@ -169,14 +154,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (range && col == 0 && last > first) last--;
 			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
 			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
-		}
-
-		private static bool SameTabs(tc.StrTab a, tc.StrTab b)
-		{
-			if (a.count != b.count) return false;
-			for (int k = 0; k < a.count; k++)
-				if (a.pos[k] != b.pos[k] || a.type[k] != b.type[k] || a.flags[k] != b.flags[k]) return false;
-			return true;
 		}
 		#endregion
 	}
