@@ -277,8 +277,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (line < 0 || line >= e.TotalLines) line = e.CurLine;
 			int sect = GetSection(line);
 			tc.StrSect s = e.TerSect[sect];
-			int width = (int)InchesToTwips((s.IsPortrait ? s.PprWidth : s.PprHeight) - s.LeftMargin - s.RightMargin);
-			int height = (int)InchesToTwips((s.IsPortrait ? s.PprHeight : s.PprWidth) - s.TopMargin - s.BotMargin);
+			int width = (int)InchesToTwips(PageWidthInches(sect) - s.LeftMargin - s.RightMargin);
+			int height = (int)InchesToTwips(PageHeightInches(sect) - s.TopMargin - s.BotMargin);
 			bool shrunk = false;
 			for (int i = 0; i < e.text[line].len || pict > 0; i++)
 			{
@@ -559,7 +559,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetWordCount(int flags)
 		{
 			int line1 = 0, col1 = 0, line2 = e.TotalLines - 1, col2 = e.text[line2].len;
-			if ((flags & 1) != 0 && !e.rtfw.SelectionRange(out line1, out col1, out line2, out col2)) return 0;
+			if ((flags & 1) != 0 && !SelectionRange(out line1, out col1, out line2, out col2)) return 0;
 			int words = 0;
 			bool counted = false;
 			for (int l = line1; l <= line2; l++)

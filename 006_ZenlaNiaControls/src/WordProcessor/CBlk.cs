@@ -84,7 +84,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Marks a deletion keeps: they hold tables, sections, headers and footers together.</summary>
-		private bool StructureMark(char ch)
+		internal bool StructureMark(char ch)
 		{
 			return ch == e.CellChar || ch == 18 || ch == 20 || IsHdrFtrChar(ch);
 		}
@@ -99,7 +99,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Gets or sets the text that describes picture pict (its alternative text); false when pict is no picture.</summary>
 		internal bool TerPictAltInfo(int pict, bool get, ref string info)
 		{
-			if (pict <= 0 || pict >= e.TotalFonts || !e.TerFont[pict].InUse || False(e.TerFont[pict].style & FNT_PICT)) return false;
+			if (!IsPict(pict)) return false;
 			if (get) info = e.TerFont[pict].AltText ?? "";
 			else e.TerFont[pict].AltText = info;
 			return true;

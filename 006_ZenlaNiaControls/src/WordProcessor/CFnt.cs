@@ -155,21 +155,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The selection as absolute offsets, from before to (both the cursor's when nothing is selected); false when the range is empty.</summary>
 		internal bool SelectedRange(out int from, out int to)
 		{
-			if (e.HilightType == HI_NONE)
+			int begRow, begCol, endRow, endCol;
+			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol))
 			{
 				from = to = RowColToAbs(e.CurLine, e.CurCol);
 				return false;
 			}
-			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
-			if (e.HilightType == 1)
-			{
-				if (begRow > endRow) SwapInts(ref begRow, ref endRow);
-				begCol = 0;
-				endCol = e.text[endRow].len;
-			}
 			from = RowColToAbs(begRow, begCol);
 			to = RowColToAbs(endRow, endCol);
-			if (from > to) SwapInts(ref from, ref to);
 			return from < to;
 		}
 

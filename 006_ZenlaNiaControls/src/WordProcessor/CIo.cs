@@ -130,18 +130,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The selected text as plain text; "" when nothing is selected.</summary>
 		internal string TerGetTextSel()
 		{
-			if (e.HilightType == HI_NONE) return "";
-			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
-			if (begRow > endRow || (begRow == endRow && begCol > endCol))
-			{
-				SwapInts(ref begRow, ref endRow);
-				SwapInts(ref begCol, ref endCol);
-			}
-			if (e.HilightType == 1)
-			{
-				begCol = 0;
-				endCol = e.text[endRow].len;
-			}
+			int begRow, begCol, endRow, endCol;
+			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return "";
 			return GetPlainText(begRow, begCol, endRow, endCol, false);
 		}
 

@@ -177,15 +177,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
-		private bool IsPict(int pictId)
-		{
-			return pictId > 0 && pictId < e.TotalFonts && e.TerFont[pictId].InUse && (e.TerFont[pictId].style & FNT_PICT) != 0;
-		}
-
 		/// <summary>Gives picture pictId image map mapId (0: none).</summary>
 		internal bool TerSetPictMapId(int pictId, int mapId)
 		{
-			if (!IsPict(pictId) || (mapId != 0 && Map(mapId) == null)) return false;
+			if (!e.blk.IsPict(pictId) || (mapId != 0 && Map(mapId) == null)) return false;
 			e.TerFont[pictId].MapId = mapId;
 			return true;
 		}
@@ -193,7 +188,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The image map of picture pictId; 0 for none, -1 when pictId is no picture.</summary>
 		internal int TerGetPictMapId(int pictId)
 		{
-			return IsPict(pictId) ? e.TerFont[pictId].MapId : -1;
+			return e.blk.IsPict(pictId) ? e.TerFont[pictId].MapId : -1;
 		}
 		#endregion
 	}

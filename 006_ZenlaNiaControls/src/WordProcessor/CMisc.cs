@@ -93,8 +93,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int lastModified, lastLine = -1, lastCol = -1, lastHilight;
 		private static string[] messageNames;
 
-		/// <summary>The number of a message: its place among the engine's MSG_ texts, from 1.</summary>
-		internal static int MessageId(string msg)
+		/// <summary>The names of the engine's MSG_ texts in their order.</summary>
+		private static string[] MessageNames()
 		{
 			if (messageNames == null)
 			{
@@ -104,10 +104,17 @@ namespace ZenlaNia.Controls.WordProcessor
 				names.Sort(StringComparer.Ordinal);
 				messageNames = names.ToArray();
 			}
-			int i = Array.IndexOf(messageNames, msg);
+			return messageNames;
+		}
+
+		/// <summary>The number of a message: its place among the engine's MSG_ texts, from 1.</summary>
+		internal static int MessageId(string msg)
+		{
+			string[] names = MessageNames();
+			int i = Array.IndexOf(names, msg);
 			if (i < 0)
-				for (int k = 0; k < messageNames.Length; k++)
-					if (ZenlaNia.Controls.Properties.WordProcessorResources.ResourceManager.GetString(messageNames[k]) == msg) { i = k; break; }
+				for (int k = 0; k < names.Length; k++)
+					if (ZenlaNia.Controls.Properties.WordProcessorResources.ResourceManager.GetString(names[k]) == msg) { i = k; break; }
 			return i + 1;
 		}
 
@@ -116,9 +123,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (id <= 0) return "";
 			if (id < e.CustomMsg.Length && e.CustomMsg[id]) return e.MsgString[id];
-			MessageId("");
-			if (id > messageNames.Length) return "";
-			return ZenlaNia.Controls.Properties.WordProcessorResources.ResourceManager.GetString(messageNames[id - 1]) ?? messageNames[id - 1];
+			string[] names = MessageNames();
+			if (id > names.Length) return "";
+			return ZenlaNia.Controls.Properties.WordProcessorResources.ResourceManager.GetString(names[id - 1]) ?? names[id - 1];
 		}
 
 		/// <summary>

@@ -240,6 +240,27 @@ namespace ZenlaNia.Controls.WordProcessor
 			return abs + col;
 		}
 
+		/// <summary>The selection from its first character to the one after its last (whole lines for a line selection); false when nothing is selected.</summary>
+		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
+		{
+			begRow = e.HilightBegRow;
+			begCol = e.HilightBegCol;
+			endRow = e.HilightEndRow;
+			endCol = e.HilightEndCol;
+			if (e.HilightType == HI_NONE) return false;
+			if (begRow > endRow || (begRow == endRow && begCol > endCol))
+			{
+				SwapInts(ref begRow, ref endRow);
+				SwapInts(ref begCol, ref endCol);
+			}
+			if (e.HilightType == 1)
+			{
+				begCol = 0;
+				endCol = e.text[endRow].len;
+			}
+			return true;
+		}
+
 		/// <summary>The row and column of an absolute offset; past the end gives the end of the last line.</summary>
 		internal void AbsToRowCol(int abs, out int row, out int col)
 		{

@@ -295,13 +295,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int PaperKindOf(float width, float height)
 		{
 			float w = Math.Min(width, height), h = Math.Max(width, height);
-			if (tc.DefPaperKind != null && tc.DefPaperWidth != null && tc.DefPaperHeight != null)
-				for (int i = 0; i < tc.DefPaperCount && i < tc.DefPaperKind.Length; i++)
-					if (Math.Abs(tc.DefPaperWidth[i] - w) < 0.02f && Math.Abs(tc.DefPaperHeight[i] - h) < 0.02f) return tc.DefPaperKind[i];
-			float[,] sizes = { { 8.5f, 11f }, { 8.5f, 14f }, { 8.27f, 11.69f }, { 5.83f, 8.27f }, { 11.69f, 16.54f }, { 7.25f, 10.5f }, { 11f, 17f } };
-			PaperKind[] kinds = { PaperKind.Letter, PaperKind.Legal, PaperKind.A4, PaperKind.A5, PaperKind.A3, PaperKind.Executive, PaperKind.Tabloid };
-			for (int i = 0; i < kinds.Length; i++)
-				if (Math.Abs(sizes[i, 0] - w) < 0.02f && Math.Abs(sizes[i, 1] - h) < 0.02f) return (int)kinds[i];
+			for (int i = 0; i < tc.DefPaperCount; i++)
+				if (Math.Abs(tc.DefPaperWidth[i] - w) < 0.02f && Math.Abs(tc.DefPaperHeight[i] - h) < 0.02f) return tc.DefPaperKind[i];
 			return (int)PaperKind.Custom;
 		}
 

@@ -227,29 +227,17 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			switch (endnoteNumFmt)
 			{
-				case 1: endnoteMarker = Letters(endnoteNo).ToUpper(); break;
-				case 2: endnoteMarker = Letters(endnoteNo); break;
-				case 3: endnoteMarker = Roman(endnoteNo).ToUpper(); break;
-				case 4: endnoteMarker = Roman(endnoteNo); break;
+				case 1: endnoteMarker = e.draw.AlphaFormat(endnoteNo, true); break;
+				case 2: endnoteMarker = e.draw.AlphaFormat(endnoteNo, false); break;
+				case 3: endnoteMarker = Roman(endnoteNo, true); break;
+				case 4: endnoteMarker = Roman(endnoteNo, false); break;
 				default: endnoteMarker = endnoteNo.ToString(CultureInfo.InvariantCulture); break;
 			}
 		}
 
-		internal static string Letters(int n)
+		private string Roman(int n, bool upper)
 		{
-			if (n <= 0) return "";
-			return new string((char)('a' + (n - 1) % 26), (n - 1) / 26 + 1);
-		}
-
-		private static string Roman(int n)
-		{
-			if (n <= 0 || n >= 4000) return n.ToString(CultureInfo.InvariantCulture);
-			int[] values = { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
-			string[] digits = { "m", "cm", "d", "cd", "c", "xc", "l", "xl", "x", "ix", "v", "iv", "i" };
-			StringBuilder sb = new StringBuilder();
-			for (int i = 0; i < values.Length; i++)
-				while (n >= values[i]) { sb.Append(digits[i]); n -= values[i]; }
-			return sb.ToString();
+			return n <= 0 || n >= 4000 ? n.ToString(CultureInfo.InvariantCulture) : e.draw.romanize(n, upper);
 		}
 		#endregion
 
@@ -406,11 +394,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (e.reviewer[i].RtfId < 0 && strcmpi(e.reviewer[i].name, name) == 0) break;
 			if (i == e.TotalReviewers)
 			{
-				if (e.TotalReviewers >= e.reviewer.Length) e.reviewer = ReAlloc(e.reviewer, e.reviewer.Length + 5);
-				e.reviewer[i] = default(tc.StrReviewer);
+				i = e.trk.GetReviewerSlot();
 				e.reviewer[i].name = name;
-				e.reviewer[i].InsColor = e.reviewer[i].DelColor = e.reviewer[i].FmtColor = tc.CLR_AUTO;
-				e.TotalReviewers++;
 			}
 			e.reviewer[i].RtfId = rtfId;
 		}

@@ -43,27 +43,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return WriteRtf(begRow, begCol, endRow, endCol);
 		}
 
-		/// <summary>The selection from its first character to the one after its last (whole lines for a line selection); false when nothing is selected.</summary>
-		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
-		{
-			begRow = e.HilightBegRow;
-			begCol = e.HilightBegCol;
-			endRow = e.HilightEndRow;
-			endCol = e.HilightEndCol;
-			if (e.HilightType == HI_NONE) return false;
-			if (begRow > endRow || (begRow == endRow && begCol > endCol))
-			{
-				SwapInts(ref begRow, ref endRow);
-				SwapInts(ref begCol, ref endCol);
-			}
-			if (e.HilightType == 1)
-			{
-				begCol = 0;
-				endCol = e.text[endRow].len;
-			}
-			return true;
-		}
-
 		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document.</summary>
 		internal string WriteRtf(int line1, int col1, int line2, int col2)
 		{

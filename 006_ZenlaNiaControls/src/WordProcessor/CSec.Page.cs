@@ -97,14 +97,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The first line of section sect (its headers and footers come first), -1 for no such section.</summary>
 		private int SectFirstLine(int sect)
 		{
-			if (sect < 0 || sect >= e.TotalSects) return -1;
-			int s = 0;
-			for (int l = 0; l < e.TotalLines; l++)
-			{
-				if (s == sect) return l;
-				if (e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20) s++;
-			}
-			return -1;
+			int first, last;
+			if (sect < 0 || sect >= e.TotalSects || !SectLines(sect, out first, out last)) return -1;
+			return first;
 		}
 
 		/// <summary>The cursor into the header (or footer) of section sect; see TerPosHdrFtrEx.</summary>
@@ -133,7 +128,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int at = first;
 				while (at < e.TotalLines - 1 && IsHdrFtrLine(at)) at++;
 				e.ud.TerSaveUndo(at, 0, at, 0, 'I');
-				int paraFlags = MarkFlag(hdrFtr) == LFLAG_HDR || MarkFlag(hdrFtr) == LFLAG_FHDR ? 4096 : 8192;
+				int paraFlags = IsHeaderMark(hdrFtr) ? 4096 : 8192;
 				int markPfmt = SetParaParam(0, PP_FLAGS, paraFlags);
 				int textPfmt = SetParaParam(0, PP_FLAGS, paraFlags | (e.PfmtId[0].flags & ~PAGE_HDR_FTR));
 				MoveLineArrays(at, 3, 'B');

@@ -294,8 +294,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			int at = e.CurLine;
 			while (at > 0 && (e.text[at - 1].flags & 3) == 0) at--;
-			int width = e.TerSect[GetSection(at)].IsPortrait ? Twips(e.TerSect[GetSection(at)].PprWidth) : Twips(e.TerSect[GetSection(at)].PprHeight);
-			width -= Twips(e.TerSect[GetSection(at)].LeftMargin) + Twips(e.TerSect[GetSection(at)].RightMargin);
+			tc.StrSect sect = e.TerSect[GetSection(at)];
+			int width = sect.IsPortrait ? Twips(sect.PprWidth) : Twips(sect.PprHeight);
+			width -= Twips(sect.LeftMargin) + Twips(sect.RightMargin);
 			tc.StrTab tab = new tc.StrTab { count = 1, pos = new[] { Math.Max(width, 720) }, type = new[] { 1 }, flags = new[] { 1 } };
 			int tabId = e.par.TerCreateTabId(tab);
 			List<tc.StrLine> lines = new List<tc.StrLine>();

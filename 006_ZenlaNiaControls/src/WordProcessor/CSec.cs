@@ -9,7 +9,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The margins and header/footer positions of section sect (-1 the cursor's) in twips; returns the section.</summary>
 		internal int TerGetMarginEx(int sect, out int pLeft, out int pRight, out int pTop, out int pBottom, out int pHeaderY, out int pFooterY)
 		{
-			if (sect < 0 || sect >= e.TotalSects) sect = GetSection(e.CurLine);
+			sect = Sect(sect);
 			pLeft = (int)Math.Round(InchesToTwips(e.TerSect[sect].LeftMargin));
 			pRight = (int)Math.Round(InchesToTwips(e.TerSect[sect].RightMargin));
 			pTop = (int)Math.Round(InchesToTwips(e.TerSect[sect].TopMargin));
@@ -21,7 +21,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Sets the margins and header/footer positions (twips; -1 keeps one) of section sect (-1 the cursor's); the text is wrapped again.</summary>
 		internal bool TerSetMarginEx(int sect, int left, int right, int top, int bottom, int headerY, int footerY, bool refresh)
 		{
-			if (sect < 0 || sect >= e.TotalSects) sect = GetSection(e.CurLine);
+			sect = Sect(sect);
 			if (left != -1) e.TerSect[sect].LeftMargin = TwipsToInches(left);
 			if (right != -1) e.TerSect[sect].RightMargin = TwipsToInches(right);
 			if (top != -1) e.TerSect[sect].TopMargin = TwipsToInches(top);

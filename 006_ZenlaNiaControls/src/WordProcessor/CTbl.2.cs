@@ -157,8 +157,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The cell at table level (1 the outermost table) that holds cell, 0 when it is not that deep.</summary>
 		internal int LevelCellOf(int cell, int level)
 		{
-			while (cell > 0 && e.cell[cell].level + 1 > level) cell = e.cell[cell].ParentCell;
-			return cell > 0 && e.cell[cell].level + 1 == level ? cell : 0;
+			return cell > 0 ? LevelCell(level - 1, -cell) : 0;
 		}
 
 		/// <summary>The cell the cursor is in (the innermost), 0 outside tables.</summary>

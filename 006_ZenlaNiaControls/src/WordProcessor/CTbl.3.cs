@@ -110,7 +110,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (parent > 0)
 				return Math.Max(e.cell[parent].width - 2 * e.TableRow[e.cell[parent].row].CellMargin, 0);
 			int sect = GetSection(l);
-			float inches = (e.TerSect[sect].IsPortrait ? e.TerSect[sect].PprWidth : e.TerSect[sect].PprHeight) - e.TerSect[sect].LeftMargin - e.TerSect[sect].RightMargin;
+			float inches = PageWidthInches(sect) - e.TerSect[sect].LeftMargin - e.TerSect[sect].RightMargin;
 			int twips = (int)InchesToTwips(inches);
 			return twips > 0 ? twips : ScrToTwipsX(TerWrapWidth(l, -1));
 		}
@@ -152,15 +152,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					int cell = NewCell(row, 0, width);
 					e.cell[cell].ParentCell = parent;
 					e.cell[cell].level = parent > 0 ? e.cell[parent].level + 1 : 0;
-					if (e.DefCellBorderWidth > 0)
-					{
-						e.cell[cell].border = BOR_TOP | BOR_BOTTOM | BOR_LEFT | BOR_RIGHT;
-						for (int i = 0; i < 4; i++)
-						{
-							e.cell[cell].BorderWidth[i] = e.DefCellBorderWidth;
-							e.cell[cell].BorderColor[i] = e.DefCellBorderColor;
-						}
-					}
+					if (e.DefCellBorderWidth > 0) SetBorders(cell, e.DefCellBorderWidth, e.DefCellBorderWidth, e.DefCellBorderWidth, e.DefCellBorderWidth, e.DefCellBorderColor);
 					LinkCell(cell, row, prev, -1);
 					prev = cell;
 					if (first == 0) first = cell;
@@ -410,15 +402,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			int mid = CellX(cur) + e.cell[cur].width / 2;
 			foreach (int row in TableRows(e.cell[cur].row))
 			{
-				int x = 0;
-				foreach (int cell in RowCells(row))
-				{
-					x += e.cell[cell].width;
-					if (x <= mid) continue;
-					if (top == 0) top = cell;
-					bottom = cell;
-					break;
-				}
+				int cell = CellAtX(row, mid);
+				if (cell <= 0) continue;
+				if (top == 0) top = cell;
+				bottom = cell;
 			}
 			if (!CellLines(top, out a, out end) || !CellLines(bottom, out end, out b)) return false;
 			return SelectLines(a, b, repaint);

@@ -255,16 +255,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			margin = 0;
 			if (cell <= 0) return false;
 			if (True(e.cell[cell].flags & CELL_COLOR)) backColor = e.cell[cell].BackColor;
-			margin = CellMargin(cell);
+			margin = CellPadX(cell, true);
 			return true;
-		}
-
-		/// <summary>The space left of a cell's text: its own padding, else its row's (a padding of -1 is none given).</summary>
-		private int CellMargin(int cell)
-		{
-			int row = e.cell[cell].row;
-			if (e.cell[cell].LeftPad >= 0) return e.cell[cell].LeftPad;
-			return e.TableRow[row].LeftPad >= 0 ? e.TableRow[row].LeftPad : e.TableRow[row].CellMargin;
 		}
 
 		internal bool TerSetCellInfo(int cellId, Color backColor, int margin) { return TerSetCellInfo2(cellId, backColor, margin, -1); }
@@ -309,7 +301,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				case CP_COL_SPAN: val = c.ColSpan; break;
 				case CP_FLAGS: val = c.flags; break;
 				case CP_BACK_COLOR: val = ToColorRef(c.BackColor); break;
-				case CP_MARGIN: val = CellMargin(cell); break;
+				case CP_MARGIN: val = CellPadX(cell, true); break;
 				case CP_TEXT_ANGLE: val = c.TextAngle; break;
 				case CP_LEVEL: val = c.level; break;
 				case CP_PARENT_CELL: val = c.ParentCell; break;

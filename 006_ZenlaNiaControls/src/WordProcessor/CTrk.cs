@@ -367,7 +367,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						if (go) goes.Add(font);
 					}
 					char ch = e.text[l].txt[i];
-					if (goes.Contains(font) && !(ch == e.CellChar || ch == 18 || ch == 20 || IsHdrFtrChar(ch)) && !(last && i == e.text[l].len - 1))
+					if (goes.Contains(font) && !e.blk.StructureMark(ch) && !(last && i == e.text[l].len - 1))
 					{
 						DeleteChars(l, i, l, i + 1);
 						gone++;

@@ -11,11 +11,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal static readonly Color CLR_WHITE = Color.FromArgb(255, 255, 255);
 		/// <summary>A white that is meant as a colour, not as the absence of one: it differs from CLR_WHITE.</summary>
 		internal static readonly Color CLR_WHITE_FORCE = Color.FromArgb(255, 255, 254);
-		internal static int DefPaperCount;
-		internal static float[] DefPaperHeight;
-		internal static int[] DefPaperKind;
-		internal static int[] DefPaperSize;
-		internal static float[] DefPaperWidth;
+		/// <summary>The papers the engine knows: Letter, Legal, A4, A5, A3, Executive, Tabloid; sizes in inches (portrait), kind and paper code as PaperKind numbers them.</summary>
+		internal static int DefPaperCount = 7;
+		internal static float[] DefPaperHeight = { 11f, 14f, 11.69f, 8.27f, 16.54f, 10.5f, 17f };
+		internal static int[] DefPaperKind = { 1, 5, 9, 11, 8, 7, 3 };
+		internal static int[] DefPaperSize = { 1, 5, 9, 11, 8, 7, 3 };
+		internal static float[] DefPaperWidth = { 8.5f, 8.5f, 8.27f, 5.83f, 11.69f, 7.25f, 11f };
 		internal static bool disable;
 		internal static bool DoClassCleanup;
 		internal static bool eval;
