@@ -347,15 +347,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			else
 			{
-				if (!e.frm.IsParaFrame(fid))
-				{
-					fid = e.frm.NewParaFrame();
-					e.ParaFrame[fid].flags = 2 | PARA_FRAME_OBJECT;
-					e.ParaFrame[fid].pict = pict;
-					e.ParaFrame[fid].ShapeType = 75;
-					e.ParaFrame[fid].LineWdth = 0;
-					e.TerFont[pict].ParaFID = fid;
-				}
+				if (!e.frm.IsParaFrame(fid)) fid = NewPictFrame(pict, 0);
 				if (x >= 0) e.ParaFrame[fid].x = e.ParaFrame[fid].OrgX = x;
 				if (y >= 0) e.ParaFrame[fid].ParaY = e.ParaFrame[fid].y = e.ParaFrame[fid].OrgY = y;
 				e.ParaFrame[fid].width = e.TerFont[pict].PictWidth;
@@ -426,6 +418,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
+		/// <summary>A new frame that holds picture pict (with flags beside 2 and PARA_FRAME_OBJECT), named in the picture's ParaFID.</summary>
+		private int NewPictFrame(int pict, int flags)
+		{
+			int fid = e.frm.NewParaFrame();
+			e.ParaFrame[fid].flags = 2 | PARA_FRAME_OBJECT | flags;
+			e.ParaFrame[fid].pict = pict;
+			e.ParaFrame[fid].ShapeType = 75;
+			e.ParaFrame[fid].LineWdth = 0;
+			e.TerFont[pict].ParaFID = fid;
+			return fid;
+		}
+
 		/// <summary>
 		/// Picture id becomes the watermark drawn on each page behind the text, washed out (light, as
 		/// Word's washout) when asked; 0 or less removes the watermark.
@@ -441,14 +445,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (id > 0)
 			{
 				if (!IsPict(id)) return false;
-				int fid = e.frm.NewParaFrame();
-				e.ParaFrame[fid].flags = 2 | PARA_FRAME_OBJECT | 4194304 | 8192;
-				e.ParaFrame[fid].pict = id;
-				e.ParaFrame[fid].ShapeType = 75;
-				e.ParaFrame[fid].LineWdth = 0;
+				int fid = NewPictFrame(id, 4194304 | 8192);
 				e.ParaFrame[fid].width = e.TerFont[id].PictWidth;
 				e.ParaFrame[fid].height = e.ParaFrame[fid].MinHeight = e.TerFont[id].PictHeight;
-				e.TerFont[id].ParaFID = fid;
 				e.TerFont[id].FrameType = 1;
 				e.WmParaFID = fid;
 				if (wash)

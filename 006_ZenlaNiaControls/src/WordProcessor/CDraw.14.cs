@@ -656,15 +656,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			rect.right = rect.left + width;
 		}
 
-		/// <summary>The text angle of a frame's cell or paragraph frame.</summary>
-		private int FrameAngle(int frameNo)
-		{
-			if (frameNo < 0 || frameNo >= e.TotalFrames) return 0;
-			if (e.frame[frameNo].CellId > 0) return e.cell[e.frame[frameNo].CellId].TextAngle;
-			if (e.frame[frameNo].ParaFrameId > 0) return e.ParaFrame[e.frame[frameNo].ParaFrameId].TextAngle;
-			return 0;
-		}
-
 		/// <summary>
 		/// The turn that puts text laid out across a frame of rotated text (along its height, rows
 		/// down its width, from its ScrX/ScrY corner) where the frame shows it: at 90 degrees it reads
@@ -730,7 +721,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			try
 			{
-				return e.DefLang > 0 && new CultureInfo(e.DefLang).TextInfo.IsRightToLeft;
+				return e.DefLang > 0 && CultureInfo.GetCultureInfo(e.DefLang).TextInfo.IsRightToLeft;
 			}
 			catch (ArgumentException)
 			{

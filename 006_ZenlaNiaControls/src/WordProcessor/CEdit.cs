@@ -18,8 +18,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerSelectParaText(bool repaint)
 		{
 			int first = e.CurLine, last = e.CurLine;
-			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
-			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
+			first = ParaFirstLine(first);
+			last = ParaLastLine(last);
 			return e.draw.SelectTerText(first, 0, last, e.text[last].len, repaint);
 		}
 	}

@@ -92,33 +92,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if ((e.TerFont[reuseId].style & FNT_PICT) != 0) return -1;
 				ReleaseFontHandle(e.TerFont[reuseId].hFont);
-				if (!PutFont(reuseId, want)) return -1;
+				if (!PutFont(MeasureGraphics(), reuseId, want)) return -1;
 				Reformat(0, e.TotalLines, false);
 				return reuseId;
 			}
 			if (shared) return FindOrAddFont(MeasureGraphics(), ref want);
 			// Not shared: an entry of its own, which a later reuseId changes without touching other text.
-			int id;
-			for (id = 1; id < e.TotalFonts; id++) if (!e.TerFont[id].InUse) break;
-			if (id >= e.TotalFonts)
-			{
-				if (e.TotalFonts >= e.MaxFonts) ExpandFontTable(e.MaxFonts + e.MaxFonts / 3 + 1);
-				id = e.TotalFonts++;
-			}
-			return PutFont(id, want) ? id : -1;
-		}
-
-		/// <summary>Puts format want in entry id and makes its font.</summary>
-		private bool PutFont(int id, tc.StrFont want)
-		{
-			e.TerFont[id] = want;
-			e.TerFont[id].InUse = true;
-			e.TerFont[id].font = null;
-			e.TerFont[id].hFont = IntPtr.Zero;
-			e.TerFont[id].CharWidth = null;
-			if (CreateOneFont(MeasureGraphics(), id, true)) return true;
-			e.TerFont[id].InUse = false;
-			return false;
+			int id = AddFont(MeasureGraphics(), want);
+			return id > 0 ? id : -1;
 		}
 
 		/// <summary>The format like font in field fieldId with code fieldCode (0: out of a field).</summary>
@@ -237,8 +218,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (line < 0 || line >= e.TotalLines) return false;
 			int first = line, last = line;
-			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
-			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
+			first = ParaFirstLine(first);
+			last = ParaLastLine(last);
 			bool rtl = false, ltr = false;
 			for (int l = first; l <= last; l++)
 				for (int i = 0; i < e.text[l].len; i++)
@@ -278,7 +259,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// matches (or, with present false, does not match); its place goes back in startLine and
 		/// startCol. False when there is none.
 		/// </summary>
-		private bool Locate(Func<int, bool> match, bool present, ref int startLine, ref int startCol, bool forward)
+		internal bool Locate(Func<int, bool> match, bool present, ref int startLine, ref int startCol, bool forward)
 		{
 			if (startLine < 0 || startLine >= e.TotalLines) return false;
 			int l = startLine, col = Math.Max(startCol, 0);

@@ -77,7 +77,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				txt[i] = text[i];
 				int f = font != null && i < font.Length ? font[i] : first;
-				fmt[i] = (ushort)(f >= 0 && f < e.TotalFonts && e.TerFont[f].InUse ? f : first);
+				fmt[i] = (ushort)(e.fnt.IsFont(f) ? f : first);
 			}
 			if (keepEnd)
 			{
@@ -102,13 +102,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (text == null) return false;
 			int at = e.CurLine;
-			while (at > 0 && (e.text[at - 1].flags & 3) == 0) at--;
+			at = ParaFirstLine(at);
 			if (text.Length == 0 || (text[text.Length - 1] != '\n' && text[text.Length - 1] != '\r')) text += "\n";
 			e.ud.TerSaveUndo(at, 0, at, 0, 'I');
 			MoveLineArrays(at, 1, 'B');
 			if (e.CurLine >= at) e.CurLine++;
 			if (e.BeginLine > at) e.BeginLine++;
-			int font = fontId >= 0 && fontId < e.TotalFonts && e.TerFont[fontId].InUse ? fontId : GetCurCfmt(at + 1, 0);
+			int font = e.fnt.IsFont(fontId) ? fontId : GetCurCfmt(at + 1, 0);
 			int count = InsertChars(at, 0, text, font);
 			if (paraId >= 0 && paraId < e.TotalPfmts) e.text[at].pfmt = paraId;
 			if (cellId > 0 && cellId < e.TotalCells) e.text[at].cid = cellId;
@@ -147,7 +147,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int line = atStart ? first : last, col = atStart ? 0 : Math.Max(e.text[last].len - 1, 0);
 			if (!atStart && e.text[last].len > 0 && e.text[last].txt[e.text[last].len - 1] >= ' ') col = e.text[last].len;
 			e.ud.TerSaveUndo(line, col, line, col, 'I');
-			int font = fontId >= 0 && fontId < e.TotalFonts && e.TerFont[fontId].InUse ? fontId : GetCurCfmt(line, atStart ? 0 : Math.Max(col - 1, 0));
+			int font = e.fnt.IsFont(fontId) ? fontId : GetCurCfmt(line, atStart ? 0 : Math.Max(col - 1, 0));
 			InsertChars(line, col, text, font);
 			if (paraId >= 0 && paraId < e.TotalPfmts) e.text[line].pfmt = paraId;
 			e.HilightType = HI_NONE;

@@ -9,20 +9,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool SetTerBuffer(byte[] docxData, string name)
 		{
 			if (docxData == null || docxData.Length == 0) return SetPlainText("");
-			if (!e.TerArg.open)
-			{
-				e.TerArg = e.InitArg;
-				e.TerArg.open = false;
-			}
-			e.HilightType = HI_NONE;
-			e.CurLine = e.CurCol = e.BeginLine = 0;
-			e.WinYOffset = 0;
-			e.TerWinOrgY = 0;
+			e.PrepareRead();
 			if (!e.xml.XmlRead(1, name ?? "", docxData)) return false;
 			if (!string.IsNullOrEmpty(name)) e.DocName = name;
-			if (e.CurLine >= e.TotalLines) e.CurLine = e.TotalLines - 1;
-			e.PaintFlag = 4;
-			if (e.IsHandleCreated && e.TerArg.open) e.Invalidate();
+			e.EndRead();
 			return true;
 		}
 

@@ -97,7 +97,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The format new text at the cursor takes: the one chosen for input, else the character's before the cursor.</summary>
 		internal int InputFont()
 		{
-			if (e.InputFontId >= 0 && e.InputFontId < e.TotalFonts && e.TerFont[e.InputFontId].InUse) return e.InputFontId;
+			if (e.fnt.IsFont(e.InputFontId)) return e.InputFontId;
 			int l = e.CurLine, col = e.CurCol;
 			if (col > 0) return GetCurCfmt(l, col - 1);
 			if (l > 0 && (e.text[l - 1].flags & 3) == 0) return GetCurCfmt(l - 1, e.text[l - 1].len - 1);

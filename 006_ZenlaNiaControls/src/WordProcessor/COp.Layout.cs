@@ -241,6 +241,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			if ((want.style & FNT_PICT) == 0)
 				for (int i = 0; i < e.TotalFonts; i++)
 					if (e.TerFont[i].InUse && SameFont(ref e.TerFont[i], ref want)) return i;
+			return AddFont(gr, want);
+		}
+
+		/// <summary>A new entry holding format want, its font made; 0 when the font can't be made.</summary>
+		internal int AddFont(Graphics gr, tc.StrFont want)
+		{
 			int id;
 			for (id = 1; id < e.TotalFonts; id++) if (!e.TerFont[id].InUse) break;
 			if (id >= e.TotalFonts)
@@ -248,17 +254,20 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (e.TotalFonts >= e.MaxFonts) ExpandFontTable(e.MaxFonts + e.MaxFonts / 3 + 1);
 				id = e.TotalFonts++;
 			}
+			return PutFont(gr, id, want) ? id : 0;
+		}
+
+		/// <summary>Puts format want in entry id and makes its font.</summary>
+		internal bool PutFont(Graphics gr, int id, tc.StrFont want)
+		{
 			e.TerFont[id] = want;
 			e.TerFont[id].InUse = true;
 			e.TerFont[id].font = null;
 			e.TerFont[id].hFont = IntPtr.Zero;
 			e.TerFont[id].CharWidth = null;
-			if (!CreateOneFont(gr, id, true))
-			{
-				e.TerFont[id].InUse = false;
-				return 0;
-			}
-			return id;
+			if (CreateOneFont(gr, id, true)) return true;
+			e.TerFont[id].InUse = false;
+			return false;
 		}
 
 		private bool SameFont(ref tc.StrFont f, ref tc.StrFont w)
@@ -680,17 +689,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			return cell > 0 && e.cell[cell].level == level ? cell : 0;
 		}
 
+		/// <summary>The text angle of a frame's cell or paragraph frame.</summary>
+		internal int FrameAngle(int frameNo)
+		{
+			if (frameNo < 0 || frameNo >= e.TotalFrames) return 0;
+			if (e.frame[frameNo].CellId > 0) return e.cell[e.frame[frameNo].CellId].TextAngle;
+			if (e.frame[frameNo].ParaFrameId > 0) return e.ParaFrame[e.frame[frameNo].ParaFrameId].TextAngle;
+			return 0;
+		}
+
 		/// <summary>The rotation of the text of line j (of frame -j when j is negative): its cell's or frame's angle.</summary>
 		internal int LineTextAngle(int line)
 		{
-			if (line < 0)
-			{
-				int frame = -line;
-				if (frame >= e.TotalFrames) return 0;
-				if (e.frame[frame].CellId > 0) return e.cell[e.frame[frame].CellId].TextAngle;
-				if (e.frame[frame].ParaFrameId > 0) return e.ParaFrame[e.frame[frame].ParaFrameId].TextAngle;
-				return 0;
-			}
+			if (line < 0) return FrameAngle(-line);
 			if (line >= e.TotalLines) return 0;
 			if (e.text[line].cid > 0) return e.cell[e.text[line].cid].TextAngle;
 			if (e.text[line].fid > 0) return e.ParaFrame[e.text[line].fid].TextAngle;

@@ -240,6 +240,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			return abs + col;
 		}
 
+		/// <summary>The first line of the paragraph that line l is in.</summary>
+		internal int ParaFirstLine(int l)
+		{
+			while (l > 0 && (e.text[l - 1].flags & 3) == 0) l--;
+			return l;
+		}
+
+		/// <summary>The last line of the paragraph that line l is in.</summary>
+		internal int ParaLastLine(int l)
+		{
+			while (l < e.TotalLines - 1 && (e.text[l].flags & 3) == 0) l++;
+			return l;
+		}
+
 		/// <summary>The selection from its first character to the one after its last (whole lines for a line selection); false when nothing is selected.</summary>
 		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
 		{

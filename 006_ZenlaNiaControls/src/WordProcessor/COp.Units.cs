@@ -11,6 +11,7 @@ namespace ZenlaNia.Controls.WordProcessor
 	{
 		internal double InchesToTwips(float inches) { return inches * 1440.0; }
 		internal float TwipsToInches(int twips) { return twips / 1440f; }
+		internal static int Twips(float inches) { return (int)Math.Round(inches * 1440); }
 		internal float InchesToMm(int inches) { return inches * 25.4f; }
 		internal int PointsToTwips(int points) { return points * 20; }
 

@@ -24,12 +24,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (first < 0) first = 0;
 			if (first >= e.TotalLines) first = e.TotalLines - 1;
 			int p = first;
-			while (p > 0 && (e.text[p - 1].flags & 3) == 0) p--;
+			p = ParaFirstLine(p);
 			long stop = (long)first + Math.Max(count, 1);
 			while (p < e.TotalLines && p <= stop)
 			{
 				int q = p;
-				while (q < e.TotalLines - 1 && (e.text[q].flags & 3) == 0) q++;
+				q = ParaLastLine(q);
 				int rows = WrapParagraph(p, q);
 				stop += rows - (q - p + 1);
 				p += rows;
@@ -45,7 +45,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (len > 0)
 			{
 				char ch = e.text[last].txt[len - 1];
-				if (ch == e.ParaChar || ch == e.CellChar || ch == 12 || ch == 20 || ch == 22 || ch == 18 || IsHdrFtrChar(ch)) return;
+				if (EndFlags(ch) != 0) return;
 			}
 			int font = GetCurCfmt(last, len - 1);
 			LineAlloc(last, len, len + 1);
@@ -153,7 +153,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				while (i < total)
 				{
 					char ch = chars[i];
-					if (ch == 15 || ch == e.ParaChar || ch == e.CellChar || ch == 12 || ch == 20 || ch == 22 || ch == 18 || IsHdrFtrChar(ch))
+					if (ch == 15 || EndFlags(ch) != 0)
 					{
 						i++;
 						break;

@@ -185,7 +185,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (other <= 0 || other >= e.TotalBlts || !SameList(e.TerBlt[other], e.TerBlt[blt])) break;
 				first = l;
 			}
-			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
+			first = ParaFirstLine(first);
 			return first;
 		}
 

@@ -152,8 +152,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			AbsToRowCol(from, out first, out col);
 			AbsToRowCol(to, out last, out col);
 			if (range && col == 0 && last > first) last--;
-			while (first > 0 && (e.text[first - 1].flags & 3) == 0) first--;
-			while (last < e.TotalLines - 1 && (e.text[last].flags & 3) == 0) last++;
+			first = ParaFirstLine(first);
+			last = ParaLastLine(last);
 		}
 		#endregion
 	}

@@ -334,6 +334,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Document information, reviewers, bookmarks
+		/// <summary>The words of {\info} the document's information is kept under, in the order of RtfInfo.</summary>
+		internal static readonly string[] RtfInfoWords = { "title", "subject", "author", "manager", "company", "operator", "category", "keywords", "comment", "doccomm", "hlinkbase" };
+
 		/// <summary>
 		/// {\info}: the document's title, subject, author, manager, company, operator, category,
 		/// keywords, comment, doccomm and hlinkbase in RtfInfo[0] to [10]; its dates and counts are
@@ -341,12 +344,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal void ReadRtfInfo(tc.ClsRtf rtf)
 		{
-			string[] names = { "title", "subject", "author", "manager", "company", "operator", "category", "keywords", "comment", "doccomm", "hlinkbase" };
 			int level = rtf.GroupLevel;
 			while (NextGroupWord(rtf, level))
 			{
 				if (!rtf.IsControlWord) continue;
-				int i = Array.IndexOf(names, rtf.CurWord);
+				int i = Array.IndexOf(RtfInfoWords, rtf.CurWord);
 				if (i >= 0)
 				{
 					string text;

@@ -7,14 +7,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The document's information (RtfInfo: title, subject, author ...) as {\info}; nothing when none is set.</summary>
 		private void Info()
 		{
-			string[] names = { "title", "subject", "author", "manager", "company", "operator", "category", "keywords", "comment", "doccomm", "hlinkbase" };
 			bool open = false;
-			for (int i = 0; i < names.Length && i < e.RtfInfo.Length; i++)
+			for (int i = 0; i < CRtfr.RtfInfoWords.Length && i < e.RtfInfo.Length; i++)
 			{
 				if (string.IsNullOrEmpty(e.RtfInfo[i])) continue;
 				if (!open) o.Append("{\\info");
 				open = true;
-				o.Append("{\\").Append(names[i]).Append(' ');
+				o.Append("{\\").Append(CRtfr.RtfInfoWords[i]).Append(' ');
 				Text(e.RtfInfo[i]);
 				o.Append('}');
 			}

@@ -417,11 +417,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Sections
-		private static int Twips(float inches)
-		{
-			return (int)Math.Round(inches * 1440);
-		}
-
 		/// <summary>A top or bottom margin: negative when the section's flag (8 top, 16 bottom) says it is.</summary>
 		private static int Margin(float inches, int negative)
 		{

@@ -19,8 +19,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			SP_VERT_ALIGN = 19, SP_BORDER = 20, SP_BORDER_TYPE = 21, SP_PAPER_KIND = 22, SP_TITLE_PAGE = 23, SP_COL_LINE = 24,
 			SP_BREAK = 25, SP_LINE_NUMBERS = 26;
 
-		private static int Twips(float inches) { return (int)Math.Round(inches * 1440); }
-
 		/// <summary>Sets section sect's values; its pages take their size again and the document is wrapped again.</summary>
 		private bool Change(int sect, Action<int> change, bool repaint)
 		{
@@ -293,7 +291,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (entries.Count == 0) return false;
 
 			int at = e.CurLine;
-			while (at > 0 && (e.text[at - 1].flags & 3) == 0) at--;
+			at = ParaFirstLine(at);
 			tc.StrSect sect = e.TerSect[GetSection(at)];
 			int width = sect.IsPortrait ? Twips(sect.PprWidth) : Twips(sect.PprHeight);
 			width -= Twips(sect.LeftMargin) + Twips(sect.RightMargin);

@@ -126,9 +126,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			return want != 0 && have > 0 && (want < 0 || want == have);
 		}
 
-		private bool HasChange(int l, int i, int insRev, int delRev, int fmtRev)
+		private bool HasChange(int font, int insRev, int delRev, int fmtRev)
 		{
-			int font = GetCurCfmt(l, i);
 			return Wanted(insRev, e.TerFont[font].InsRev) || Wanted(delRev, e.TerFont[font].DelRev) || Wanted(fmtRev, e.TerFont[font].FmtRev);
 		}
 
@@ -139,27 +138,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal bool TerLocateChangedChar2(int insRev, int delRev, int fmtRev, bool present, ref int startLine, ref int startCol, bool forward)
 		{
-			if (startLine < 0 || startLine >= e.TotalLines) return false;
-			int l = startLine, c = Math.Max(startCol, 0);
-			if (c >= e.text[l].len)
-			{
-				if (!forward && e.text[l].len > 0) c = e.text[l].len - 1;
-				else
-				{
-					if (!forward) c = 0;
-					if (!StepChar(ref l, ref c, forward)) return false;
-				}
-			}
-			do
-			{
-				if (HasChange(l, c, insRev, delRev, fmtRev) == present)
-				{
-					startLine = l;
-					startCol = c;
-					return true;
-				}
-			} while (StepChar(ref l, ref c, forward));
-			return false;
+			return e.fnt.Locate(f => HasChange(f, insRev, delRev, fmtRev), present, ref startLine, ref startCol, forward);
 		}
 
 		internal bool TerLocateChangedChar(int insRev, int delRev, bool present, ref int startLine, ref int startCol, bool forward)

@@ -42,7 +42,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Before the window is made, the reading takes the font, size and wrap the control is made with.</summary>
-		private void PrepareRead()
+		internal void PrepareRead()
 		{
 			if (!TerArg.open)
 			{
@@ -56,7 +56,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>After a document is read the whole window is painted again.</summary>
-		private void EndRead()
+		internal void EndRead()
 		{
 			if (CurLine >= TotalLines) CurLine = TotalLines - 1;
 			if (CurLine < 0) CurLine = 0;
