@@ -71,6 +71,19 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void ALineDownMovesTheViewByALineAlsoThroughManyPages()
+		{
+			var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}");
+			for (int p = 0; p < 60; p++) rtf.Append(@"\pard Page " + p + @"\par\page ");
+			WithPages(rtf.Append("}").ToString(), editor =>
+			{
+				int top = editor.TerWinOrgY;
+				editor.ctl.OnVScroll(1);
+				Assert.InRange(editor.TerWinOrgY - top, 1, 100);
+			});
+		}
+
+		[Fact]
 		public void PageModePaintsThePageWithItsHeader()
 		{
 			WithPages(editor =>

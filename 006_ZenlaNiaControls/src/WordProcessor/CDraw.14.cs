@@ -451,17 +451,20 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void PgmPageVert(int pos)
 		{
 			int range = 1000 - e.VerThumbSize;
-			int abs = range > 0 ? MulDiv(Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0), pos, range) : 0;
-			int page = 0, top = 0;
-			for (; page < e.TotalPages - 1 && top + GetScrPageHt(page) <= abs; page++) top += GetScrPageHt(page);
+			PgmScrollTo(range > 0 ? MulDiv(Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0), pos, range) : 0);
+		}
+
+		/// <summary>Page mode, the window's top goes to offset abs of the pages, the frames to its page and the cursor to that page's first line.</summary>
+		private void PgmScrollTo(int abs)
+		{
+			int top;
+			int page = PageAtY(abs, out top);
 			e.FirstFramePage = page;
 			e.TerWinOrgY = abs - top;
 			SetTerWindowOrg();
 			if (GetCurPage(e.CurLine) != page)
 			{
-				int line = e.PageInfo[page].FirstLine;
-				while (line < e.PageInfo[page].LastLine && IsHdrFtrLine(line)) line++;
-				e.CurLine = line;
+				e.CurLine = BodyFirstLine(page);
 				e.CurCol = 0;
 				e.HilightType = HI_NONE;
 			}
@@ -479,9 +482,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.TotalLines == 0 || count == 0) return;
 			int step = ScrLineHeight(Math.Max(0, Math.Min(e.CurLine, e.TotalLines - 1)), true);
 			int abs = SumPageScrHeight(0, e.FirstFramePage) + e.TerWinOrgY + count * Math.Max(step, 1);
-			abs = Math.Max(0, Math.Min(abs, SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight));
-			int range = Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0);
-			PgmPageVert(range > 0 ? MulDiv(abs, 1000 - e.VerThumbSize, range) : 0);
+			PgmScrollTo(Math.Max(0, Math.Min(abs, SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight)));
 		}
 
 		/// <summary>Print preview, the scroll bar's thumb at pos (0 to 1000 less the thumb) shows the page at that place.</summary>

@@ -34,8 +34,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			int page = Math.Max(0, Math.Min(e.FirstFramePage, pages - 1));
 			int abs = PagesSlotHeight(0, page) + e.TerWinOrgY;
 			abs = Math.Max(0, Math.Min(abs, PagesSlotHeight(0, pages) - e.TerWinHeight));
-			int top = 0;
-			for (page = 0; page < pages - 1 && top + PageSlotHeight(page) <= abs; page++) top += PageSlotHeight(page);
+			int top;
+			page = PageAtY(abs, out top);
 			int cur = GetCurPage(e.CurLine);
 			bool toCursor = cur < page || cur > page + 1;
 			if (toCursor)
@@ -99,9 +99,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.TerWinOrgX = e.TerWinOrgY = 0;
 				e.TerWinWidth = (int)(PageWidthInches(sect) * e.ScrResX);
 				e.TerWinHeight = (int)(PageHeightInches(sect) * e.ScrResY);
-				int line = e.PageInfo[page].FirstLine;
-				while (line < e.PageInfo[page].LastLine && IsHdrFtrLine(line)) line++;
-				e.CurLine = line;
+				e.CurLine = BodyFirstLine(page);
 				e.CurCol = 0;
 				e.HilightType = HI_NONE;
 				e.CaretEngaged = e.CaretEnabled = e.OnWmPaint = false;

@@ -61,6 +61,22 @@ namespace ZenlaNia.Controls.WordProcessor
 			return Math.Max(height, TwipsToScrY(720));
 		}
 
+		/// <summary>The page's first line after its headers and footers.</summary>
+		internal int BodyFirstLine(int pg)
+		{
+			int line = e.PageInfo[pg].FirstLine;
+			while (line < e.PageInfo[pg].LastLine && IsHdrFtrLine(line)) line++;
+			return line;
+		}
+
+		/// <summary>The page at offset abs of the pages shown one below the other; top is where it starts.</summary>
+		internal int PageAtY(int abs, out int top)
+		{
+			int page = 0;
+			for (top = 0; page < e.TotalPages - 1 && top + PageSlotHeight(page) <= abs; page++) top += PageSlotHeight(page);
+			return page;
+		}
+
 		/// <summary>
 		/// The height a page takes on the screen in page mode: the paper and the grey border around it,
 		/// or, without margins, the body text and a small gap for the page break line.

@@ -28,14 +28,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return pg >= 0 && pg < e.TotalPages;
 		}
 
-		/// <summary>The page's first line after its headers and footers.</summary>
-		private int BodyFirstLine(int pg)
-		{
-			int line = e.PageInfo[pg].FirstLine;
-			while (line < e.PageInfo[pg].LastLine && IsHdrFtrLine(line)) line++;
-			return line;
-		}
-
 		/// <summary>The zoom that makes the page (with its border in print view) as wide as the window.</summary>
 		internal bool TerExpandWidthToFit(bool repaint)
 		{
