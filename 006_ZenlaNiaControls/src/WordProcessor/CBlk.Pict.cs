@@ -95,9 +95,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool InsertPict(int pict, bool repaint)
 		{
 			if (e.TerArg.ReadOnly) return RefuseEdit("MSG_READ_ONLY");
-			if (e.HilightType != HI_NONE) TerDeleteBlock(false);
-			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
-			return e.io.TerInsertText(PICT_CHAR.ToString(), pict, -1, repaint);
+			return e.io.InsertAtCursor(PICT_CHAR.ToString(), pict, repaint);
 		}
 
 		/// <summary>A picture of an image: embedded, or linked to pictFile; put in at the cursor. Returns the picture, -1 on failure.</summary>

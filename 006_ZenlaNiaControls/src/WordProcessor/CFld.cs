@@ -77,9 +77,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int font = e.fnt.ChangedFont(e.io.InputFont(), (ref tc.StrFont f) => { f.FieldId = fieldId; f.FieldCode = fieldCode; });
 			if (string.IsNullOrEmpty(fieldText)) fieldText = DynText(font, e.CurLine, 0);
 			if (string.IsNullOrEmpty(fieldText)) return false;
-			if (e.HilightType != HI_NONE) e.blk.TerDeleteBlock(false);
-			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
-			return e.io.TerInsertText(fieldText, font, -1, repaint);
+			return e.io.InsertAtCursor(fieldText, font, repaint);
 		}
 
 		/// <summary>Puts a user field in at the cursor; its text comes from the SetUserField event when it is painted.</summary>
@@ -567,9 +565,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int size = e.TerFont[e.io.InputFont()].TwipsSize;
 			int pict = NewControl(form, 4, (longest + 2) * size / 2 + 360, size + 120);
 			if (pict <= 0 || !insert) return pict;
-			if (e.HilightType != HI_NONE) e.blk.TerDeleteBlock(false);
-			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
-			e.io.TerInsertText("\x18", pict, -1, repaint);
+			e.io.InsertAtCursor("\x18", pict, repaint);
 			return pict;
 		}
 

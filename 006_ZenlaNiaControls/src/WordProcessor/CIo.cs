@@ -127,6 +127,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
+		/// <summary>Puts text in format font (-1: that of the text typed next) at the cursor in place of the selection, as a step to undo.</summary>
+		internal bool InsertAtCursor(string text, int font, bool repaint)
+		{
+			if (e.HilightType != HI_NONE) e.blk.TerDeleteBlock(false);
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
+			return TerInsertText(text, font, -1, repaint);
+		}
+
 		/// <summary>The selected text as plain text; "" when nothing is selected.</summary>
 		internal string TerGetTextSel()
 		{

@@ -101,11 +101,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			if (group[owner].font == null) return;
-			int def = group[owner].DefFont;
-			int slot = def;
-			if (def < 0 || def >= 500)
-				for (slot = 500; slot < group[owner].MaxRtfFonts; slot++)
-					if (group[owner].font[slot].InUse && group[owner].font[slot].FontId == def) break;
+			int slot = FindRtfFont(group[owner], group[owner].DefFont);
 			if (slot >= 0 && slot < group[owner].MaxRtfFonts && group[owner].font[slot].InUse)
 			{
 				face = group[owner].font[slot].name;
@@ -283,6 +279,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (p3 || (p1 == 0 && p2 == 0)) return;
 			e.TerFont[thisPict].height = e.TerFont[thisPict].BaseHeight = p1;
 			for (int i = 0; i < e.TerFont[thisPict].CharWidth.Length; i++) e.TerFont[thisPict].CharWidth[i] = p2;
+		}
+
+		/// <summary>The slot of font number fontNo in owner's font table: the number itself below 500, else the slot that holds it; -1 for none.</summary>
+		internal static int FindRtfFont(tc.StrRtfGroup owner, int fontNo)
+		{
+			if (fontNo >= 0 && fontNo < 500) return fontNo;
+			for (int slot = 500; slot < owner.MaxRtfFonts; slot++)
+				if (owner.font[slot].InUse && owner.font[slot].FontId == fontNo) return slot;
+			return -1;
 		}
 
 		/// <summary>The paper kind of the section being read, from the paper's size.</summary>

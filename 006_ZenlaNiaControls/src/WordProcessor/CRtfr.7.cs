@@ -522,7 +522,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			// The default font is the font of text no \f names.
 			int def = grp[index].DefFont;
-			int defSlot = def >= 0 && def < 500 ? def : FindRtfFont(grp[index], def);
+			int defSlot = FindRtfFont(grp[index], def);
 			if (defSlot >= 0 && defSlot < grp[index].MaxRtfFonts && grp[index].font[defSlot].InUse)
 			{
 				for (int i = index; i < level && i <= rtf.GroupLevel; i++)
@@ -539,17 +539,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int RtfFontSlot(tc.ClsRtf rtf, int index, int fontNo)
 		{
 			tc.StrRtfGroup[] grp = rtf.group;
-			int slot;
-			if (fontNo >= 0 && fontNo < 500) slot = fontNo;
-			else
-			{
-				slot = FindRtfFont(grp[index], fontNo);
-				if (slot < 0)
-				{
-					for (slot = 500; slot < grp[index].MaxRtfFonts; slot++)
-						if (!grp[index].font[slot].InUse) break;
-				}
-			}
+			int slot = FindRtfFont(grp[index], fontNo);
+			if (slot < 0)
+				for (slot = 500; slot < grp[index].MaxRtfFonts; slot++)
+					if (!grp[index].font[slot].InUse) break;
 			if (slot >= grp[index].MaxRtfFonts)
 			{
 				int size = Math.Max(slot + 1, 500) + 50;
@@ -563,13 +556,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			grp[index].font[slot].InUse = true;
 			grp[index].font[slot].FontId = fontNo;
 			return slot;
-		}
-
-		private static int FindRtfFont(tc.StrRtfGroup owner, int fontNo)
-		{
-			for (int slot = 500; slot < owner.MaxRtfFonts; slot++)
-				if (owner.font[slot].InUse && owner.font[slot].FontId == fontNo) return slot;
-			return -1;
 		}
 
 		/// <summary>
@@ -979,7 +965,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				else if (RtfCmp(word, "pnf") == 0)
 				{
 					tc.StrRtfGroup owner = GetRtfGroup(rtf);
-					int slot = rtf.IntParam >= 0 && rtf.IntParam < 500 ? rtf.IntParam : FindRtfFont(owner, rtf.IntParam);
+					int slot = FindRtfFont(owner, rtf.IntParam);
 					string face = slot >= 0 && owner.font != null && slot < owner.MaxRtfFonts ? owner.font[slot].name : "";
 					blt.font = strcmpi(face, "Symbol") == 0 ? 1 : strcmpi(face, "Wingdings") == 0 ? 2 : 0;
 				}
@@ -1053,7 +1039,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				else if (RtfCmp(word, "f") == 0)
 				{
 					tc.StrRtfGroup owner = GetRtfGroup(rtf);
-					int slot = rtf.IntParam >= 0 && rtf.IntParam < 500 ? rtf.IntParam : FindRtfFont(owner, rtf.IntParam);
+					int slot = FindRtfFont(owner, rtf.IntParam);
 					if (slot >= 0 && owner.font != null && slot < owner.MaxRtfFonts && owner.font[slot].InUse) font = owner.font[slot].name;
 				}
 				else if (RtfCmp(word, "fs") == 0) size = rtf.IntParam * 10;

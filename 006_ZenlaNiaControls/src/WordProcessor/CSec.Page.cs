@@ -21,10 +21,16 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (size == null || size.Width <= 0 || size.Height <= 0) return false;
 			int sect = GetSection(e.CurLine);
+			SetPaper(sect, size);
+			return SetOrient(sect, isProtrait, repaint);
+		}
+
+		/// <summary>Section sect takes paper size (in hundredths of an inch), its sides as width and height whatever the orientation.</summary>
+		private void SetPaper(int sect, System.Drawing.Printing.PaperSize size)
+		{
 			e.TerSect[sect].PprWidth = Math.Min(size.Width, size.Height) / 100f;
 			e.TerSect[sect].PprHeight = Math.Max(size.Width, size.Height) / 100f;
 			e.TerSect[sect].PprKind = (int)size.Kind;
-			return SetOrient(sect, isProtrait, repaint);
 		}
 
 		/// <summary>The orientation of the cursor's section's pages.</summary>

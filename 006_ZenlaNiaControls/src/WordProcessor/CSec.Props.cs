@@ -235,12 +235,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					e.TerSect[s].FirstPageBin = (int)firstPageBin;
 					e.TerSect[s].bin = (int)nextPageBin;
 				}
-				if (size != null && size.Width > 0 && size.Height > 0)
-				{
-					e.TerSect[s].PprWidth = Math.Min(size.Width, size.Height) / 100f;
-					e.TerSect[s].PprHeight = Math.Max(size.Width, size.Height) / 100f;
-					e.TerSect[s].PprKind = (int)size.Kind;
-				}
+				if (size != null && size.Width > 0 && size.Height > 0) SetPaper(s, size);
 				e.TerSect[s].IsPortrait = isPortrait;
 			}, true);
 		}

@@ -12,9 +12,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void TerInsertDateTime(string format, bool repaint)
 		{
 			string text = DateTime.Now.ToString(string.IsNullOrEmpty(format) ? "d" : format, CultureInfo.CurrentCulture);
-			if (HilightType != COp.HI_NONE) blk.TerDeleteBlock(false);
-			ud.TerSaveUndo(CurLine, CurCol, CurLine, CurCol, 'I');
-			io.TerInsertText(text, -1, -1, repaint);
+			io.InsertAtCursor(text, -1, repaint);
 		}
 	}
 }
