@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +29,17 @@ namespace ZenlaNia.Controls.Tests
 		public static void Pump(int milliseconds)
 		{
 			PumpUntil(() => false, milliseconds);
+		}
+
+		/// <summary>The control's client area as the screen shows it after a repaint.</summary>
+		public static Bitmap Screenshot(Control control)
+		{
+			control.Refresh();
+			Pump(200);
+			var bitmap = new Bitmap(control.ClientSize.Width, control.ClientSize.Height);
+			using (Graphics g = Graphics.FromImage(bitmap))
+				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, bitmap.Size);
+			return bitmap;
 		}
 	}
 }

@@ -36,16 +36,6 @@ namespace ZenlaNia.Controls.Tests
 			return form;
 		}
 
-		private static Bitmap Screenshot(Control control)
-		{
-			control.Refresh();
-			UI.Pump(200);
-			var bitmap = new Bitmap(control.ClientSize.Width, control.ClientSize.Height);
-			using (Graphics g = Graphics.FromImage(bitmap))
-				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, bitmap.Size);
-			return bitmap;
-		}
-
 		private static int LineOf(WordProcessorControl wp, string text)
 		{
 			for (int l = 0; l < wp.TotalLines; l++)
@@ -61,7 +51,7 @@ namespace ZenlaNia.Controls.Tests
 			{
 				Assert.True(wp.IsHandleCreated);
 				wp.Text = "Hello\nWorld";
-				using (Bitmap shot = Screenshot(wp))
+				using (Bitmap shot = UI.Screenshot(wp))
 				{
 					// Rows with dark pixels, grouped into bands separated by rows without any.
 					int bands = 0;
@@ -119,7 +109,7 @@ namespace ZenlaNia.Controls.Tests
 				wp.TerGetMarginEx(0, out mLeft, out mRight, out mTop, out mBottom, out header, out footer);
 				Assert.Equal(new[] { 1800, 1440, 1080, 720 }, new[] { mLeft, mRight, mTop, mBottom });
 
-				using (Bitmap shot = Screenshot(wp))
+				using (Bitmap shot = UI.Screenshot(wp))
 				{
 					int redPixels = 0;
 					for (int y = 0; y < shot.Height; y++)

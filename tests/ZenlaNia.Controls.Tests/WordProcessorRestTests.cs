@@ -43,16 +43,6 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
-		/// <summary>The control as the screen shows it.</summary>
-		private static Bitmap Shot(Control control)
-		{
-			control.FindForm().Refresh();
-			UI.Pump(100);
-			var bmp = new Bitmap(control.Width, control.Height);
-			using (var g = Graphics.FromImage(bmp)) g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, bmp.Size);
-			return bmp;
-		}
-
 		private static int LineOf(WordProcessorControl wp, string text)
 		{
 			for (int l = 0; l < wp.TotalLines; l++) if (wp.TerGetLineText(l).StartsWith(text)) return l;
@@ -318,7 +308,7 @@ namespace ZenlaNia.Controls.Tests
 				// letter, which comes first, stands left of the word only in the left-to-right paragraph.
 				editor.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard\ltrpar\ql \u1513? abcdefghijk\par\pard\rtlpar\ql \u1513? abcdefghijk\par}";
 				editor.TerSetPageBkColor(Color.FromArgb(0, 0, 255));
-				using (Bitmap bmp = Shot(editor))
+				using (Bitmap bmp = UI.Screenshot(editor))
 				{
 					int row = editor.text[0].height;
 					double ltr = InkCentre(bmp, editor.TerWinWidth, 0, row), rtl = InkCentre(bmp, editor.TerWinWidth, row, 2 * row);
