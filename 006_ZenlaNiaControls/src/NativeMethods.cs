@@ -160,7 +160,7 @@ namespace ZenlaNia.Controls
 		/// </summary>
 		public static int GetColorRef(Color color) => color.R | (color.G << 8) | (color.B << 16);
 
-		private static Color FromColorRef(int colorRef) => Color.FromArgb(colorRef & 0xFF, (colorRef >> 8) & 0xFF, (colorRef >> 16) & 0xFF);
+		internal static Color FromColorRef(int colorRef) => Color.FromArgb(colorRef & 0xFF, (colorRef >> 8) & 0xFF, (colorRef >> 16) & 0xFF);
 
 		#endregion
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-    partial class CMsg : COp
+    class CMsg : COp
     {
         /// <summary>
         /// Each new instance clears the control's last message code and debug text.

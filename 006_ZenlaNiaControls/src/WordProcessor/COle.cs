@@ -3,7 +3,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-    partial class COle : COp
+    class COle : COp
     {
         internal COle(WordProcessorControl Tern)
             : base(Tern)

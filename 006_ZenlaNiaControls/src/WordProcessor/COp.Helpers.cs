@@ -141,7 +141,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The colour of a 0x00BBGGRR value.</summary>
 		internal Color ToColor(int colorRef)
 		{
-			return Color.FromArgb(colorRef & 0xFF, (colorRef >> 8) & 0xFF, (colorRef >> 16) & 0xFF);
+			return NativeMethods.FromColorRef(colorRef);
 		}
 
 		internal Color ToColor(int red, int green, int blue)
@@ -152,7 +152,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The 0x00BBGGRR value of a colour.</summary>
 		internal int ToColorRef(Color color)
 		{
-			return color.R | (color.G << 8) | (color.B << 16);
+			return NativeMethods.GetColorRef(color);
 		}
 
 		/// <summary>Colours are the same when their red, green and blue parts are.</summary>

@@ -35,19 +35,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				if (e.HilightType == 2 && ec == 0 && er > br) er--;
 				int s1 = br >= 0 && br < e.TotalLines ? e.text[br].cid : 0, s2 = er >= 0 && er < e.TotalLines ? e.text[er].cid : 0;
-				if (s1 > 0 && s2 > 0)
+				int a, b;
+				if (CommonTableCells(s1, s2, out a, out b))
 				{
-					// The two ends are taken at the deepest table level holding both.
-					for (int level = Math.Min(e.cell[s1].level, e.cell[s2].level) + 1; level > 0; level--)
-					{
-						int a = LevelCellOf(s1, level), b = LevelCellOf(s2, level);
-						if (a > 0 && b > 0 && TableRows(e.cell[a].row).Contains(e.cell[b].row))
-						{
-							c1 = a;
-							c2 = b;
-							break;
-						}
-					}
+					c1 = a;
+					c2 = b;
 				}
 			}
 			if (c1 <= 0) return false;
@@ -419,23 +411,31 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool HilightTableCol(int mouseLine, bool repaint)
 		{
 			if (e.HilightType == HI_NONE || mouseLine < 0 || mouseLine >= e.TotalLines || e.HilightBegRow >= e.TotalLines) return false;
-			int beg = e.text[e.HilightBegRow].cid, end = e.text[mouseLine].cid, a, b;
-			for (int level = beg > 0 ? e.cell[beg].level + 1 : 0; level > 0; level--)
+			int c1, c2, a, b;
+			if (!CommonTableCells(e.text[e.HilightBegRow].cid, e.text[mouseLine].cid, out c1, out c2)) return false;
+			List<int> rows = TableRows(e.cell[c1].row);
+			int top = CellAtX(rows[0], CellX(c1) + e.cell[c1].width / 2), bottom = CellAtX(rows[rows.Count - 1], CellX(c2) + e.cell[c2].width / 2);
+			if (!CellLines(top, out a, out b) || !CellLines(bottom, out int end2, out b)) return false;
+			e.HilightType = 2;
+			e.HilightBegRow = a;
+			e.HilightBegCol = 0;
+			e.HilightEndRow = e.CurLine = b;
+			e.HilightEndCol = e.text[b].len;
+			e.CurCol = Math.Max(e.text[b].len - 1, 0);
+			Repaint(repaint);
+			return true;
+		}
+
+		/// <summary>The cells that hold cells s1 and s2 at the deepest table level whose table holds both; false when there is none.</summary>
+		private bool CommonTableCells(int s1, int s2, out int a, out int b)
+		{
+			for (int level = s1 > 0 ? e.cell[s1].level + 1 : 0; level > 0; level--)
 			{
-				int c1 = LevelCellOf(beg, level), c2 = LevelCellOf(end, level);
-				if (c1 <= 0 || c2 <= 0 || !TableRows(e.cell[c1].row).Contains(e.cell[c2].row)) continue;
-				List<int> rows = TableRows(e.cell[c1].row);
-				int top = CellAtX(rows[0], CellX(c1) + e.cell[c1].width / 2), bottom = CellAtX(rows[rows.Count - 1], CellX(c2) + e.cell[c2].width / 2);
-				if (!CellLines(top, out a, out b) || !CellLines(bottom, out int end2, out b)) return false;
-				e.HilightType = 2;
-				e.HilightBegRow = a;
-				e.HilightBegCol = 0;
-				e.HilightEndRow = e.CurLine = b;
-				e.HilightEndCol = e.text[b].len;
-				e.CurCol = Math.Max(e.text[b].len - 1, 0);
-				Repaint(repaint);
-				return true;
+				a = LevelCellOf(s1, level);
+				b = LevelCellOf(s2, level);
+				if (a > 0 && b > 0 && TableRows(e.cell[a].row).Contains(e.cell[b].row)) return true;
 			}
+			a = b = 0;
 			return false;
 		}
 

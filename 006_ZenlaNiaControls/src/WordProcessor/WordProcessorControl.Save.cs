@@ -78,7 +78,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (!CanCut) return;
 			Copy();
-			ud.TerSaveUndo(HilightBegRow, HilightBegCol, HilightEndRow, HilightEndCol, 'D');
 			blk.TerDeleteBlock(true);
 		}
 

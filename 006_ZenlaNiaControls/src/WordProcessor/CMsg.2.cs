@@ -1,9 +1,0 @@
-using System;
-using System.Drawing;
-
-namespace ZenlaNia.Controls.WordProcessor
-{
-	internal partial class CMsg : COp
-	{
-	}
-}
