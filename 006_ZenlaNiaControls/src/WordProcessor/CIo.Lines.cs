@@ -134,14 +134,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			bool atStart = false;
 			if (cellId > 0 || paraFID > 0)
 			{
-				first = -1;
-				for (int l = 0; l < e.TotalLines; l++)
-					if (cellId > 0 ? e.text[l].cid == cellId : e.text[l].fid == paraFID)
-					{
-						if (first < 0) first = l;
-						last = l;
-					}
-				if (first < 0) return false;
+				if (!(cellId > 0 ? e.tbl.CellLines(cellId, out first, out last) : e.frm.FrameLines(paraFID, out first, out last))) return false;
 				atStart = cellId > 0 ? insertBefCell != 0 : insertBefFrame != 0;
 			}
 			int line = atStart ? first : last, col = atStart ? 0 : Math.Max(e.text[last].len - 1, 0);
