@@ -80,8 +80,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The document's characters from offset 0.</summary>
 		internal string DocText()
 		{
+			return DocText(0, 0, int.MaxValue);
+		}
+
+		/// <summary>count characters of the document (at the most) from line l, column c on.</summary>
+		private string DocText(int l, int c, int count)
+		{
 			StringBuilder sb = new StringBuilder();
-			for (int l = 0; l < e.TotalLines; l++) sb.Append(e.text[l].txt, 0, e.text[l].len);
+			for (; sb.Length < count && l < e.TotalLines; l++, c = 0)
+				sb.Append(e.text[l].txt, c, Math.Max(Math.Min(count - sb.Length, e.text[l].len - c), 0));
 			return sb.ToString();
 		}
 
@@ -120,7 +127,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			AbsToRowCol(to, out l2, out c2);
 			e.TerSaveUndo(l1, c1, l2, c2, 'D');
 			int count = text.Length;
-			if (to - from == text.Length && IsPlain(text) && IsPlain(DocText().Substring(from, to - from)))
+			if (to - from == text.Length && IsPlain(text) && IsPlain(DocText(l1, c1, to - from)))
 			{
 				for (int i = 0, l = l1, c = c1; i < count; i++, c++)
 				{
