@@ -86,6 +86,27 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void AFormatChangeIsUndoneAloneAfterTheTyping()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Type("ab");
+				wp.Select(0, 2);
+				wp.Selection.Bold = true;
+				wp.Selection.Alignment = Alignment.Center;
+				wp.Undo();
+				Assert.Equal(Alignment.Left, wp.Selection.Alignment);
+				Assert.True(wp.Selection.Bold);
+				wp.Undo();
+				Assert.Equal("ab", wp.Text);
+				Assert.False(wp.Selection.Bold);
+				wp.Undo();
+				Assert.Equal("a", wp.Text);
+			}
+		}
+
+		[Fact]
 		public void ArrowsHomeAndEndMoveTheCursor()
 		{
 			var (form, wp) = Show("abc\ndef");

@@ -105,7 +105,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Gives each selected character the format change makes of its own; with nothing selected the
-		/// changed format is the one text typed next takes. The rows of the selection are wrapped again.
+		/// changed format is the one text typed next takes. The rows of the selection are wrapped again;
+		/// the document as it was is kept for undo.
 		/// </summary>
 		internal bool ApplyFontChange(FontChange change, bool repaint)
 		{
@@ -119,6 +120,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int firstLine, col, lastLine, endCol;
 			AbsToRowCol(from, out firstLine, out col);
 			AbsToRowCol(to, out lastLine, out endCol);
+			e.ud.TerSaveUndo(firstLine, col, lastLine, endCol, 'F');
 			for (int l = firstLine; l <= lastLine; l++, col = 0)
 			{
 				int end = l == lastLine ? endCol : e.text[l].len;

@@ -129,11 +129,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// Gives each paragraph the selection touches (the cursor's without a selection) the paragraph
 		/// format change makes of its own, on every row of the paragraph; the rows are wrapped again.
+		/// The document as it was is kept for undo.
 		/// </summary>
 		internal bool ApplyParaChange(Func<int, int> change, bool repaint)
 		{
 			int first, last;
 			SelectedParas(out first, out last);
+			e.ud.TerSaveUndo(first, 0, last, e.text[last].len, 'F');
 			Dictionary<int, int> made = new Dictionary<int, int>();
 			for (int l = first; l <= last; l++)
 			{
