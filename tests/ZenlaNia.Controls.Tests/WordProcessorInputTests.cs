@@ -107,6 +107,22 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void ANewDocumentStartsWithNoUndo()
+		{
+			var (form, wp) = Show("First");
+			using (form)
+			{
+				wp.Type("!");
+				wp.Text = "Second document";
+				Assert.False(wp.CanUndo);
+				wp.Type("!!");
+				wp.Undo();
+				wp.Rtf = @"{\rtf1 Third\par}";
+				Assert.False(wp.CanUndo || wp.CanRedo);
+			}
+		}
+
+		[Fact]
 		public void ArrowsHomeAndEndMoveTheCursor()
 		{
 			var (form, wp) = Show("abc\ndef");

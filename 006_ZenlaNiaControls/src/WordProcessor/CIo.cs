@@ -39,7 +39,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return sb.ToString();
 		}
 
-		/// <summary>Replaces the document with plain text, one paragraph per line, in the default formats.</summary>
+		/// <summary>Replaces the document with plain text, one paragraph per line, in the default formats; it has nothing to undo or redo.</summary>
 		internal bool SetPlainText(string text)
 		{
 			for (int i = 0; i < e.TotalLines; i++) e.init.FreeLine(i);
@@ -54,6 +54,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			WordWrap(0, e.TotalLines);
 			e.CurLine = e.CurCol = e.BeginLine = 0;
 			e.TerArg.modified = 0;
+			e.ud.TerClearUndo();
 			e.PaintFlag = 4;
 			if (e.IsHandleCreated && e.TerArg.open) e.Invalidate();
 			return true;

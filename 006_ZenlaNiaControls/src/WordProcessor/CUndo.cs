@@ -71,6 +71,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
+		/// <summary>Forgets every kept state: a new document has nothing to undo or redo.</summary>
+		internal void TerClearUndo()
+		{
+			undo.Clear();
+			redo.Clear();
+			keptRef = -1;
+		}
+
 		/// <summary>Puts back the document as it was before the last change; false when nothing is kept.</summary>
 		internal bool TerUndo()
 		{

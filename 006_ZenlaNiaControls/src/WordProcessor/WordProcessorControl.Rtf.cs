@@ -55,9 +55,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			TerWinOrgY = 0;
 		}
 
-		/// <summary>After a document is read the whole window is painted again.</summary>
+		/// <summary>After a document is read it has nothing to undo or redo, and the whole window is painted again.</summary>
 		internal void EndRead()
 		{
+			ud.TerClearUndo();
 			if (CurLine >= TotalLines) CurLine = TotalLines - 1;
 			if (CurLine < 0) CurLine = 0;
 			PaintFlag = 4;
