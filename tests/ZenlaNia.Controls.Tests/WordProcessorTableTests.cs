@@ -108,6 +108,27 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void SelectColumnThenBold_ChangesThatColumnsCellsAlone_BoldAgainTakesItOff()
+		{
+			var wp = Control("");
+			wp.Rtf = @"{\rtf1\ansi\trowd\cellx2000\cellx4000\pard\intbl A1\cell A2\cell\row\trowd\cellx2000\cellx4000\pard\intbl B1\cell B2\cell\row"
+				+ @"\trowd\cellx2000\cellx4000\pard\intbl C1\cell C2\cell\row\pard After\par}";
+			System.Func<string, bool> bold = word =>
+			{
+				int line, col;
+				wp.tbl.AbsToRowCol(wp.Text.IndexOf(word), out line, out col);
+				return (wp.TerFont[wp.tbl.GetCurCfmt(line, col)].style & COp.FNT_BOLD) != 0;
+			};
+			wp.Select(wp.Text.IndexOf("A1"), 0);
+
+			wp.TerSelectCol(false);
+			wp.Command = (int)MenuCommand.FormatCharacterBold;
+			Assert.Equal(new[] { true, false, true, false, true }, new[] { "A1", "A2", "B1", "B2", "C1" }.Select(bold).ToArray());
+			wp.Command = (int)MenuCommand.FormatCharacterBold;
+			Assert.False(bold("B1"));
+		}
+
+		[Fact]
 		public void MergeCells_JoinsTheirTextsAndWidths_SplitGivesTwoHalves()
 		{
 			var wp = Control("");

@@ -122,7 +122,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int l = firstLine; l <= lastLine; l++, col = 0)
 			{
 				int end = l == lastLine ? endCol : e.text[l].len;
-				if (col >= end) continue;
+				if (col >= end || !LineSelected(l)) continue;
 				ushort[] fmt = OpenCfmt(l);
 				for (int i = col; i < end; i++)
 				{
@@ -144,7 +144,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			AbsToRowCol(from, out firstLine, out col);
 			AbsToRowCol(to, out lastLine, out endCol);
 			for (int l = firstLine; l <= lastLine; l++, col = 0)
-				for (int i = col; i < (l == lastLine ? endCol : e.text[l].len); i++)
+				for (int i = col; i < (l == lastLine ? endCol : e.text[l].len) && LineSelected(l); i++)
 				{
 					int font = GetCurCfmt(l, i);
 					if ((e.TerFont[font].style & FNT_PICT) == 0 && (e.TerFont[font].style & style) != style) return false;

@@ -662,12 +662,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			return ch == 12 || ch == 20 || ch == 22 || ch == 18;
 		}
 
-		/// <summary>Line i lies in the selection.</summary>
+		/// <summary>Line i lies in the selection; a selection from one cell of a table to another holds the cells the table commands take for it (CTbl.MarkCells) alone.</summary>
 		internal bool LineSelected(int line)
 		{
 			if (e.HilightType == 0) return false;
 			int beg = Math.Min(e.HilightBegRow, e.HilightEndRow), end = Math.Max(e.HilightBegRow, e.HilightEndRow);
-			return line >= beg && line <= end;
+			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.MarkedCells().Exists(cell => e.tbl.InCell(line, cell)));
 		}
 
 		/// <summary>The table nesting level of line j as frames count it: 0 outside tables, 1 in a table in the body (whose cells have level 0), and so on.</summary>

@@ -386,7 +386,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 
-		/// <summary>Selects the column of the cursor's cell: from its top cell to its bottom one.</summary>
+		/// <summary>Selects the column of the cursor's cell: from its top cell to its bottom one, which holds the column's cells alone (LineSelected).</summary>
 		internal bool SelectCol(bool repaint)
 		{
 			int cur = CurCell(), a, b, end, top = 0, bottom = 0;
