@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
@@ -47,6 +48,28 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Contains(" bold\\plain", rtf);
 				Assert.Contains("\\{x\\} \\\\ caf\\u233?\\par", rtf);
 				Assert.EndsWith("Next}\r\n", rtf);
+			}
+		}
+
+		[Fact]
+		public void SectionPagesLineNumbersAndCharacterScale_AreReadBackAsSaved()
+		{
+			using (var wp = Create("Wide slim"))
+			using (var back = Create(""))
+			{
+				wp.TerSetSectParam(-1, CSec.SP_TITLE_PAGE, 1, false);
+				wp.TerSetSectParam(-1, CSec.SP_FIRST_PAGE_NO, 5, false);
+				wp.TerSetSectParam(-1, CSec.SP_LINE_STEP, 3, false);
+				wp.Select(0, 4);
+				wp.TerSetCharScaleX(false, 150, false);
+				wp.Select(5, 4);
+				wp.TerSetCharScaleX(false, 80, false);
+
+				back.Rtf = wp.Rtf;
+
+				int[] sect = { CSec.SP_TITLE_PAGE, CSec.SP_FIRST_PAGE_NO, CSec.SP_LINE_NUMBERS, CSec.SP_LINE_STEP };
+				Assert.Equal(new[] { 1, 5, 1, 3 }, sect.Select(type => back.TerGetSectParam(-1, type)));
+				Assert.Equal(new[] { 150, 80 }, new[] { 0, 5 }.Select(col => back.TerGetFontParam(back.fnt.GetCurCfmt(0, col), CFnt.FP_SCALE_X)));
 			}
 		}
 

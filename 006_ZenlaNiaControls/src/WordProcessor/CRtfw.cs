@@ -268,7 +268,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (f.offset > 0) o.Append("\\up").Append(f.offset / 10);
 			if (f.offset < 0) o.Append("\\dn").Append(-f.offset / 10);
 			if (f.expand != 0) o.Append("\\expndtw").Append(f.expand);
-			if (f.ScaleX > 1 && f.ScaleX != 100) o.Append("\\charscalex").Append(f.ScaleX);
+			if (f.ScaleX != 0) o.Append("\\charscalex").Append(f.ScaleX + 100);
 			if (f.lang > 0) o.Append("\\lang").Append(f.lang);
 			if (f.rtlch) o.Append("\\rtlch");
 			o.Append(' ');
@@ -423,7 +423,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's page: size, orientation, margins, header and footer distances, columns, direction.</summary>
+		/// <summary>Section sect's page: size, orientation, margins, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
@@ -435,6 +435,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("\\headery").Append(Twips(s.HdrMargin)).Append("\\footery").Append(Twips(s.FtrMargin));
 			if (s.columns > 1) o.Append("\\cols").Append(s.columns).Append("\\colsx").Append(Twips(s.ColumnSpace));
 			if (s.flow == 2) o.Append("\\rtlsect");
+			if ((s.flags & 4) != 0) o.Append("\\titlepg");
+			if ((s.flags & 2) != 0) o.Append("\\pgnstart").Append(s.FirstPageNo);
+			if ((s.flags & 512) != 0) o.Append("\\linemod").Append(s.LineStep);
 			o.Append("\r\n");
 		}
 		#endregion
