@@ -126,6 +126,12 @@ namespace ZenlaNia.Controls.Tests
 			Assert.Equal(new[] { true, false, true, false, true }, new[] { "A1", "A2", "B1", "B2", "C1" }.Select(bold).ToArray());
 			wp.Command = (int)MenuCommand.FormatCharacterBold;
 			Assert.False(bold("B1"));
+			wp.Selection.Alignment = Alignment.Center;
+			Assert.Equal(new[] { true, false }, new[] { "B1", "B2" }.Select(word =>
+			{
+				wp.tbl.AbsToRowCol(wp.Text.IndexOf(word), out int line, out _);
+				return (wp.PfmtId[wp.text[line].pfmt].flags & (int)ParagraphInfo.Centered) != 0;
+			}).ToArray());
 		}
 
 		[Fact]

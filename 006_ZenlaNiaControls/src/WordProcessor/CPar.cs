@@ -128,8 +128,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		#region Formatting the paragraphs of the selection
 		/// <summary>
 		/// Gives each paragraph the selection touches (the cursor's without a selection) the paragraph
-		/// format change makes of its own, on every row of the paragraph; the rows are wrapped again.
-		/// The document as it was is kept for undo.
+		/// format change makes of its own, on every row of the paragraph (of a selection of table cells,
+		/// the cells' paragraphs alone); the rows are wrapped again. The document as it was is kept for undo.
 		/// </summary>
 		internal bool ApplyParaChange(Func<int, int> change, bool repaint)
 		{
@@ -137,9 +137,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			SelectedParas(out first, out last);
 			e.ud.TerSaveUndo(first, 0, last, e.text[last].len, 'F');
 			Dictionary<int, int> made = new Dictionary<int, int>();
+			bool cells = e.tbl.TerIsTableSelected();
 			for (int l = first; l <= last; l++)
 			{
 				int pfmt;
+				if (cells && !LineSelected(l)) continue;
 				if (!made.TryGetValue(e.text[l].pfmt, out pfmt)) made[e.text[l].pfmt] = pfmt = change(e.text[l].pfmt);
 				e.text[l].pfmt = pfmt;
 			}
