@@ -84,6 +84,19 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void PageFieldsShowTheDocumentsNumbersOnceItIsPaginated()
+		{
+			WithPages(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard A {\field{\*\fldinst PAGE}{\fldrslt 7}} of {\field{\*\fldinst NUMPAGES}{\fldrslt 9}}\par\page B {\field{\*\fldinst PAGE}{\fldrslt 7}} of {\field{\*\fldinst NUMPAGES}{\fldrslt 9}}\par}", editor =>
+			{
+				UI.Pump(300);
+				Assert.StartsWith("A 1 of 2\n", editor.Text);
+				editor.Select(editor.Text.Length, 0);
+				editor.Refresh();
+				Assert.EndsWith("B 2 of 2", editor.Text);
+			});
+		}
+
+		[Fact]
 		public void PageModePaintsThePageWithItsHeader()
 		{
 			WithPages(editor =>

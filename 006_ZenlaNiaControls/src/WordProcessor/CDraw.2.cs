@@ -285,7 +285,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					if (j < e.TotalLines) pindex = e.text[j].pfmt;
 					else pindex = 0;
-					if(!e.TerArg.PrintView && LineInfo(j,0x4000)) UpdateDynField(j,0);
+					// In page mode the fields take the page of the frame painted: a header or footer stands on each page.
+					if(LineInfo(j,0x4000)) UpdateDynField(j,!e.TerArg.PageMode ? 0 : e.CurFrame >= e.FirstPage2Frame ? e.FirstFramePage + 1 : e.FirstFramePage);
 					if (j < e.TotalLines) CompressCfmt(j);
 					if (rowOffSet + i + 1 >= e.MaxLinesPerWin) ExpandRowArrays(rowOffSet + i + 1);
 					e.RowHeight[rowOffSet + i] = GetLineHeight(j,out BaseHeight,out TmpHeight);
