@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
+using ZenlaNia.Controls.WordProcessor;
 
 // Windows Forms controls share one message loop: the tests run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,14 +32,19 @@ namespace ZenlaNia.Controls.Tests
 			PumpUntil(() => false, milliseconds);
 		}
 
-		/// <summary>The control's client area as the screen shows it after a repaint.</summary>
-		public static Bitmap Screenshot(Control control)
+		/// <summary>
+		/// The word processor's client area as its window shows it after a repaint: the text window is the
+		/// engine's buffer, which the paint copies to the window. The screen is not read: all test projects
+		/// share one display, and another process's window may stand over this one.
+		/// </summary>
+		public static Bitmap Screenshot(WordProcessorControl control)
 		{
 			control.Refresh();
 			Pump(200);
 			var bitmap = new Bitmap(control.ClientSize.Width, control.ClientSize.Height);
 			using (Graphics g = Graphics.FromImage(bitmap))
-				g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, bitmap.Size);
+				g.DrawImage(control.BufBM, new Rectangle(control.TerWinRect.left, control.TerWinRect.top, control.TerWinWidth, control.TerWinHeight),
+					new Rectangle(0, 0, control.TerWinWidth, control.TerWinHeight), GraphicsUnit.Pixel);
 			return bitmap;
 		}
 	}

@@ -101,12 +101,8 @@ namespace ZenlaNia.Controls.Tests
 		{
 			WithPages(editor =>
 			{
-				editor.Refresh();
-				UI.Pump(100);
-				Point origin = editor.PointToScreen(Point.Empty);
-				using (var shot = new Bitmap(editor.Width, editor.Height))
+				using (Bitmap shot = UI.Screenshot(editor))
 				{
-					using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(origin, Point.Empty, shot.Size);
 					// The header stands in the top margin, above the text: ink in both bands, inside the page's margins.
 					int left = editor.ScrResX * 3 / 2, width = editor.ScrResX * 4;
 					using (Bitmap header = shot.Clone(new Rectangle(left, 0, width, editor.ScrResY * 3 / 4), shot.PixelFormat))
