@@ -211,8 +211,11 @@ namespace ZenlaNia.Controls.Tests
 					var info = editor.GetSpellSuggestionInfo(0, 9);
 					Assert.Equal("teh", info.Word);
 					Assert.Contains("the", info.Suggestions);
+					string replaced = null;
+					editor.SpellWordReplaced += (s, pos, word, correction) => replaced = pos + word + correction;
 					info.Correct("the");
 					Assert.Equal("the cat the sat", editor.Text);
+					Assert.Equal("8tehthe", replaced);
 				});
 			Directory.Delete(folder, true);
 		}

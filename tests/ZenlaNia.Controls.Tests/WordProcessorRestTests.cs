@@ -14,9 +14,10 @@ namespace ZenlaNia.Controls.Tests
 	public class WordProcessorRestTests
 	{
 		/// <summary>Gives the tests the keys, drops and messages the control gets from the window.</summary>
-		private class Editor : WordProcessorControl
+		internal class Editor : WordProcessorControl
 		{
 			public void Type(string text) { foreach (char ch in text) OnKeyPress(new KeyPressEventArgs(ch)); }
+			public DragDropEffects Enter(IDataObject data) { var ev = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy); OnDragEnter(ev); return ev.Effect; }
 			public void Drop(IDataObject data, Point screen) { OnDragDrop(new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy)); }
 			public void Send(int msg, int lParam) { Message m = Message.Create(Handle, msg, IntPtr.Zero, (IntPtr)lParam); WndProc(ref m); }
 		}

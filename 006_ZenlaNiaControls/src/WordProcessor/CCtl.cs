@@ -413,7 +413,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region Drag and drop
-		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
+		internal void OnDragEnter(System.Windows.Forms.DragEventArgs ev) { e.drag.DragEnter(ev); }
 		internal void OnDragOver(System.Windows.Forms.DragEventArgs ev) { e.drag.DragOver(ev); }
 		internal void OnDragLeave(System.EventArgs ev) { }
 		internal void OnDragDrop(System.Windows.Forms.DragEventArgs ev) { e.drag.DragDrop(ev); }

@@ -34,17 +34,23 @@ namespace ZenlaNia.Controls.WordProcessor
 			catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) { return null; }
 		}
 
-		/// <summary>Data coming over the control: copied in when it holds what a drop takes and the control may change; the cursor goes under the pointer.</summary>
-		internal void DragOver(DragEventArgs ev)
+		/// <summary>The effect of the drag over the control, as the host's TextDrag handler left it when the drag came in.</summary>
+		private DragDropEffects effect;
+
+		/// <summary>A drag comes in: copied in when it holds what a drop takes and the control may change, or as the host's TextDrag handler sets it.</summary>
+		internal void DragEnter(DragEventArgs ev)
 		{
 			bool rtf;
-			if (!e.TerArg.open || e.TerArg.ReadOnly || DropText(ev.Data, out rtf) == null || (ev.AllowedEffect & DragDropEffects.Copy) == 0)
-			{
-				ev.Effect = DragDropEffects.None;
-				return;
-			}
-			ev.Effect = DragDropEffects.Copy;
-			CursorAt(ev.X, ev.Y);
+			effect = e.TerArg.open && !e.TerArg.ReadOnly && DropText(ev.Data, out rtf) != null ? DragDropEffects.Copy : DragDropEffects.None;
+			e.FireTextDrag(e, ref effect);
+			DragOver(ev);
+		}
+
+		/// <summary>Data coming over the control takes the drag's effect, when the data's source allows it; the cursor goes under the pointer.</summary>
+		internal void DragOver(DragEventArgs ev)
+		{
+			ev.Effect = effect & ev.AllowedEffect;
+			if (ev.Effect != DragDropEffects.None) CursorAt(ev.X, ev.Y);
 		}
 
 		/// <summary>Puts the cursor at the character under a screen point.</summary>
@@ -57,7 +63,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.SetTerCursorPos(e.MouseLine, e.MouseCol, true);
 		}
 
-		/// <summary>The data dropped goes in at the character under the pointer, RTF with its formats; the document as it was is kept for undo.</summary>
+		/// <summary>The data dropped goes in at the character under the pointer, RTF with its formats, unless the host's TextDrop handler takes it; the document as it was is kept for undo.</summary>
 		internal void DragDrop(DragEventArgs ev)
 		{
 			bool rtf = false;
@@ -68,11 +74,17 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			CursorAt(ev.X, ev.Y);
+			DragDropEffects effects = DragDropEffects.Copy;
+			if (!e.FireTextDrop(e, ev.Data as DataObject ?? new DataObject(ev.Data), ref effects))
+			{
+				ev.Effect = effects;
+				return;
+			}
 			e.HilightType = HI_NONE;
 			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			if (rtf) e.InsertRtfBuf(text, -1, -1, true);
 			else e.io.TerInsertText(text, -1, -1, true);
-			ev.Effect = DragDropEffects.Copy;
+			ev.Effect = effects;
 			e.Focus();
 		}
 	}

@@ -370,7 +370,8 @@ internal partial class CDraw : COp
                 bmp.Dispose();
             }
         }
-        else if(e.TerFont[pict].ctl != null)
+        // The host's DrawControl handler may draw the control itself: then its window is not placed or shown.
+        else if(e.TerFont[pict].ctl != null && !e.FireDrawControl(e, e.TerFont[pict].ctl, gr, ox, oy, i, j))
         {
             int n;
 

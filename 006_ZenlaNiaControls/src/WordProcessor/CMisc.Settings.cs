@@ -54,24 +54,29 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// Before a character that ends a word is typed (not a letter or digit): a listed word just
-		/// before the cursor is replaced by its phrase. False when nothing was replaced.
+		/// Before a character that ends a word is typed (not a letter or digit): the word just before the
+		/// cursor is replaced by the text the host's ReplaceLastWord handler gives, else a listed word by
+		/// its phrase. False when nothing was replaced.
 		/// </summary>
 		internal bool AutoComplete(char ch)
 		{
-			if (e.TotalAutoComps == 0 || e.InAutoComp || char.IsLetterOrDigit(ch) || ch == '_' || e.HilightType != HI_NONE) return false;
+			if ((e.TotalAutoComps == 0 && !e.ReplaceLastWordEnabled()) || e.InAutoComp || char.IsLetterOrDigit(ch) || ch == '_' || e.HilightType != HI_NONE) return false;
 			int line = e.CurLine, col = e.CurCol, start = col;
 			while (start > 0 && e.pos.IsWordChar(e.text[line].txt[start - 1])) start--;
 			if (start == col) return false;
-			int i = AutoCompIndex(new string(e.text[line].txt, start, col - start));
-			if (i < 0) return false;
+			string word = new string(e.text[line].txt, start, col - start), phrase;
+			bool replace;
+			e.FireReplaceLastWord(e, word, out replace, out phrase);
+			int i = AutoCompIndex(word);
+			if (!replace && i < 0) return false;
+			if (!replace) phrase = e.AutoCompPhrase[i];
 			e.InAutoComp = true;
 			try
 			{
 				e.ud.TerSaveUndo(line, start, line, col, 'D');
 				e.draw.SelectTerText(line, start, line, col, false);
 				if (!e.blk.TerDeleteBlock(false)) return false;
-				return e.io.TerInsertText(e.AutoCompPhrase[i], -1, -1, false);
+				return e.io.TerInsertText(phrase, -1, -1, false);
 			}
 			finally { e.InAutoComp = false; }
 		}

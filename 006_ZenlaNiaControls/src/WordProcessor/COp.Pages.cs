@@ -346,11 +346,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (repaint && e.IsHandleCreated && e.TerArg.open) e.Invalidate();
 		}
 
-		/// <summary>Cuts the wrapped lines into pages (e.PageInfo, e.TotalPages, text[].page), each with its header and footer.</summary>
+		/// <summary>Cuts the wrapped lines into pages (e.PageInfo, e.TotalPages, text[].page), each with its header and footer; a new count of pages is told to the host (the PageCount event).</summary>
 		internal void PaginateLines()
 		{
 			e.repaginating = true;
 			e.RepagePending = false;
+			int pagesBefore = e.TotalPages;
 			if (e.TableAux == null || e.TableAux.Length < e.TotalTableRows) e.TableAux = ReAlloc(e.TableAux, Math.Max(e.TotalTableRows, 1));
 			int sects = Math.Max(e.TotalSects, 1);
 			int[] sectFirstLine = new int[sects];
@@ -414,6 +415,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TotalPages = page + 1;
 			if (e.CurLine >= 0 && e.CurLine < e.TotalLines) e.CurPage = GetCurPage(e.CurLine);
 			e.repaginating = false;
+			if (e.TotalPages != pagesBefore) e.FirePageCount(e);
 		}
 
 		/// <summary>

@@ -25,12 +25,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			return SetOrient(sect, isProtrait, repaint);
 		}
 
-		/// <summary>Section sect takes paper size (in hundredths of an inch), its sides as width and height whatever the orientation.</summary>
+		/// <summary>
+		/// Section sect takes paper size (in hundredths of an inch), its sides as width and height whatever
+		/// the orientation. The host's PageSizeChanging handler is told the paper's kind first, and may give
+		/// another of the papers the engine knows (tc.DefPaperKind) instead.
+		/// </summary>
 		private void SetPaper(int sect, System.Drawing.Printing.PaperSize size)
 		{
-			e.TerSect[sect].PprWidth = Math.Min(size.Width, size.Height) / 100f;
-			e.TerSect[sect].PprHeight = Math.Max(size.Width, size.Height) / 100f;
-			e.TerSect[sect].PprKind = (int)size.Kind;
+			int kind = (int)size.Kind;
+			e.FirePageSizeChanging(e, ref kind);
+			int known = kind == (int)size.Kind ? -1 : Array.IndexOf(tc.DefPaperKind, kind);
+			e.TerSect[sect].PprWidth = known >= 0 ? tc.DefPaperWidth[known] : Math.Min(size.Width, size.Height) / 100f;
+			e.TerSect[sect].PprHeight = known >= 0 ? tc.DefPaperHeight[known] : Math.Max(size.Width, size.Height) / 100f;
+			e.TerSect[sect].PprKind = known >= 0 ? kind : (int)size.Kind;
 		}
 
 		/// <summary>The orientation of the cursor's section's pages.</summary>

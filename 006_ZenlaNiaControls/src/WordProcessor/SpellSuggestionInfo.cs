@@ -109,6 +109,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			WordProcessor.TerArg.modified++;
 			WordProcessor.FireModified(WordProcessor);
+			WordProcessor.FireSpellWordReplaced(WordProcessor, WordProcessor.TerRowColToAbs(LineNumber, WordIndex), Word, correction);
 
 			// Repaint the document
 			tc.ResetUintFlag(ref WordProcessor.text[LineNumber].flags2, 1);
