@@ -84,16 +84,25 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void PageFieldsShowTheDocumentsNumbersOnceItIsPaginated()
+		{
+			WithPages(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard A {\field{\*\fldinst PAGE}{\fldrslt 7}} of {\field{\*\fldinst NUMPAGES}{\fldrslt 9}}\par\page B {\field{\*\fldinst PAGE}{\fldrslt 7}} of {\field{\*\fldinst NUMPAGES}{\fldrslt 9}}\par}", editor =>
+			{
+				UI.Pump(300);
+				Assert.StartsWith("A 1 of 2\n", editor.Text);
+				editor.Select(editor.Text.Length, 0);
+				editor.Refresh();
+				Assert.EndsWith("B 2 of 2", editor.Text);
+			});
+		}
+
+		[Fact]
 		public void PageModePaintsThePageWithItsHeader()
 		{
 			WithPages(editor =>
 			{
-				editor.Refresh();
-				UI.Pump(100);
-				Point origin = editor.PointToScreen(Point.Empty);
-				using (var shot = new Bitmap(editor.Width, editor.Height))
+				using (Bitmap shot = UI.Screenshot(editor))
 				{
-					using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(origin, Point.Empty, shot.Size);
 					// The header stands in the top margin, above the text: ink in both bands, inside the page's margins.
 					int left = editor.ScrResX * 3 / 2, width = editor.ScrResX * 4;
 					using (Bitmap header = shot.Clone(new Rectangle(left, 0, width, editor.ScrResY * 3 / 4), shot.PixelFormat))
