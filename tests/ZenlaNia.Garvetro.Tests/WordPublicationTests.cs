@@ -73,7 +73,7 @@ namespace ZenlaNia.Garvetro.Tests
 			// A converted citation cites the project's reference itself, not the publication's copy.
 			second.Entries.Single().Reference = miller;
 			publication.Format();
-			Assert.Equal("Miller, Anna (2018): Citing.", publication.Bibliography.Range.Fields[1].Result.Text);
+			Assert.Equal("References\rMiller, Anna (2018): Citing.", publication.Bibliography.Range.Fields[1].Result.Text);
 
 			publication.RemovePlaceholderEntry(first.Entries.Single());
 			publication.RemovePlaceholderEntry(second.Entries.Single());

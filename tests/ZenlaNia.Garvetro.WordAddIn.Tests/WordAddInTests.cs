@@ -232,6 +232,25 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheBibliographyStartsWithTheHeadingTheDocumentOptionsChoose()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var properties = documentWrapper.DocumentProperties;
+			string Heading() => documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text.Split('\r')[0];
+			Assert.Equal("References", Heading());
+
+			properties.BibliographyCustomHeading = true;
+			properties.BibliographyCustomHeadingText = "Works cited";
+			documentWrapper.FormatPublication();
+			Assert.Equal("Works cited", Heading());
+
+			properties.BibliographyCustomHeading = false;
+			properties.BibliographyNoHeading = true;
+			documentWrapper.FormatPublication();
+			Assert.StartsWith("Miller, Ann", Heading());
+		}
+
+		[Fact]
 		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);

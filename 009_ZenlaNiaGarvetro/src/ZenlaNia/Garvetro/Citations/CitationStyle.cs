@@ -20,6 +20,11 @@ namespace ZenlaNia.Garvetro.Citations
 
 		#region Properties
 
+		/// <summary>
+		/// The heading the bibliography starts with where the document options leave it to the style.
+		/// </summary>
+		public string BibliographyHeading { get; set; }
+
 		public RuleSet BibliographyRuleSet { get; } = new RuleSet();
 
 		public string CitationFormatOption1Name { get; set; }

@@ -28,9 +28,9 @@ namespace ZenlaNia.Garvetro.Citations
 		{
 			_citationStyles = new List<CitationStyle>
 			{
-				new CitationStyle(new Guid("6f1c3a52-41d4-4c39-9c4e-2a8f5b7d0e11"), "Author-Year") { CitationSystem = CitationSystem.AuthorYear },
-				new CitationStyle(new Guid("0b7d93e4-58a2-4f0c-8d61-3e2c9a4f7b22"), "Numbered") { CitationSystem = CitationSystem.ReferenceNumbers },
-				new CitationStyle(new Guid("c4e8a1f7-2d3b-4a96-b05e-7f1d6c8e9a33"), "Footnotes") { CitationSystem = CitationSystem.Footnote }
+				new CitationStyle(new Guid("6f1c3a52-41d4-4c39-9c4e-2a8f5b7d0e11"), "Author-Year") { CitationSystem = CitationSystem.AuthorYear, BibliographyHeading = "References" },
+				new CitationStyle(new Guid("0b7d93e4-58a2-4f0c-8d61-3e2c9a4f7b22"), "Numbered") { CitationSystem = CitationSystem.ReferenceNumbers, BibliographyHeading = "References" },
+				new CitationStyle(new Guid("c4e8a1f7-2d3b-4a96-b05e-7f1d6c8e9a33"), "Footnotes") { CitationSystem = CitationSystem.Footnote, BibliographyHeading = "Bibliography" }
 			};
 			KnownCitationStyles = _citationStyles.Select(style => new KnownCitationStyle(style.Id, style.Name, style.CitationSystem)).ToList();
 		}

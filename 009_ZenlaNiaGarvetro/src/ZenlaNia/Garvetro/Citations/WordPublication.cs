@@ -167,7 +167,13 @@ namespace ZenlaNia.Garvetro.Citations
 			{
 				if (bibliography == null && SectionBibliographies.Count == 0 && ordered.Count > 0)
 					bibliography = InsertBibliography();
-				bibliography?.Write(GetBibliographyEntries(ordered, numbering));
+				// The entries follow the heading the document options choose: none, the custom text,
+				// else the style's own; a bibliography without entries has none.
+				var entries = GetBibliographyEntries(ordered, numbering).ToList();
+				var heading = entries.Count == 0 || Document.GetDocumentProperty<bool>(DocumentPropertyType.BibliographyNoHeading) ? null
+					: Document.GetDocumentProperty<bool>(DocumentPropertyType.BibliographyCustomHeading) ? Document.GetDocumentProperty<string>(DocumentPropertyType.BibliographyCustomHeadingText)
+					: style?.BibliographyHeading;
+				bibliography?.Write(new[] { heading }.Where(text => !string.IsNullOrEmpty(text)).Concat(entries));
 			}
 
 			foreach (var sectionBibliography in SectionBibliographies)
