@@ -197,14 +197,16 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
-			var end = document.Content.End - 1;
-			document.Fields.Add(document.Range(end, end), Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
+			var oldCitation = document.Range(0, 0);
+			oldCitation.InsertAfter("[Smith 1999]");
+			document.Fields.Add(oldCitation, Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
 				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
 
 			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
 				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations), nameof(PerformCommandType.ConvertEndNoteCitations), document.ActiveWindow));
 
 			Assert.DoesNotContain("EN.CITE", document.Content.Text);
+			Assert.DoesNotContain("[Smith 1999]", document.Content.Text);
 			Assert.Contains(documentWrapper.Publication.WordPlaceholders, placeholder => placeholder.Text.Contains("Smith"));
 		}
 

@@ -75,12 +75,12 @@ namespace Microsoft.Office.Interop.Word
 			}
 		}
 
-		/// <summary>Replaces the field with its result text.</summary>
+		/// <summary>Replaces the field with its result text: its end mark and its begin mark with the code go, so a range over the result keeps its text.</summary>
 		public void Unlink()
 		{
 			var m = Marks;
-			var result = _whole.Story.Substring(Math.Min(m[1] + 1, m[2]), m[2]);
-			_whole.Story.Replace(m[0], m[2] + 1, result);
+			_whole.Story.Replace(m[2], m[2] + 1, string.Empty);
+			_whole.Story.Replace(m[0], Math.Min(m[1] + 1, m[2]), string.Empty);
 		}
 
 		public void Delete()
