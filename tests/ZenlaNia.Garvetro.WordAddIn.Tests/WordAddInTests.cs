@@ -253,6 +253,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TaggedCitationsThatStandTogetherComeBackAsOneCitation()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("{Miller, 2001 #1@12}{Lee, 2020 #3} text", 39);
+			var document = documentWrapper.Document;
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertGarvetroTaggedCitations), nameof(PerformCommandType.ConvertGarvetroTaggedCitations), document.ActiveWindow));
+
+			Assert.Equal(new[] { 1, 2 }, documentWrapper.Publication.WordPlaceholders.Select(placeholder => placeholder.Entries.Count).OrderBy(count => count));
+		}
+
+		[Fact]
 		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);

@@ -181,12 +181,12 @@ namespace Microsoft.Office.Interop.Word
 			return wordField;
 		}
 
-		/// <summary>Tagged placeholders typed as text, e.g. "{Miller, 2001 #12}", in the main text.</summary>
+		/// <summary>Tagged placeholders typed as text, e.g. "{Miller, 2001 #12}", in the main text; tags that stand together are one range.</summary>
 		private object GetTaggedPlaceholders()
 		{
 			dynamic collection = CreateObject(ProgIdPrefix + "WordRangeCollection");
 			var story = Doc.MainStory;
-			var matches = Regex.Matches(story.Text.ToString(), @"\{[^{}\r]*?#\d+[^{}\r]*?\}").Cast<Match>().ToList();
+			var matches = Regex.Matches(story.Text.ToString(), @"(?:\{[^{}\r]*?#\d+[^{}\r]*?\})+").Cast<Match>().ToList();
 			foreach (var match in matches)
 			{
 				dynamic wordRange = CreateObject(ProgIdPrefix + "WordRange");
