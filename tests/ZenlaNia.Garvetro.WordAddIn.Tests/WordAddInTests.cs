@@ -265,6 +265,22 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void ExportWithHyperlinksLeavesTheCitationsAsTextWithTheirHyperlinks()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var result = documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().Fields[1].Result;
+			document.Fields.Add(document.Range(result.Start + 1, result.Start + 7), Type.Missing, "HYPERLINK \"#Miller\"", false);
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithHyperlinks);
+
+			var hyperlink = document.Fields.Cast<Field>().Single();
+			Assert.Equal("HYPERLINK \"#Miller\"", hyperlink.Code.Text);
+			Assert.Equal("Miller", hyperlink.Result.Text);
+		}
+
+		[Fact]
 		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);

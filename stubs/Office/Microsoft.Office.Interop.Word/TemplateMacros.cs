@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.Word
 				["AddPlaceholderToField"] = a => AddPlaceholdersToFields(Arg<Range[]>(a, 0), Arg<string[]>(a, 1)),
 				["GetGarvetroPlaceholders"] = a => GetTaggedPlaceholders(),
 				["GetHeadLineNumber"] = a => new Fields(Doc.Content).Cast<Field>().FirstOrDefault(f => f.Code.Text.Trim().StartsWith("ADDIN GARVETRO.BIBLIOGRAPHY", StringComparison.OrdinalIgnoreCase)),
-				["UnlinkAllGarvetroFieldsWithHyperlinks"] = a => UnlinkHyperlinksInGarvetroFields(),
+				["UnlinkAllGarvetroFieldsWithHyperlinks"] = a => UnlinkGarvetroFields(),
 				["UpdateAll"] = a => Doc.Stories.SelectMany(s => new Fields(new Range(s, 0, s.Length)).Cast<Field>()).All(f => f.Update()),
 			};
 		}
@@ -203,15 +203,14 @@ namespace Microsoft.Office.Interop.Word
 			return collection;
 		}
 
-		private object UnlinkHyperlinksInGarvetroFields()
+		/// <summary>Unlinks the add-in's fields into their text; the hyperlinks in them stay.</summary>
+		private object UnlinkGarvetroFields()
 		{
 			foreach (var story in Doc.Stories)
 			{
-				var marks = story.FindFields(0, story.Length);
-				var inner = marks.Where(f => story.Substring(f[0] + 1, f[1]).Trim().StartsWith("HYPERLINK", StringComparison.OrdinalIgnoreCase)
-					&& marks.Any(o => o[0] < f[0] && f[2] < o[2] && story.Substring(o[0] + 1, o[1]).IndexOf("GARVETRO", StringComparison.OrdinalIgnoreCase) >= 0))
+				var fields = story.FindFields(0, story.Length).Where(f => story.Substring(f[0] + 1, f[1]).IndexOf("GARVETRO", StringComparison.OrdinalIgnoreCase) >= 0)
 					.Select(f => new Field(story, f[0], f[2] + 1)).ToList();
-				foreach (var field in inner)
+				foreach (var field in fields)
 					field.Unlink();
 			}
 			return null;
