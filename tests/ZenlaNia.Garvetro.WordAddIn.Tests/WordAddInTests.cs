@@ -197,14 +197,16 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
-			var end = document.Content.End - 1;
-			document.Fields.Add(document.Range(end, end), Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
+			var oldCitation = document.Range(0, 0);
+			oldCitation.InsertAfter("[Smith 1999]");
+			document.Fields.Add(oldCitation, Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
 				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
 
 			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
 				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations), nameof(PerformCommandType.ConvertEndNoteCitations), document.ActiveWindow));
 
 			Assert.DoesNotContain("EN.CITE", document.Content.Text);
+			Assert.DoesNotContain("[Smith 1999]", document.Content.Text);
 			Assert.Contains(documentWrapper.Publication.WordPlaceholders, placeholder => placeholder.Text.Contains("Smith"));
 		}
 
@@ -229,6 +231,53 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Convert(RibbonControlIdentifier.Garvetro_ConvertPlaceholderLocation_InText, PerformCommandType.ConvertPlaceholderLocation_InText);
 			Assert.Equal(0, document.Footnotes.Count);
 			Assert.Equal(WdStoryType.wdMainTextStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
+		}
+
+		[Fact]
+		public void TheBibliographyStartsWithTheHeadingTheDocumentOptionsChoose()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var properties = documentWrapper.DocumentProperties;
+			string Heading() => documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text.Split('\r')[0];
+			Assert.Equal("References", Heading());
+
+			properties.BibliographyCustomHeading = true;
+			properties.BibliographyCustomHeadingText = "Works cited";
+			documentWrapper.FormatPublication();
+			Assert.Equal("Works cited", Heading());
+
+			properties.BibliographyCustomHeading = false;
+			properties.BibliographyNoHeading = true;
+			documentWrapper.FormatPublication();
+			Assert.StartsWith("Miller, Ann", Heading());
+		}
+
+		[Fact]
+		public void TaggedCitationsThatStandTogetherComeBackAsOneCitation()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("{Miller, 2001 #1@12}{Lee, 2020 #3} text", 39);
+			var document = documentWrapper.Document;
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertGarvetroTaggedCitations), nameof(PerformCommandType.ConvertGarvetroTaggedCitations), document.ActiveWindow));
+
+			Assert.Equal(new[] { 1, 2 }, documentWrapper.Publication.WordPlaceholders.Select(placeholder => placeholder.Entries.Count).OrderBy(count => count));
+		}
+
+		[Fact]
+		public void ExportWithHyperlinksLeavesTheCitationsAsTextWithTheirHyperlinks()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var result = documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().Fields[1].Result;
+			document.Fields.Add(document.Range(result.Start + 1, result.Start + 7), Type.Missing, "HYPERLINK \"#Miller\"", false);
+
+			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithHyperlinks);
+
+			var hyperlink = document.Fields.Cast<Field>().Single();
+			Assert.Equal("HYPERLINK \"#Miller\"", hyperlink.Code.Text);
+			Assert.Equal("Miller", hyperlink.Result.Text);
 		}
 
 		[Fact]
