@@ -545,7 +545,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                break;
             case CommandBarButtonType.PersonOnlyButton:
                // If a placeholder is selected
-               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // Fix the wordAddIn to correctly toggle the CommandBarButton based on the Existing Placeholder Settings
+               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // The state shows the citation's setting: it is updated on entering the citation and after each change
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_PersonOnly, false);
                else if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonUp)
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_PersonOnly, true);
@@ -562,14 +562,14 @@ namespace ZenlaNia.Garvetro.WordAddIn
                break;
             case CommandBarButtonType.YearOnlyButton:
                // If a placeholder is selected
-               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // Fix the wordAddIn to correctly toggle the CommandBarButton based on the Existing Placeholder Settings
+               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // The state shows the citation's setting: it is updated on entering the citation and after each change
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_YearOnly, false);
                else if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonUp)
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_YearOnly, true);
                break;
             case CommandBarButtonType.NoParButton:
                // If a placeholder is selected
-               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // Fix the wordAddIn to correctly toggle the CommandBarButton based on the Existing Placeholder Settings
+               if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonDown) // The state shows the citation's setting: it is updated on entering the citation and after each change
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_NoPar, false);
                else if (commandBarButton.State is Microsoft.Office.Core.MsoButtonState.msoButtonUp)
                   WordEngine.PerformCommand(PerformCommandType.SetPlaceholderEntry_NoPar, true);

@@ -351,6 +351,11 @@ namespace ZenlaNia.Garvetro.WordAddIn
 								entry.NoPar = value;
 							}
 							documentWrapper.FormatPublicationSave(false, new List<WordPlaceholder> { entry.WordPlaceholder });
+							// The context menu's buttons show the entry's new state, so a second click switches back
+							// (formatting may have moved the selection off the entry).
+							var range = entry.WordPlaceholder.GetRangeSave();
+							range?.SetRange(entry.RangeStart, entry.RangeStart);
+							Connect?.UpdateCommandBar(range);
 						}
 						break;
 

@@ -255,6 +255,25 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheContextMenusOptionButtonsSwitchBackOnASecondClickInTheSameCitation()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
+
+			foreach (var type in new[] { CommandBarButtonType.PersonOnlyButton, CommandBarButtonType.YearOnlyButton, CommandBarButtonType.NoParButton })
+			{
+				var button = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(item => item.Tag == type.ToString());
+				button.Execute();
+				Assert.True(entry.PersonOnly || entry.YearOnly || entry.NoPar);
+				button.Execute();
+				Assert.False(entry.PersonOnly || entry.YearOnly || entry.NoPar);
+			}
+		}
+
+		[Fact]
 		public void TheRibbonRefreshFormatsTheCitationsAnew()
 		{
 			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
