@@ -127,8 +127,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		}
 
 		/// <summary>
-		/// Gets the project that the desktop program holds for the known project; null when it has
-		/// not opened it.
+		/// Gets the add-in's own copy of the project that the desktop program holds for the known
+		/// project, as the add-in loads it from the same data; null when the program has not opened it.
 		/// </summary>
 		internal static Project OpenProject(KnownProject knownProject, BackgroundWorker worker, bool updateMRUPlaceholders = false)
 		{
@@ -136,7 +136,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			lock (_lock)
 				project = _openProjects.FirstOrDefault(item => string.Equals(item.KnownProject.ConnectionString, knownProject.ConnectionString, StringComparison.OrdinalIgnoreCase)).Project;
 			if (project != null)
+			{
+				project = CopyOf(project);
 				worker?.ReportProgress(100);
+			}
 			Send(WordAddInMessage.Garvetro_OpenProject, knownProject.ConnectionString);
 			return project;
 		}
@@ -189,6 +192,47 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			if (string.IsNullOrEmpty(folder))
 				folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Garvetro");
 			return Path.Combine(folder, "Backup");
+		}
+
+		/// <summary>
+		/// The add-in's copy of the program's project: its own collections, with copies (of the same
+		/// ids) of the references and knowledge items.
+		/// </summary>
+		static Project CopyOf(Project project)
+		{
+			var copy = new Project { Name = project.Name, Key = project.Key, ProjectType = project.ProjectType };
+			var options = GarvetroEntityCloneOptions.RetainOriginalId;
+			ClonePool.Reset();
+			CopyInto(project.References, copy.References, item => item.Clone(copy, options));
+			CopyInto(project.AllKnowledgeItems, copy.AllKnowledgeItems, item =>
+			{
+				var clone = item.Clone(copy, options);
+				clone.Reference = item.Reference?.Clone(copy, options);
+				return clone;
+			});
+			ClonePool.Reset();
+			CopyInto(project.AllKnowledgeItemsFiltered, copy.AllKnowledgeItemsFiltered, item => copy.AllKnowledgeItems.FindId(item.Id));
+			CopyInto(project.Thoughts, copy.Thoughts, item => copy.AllKnowledgeItems.FindId(item.Id));
+			CopyInto(project.AllCategories, copy.AllCategories, item => item);
+			CopyInto(project.Keywords, copy.Keywords, item => item);
+			CopyInto(project.Persons, copy.Persons, item => item);
+			CopyInto(project.Periodicals, copy.Periodicals, item => item);
+			CopyInto(project.Publishers, copy.Publishers, item => item);
+			CopyInto(project.SeriesTitles, copy.SeriesTitles, item => item);
+			CopyInto(project.Groups, copy.Groups, item => item);
+			CopyInto(project.Libraries, copy.Libraries, item => item);
+			CopyInto(project.AllLocations, copy.AllLocations, item => item);
+			CopyInto(project.EntityLinks, copy.EntityLinks, item => item);
+			copy.ProjectSettings.BibliographyGroupingSets = project.ProjectSettings.BibliographyGroupingSets;
+			copy.ProjectSettings.ActiveBibliographyGroupingSet = project.ProjectSettings.ActiveBibliographyGroupingSet;
+			copy.ProjectSettings.ColorSchemeIdentifier = project.ProjectSettings.ColorSchemeIdentifier;
+			return copy;
+		}
+
+		static void CopyInto<T>(GarvetroEntityCollection<T> source, GarvetroEntityCollection<T> target, Func<T, T> copy) where T : IGarvetroEntity
+		{
+			foreach (var item in source)
+				target.Add(copy(item));
 		}
 
 		static void Send(WordAddInMessage message, object data)

@@ -98,7 +98,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var index = Enumerable.Range(0, connect.GetKnownProjectsCount(list)).Single(i => connect.GetKnownProjectId(list, i) == knownProject.ConnectionString);
 			Assert.Equal("Thesis", connect.GetKnownProjectName(list, index));
 			connect.ChangeProject(list, "Thesis", index);
-			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			SpinUntil(() => documentWrapper.Project?.Name == project.Name && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 
 			document.Range(6, 6).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
@@ -139,7 +139,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			var documentWrapper = Join(document);
 			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			SpinUntil(() => documentWrapper.Project?.Name == project.Name && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 			document.Range(position, position).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 			return (documentWrapper, reference);
@@ -290,6 +290,20 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void ClosingTheLastDocumentOfAProjectLeavesTheProjectWholeForTheNextDocument()
+		{
+			var (first, reference) = CiteInNewDocument("Some text", 4);
+			var knownProject = first.KnownProject;
+			first.Document.Close(false);
+			Assert.DoesNotContain(first, WordEngine.DocumentWrappers);
+
+			var documentWrapper = Join(AddIn.Value.Word.Documents.Add());
+			documentWrapper.ChangeProject(knownProject, true);
+			SpinUntil(() => documentWrapper.Project != null && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			Assert.Contains(documentWrapper.Project.References, item => item.Id == reference.Id);
+		}
+
+		[Fact]
 		public void TheDocumentOptionsSuppressTheBibliographyAlsoOnRefresh()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
@@ -363,7 +377,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.True(factory.Pane.Visible);
 			Assert.Same(documentWrapper, pane.DocumentWrapper);
 			var references = pane.Controls.Find("referenceControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
-			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity == reference && item.Quoted);
+			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity.Id == reference.Id && item.Quoted);
 		}
 
 		[Fact]
