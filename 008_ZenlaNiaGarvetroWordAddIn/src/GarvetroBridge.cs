@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using ZenlaNia.ApplicationInsights;
+using ZenlaNia.Collections;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe;
 
@@ -104,6 +105,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				_openProjects.RemoveAll(item => item.KnownProject.ConnectionString == knownProject.ConnectionString);
 				_openProjects.Add((knownProject, project));
 			}
+			// The program's messages on the changes it makes to the project reach the add-in's project events.
+			var options = GarvetroEntityCloneOptions.RetainOriginalId;
+			project.References.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueReferencePropertyChanged);
+			project.AllKnowledgeItems.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueKnowledgeItemPropertyChanged);
 			if (!WordEngine.KnownProjects.Any(item => item.ConnectionString == knownProject.ConnectionString))
 				WordEngine.KnownProjects.Add(knownProject);
 			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
@@ -233,6 +238,25 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		{
 			foreach (var item in source)
 				target.Add(copy(item));
+		}
+
+		/// <summary>
+		/// Tells the add-in of a change of the program's project as the program's message does, with
+		/// copies of the entities: a changed one as its edited copy, added or removed ones as the
+		/// change of the collection.
+		/// </summary>
+		static void SendChange<T>(CollectionChangedEventArgs<T> e, string connectionString, Func<T, T> copy, Action<T, string> queueChanged)
+		{
+			ClonePool.Reset();
+			var records = e.Records.Select(record => new CollectionChangeRecord<T>(copy(record.Item), record.OldIndex, record.NewIndex, record.Trigger)).ToArray();
+			ClonePool.Reset();
+			if (e.ChangeType != CollectionChangeType.Changed)
+			{
+				ProjectEventTaskPool.QueueProjectEvent(new CollectionChangedEventArgs<T>(e.ChangeType, records), connectionString);
+				return;
+			}
+			foreach (var record in records)
+				queueChanged(record.Item, connectionString);
 		}
 
 		static void Send(WordAddInMessage message, object data)

@@ -304,6 +304,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheDesktopProgramsChangeOfAReferenceReachesTheDocumentAndItsRefresh()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
+			reference.Year = "2005";
+			// The add-in formats the document anew on the program's message, on its own thread.
+			SpinUntil(() => documentWrapper.Document.Content.Text.Contains("Miller, Ann (2005)") && documentWrapper.Status != DocumentWrapperStatus.FormattingPublication);
+
+			AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), documentWrapper.Document.ActiveWindow));
+			Assert.Contains("(Miller 2005)", documentWrapper.Document.Content.Text);
+		}
+
+		[Fact]
 		public void TheDocumentOptionsSuppressTheBibliographyAlsoOnRefresh()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
