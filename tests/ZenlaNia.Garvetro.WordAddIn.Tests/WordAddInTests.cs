@@ -122,9 +122,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 		/// <summary>
 		/// A new document of the running Word, linked to a project with one reference that the
-		/// desktop program has open, with the reference cited at the position.
+		/// desktop program has open (with what fill adds), with the reference cited at the position.
 		/// </summary>
-		private static (DocumentWrapper DocumentWrapper, Reference Reference) CiteInNewDocument(string text, int position)
+		private static (DocumentWrapper DocumentWrapper, Reference Reference) CiteInNewDocument(string text, int position, Action<Project> fill = null)
 		{
 			var word = AddIn.Value.Word;
 			var document = word.Documents.Add();
@@ -133,6 +133,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var reference = new Reference(project) { Title = "On Citing", Year = "2001", SequenceNumber = 1 };
 			reference.Authors.Add(new Person(project, "Miller", "Ann"));
 			project.References.Add(reference);
+			fill?.Invoke(project);
 			var projectFile = System.IO.Path.GetTempFileName();
 			var knownProject = new KnownProject { Name = project.Name, ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
@@ -313,6 +314,27 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), documentWrapper.Document.ActiveWindow));
 			Assert.Contains("(Miller 2005)", documentWrapper.Document.Content.Text);
+		}
+
+		[Fact]
+		public void TheDesktopProgramsChangeOfAKnowledgeItemReachesTheAddInAndBothKeepTheCategories()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
+			{
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
+				knowledgeItem.Categories.Add(new Category(project, "Chapter", null));
+			});
+			var copy = documentWrapper.Project.AllKnowledgeItems.Single();
+
+			// Knowledge items do not report their changes; the program reports it for its collection.
+			knowledgeItem.Text = "Quoted anew";
+			knowledgeItem.Project.AllKnowledgeItems.ReproduceCollectionChange(new ZenlaNia.Collections.CollectionChangedEventArgs<KnowledgeItem>(ZenlaNia.Collections.CollectionChangeType.Changed, new ZenlaNia.Collections.CollectionChangeRecord<KnowledgeItem>(knowledgeItem, 0, 0)));
+			SpinUntil(() => copy.Text == "Quoted anew");
+
+			Assert.Equal("Quoted anew", copy.Text);
+			Assert.Single(copy.Categories);
+			Assert.Single(knowledgeItem.Categories);
 		}
 
 		[Fact]

@@ -27,11 +27,11 @@ namespace ZenlaNia.Garvetro
 
 		public LinkedResource Address { get; set; }
 
-		public List<Category> Categories { get; } = new List<Category>();
+		public List<Category> Categories { get; private set; } = new List<Category>();
 
 		public string CoreStatement { get; set; }
 
-		public List<Keyword> Keywords { get; } = new List<Keyword>();
+		public List<Keyword> Keywords { get; private set; } = new List<Keyword>();
 
 		public KnowledgeItemType KnowledgeItemType { get; set; }
 
@@ -52,13 +52,15 @@ namespace ZenlaNia.Garvetro
 		#region Methods
 
 		/// <summary>
-		/// A copy for another project; it keeps this item's id as a static id, and the id itself
-		/// unless the options ask for a new one.
+		/// A copy for another project, with lists of categories and keywords of its own; it keeps
+		/// this item's id as a static id, and the id itself unless the options ask for a new one.
 		/// </summary>
 		public KnowledgeItem Clone(Project project, GarvetroEntityCloneOptions options)
 		{
 			var clone = (KnowledgeItem)MemberwiseClone();
 			clone.Project = project;
+			clone.Categories = Categories.ToList();
+			clone.Keywords = Keywords.ToList();
 			clone.StaticIds = StaticIds.Count > 0 ? StaticIds.ToList() : new List<System.Guid> { Id };
 			if (options == null || options.CreateNewId)
 				clone.Id = System.Guid.NewGuid();
