@@ -1,7 +1,8 @@
 // Stand-in for the bridge to the desktop program (which cannot be had here): the desktop program
 // is represented by the projects that it has open, kept in memory. Opening a project hands out
-// the one the desktop program holds; the messages the add-in sends to the desktop program are
-// recorded, and nothing answers them.
+// the add-in's own copy of the one the desktop program holds, and the changes the program makes
+// to the references and knowledge items of its open projects reach the add-in as its messages
+// would; the messages the add-in sends to the desktop program are recorded, and nothing answers them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -216,8 +217,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				return clone;
 			});
 			ClonePool.Reset();
-			CopyInto(project.AllKnowledgeItemsFiltered, copy.AllKnowledgeItemsFiltered, item => copy.AllKnowledgeItems.FindId(item.Id));
-			CopyInto(project.Thoughts, copy.Thoughts, item => copy.AllKnowledgeItems.FindId(item.Id));
+			CopyInto(project.AllKnowledgeItemsFiltered, copy.AllKnowledgeItemsFiltered, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
+			CopyInto(project.Thoughts, copy.Thoughts, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
 			CopyInto(project.AllCategories, copy.AllCategories, item => item);
 			CopyInto(project.Keywords, copy.Keywords, item => item);
 			CopyInto(project.Persons, copy.Persons, item => item);
