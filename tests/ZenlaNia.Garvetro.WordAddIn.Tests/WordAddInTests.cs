@@ -233,13 +233,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
-		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
+		public void TheContextMenusOptionButtonsFollowTheSelectionAndSwitchBackAlsoInTheSameCitation()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
 			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
 			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			var personOnly = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.PersonOnlyButton));
+			Microsoft.Office.Core.CommandBarButton Button(CommandBarButtonType type) => popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == type.ToString());
+			var personOnly = Button(CommandBarButtonType.PersonOnlyButton);
 			void SelectCitation()
 			{
 				document.Range(0, 0).Select();
@@ -253,20 +254,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.Equal(Microsoft.Office.Core.MsoButtonState.msoButtonDown, personOnly.State);
 			personOnly.Execute();
 			Assert.False(entry.PersonOnly);
-		}
 
-		[Fact]
-		public void TheContextMenusOptionButtonsSwitchBackOnASecondClickInTheSameCitation()
-		{
-			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
-			var document = documentWrapper.Document;
-			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
-			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
-
-			foreach (var type in new[] { CommandBarButtonType.PersonOnlyButton, CommandBarButtonType.YearOnlyButton, CommandBarButtonType.NoParButton })
+			// A second click without leaving the citation switches back as well.
+			foreach (var button in new[] { personOnly, Button(CommandBarButtonType.YearOnlyButton), Button(CommandBarButtonType.NoParButton) })
 			{
-				var button = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(item => item.Tag == type.ToString());
 				button.Execute();
 				Assert.True(entry.PersonOnly || entry.YearOnly || entry.NoPar);
 				button.Execute();
