@@ -1,7 +1,8 @@
 // Stand-in for the bridge to the desktop program (which cannot be had here): the desktop program
 // is represented by the projects that it has open, kept in memory. Opening a project hands out
-// the one the desktop program holds; the messages the add-in sends to the desktop program are
-// recorded, and nothing answers them.
+// the add-in's own copy of the one the desktop program holds, and the changes the program makes
+// to the references and knowledge items of its open projects reach the add-in as its messages
+// would; the messages the add-in sends to the desktop program are recorded, and nothing answers them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,6 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using ZenlaNia.ApplicationInsights;
+using ZenlaNia.Collections;
 using ZenlaNia.Garvetro.WordAddIn.Interop;
 using ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe;
 
@@ -104,6 +106,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				_openProjects.RemoveAll(item => item.KnownProject.ConnectionString == knownProject.ConnectionString);
 				_openProjects.Add((knownProject, project));
 			}
+			// The program's messages on the changes it makes to the project reach the add-in's project events.
+			var options = GarvetroEntityCloneOptions.RetainOriginalId;
+			project.References.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueReferencePropertyChanged);
+			project.AllKnowledgeItems.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueKnowledgeItemPropertyChanged);
 			if (!WordEngine.KnownProjects.Any(item => item.ConnectionString == knownProject.ConnectionString))
 				WordEngine.KnownProjects.Add(knownProject);
 			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
@@ -127,8 +133,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		}
 
 		/// <summary>
-		/// Gets the project that the desktop program holds for the known project; null when it has
-		/// not opened it.
+		/// Gets the add-in's own copy of the project that the desktop program holds for the known
+		/// project, as the add-in loads it from the same data; null when the program has not opened it.
 		/// </summary>
 		internal static Project OpenProject(KnownProject knownProject, BackgroundWorker worker, bool updateMRUPlaceholders = false)
 		{
@@ -136,7 +142,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			lock (_lock)
 				project = _openProjects.FirstOrDefault(item => string.Equals(item.KnownProject.ConnectionString, knownProject.ConnectionString, StringComparison.OrdinalIgnoreCase)).Project;
 			if (project != null)
+			{
+				project = CopyOf(project);
 				worker?.ReportProgress(100);
+			}
 			Send(WordAddInMessage.Garvetro_OpenProject, knownProject.ConnectionString);
 			return project;
 		}
@@ -189,6 +198,66 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			if (string.IsNullOrEmpty(folder))
 				folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Garvetro");
 			return Path.Combine(folder, "Backup");
+		}
+
+		/// <summary>
+		/// The add-in's copy of the program's project: its own collections, with copies (of the same
+		/// ids) of the references and knowledge items.
+		/// </summary>
+		static Project CopyOf(Project project)
+		{
+			var copy = new Project { Name = project.Name, Key = project.Key, ProjectType = project.ProjectType };
+			var options = GarvetroEntityCloneOptions.RetainOriginalId;
+			ClonePool.Reset();
+			CopyInto(project.References, copy.References, item => item.Clone(copy, options));
+			CopyInto(project.AllKnowledgeItems, copy.AllKnowledgeItems, item =>
+			{
+				var clone = item.Clone(copy, options);
+				clone.Reference = item.Reference?.Clone(copy, options);
+				return clone;
+			});
+			ClonePool.Reset();
+			CopyInto(project.AllKnowledgeItemsFiltered, copy.AllKnowledgeItemsFiltered, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
+			CopyInto(project.Thoughts, copy.Thoughts, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
+			CopyInto(project.AllCategories, copy.AllCategories, item => item);
+			CopyInto(project.Keywords, copy.Keywords, item => item);
+			CopyInto(project.Persons, copy.Persons, item => item);
+			CopyInto(project.Periodicals, copy.Periodicals, item => item);
+			CopyInto(project.Publishers, copy.Publishers, item => item);
+			CopyInto(project.SeriesTitles, copy.SeriesTitles, item => item);
+			CopyInto(project.Groups, copy.Groups, item => item);
+			CopyInto(project.Libraries, copy.Libraries, item => item);
+			CopyInto(project.AllLocations, copy.AllLocations, item => item);
+			CopyInto(project.EntityLinks, copy.EntityLinks, item => item);
+			copy.ProjectSettings.BibliographyGroupingSets = project.ProjectSettings.BibliographyGroupingSets;
+			copy.ProjectSettings.ActiveBibliographyGroupingSet = project.ProjectSettings.ActiveBibliographyGroupingSet;
+			copy.ProjectSettings.ColorSchemeIdentifier = project.ProjectSettings.ColorSchemeIdentifier;
+			return copy;
+		}
+
+		static void CopyInto<T>(GarvetroEntityCollection<T> source, GarvetroEntityCollection<T> target, Func<T, T> copy) where T : IGarvetroEntity
+		{
+			foreach (var item in source)
+				target.Add(copy(item));
+		}
+
+		/// <summary>
+		/// Tells the add-in of a change of the program's project as the program's message does, with
+		/// copies of the entities: a changed one as its edited copy, added or removed ones as the
+		/// change of the collection.
+		/// </summary>
+		static void SendChange<T>(CollectionChangedEventArgs<T> e, string connectionString, Func<T, T> copy, Action<T, string> queueChanged)
+		{
+			ClonePool.Reset();
+			var records = e.Records.Select(record => new CollectionChangeRecord<T>(copy(record.Item), record.OldIndex, record.NewIndex, record.Trigger)).ToArray();
+			ClonePool.Reset();
+			if (e.ChangeType != CollectionChangeType.Changed)
+			{
+				ProjectEventTaskPool.QueueProjectEvent(new CollectionChangedEventArgs<T>(e.ChangeType, records), connectionString);
+				return;
+			}
+			foreach (var record in records)
+				queueChanged(record.Item, connectionString);
 		}
 
 		static void Send(WordAddInMessage message, object data)

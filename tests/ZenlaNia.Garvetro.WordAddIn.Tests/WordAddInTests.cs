@@ -98,7 +98,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var index = Enumerable.Range(0, connect.GetKnownProjectsCount(list)).Single(i => connect.GetKnownProjectId(list, i) == knownProject.ConnectionString);
 			Assert.Equal("Thesis", connect.GetKnownProjectName(list, index));
 			connect.ChangeProject(list, "Thesis", index);
-			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			SpinUntil(() => documentWrapper.Project?.Name == project.Name && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 
 			document.Range(6, 6).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
@@ -122,9 +122,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 		/// <summary>
 		/// A new document of the running Word, linked to a project with one reference that the
-		/// desktop program has open, with the reference cited at the position.
+		/// desktop program has open (with what fill adds), with the reference cited at the position.
 		/// </summary>
-		private static (DocumentWrapper DocumentWrapper, Reference Reference) CiteInNewDocument(string text, int position)
+		private static (DocumentWrapper DocumentWrapper, Reference Reference) CiteInNewDocument(string text, int position, Action<Project> fill = null)
 		{
 			var word = AddIn.Value.Word;
 			var document = word.Documents.Add();
@@ -133,13 +133,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var reference = new Reference(project) { Title = "On Citing", Year = "2001", SequenceNumber = 1 };
 			reference.Authors.Add(new Person(project, "Miller", "Ann"));
 			project.References.Add(reference);
+			fill?.Invoke(project);
 			var projectFile = System.IO.Path.GetTempFileName();
 			var knownProject = new KnownProject { Name = project.Name, ConnectionString = projectFile, ConnectionIdentifier = projectFile, ProjectType = ProjectType.DesktopSQLite };
 			GarvetroBridge.AddOpenProject(knownProject, project);
 
 			var documentWrapper = Join(document);
 			documentWrapper.ChangeProject(knownProject, true);
-			SpinUntil(() => documentWrapper.Project == project && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			SpinUntil(() => documentWrapper.Project?.Name == project.Name && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
 			document.Range(position, position).Select();
 			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
 			return (documentWrapper, reference);
@@ -281,13 +282,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
-		public void TheContextMenusPersonOnlyButtonFollowsTheSelectionAndSwitchesBack()
+		public void TheContextMenusOptionButtonsFollowTheSelectionAndSwitchBackAlsoInTheSameCitation()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
 			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
 			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			var personOnly = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.PersonOnlyButton));
+			Microsoft.Office.Core.CommandBarButton Button(CommandBarButtonType type) => popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == type.ToString());
+			var personOnly = Button(CommandBarButtonType.PersonOnlyButton);
 			void SelectCitation()
 			{
 				document.Range(0, 0).Select();
@@ -301,6 +303,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.Equal(Microsoft.Office.Core.MsoButtonState.msoButtonDown, personOnly.State);
 			personOnly.Execute();
 			Assert.False(entry.PersonOnly);
+
+			// A second click without leaving the citation switches back as well.
+			foreach (var button in new[] { personOnly, Button(CommandBarButtonType.YearOnlyButton), Button(CommandBarButtonType.NoParButton) })
+			{
+				button.Execute();
+				Assert.True(entry.PersonOnly || entry.YearOnly || entry.NoPar);
+				button.Execute();
+				Assert.False(entry.PersonOnly || entry.YearOnly || entry.NoPar);
+			}
 		}
 
 		[Fact]
@@ -317,6 +328,53 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Contains("Walker", document.Content.Text);
 			Assert.DoesNotContain("Miller", document.Content.Text);
+		}
+
+		[Fact]
+		public void ClosingTheLastDocumentOfAProjectLeavesTheProjectWholeForTheNextDocument()
+		{
+			var (first, reference) = CiteInNewDocument("Some text", 4);
+			var knownProject = first.KnownProject;
+			first.Document.Close(false);
+			Assert.DoesNotContain(first, WordEngine.DocumentWrappers);
+
+			var documentWrapper = Join(AddIn.Value.Word.Documents.Add());
+			documentWrapper.ChangeProject(knownProject, true);
+			SpinUntil(() => documentWrapper.Project != null && documentWrapper.Status != DocumentWrapperStatus.LoadingProject);
+			Assert.Contains(documentWrapper.Project.References, item => item.Id == reference.Id);
+		}
+
+		[Fact]
+		public void TheDesktopProgramsChangeOfAReferenceReachesTheDocumentAndItsRefresh()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
+			reference.Year = "2005";
+			// The add-in formats the document anew on the program's message, on its own thread.
+			SpinUntil(() => documentWrapper.Document.Content.Text.Contains("Miller, Ann (2005)") && documentWrapper.Status != DocumentWrapperStatus.FormattingPublication);
+
+			AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), documentWrapper.Document.ActiveWindow));
+			Assert.Contains("(Miller 2005)", documentWrapper.Document.Content.Text);
+		}
+
+		[Fact]
+		public void TheDesktopProgramsChangeOfAKnowledgeItemReachesTheAddInAndBothKeepTheCategories()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
+			{
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
+				knowledgeItem.Categories.Add(new Category(project, "Chapter", null));
+			});
+			var copy = documentWrapper.Project.AllKnowledgeItems.Single();
+
+			// Knowledge items do not report their changes; the program reports it for its collection.
+			knowledgeItem.Text = "Quoted anew";
+			knowledgeItem.Project.AllKnowledgeItems.ReproduceCollectionChange(new ZenlaNia.Collections.CollectionChangedEventArgs<KnowledgeItem>(ZenlaNia.Collections.CollectionChangeType.Changed, new ZenlaNia.Collections.CollectionChangeRecord<KnowledgeItem>(knowledgeItem, 0, 0)));
+			SpinUntil(() => copy.Text == "Quoted anew");
+
+			Assert.Equal("Quoted anew", copy.Text);
+			Assert.Single(copy.Categories);
+			Assert.Single(knowledgeItem.Categories);
 		}
 
 		[Fact]
@@ -393,7 +451,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.True(factory.Pane.Visible);
 			Assert.Same(documentWrapper, pane.DocumentWrapper);
 			var references = pane.Controls.Find("referenceControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
-			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity == reference && item.Quoted);
+			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity.Id == reference.Id && item.Quoted);
 		}
 
 		[Fact]
