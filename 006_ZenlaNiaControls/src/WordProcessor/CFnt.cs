@@ -121,10 +121,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			AbsToRowCol(from, out firstLine, out col);
 			AbsToRowCol(to, out lastLine, out endCol);
 			e.ud.TerSaveUndo(firstLine, col, lastLine, endCol, 'F');
+			bool cells = e.tbl.TerIsTableSelected();
 			for (int l = firstLine; l <= lastLine; l++, col = 0)
 			{
 				int end = l == lastLine ? endCol : e.text[l].len;
-				if (col >= end || !LineSelected(l)) continue;
+				if (col >= end || (cells && !e.tbl.InMarkedCell(l))) continue;
 				ushort[] fmt = OpenCfmt(l);
 				for (int i = col; i < end; i++)
 				{
@@ -145,12 +146,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			int firstLine, col, lastLine, endCol;
 			AbsToRowCol(from, out firstLine, out col);
 			AbsToRowCol(to, out lastLine, out endCol);
+			bool cells = e.tbl.TerIsTableSelected();
 			for (int l = firstLine; l <= lastLine; l++, col = 0)
-				for (int i = col; i < (l == lastLine ? endCol : e.text[l].len) && LineSelected(l); i++)
+			{
+				if (cells && !e.tbl.InMarkedCell(l)) continue;
+				for (int i = col; i < (l == lastLine ? endCol : e.text[l].len); i++)
 				{
 					int font = GetCurCfmt(l, i);
 					if ((e.TerFont[font].style & FNT_PICT) == 0 && (e.TerFont[font].style & style) != style) return false;
 				}
+			}
 			return true;
 		}
 

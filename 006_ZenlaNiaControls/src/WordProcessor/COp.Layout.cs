@@ -667,7 +667,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (e.HilightType == 0) return false;
 			int beg = Math.Min(e.HilightBegRow, e.HilightEndRow), end = Math.Max(e.HilightBegRow, e.HilightEndRow);
-			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.MarkedCells().Exists(cell => e.tbl.InCell(line, cell)));
+			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.InMarkedCell(line));
 		}
 
 		/// <summary>The table nesting level of line j as frames count it: 0 outside tables, 1 in a table in the body (whose cells have level 0), and so on.</summary>

@@ -141,7 +141,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int l = first; l <= last; l++)
 			{
 				int pfmt;
-				if (cells && !LineSelected(l)) continue;
+				if (cells && !e.tbl.InMarkedCell(l)) continue;
 				if (!made.TryGetValue(e.text[l].pfmt, out pfmt)) made[e.text[l].pfmt] = pfmt = change(e.text[l].pfmt);
 				e.text[l].pfmt = pfmt;
 			}

@@ -190,6 +190,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			return false;
 		}
 
+		/// <summary>Line lies in a cell that MarkCells marked, or in a table inside one.</summary>
+		internal bool InMarkedCell(int line)
+		{
+			for (int c = OwnerCell(line), n = 0; c > 0 && n < 100; c = e.cell[c].ParentCell, n++)
+				if (True(e.CellAux[c].flags & CELL_MARKED)) return true;
+			return false;
+		}
+
 		/// <summary>The first and last line of a cell; false when no line holds it.</summary>
 		internal bool CellLines(int cell, out int first, out int last)
 		{
