@@ -1826,7 +1826,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int seq = rtf.GroupLevel;
 			while (seq > 0 && True(rtf.group[seq - 1].gflags & 1024)) seq--;
 			int first = rtf.group[seq].AnimPict;
-			if (!IsPictObj(first))
+			if (!e.blk.IsPict(first) || e.TerFont[first].anim == null)
 			{
 				rtf.group[seq].AnimPict = obj;
 				e.TerFont[obj].anim = new tc.ClsAnim { delay = Math.Max(group.AnimDelay, 0), loops = Math.Max(group.AnimLoops, 0) };
@@ -1843,11 +1843,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.TerFont[last].anim.NextAnim = obj;
 			}
 			return true;
-		}
-
-		private bool IsPictObj(int pict)
-		{
-			return pict > 0 && pict < e.TotalFonts && e.TerFont[pict].InUse && True(e.TerFont[pict].style & FNT_PICT) && e.TerFont[pict].anim != null;
 		}
 
 		/// <summary>
