@@ -1889,21 +1889,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool RealizeControl(int pict, System.Windows.Forms.Control ctl) { return e.fld.RealizeControl(pict, ctl); }
 
 		/// <summary>
-		/// The printer's copy of picture or object pict (e.PrtFont): its size at the resolution of the
-		/// layout units, as the screen's copy has it in pixels.
+		/// The printer's copy of picture or object pict (e.PrtFont) needs nothing here: the printer's
+		/// copies of all formats are made from the screen's when a page is painted for printing
+		/// (CDraw.PaintPageTo), the only time they are read.
 		/// </summary>
-		internal void XlateSizeForPrt(int pict)
-		{
-			if (pict <= 0 || pict >= e.TotalFonts || e.PrtFont == null || pict >= e.PrtFont.Length) return;
-			tc.StrFont f = e.TerFont[pict];
-			int width = TwipsToUnitX(f.PictWidth), height = TwipsToUnitY(f.PictHeight);
-			if (f.image == null && f.ParaFID > 0) width = height = 0;
-			f.height = f.BaseHeight = height;
-			f.BaseHeightAdj = -TwipsToUnitY(f.offset);
-			f.CharWidth = new int[256];
-			for (int i = 0; i < 256; i++) f.CharWidth[i] = width;
-			e.PrtFont[pict] = f;
-		}
+		internal void XlateSizeForPrt(int pict) { }
 		#endregion
 
 		#region Fields, comments, form fields
