@@ -115,10 +115,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (paraFID > 0 && paraFID < e.TotalParaFrames) e.text[at].fid = paraFID;
 			e.text[at].flags = 1 | 4;
 			e.HilightType = HI_NONE;
-			WordWrap(at, 1);
-			e.TerArg.modified++;
-			e.PaintFlag = 4;
-			if (repaint && e.IsHandleCreated) e.draw.PaintTer();
+			e.fnt.Reformat(at, 1, repaint);
 			return count > 0;
 		}
 
