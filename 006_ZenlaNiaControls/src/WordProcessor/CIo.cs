@@ -54,9 +54,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			WordWrap(0, e.TotalLines);
 			e.CurLine = e.CurCol = e.BeginLine = 0;
 			e.TerArg.modified = 0;
-			e.ud.TerClearUndo();
-			e.PaintFlag = 4;
-			if (e.IsHandleCreated && e.TerArg.open) e.Invalidate();
+			e.EndRead();
 			return true;
 		}
 
