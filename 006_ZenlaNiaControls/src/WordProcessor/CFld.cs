@@ -353,8 +353,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					pg = e.text[bl].page;
 					int number = pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1;
 					if (code.IndexOf("\\* alphabetic", StringComparison.OrdinalIgnoreCase) < 0) return number.ToString();
-					text = e.draw.AlphaFormat(number, false);
-					return code.Contains("ALPHABETIC") ? text.ToUpper() : text;
+					return e.draw.AlphaFormat(number, code.Contains("ALPHABETIC"));
 				case 17:
 					int sect = GetSection(line), count = 0;
 					for (int i = 0; i < e.TotalPages; i++) if (e.PageInfo[i].TopSect == sect) count++;
