@@ -310,7 +310,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
       try
       {
         // The selection moved into the control: the context menu's buttons follow it.
-        WordEngine.Connect?.UpdateCommandBar(ApplicationUtility.GetSelectionRange(WordEngine.Application, this));
+        var selectionRange = ApplicationUtility.GetSelectionRange(WordEngine.Application, this);
+        WordEngine.Connect?.UpdateCommandBar(selectionRange);
 
         if (ContentControl.IsGarvetroPlaceholder())
         {
@@ -321,7 +322,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
           // The entry at the selection is preferred; if none is found the first entry of the
           // placeholder is used, and if the placeholder has no entries no event is raised.
-          var placeholderEntry = RangeUtility.GetPlaceholderEntry(ApplicationUtility.GetSelectionRange(WordEngine.Application, this), Publication);
+          var placeholderEntry = RangeUtility.GetPlaceholderEntry(selectionRange, Publication);
 
           if (placeholderEntry == null)
           {
