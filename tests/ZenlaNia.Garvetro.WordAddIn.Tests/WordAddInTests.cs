@@ -146,6 +146,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			return (documentWrapper, reference);
 		}
 
+		/// <summary>The button of the add-in's popup in Word's context menu of text.</summary>
+		private static Microsoft.Office.Core.CommandBarButton ContextMenuButton(CommandBarButtonType type)
+		{
+			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
+			return popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == type.ToString());
+		}
+
 		[Fact]
 		public void TheContextMenuDeletesTheSelectedCitation()
 		{
@@ -155,9 +162,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var range = placeholder.GetRangeSave();
 			document.Range(range.Start + 1, range.Start + 1).Select();
 
-			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			var delete = popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.DeletePlaceholder));
-			delete.Execute();
+			ContextMenuButton(CommandBarButtonType.DeletePlaceholder).Execute();
 
 			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
 			Assert.DoesNotContain(document.GetAllContentControls(), control => control.IsGarvetroPlaceholder());
@@ -171,8 +176,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
 			document.Range(entry.RangeStart + 1, entry.RangeStart + 1).Select();
 
-			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == nameof(CommandBarButtonType.UnlinkPlaceholderField)).Execute();
+			ContextMenuButton(CommandBarButtonType.UnlinkPlaceholderField).Execute();
 
 			Assert.Empty(documentWrapper.Publication.WordPlaceholders);
 			Assert.Contains("(Miller 2001)", document.Content.Text);
@@ -185,7 +189,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = documentWrapper.Document;
 			documentWrapper.Publication.WordPlaceholders.Single().Entries.Single().PageRange = PageRange.Empty.Update("12");
 
-			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+			using (new DialogAnswerer())
 				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithPlaceholder);
 
 			Assert.Contains("{Miller, 2001 #1@12}", document.Content.Text);
@@ -203,7 +207,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			document.Fields.Add(oldCitation, Type.Missing, "ADDIN EN.CITE <EndNote><Cite><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
 				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
 
-			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+			using (new DialogAnswerer())
 				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations), nameof(PerformCommandType.ConvertEndNoteCitations), document.ActiveWindow));
 
 			Assert.DoesNotContain("EN.CITE", document.Content.Text);
@@ -218,7 +222,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = documentWrapper.Document;
 			void Convert(RibbonControlIdentifier id, PerformCommandType command)
 			{
-				using (var answerer = new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+				using (var answerer = new DialogAnswerer())
 				{
 					AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(id.ToString(), command.ToString(), document.ActiveWindow));
 					Assert.False(answerer.ProgressDialogLeftOpen);
@@ -259,7 +263,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var (documentWrapper, _) = CiteInNewDocument("{Miller, 2001 #1@12}{Lee, 2020 #3} text", 39);
 			var document = documentWrapper.Document;
 
-			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+			using (new DialogAnswerer())
 				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertGarvetroTaggedCitations), nameof(PerformCommandType.ConvertGarvetroTaggedCitations), document.ActiveWindow));
 
 			Assert.Equal(new[] { 1, 2 }, documentWrapper.Publication.WordPlaceholders.Select(placeholder => placeholder.Entries.Count).OrderBy(count => count));
@@ -273,7 +277,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var result = documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().Fields[1].Result;
 			document.Fields.Add(document.Range(result.Start + 1, result.Start + 7), Type.Missing, "HYPERLINK \"#Miller\"", false);
 
-			using (new DialogAnswerer(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx")))
+			using (new DialogAnswerer())
 				WordEngine.PerformCommand(PerformCommandType.SaveAsPlainTextWithHyperlinks);
 
 			var hyperlink = document.Fields.Cast<Field>().Single();
@@ -287,9 +291,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
 			var entry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
-			var popup = AddIn.Value.Word.CommandBars["Text"].Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarPopup>().Single();
-			Microsoft.Office.Core.CommandBarButton Button(CommandBarButtonType type) => popup.Controls.Cast<Microsoft.Office.Core.CommandBarControl>().OfType<Microsoft.Office.Core.CommandBarButton>().Single(button => button.Tag == type.ToString());
-			var personOnly = Button(CommandBarButtonType.PersonOnlyButton);
+			var personOnly = ContextMenuButton(CommandBarButtonType.PersonOnlyButton);
 			void SelectCitation()
 			{
 				document.Range(0, 0).Select();
@@ -305,7 +307,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.False(entry.PersonOnly);
 
 			// A second click without leaving the citation switches back as well.
-			foreach (var button in new[] { personOnly, Button(CommandBarButtonType.YearOnlyButton), Button(CommandBarButtonType.NoParButton) })
+			foreach (var button in new[] { personOnly, ContextMenuButton(CommandBarButtonType.YearOnlyButton), ContextMenuButton(CommandBarButtonType.NoParButton) })
 			{
 				button.Execute();
 				Assert.True(entry.PersonOnly || entry.YearOnly || entry.NoPar);
@@ -386,27 +388,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var connect = AddIn.Value.Connect;
 
 			// The user ticks "no bibliography" in the dialog and confirms.
-			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+			WithWindowsAnswered(() => connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
 			{
-				timer.Tick += (sender, e) =>
-				{
-					foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Forms.DocumentOptionsDialog>().ToList())
-					{
-						((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true;
-						((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
-					}
-				};
-				timer.Start();
-				WordEngine.IsUnitTest = false;
-				try
-				{
-					connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow));
-				}
-				finally
-				{
-					WordEngine.IsUnitTest = true;
-				}
-			}
+				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
+				((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true;
+				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+			});
 			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
 
 			connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), document.ActiveWindow));
@@ -462,32 +449,40 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			// Each window that opens is read (the choices of its lists) and cancelled.
 			var windows = new List<string>();
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			timer.Tick += (sender, e) =>
+			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(open), form =>
 			{
-				foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
-				{
-					windows.Add(form.GetType().Name + ": " + string.Join(" / ", Descendants(form).OfType<System.Windows.Forms.ComboBox>().SelectMany(box => box.Items.Cast<object>())));
-					form.Close();
-				}
-			};
-			WordEngine.IsUnitTest = false;
-			timer.Start();
-			try
-			{
-				AddIn.Value.Connect.PerformRibbonCommand(open);
-			}
-			finally
-			{
-				timer.Dispose();
-				WordEngine.IsUnitTest = true;
-			}
+				windows.Add(form.GetType().Name + ": " + string.Join(" / ", System.Windows.Forms.ControlUtility.GetAllControls(form).OfType<System.Windows.Forms.ComboBox>().SelectMany(box => box.Items.Cast<object>())));
+				form.Close();
+			});
 
 			Assert.Contains("Garvetro (*.garvetro)", Assert.Single(windows));
 		}
 
-		private static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
-			=> control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+		/// <summary>
+		/// Runs the action as outside the tests, where the add-in shows its dialogs, and hands each
+		/// window that is open to answer every 100 ms.
+		/// </summary>
+		private static void WithWindowsAnswered(Action action, Action<System.Windows.Forms.Form> answer)
+		{
+			using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+						answer(form);
+				};
+				timer.Start();
+				WordEngine.IsUnitTest = false;
+				try
+				{
+					action();
+				}
+				finally
+				{
+					WordEngine.IsUnitTest = true;
+				}
+			}
+		}
 
 		/// <summary>
 		/// The host's factory: creates the control the ProgId names and keeps the pane.
@@ -538,7 +533,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		/// <summary>
-		/// Answers the Save As dialog that a conversion shows with the given file, and notes a
+		/// Answers the Save As dialog that a conversion shows with a new file, and notes a
 		/// progress dialog left open after the conversion (closing it, so the test goes on).
 		/// </summary>
 		internal sealed class DialogAnswerer : IDisposable
@@ -546,8 +541,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
 			private DateTime? _progressShown;
 
-			internal DialogAnswerer(string path)
+			internal DialogAnswerer()
 			{
+				var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".docx");
 				_timer.Tick += (sender, e) =>
 				{
 					foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
