@@ -112,17 +112,6 @@ namespace ZenlaNia.Controls.Tests
 			});
 		}
 
-		private static T Find<T>(Control root, string name) where T : Control
-		{
-			foreach (Control child in root.Controls)
-			{
-				if (child.Name == name && child is T) return (T)child;
-				T found = Find<T>(child, name);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
 		[Fact]
 		public void TheParagraphDialogsOkAppliesTheIndentItShows()
 		{
@@ -136,10 +125,10 @@ namespace ZenlaNia.Controls.Tests
 					var dialog = Application.OpenForms.OfType<ParagraphFormatDialog>().FirstOrDefault();
 					if (dialog == null || !dialog.Visible) return;
 					timer.Stop();
-					var left = Find<NumericEditor>(dialog, "leftIndentationEditor");
+					var left = (NumericEditor)dialog.Controls.Find("leftIndentationEditor", true).Single();
 					shown = left.TwipsValue;
 					left.TwipsValue = 1440;
-					Find<Button>(dialog, "okButton").PerformClick();
+					((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
 				};
 				timer.Start();
 				editor.ShowParagraphFormatDialog();
