@@ -79,8 +79,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void TablePastedAtTheStartOfACell_OverwritesItsColumnsRowByRow_RowsBeyondTheTableFollowIt()
 		{
-			var wp = new WordProcessorControl { UseWin = false };
-			wp.TerCreateControl();
+			var wp = Control("");
 			wp.Rtf = @"{\rtf1\ansi\pard Before\par\trowd\cellx2000\cellx4000\cellx6000\pard\intbl A1\cell A2\cell A3\cell\row"
 				+ @"\trowd\cellx2000\cellx4000\cellx6000\pard\intbl B1\cell B2\cell B3\cell\row\pard After\par}";
 			wp.Select(wp.Text.IndexOf("A2"), 0);
