@@ -32,6 +32,14 @@ namespace ZenlaNia.Controls.Tests
 			PumpUntil(() => false, milliseconds);
 		}
 
+		/// <summary>The first line of the word processor's text that holds the text.</summary>
+		public static int LineOf(WordProcessorControl wp, string text)
+		{
+			for (int l = 0; l < wp.TotalLines; l++)
+				if (new string(wp.text[l].txt, 0, wp.text[l].len).Contains(text)) return l;
+			throw new Exception(text + " not found");
+		}
+
 		/// <summary>
 		/// The word processor's client area as its window shows it after a repaint: the text window is the
 		/// engine's buffer, which the paint copies to the window. The screen is not read: all test projects

@@ -36,13 +36,6 @@ namespace ZenlaNia.Controls.Tests
 			return form;
 		}
 
-		private static int LineOf(WordProcessorControl wp, string text)
-		{
-			for (int l = 0; l < wp.TotalLines; l++)
-				if (new string(wp.text[l].txt, 0, wp.text[l].len).Contains(text)) return l;
-			throw new Exception(text + " not found");
-		}
-
 		[Fact]
 		public void ATextOfTwoParagraphsIsPaintedInTwoRows()
 		{
@@ -80,7 +73,7 @@ namespace ZenlaNia.Controls.Tests
 
 				string face;
 				int points, style;
-				int line = LineOf(wp, "bold");
+				int line = UI.LineOf(wp, "bold");
 				wp.GetFontInfo(wp.TerGetCurFont(line, 6), out face, out points, out style);
 				Assert.Equal((int)CharacterStyles.Bold, style);
 				wp.GetFontInfo(wp.TerGetCurFont(line, 11), out face, out points, out style);
@@ -93,12 +86,12 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(Color.Red.ToArgb(), color.ToArgb());
 
 				int left, right, first, tab, sty, aux, shading, pflags, before, after, between, flags;
-				wp.TerGetParaInfo(LineOf(wp, "Centred"), out left, out right, out first, out tab, out sty, out aux, out shading, out pflags, out before, out after, out between, out flags);
+				wp.TerGetParaInfo(UI.LineOf(wp, "Centred"), out left, out right, out first, out tab, out sty, out aux, out shading, out pflags, out before, out after, out between, out flags);
 				Assert.Equal(1, flags & 3);
-				wp.TerGetParaInfo(LineOf(wp, "Indented"), out left, out right, out first, out tab, out sty, out aux, out shading, out pflags, out before, out after, out between, out flags);
+				wp.TerGetParaInfo(UI.LineOf(wp, "Indented"), out left, out right, out first, out tab, out sty, out aux, out shading, out pflags, out before, out after, out between, out flags);
 				Assert.Equal(new[] { 720, 360, -360 }, new[] { left, right, first });
 
-				int a1 = LineOf(wp, "A1"), b2 = LineOf(wp, "B2");
+				int a1 = UI.LineOf(wp, "A1"), b2 = UI.LineOf(wp, "B2");
 				Assert.Equal(1, wp.TerGetTableLevel(a1));
 				int row, prev, next, width, border, rowSpan, colSpan, cellFlags;
 				wp.TerGetCellInfo(wp.text[b2].cid, out row, out prev, out next, out width, out border, out shading, out rowSpan, out colSpan, out cellFlags);

@@ -44,12 +44,6 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
-		private static int LineOf(WordProcessorControl wp, string text)
-		{
-			for (int l = 0; l < wp.TotalLines; l++) if (wp.TerGetLineText(l).StartsWith(text)) return l;
-			return -1;
-		}
-
 		[Fact]
 		public void SectionFormats_HeadersAndFootersMadeWhereTheCursorGoes_TableOfContents()
 		{
@@ -61,7 +55,7 @@ namespace ZenlaNia.Controls.Tests
 			Assert.Equal(COp.LFLAG_FTR, wp.TerGetHdrFtrPos(-1));
 			wp.InsertTerText("Foot", false);
 			Assert.Equal(COp.LFLAG_HDR | COp.LFLAG_FTR, wp.TerHdrFtrExists(0));
-			Assert.Equal(0, wp.TerGetHdrFtrPos(LineOf(wp, "Body")));
+			Assert.Equal(0, wp.TerGetHdrFtrPos(UI.LineOf(wp, "Body")));
 
 			Assert.True(wp.TerSetSectParam(0, CSec.SP_COLUMNS, 2, false));
 			Assert.True(wp.TerSetSectBorder(0, 1, 20, 100, Color.Red, false));
@@ -70,7 +64,7 @@ namespace ZenlaNia.Controls.Tests
 			Assert.True(wp.TerGetSectBorder(0, out type, out width, out space, out color));
 			Assert.Equal(new[] { 2, 1, 20, 100 }, new[] { wp.TerGetSectParam(0, CSec.SP_COLUMNS), type, width, space });
 
-			wp.SetTerCursorPos(LineOf(wp, "Body"), 0, false);
+			wp.SetTerCursorPos(UI.LineOf(wp, "Body"), 0, false);
 			Assert.True(wp.TerInsertToc2(0, null, 1, 2, false));
 			int toc = wp.CurLine;
 			Assert.Equal("Intro\r", wp.TerGetLineText(toc));
@@ -147,7 +141,7 @@ namespace ZenlaNia.Controls.Tests
 			wp.TerSetTab(0, 1440, 0, false);
 			Clipboard.SetData(DataFormats.Rtf, @"{\rtf1{\pard\tx4320 Pasted\par}}");
 			wp.Paste();
-			Assert.Equal(1, wp.TerGetTabStop(LineOf(wp, "Styled"), 0, out pos, out type, out flags));
+			Assert.Equal(1, wp.TerGetTabStop(UI.LineOf(wp, "Styled"), 0, out pos, out type, out flags));
 			Assert.Equal(1440, pos);
 		}
 
