@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
+using ZenlaNia.WordProcessing.SpellCheck;
 
 // Windows Forms controls share one message loop: the tests run one after another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -30,6 +33,18 @@ namespace ZenlaNia.Controls.Tests
 		public static void Pump(int milliseconds)
 		{
 			PumpUntil(() => false, milliseconds);
+		}
+
+		/// <summary>Runs the test with a spell engine whose en_US dictionary, in a folder of its own, knows "the", "cat" and "sat".</summary>
+		public static void WithSpellEngine(Action<SpellEngine> test)
+		{
+			var folder = Path.Combine(Path.GetTempPath(), "WordProcessorSpell" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "en_US.aff"), "SET UTF-8\nTRY esianrtolcdugmphbyfvkwz\n");
+			File.WriteAllText(Path.Combine(folder, "en_US.dic"), "3\nthe\ncat\nsat\n");
+			using (var engine = new SpellEngine(new List<string> { folder }))
+				test(engine);
+			Directory.Delete(folder, true);
 		}
 
 		/// <summary>The first line of the word processor's text that holds the text.</summary>

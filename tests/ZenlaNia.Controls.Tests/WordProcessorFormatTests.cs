@@ -1,12 +1,9 @@
 using System.Linq;
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
-using ZenlaNia.WordProcessing.SpellCheck;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -184,11 +181,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void AMisspeltWordGetsSuggestionsAndIsCorrected()
 		{
-			var folder = Path.Combine(Path.GetTempPath(), "WordProcessorSpell" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "en_US.aff"), "SET UTF-8\nTRY esianrtolcdugmphbyfvkwz\n");
-			File.WriteAllText(Path.Combine(folder, "en_US.dic"), "3\nthe\ncat\nsat\n");
-			using (var engine = new SpellEngine(new List<string> { folder }))
+			UI.WithSpellEngine(engine =>
 				WithEditor("the cat teh sat", editor =>
 				{
 					editor.SpellEngine = engine;
@@ -205,8 +198,7 @@ namespace ZenlaNia.Controls.Tests
 					info.Correct("the");
 					Assert.Equal("the cat the sat", editor.Text);
 					Assert.Equal("8tehthe", replaced);
-				});
-			Directory.Delete(folder, true);
+				}));
 		}
 	}
 }

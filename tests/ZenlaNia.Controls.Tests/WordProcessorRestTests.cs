@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
-using ZenlaNia.WordProcessing.SpellCheck;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -229,11 +227,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void SpellCheckOfTheDocumentStopsAtTheFirstMisspeltWord_TheAddOnKeyIsNotAccepted()
 		{
-			var folder = Path.Combine(Path.GetTempPath(), "WordProcessorSpell" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "en_US.aff"), "SET UTF-8\nTRY esianrtolcdugmphbyfvkwz\n");
-			File.WriteAllText(Path.Combine(folder, "en_US.dic"), "3\nthe\ncat\nsat\n");
-			using (var engine = new SpellEngine(new List<string> { folder }))
+			UI.WithSpellEngine(engine =>
 			{
 				var wp = Control("the cat teh sat");
 				wp.SelectTerText(0, 0, 0, 15, false);
@@ -241,8 +235,7 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.TerInitSpellTime(engine));
 				Assert.True(wp.TerSpellCheck(true, false));
 				Assert.Equal("teh", ((ITextEditor)wp).SelectedText);
-			}
-			Directory.Delete(folder, true);
+			});
 			Assert.False(WordProcessorControl.TerSetStLicenseKey("any key"));
 		}
 
