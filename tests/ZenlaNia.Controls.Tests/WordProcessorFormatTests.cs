@@ -1,12 +1,9 @@
 using System.Linq;
 using System;
-using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
-using ZenlaNia.WordProcessing.SpellCheck;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -112,17 +109,6 @@ namespace ZenlaNia.Controls.Tests
 			});
 		}
 
-		private static T Find<T>(Control root, string name) where T : Control
-		{
-			foreach (Control child in root.Controls)
-			{
-				if (child.Name == name && child is T) return (T)child;
-				T found = Find<T>(child, name);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
 		[Fact]
 		public void TheParagraphDialogsOkAppliesTheIndentItShows()
 		{
@@ -136,10 +122,10 @@ namespace ZenlaNia.Controls.Tests
 					var dialog = Application.OpenForms.OfType<ParagraphFormatDialog>().FirstOrDefault();
 					if (dialog == null || !dialog.Visible) return;
 					timer.Stop();
-					var left = Find<NumericEditor>(dialog, "leftIndentationEditor");
+					var left = (NumericEditor)dialog.Controls.Find("leftIndentationEditor", true).Single();
 					shown = left.TwipsValue;
 					left.TwipsValue = 1440;
-					Find<Button>(dialog, "okButton").PerformClick();
+					((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
 				};
 				timer.Start();
 				editor.ShowParagraphFormatDialog();
@@ -195,11 +181,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void AMisspeltWordGetsSuggestionsAndIsCorrected()
 		{
-			var folder = Path.Combine(Path.GetTempPath(), "WordProcessorSpell" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "en_US.aff"), "SET UTF-8\nTRY esianrtolcdugmphbyfvkwz\n");
-			File.WriteAllText(Path.Combine(folder, "en_US.dic"), "3\nthe\ncat\nsat\n");
-			using (var engine = new SpellEngine(new List<string> { folder }))
+			UI.WithSpellEngine(engine =>
 				WithEditor("the cat teh sat", editor =>
 				{
 					editor.SpellEngine = engine;
@@ -216,8 +198,7 @@ namespace ZenlaNia.Controls.Tests
 					info.Correct("the");
 					Assert.Equal("the cat the sat", editor.Text);
 					Assert.Equal("8tehthe", replaced);
-				});
-			Directory.Delete(folder, true);
+				}));
 		}
 	}
 }

@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
-using ZenlaNia.WordProcessing.SpellCheck;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -44,12 +42,6 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
-		private static int LineOf(WordProcessorControl wp, string text)
-		{
-			for (int l = 0; l < wp.TotalLines; l++) if (wp.TerGetLineText(l).StartsWith(text)) return l;
-			return -1;
-		}
-
 		[Fact]
 		public void SectionFormats_HeadersAndFootersMadeWhereTheCursorGoes_TableOfContents()
 		{
@@ -61,7 +53,7 @@ namespace ZenlaNia.Controls.Tests
 			Assert.Equal(COp.LFLAG_FTR, wp.TerGetHdrFtrPos(-1));
 			wp.InsertTerText("Foot", false);
 			Assert.Equal(COp.LFLAG_HDR | COp.LFLAG_FTR, wp.TerHdrFtrExists(0));
-			Assert.Equal(0, wp.TerGetHdrFtrPos(LineOf(wp, "Body")));
+			Assert.Equal(0, wp.TerGetHdrFtrPos(UI.LineOf(wp, "Body")));
 
 			Assert.True(wp.TerSetSectParam(0, CSec.SP_COLUMNS, 2, false));
 			Assert.True(wp.TerSetSectBorder(0, 1, 20, 100, Color.Red, false));
@@ -70,7 +62,7 @@ namespace ZenlaNia.Controls.Tests
 			Assert.True(wp.TerGetSectBorder(0, out type, out width, out space, out color));
 			Assert.Equal(new[] { 2, 1, 20, 100 }, new[] { wp.TerGetSectParam(0, CSec.SP_COLUMNS), type, width, space });
 
-			wp.SetTerCursorPos(LineOf(wp, "Body"), 0, false);
+			wp.SetTerCursorPos(UI.LineOf(wp, "Body"), 0, false);
 			Assert.True(wp.TerInsertToc2(0, null, 1, 2, false));
 			int toc = wp.CurLine;
 			Assert.Equal("Intro\r", wp.TerGetLineText(toc));
@@ -147,7 +139,7 @@ namespace ZenlaNia.Controls.Tests
 			wp.TerSetTab(0, 1440, 0, false);
 			Clipboard.SetData(DataFormats.Rtf, @"{\rtf1{\pard\tx4320 Pasted\par}}");
 			wp.Paste();
-			Assert.Equal(1, wp.TerGetTabStop(LineOf(wp, "Styled"), 0, out pos, out type, out flags));
+			Assert.Equal(1, wp.TerGetTabStop(UI.LineOf(wp, "Styled"), 0, out pos, out type, out flags));
 			Assert.Equal(1440, pos);
 		}
 
@@ -235,11 +227,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void SpellCheckOfTheDocumentStopsAtTheFirstMisspeltWord_TheAddOnKeyIsNotAccepted()
 		{
-			var folder = Path.Combine(Path.GetTempPath(), "WordProcessorSpell" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "en_US.aff"), "SET UTF-8\nTRY esianrtolcdugmphbyfvkwz\n");
-			File.WriteAllText(Path.Combine(folder, "en_US.dic"), "3\nthe\ncat\nsat\n");
-			using (var engine = new SpellEngine(new List<string> { folder }))
+			UI.WithSpellEngine(engine =>
 			{
 				var wp = Control("the cat teh sat");
 				wp.SelectTerText(0, 0, 0, 15, false);
@@ -247,8 +235,7 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.TerInitSpellTime(engine));
 				Assert.True(wp.TerSpellCheck(true, false));
 				Assert.Equal("teh", ((ITextEditor)wp).SelectedText);
-			}
-			Directory.Delete(folder, true);
+			});
 			Assert.False(WordProcessorControl.TerSetStLicenseKey("any key"));
 		}
 
