@@ -1244,39 +1244,40 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// HTML view, after the window's width changed: pictures sized in percent of the text's width
-		/// (PctWidth) take that part of it, keeping their proportions; other pictures narrow to the text.
+		/// HTML view, after the window's width changed: pictures and horizontal rules sized in percent of
+		/// the text's width (PctWidth) take that part of it, pictures keeping their proportions; other
+		/// pictures narrow to the text. The text is wrapped again once, when one changed.
 		/// </summary>
 		internal void AdjustHtmlPictWidth()
 		{
-			AdjustPctWidths(false);
-			NarrowPictures();
+			if (AdjustPctWidths() | NarrowPictures()) WordWrap(0, e.TotalLines);
 		}
 
-		/// <summary>
-		/// HTML view, after the window's width changed: the pages are as wide as the window (the ruler
-		/// shows it), and horizontal rules sized in percent of the text's width take that part of it.
-		/// </summary>
+		/// <summary>HTML view, after the window's width changed: the pages are as wide as the window (the ruler shows it).</summary>
 		internal void AdjustHtmlRulerWidth()
 		{
-			PagesAsWideAsTheWindow();
-			AdjustPctWidths(true);
+			for (int s = 0; s < e.TotalSects; s++)
+			{
+				float width = TwipsToInches(ScrToTwipsX(e.TerWinWidth)) + e.TerSect[s].LeftMargin + e.TerSect[s].RightMargin;
+				if (e.TerSect[s].IsPortrait) e.TerSect[s].PprWidth = width;
+				else e.TerSect[s].PprHeight = width;
+			}
 		}
 
-		private void AdjustPctWidths(bool rules)
+		private bool AdjustPctWidths()
 		{
 			int text = ScrToTwipsX(TerWrapWidth(e.CurLine, 0));
 			bool changed = false;
 			for (int i = 1; i < e.TotalFonts; i++)
 			{
-				if (!e.TerFont[i].InUse || False(e.TerFont[i].style & FNT_PICT) || e.TerFont[i].PctWidth <= 0 || e.TerFont[i].HtmlRule != rules) continue;
+				if (!e.TerFont[i].InUse || False(e.TerFont[i].style & FNT_PICT) || e.TerFont[i].PctWidth <= 0) continue;
 				int width = Math.Max(MulDiv(text, e.TerFont[i].PctWidth, 100), 1);
-				if (!rules) e.TerFont[i].PictHeight = Math.Max(MulDiv(e.TerFont[i].PictHeight, width, Math.Max(e.TerFont[i].PictWidth, 1)), 1);
+				if (!e.TerFont[i].HtmlRule) e.TerFont[i].PictHeight = Math.Max(MulDiv(e.TerFont[i].PictHeight, width, Math.Max(e.TerFont[i].PictWidth, 1)), 1);
 				e.TerFont[i].PictWidth = width;
 				CreateOneFont(e.TerGr, i, true);
 				changed = true;
 			}
-			if (changed) WordWrap(0, e.TotalLines);
+			return changed;
 		}
 		#endregion
 
@@ -1286,7 +1287,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// A picture wider than the text (and not sized in percent) narrows to it, its height in
 		/// proportion, and grows back up to its own size as the window widens.
 		/// </summary>
-		private void NarrowPictures()
+		private bool NarrowPictures()
 		{
 			int room = ScrToTwipsX(TerWrapWidth(0, -1));
 			bool changed = false;
@@ -1305,18 +1306,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				CreateOneFont(e.TerGr ?? MeasureGraphics(), i, true);
 				changed = true;
 			}
-			if (changed) WordWrap(0, e.TotalLines);
-		}
-
-		/// <summary>The pages are as wide as the window (the ruler shows the window's width).</summary>
-		private void PagesAsWideAsTheWindow()
-		{
-			for (int s = 0; s < e.TotalSects; s++)
-			{
-				float width = TwipsToInches(ScrToTwipsX(e.TerWinWidth)) + e.TerSect[s].LeftMargin + e.TerSect[s].RightMargin;
-				if (e.TerSect[s].IsPortrait) e.TerSect[s].PprWidth = width;
-				else e.TerSect[s].PprHeight = width;
-			}
+			return changed;
 		}
 		/// <summary>
 		/// The footnotes whose text begins on line l (each a run of footnote text characters, style 2048,
