@@ -56,11 +56,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Puts the cursor at the character under a screen point.</summary>
 		private void CursorAt(int screenX, int screenY)
 		{
-			Point p = e.PointToClient(new Point(screenX, screenY));
-			e.pos.MousePos((p.Y << 16) | (p.X & 0xFFFF), false);
-			if (e.MouseLine == e.CurLine && e.MouseCol == e.CurCol) return;
+			int line, col = 0;
+			if (!e.pos.TerPixToTextPos(0, screenX, screenY, out line, ref col) || (line == e.CurLine && col == e.CurCol)) return;
 			e.HilightType = HI_NONE;
-			e.SetTerCursorPos(e.MouseLine, e.MouseCol, true);
+			e.SetTerCursorPos(line, col, true);
 		}
 
 		/// <summary>The data dropped goes in at the character under the pointer, RTF with its formats, unless the host's TextDrop handler takes it; the document as it was is kept for undo.</summary>
