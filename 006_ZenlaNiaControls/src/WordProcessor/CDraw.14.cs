@@ -1140,7 +1140,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			e.PaintFlag = 4;
 			PaintTer();
-			if (fmtid <= 0 || fmtid >= e.TotalFonts || False(e.TerFont[fmtid].style & 128)) return;
+			if (!e.blk.IsPict(fmtid)) return;
 			DeleteDragObjects(DOB_PICT, DOB_PICT);
 			int x = e.TerFont[fmtid].PictX + e.TerWinOrgX, y = e.TerFont[fmtid].PictY + e.TerWinOrgY;
 			RECT rect;

@@ -411,7 +411,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Moves the frame picture pict floats in to frameX, frameY (twips).</summary>
 		internal bool TerMovePictFrame(int pict, int frameX, int frameY)
 		{
-			if (pict <= 0 || pict >= e.TotalFonts || (e.TerFont[pict].style & FNT_PICT) == 0) return false;
+			if (!e.blk.IsPict(pict)) return false;
 			int fid = e.TerFont[pict].ParaFID;
 			if (!IsParaFrame(fid)) return false;
 			return TerMoveParaFrame(fid, frameX, frameY, -1, -1);
