@@ -215,7 +215,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.frame[f].PageLastLine = last;
 			}
 			// The paragraph frames (text boxes, pictures, drawing objects) anchored at the body's lines.
-			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], a[2], y0, a[1]);
+			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], body, y0, a[1]);
 
 			// The space below the text, then the header and the footer in the margins.
 			int bottom = margins ? y0 + bt + pgH : y0 + PageSlotHeight(page);
@@ -251,7 +251,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.frm.AddWatermarkFrame(body, x + left, textTop, textW, textBot - textTop);
 		}
 
-		/// <summary>The body lines of the page being laid out where paragraph frames are anchored: line, y, frame.</summary>
+		/// <summary>The body lines of the page being laid out where paragraph frames are anchored: line, y.</summary>
 		private readonly System.Collections.Generic.List<int[]> anchors = new System.Collections.Generic.List<int[]>();
 
 		/// <summary>The frame of a header or footer (its lines between the marks h gives) at y.</summary>
@@ -282,7 +282,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (lev == 0 && e.frame[frame].CellId == 0)
 					{
 						// A body line is where the paragraph frames it holds stand; a frame's own lines take no room in the body.
-						anchors.Add(new[] { l, y, frame });
+						anchors.Add(new[] { l, y });
 						if (e.text[l].fid != 0)
 						{
 							l++;
