@@ -325,8 +325,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool LinesChange(int firstLine, int lastLine, Func<int, int> change)
 		{
 			if (firstLine < 0 || lastLine >= e.TotalLines || firstLine > lastLine) return false;
-			while (firstLine > 0 && (e.text[firstLine - 1].flags & 3) == 0) firstLine--;
-			while (lastLine < e.TotalLines - 1 && (e.text[lastLine].flags & 3) == 0) lastLine++;
+			firstLine = ParaFirstLine(firstLine);
+			lastLine = ParaLastLine(lastLine);
 			Dictionary<int, int> made = new Dictionary<int, int>();
 			for (int l = firstLine; l <= lastLine; l++)
 			{
