@@ -57,9 +57,6 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (level < 0 || level > 8) return false;
 			tc.StrBlt blt = MakeBlt(numType, level, start, textBef, textAft, listText);
-			int first, last;
-			SelectedParas(out first, out last);
-			e.ud.TerSaveUndo(first, 0, last, e.text[last].len, 'F');
 			int bltId = set ? GetBltId(ref blt) : 0;
 			return ApplyParaChange(pfmt => ListFormat(pfmt, bltId, set ? level : -1), repaint);
 		}
