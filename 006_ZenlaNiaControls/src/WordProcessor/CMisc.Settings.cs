@@ -60,7 +60,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal bool AutoComplete(char ch)
 		{
-			if ((e.TotalAutoComps == 0 && !e.ReplaceLastWordEnabled()) || e.InAutoComp || char.IsLetterOrDigit(ch) || ch == '_' || e.HilightType != HI_NONE) return false;
+			if ((e.TotalAutoComps == 0 && !e.ReplaceLastWordEnabled()) || e.InAutoComp || e.pos.IsWordChar(ch) || e.HilightType != HI_NONE) return false;
 			int line = e.CurLine, col = e.CurCol, start = col;
 			while (start > 0 && e.pos.IsWordChar(e.text[line].txt[start - 1])) start--;
 			if (start == col) return false;
