@@ -205,8 +205,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerIsAvailableFont(string typeFace)
 		{
 			if (string.IsNullOrEmpty(typeFace)) return false;
-			foreach (FontFamily family in extFonts.Families)
-				if (strcmpi(family.Name, typeFace) == 0) return true;
+			if (ExtFontFamily(typeFace) != null) return true;
 			using (InstalledFontCollection installed = new InstalledFontCollection())
 				foreach (FontFamily family in installed.Families)
 					if (strcmpi(family.Name, typeFace) == 0) return true;
