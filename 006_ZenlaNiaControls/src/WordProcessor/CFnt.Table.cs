@@ -27,10 +27,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		private static bool HtmlColor(string text, out Color color)
 		{
 			color = tc.CLR_AUTO;
-			if (string.IsNullOrEmpty(text)) return false;
+			if (string.IsNullOrWhiteSpace(text)) return false;
 			try { color = ColorTranslator.FromHtml(text.Trim()); }
 			catch (Exception ex) when (ex is ArgumentException || ex is FormatException) { return false; }
-			return color.A != 0 || text.Trim().Length > 0;
+			return true;
 		}
 
 		internal bool SetTerBkColorHtml(string color, bool repaint)
