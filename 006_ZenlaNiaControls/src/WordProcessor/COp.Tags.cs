@@ -25,9 +25,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (tags == null) return;
 			foreach (KeyValuePair<int, tc.StrTag> pair in tags)
 			{
-				int r = 0, start = 0;
-				while (r < rowEnds.Count - 1 && pair.Key >= rowEnds[r]) start = rowEnds[r++];
-				int l = p + r;
+				int start;
+				int l = p + RowOfOffset(rowEnds, pair.Key, out start);
 				if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
 				if (e.text[l].tabw.tags == null) e.text[l].tabw.tags = new List<tc.StrTag>();
 				tc.StrTag tag = pair.Value;

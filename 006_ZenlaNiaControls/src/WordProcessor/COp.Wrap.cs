@@ -224,14 +224,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				int row = m[1], col = 0;
 				if (m[2] == 1)
 				{
-					int offset = m[1], start = 0, r;
-					for (r = 0; r < rowEnds.Count - 1; r++)
-					{
-						if (offset < rowEnds[r]) break;
-						start = rowEnds[r];
-					}
-					row = p + r;
-					col = offset - start;
+					int start;
+					row = p + RowOfOffset(rowEnds, m[1], out start);
+					col = m[1] - start;
 				}
 				switch (m[0])
 				{
@@ -241,6 +236,14 @@ namespace ZenlaNia.Controls.WordProcessor
 					case 3: e.BeginLine = row; break;
 				}
 			}
+		}
+
+		/// <summary>The row (from 0) that holds offset of a paragraph whose rows end at the offsets rowEnds; start is the offset the row starts at.</summary>
+		private static int RowOfOffset(List<int> rowEnds, int offset, out int start)
+		{
+			int r;
+			for (r = 0, start = 0; r < rowEnds.Count - 1 && offset >= rowEnds[r]; r++) start = rowEnds[r];
+			return r;
 		}
 	}
 }
