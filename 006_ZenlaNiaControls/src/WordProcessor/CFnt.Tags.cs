@@ -61,10 +61,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (line < 0 || line >= e.TotalLines || col < 0 || col > e.text[line].len) return 0;
 			if (!string.IsNullOrEmpty(name)) TerDeleteTag(-1, 0, flags, name);
-			if (e.text[line].tabw == null) e.text[line].tabw = new tc.ClsTabw();
-			if (e.text[line].tabw.tags == null) e.text[line].tabw.tags = new List<tc.StrTag>();
 			tc.StrTag tag = new tc.StrTag { id = ++e.LastTagId, name = name, AuxText = auxText, AuxInt = auxInt, obj = obj, flags = flags, col = col };
-			e.text[line].tabw.tags.Add(tag);
+			LineTags(line).Add(tag);
 			e.TerArg.modified++;
 			return tag.id;
 		}

@@ -27,12 +27,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int start;
 				int l = p + RowOfOffset(rowEnds, pair.Key, out start);
-				if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
-				if (e.text[l].tabw.tags == null) e.text[l].tabw.tags = new List<tc.StrTag>();
 				tc.StrTag tag = pair.Value;
 				tag.col = pair.Key - start;
-				e.text[l].tabw.tags.Add(tag);
+				LineTags(l).Add(tag);
 			}
+		}
+
+		/// <summary>The tags of line l, in a list made for them when it has none.</summary>
+		internal List<tc.StrTag> LineTags(int l)
+		{
+			if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
+			if (e.text[l].tabw.tags == null) e.text[l].tabw.tags = new List<tc.StrTag>();
+			return e.text[l].tabw.tags;
 		}
 	}
 }
