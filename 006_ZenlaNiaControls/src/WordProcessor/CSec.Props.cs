@@ -287,9 +287,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			int at = e.CurLine;
 			at = ParaFirstLine(at);
-			tc.StrSect sect = e.TerSect[GetSection(at)];
-			int width = sect.IsPortrait ? Twips(sect.PprWidth) : Twips(sect.PprHeight);
-			width -= Twips(sect.LeftMargin) + Twips(sect.RightMargin);
+			int sect = GetSection(at);
+			int width = Twips(PageWidthInches(sect)) - Twips(e.TerSect[sect].LeftMargin) - Twips(e.TerSect[sect].RightMargin);
 			tc.StrTab tab = new tc.StrTab { count = 1, pos = new[] { Math.Max(width, 720) }, type = new[] { 1 }, flags = new[] { 1 } };
 			int tabId = e.par.TerCreateTabId(tab);
 			List<tc.StrLine> lines = new List<tc.StrLine>();
