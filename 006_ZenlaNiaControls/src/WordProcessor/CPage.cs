@@ -126,8 +126,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 2: return e.PageInfo[pageNo].LastLine;
 				case 3: return sect;
 				case 4: return e.PageInfo[pageNo].DispNbr;
-				case 5: return (int)Math.Round(InchesToTwips(PageHeightInches(sect)));
-				case 6: return (int)Math.Round(InchesToTwips(PageWidthInches(sect)));
+				case 5: return Twips(PageHeightInches(sect));
+				case 6: return Twips(PageWidthInches(sect));
 				default: return -1;
 			}
 		}

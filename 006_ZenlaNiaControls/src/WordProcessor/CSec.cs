@@ -10,12 +10,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetMarginEx(int sect, out int pLeft, out int pRight, out int pTop, out int pBottom, out int pHeaderY, out int pFooterY)
 		{
 			sect = Sect(sect);
-			pLeft = (int)Math.Round(InchesToTwips(e.TerSect[sect].LeftMargin));
-			pRight = (int)Math.Round(InchesToTwips(e.TerSect[sect].RightMargin));
-			pTop = (int)Math.Round(InchesToTwips(e.TerSect[sect].TopMargin));
-			pBottom = (int)Math.Round(InchesToTwips(e.TerSect[sect].BotMargin));
-			pHeaderY = (int)Math.Round(InchesToTwips(e.TerSect[sect].HdrMargin));
-			pFooterY = (int)Math.Round(InchesToTwips(e.TerSect[sect].FtrMargin));
+			pLeft = Twips(e.TerSect[sect].LeftMargin);
+			pRight = Twips(e.TerSect[sect].RightMargin);
+			pTop = Twips(e.TerSect[sect].TopMargin);
+			pBottom = Twips(e.TerSect[sect].BotMargin);
+			pHeaderY = Twips(e.TerSect[sect].HdrMargin);
+			pFooterY = Twips(e.TerSect[sect].FtrMargin);
 			return sect;
 		}
 		/// <summary>Sets the margins and header/footer positions (twips; -1 keeps one) of section sect (-1 the cursor's); the text is wrapped again.</summary>
