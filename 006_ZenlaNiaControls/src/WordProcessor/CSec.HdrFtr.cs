@@ -12,13 +12,6 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// </summary>
 	internal partial class CSec
 	{
-		/// <summary>A header or footer block: the lines of its two marks.</summary>
-		private struct Block
-		{
-			internal int first, last;
-			internal char mark;
-		}
-
 		private static bool IsHeaderMark(char mark) { return (MarkFlag(mark) & LFLAG_HDRS) != 0; }
 
 		/// <summary>The first and last lines of section sect.</summary>
@@ -40,45 +33,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			return first >= 0;
 		}
 
-		/// <summary>The header and footer blocks of section sect.</summary>
-		private List<Block> Blocks(int sect)
+		/// <summary>The header and footer blocks of section sect, by mark.</summary>
+		private Dictionary<char, tc.StrHdrFtr> Blocks(int sect)
 		{
-			List<Block> blocks = new List<Block>();
-			int first, last;
-			if (!SectLines(sect, out first, out last)) return blocks;
-			for (int l = first; l <= last; l++)
-			{
-				if (!IsMarkLine(l)) continue;
-				char mark = e.text[l].txt[0];
-				int end = l + 1;
-				while (end <= last && !(IsMarkLine(end) && e.text[end].txt[0] == mark)) end++;
-				if (end > last) break;
-				blocks.Add(new Block { first = l, last = end, mark = mark });
-				l = end;
-			}
+			Dictionary<char, tc.StrHdrFtr> blocks = new Dictionary<char, tc.StrHdrFtr>();
+			int first = SectFirstLine(sect);
+			if (first >= 0) SectHdrFtrBlocks(first, blocks);
 			return blocks;
-		}
-
-		private bool IsMarkLine(int l)
-		{
-			return e.text[l].len == 1 && IsHdrFtrChar(e.text[l].txt[0]);
 		}
 
 		private int Sect(int sect)
 		{
 			return sect < 0 || sect >= e.TotalSects ? GetSection(e.CurLine) : sect;
-		}
-
-		private bool FindBlock(int sect, char mark, out Block block)
-		{
-			foreach (Block b in Blocks(sect))
-				if (b.mark == mark)
-				{
-					block = b;
-					return true;
-				}
-			block = default(Block);
-			return false;
 		}
 
 		/// <summary>
@@ -87,8 +53,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		private void CreateBlock(int sect, char mark, List<tc.StrLine> lines)
 		{
-			Block old;
-			if (FindBlock(sect, mark, out old)) DeleteLines(old.first, old.last - old.first + 1);
+			tc.StrHdrFtr old;
+			if (Blocks(sect).TryGetValue(mark, out old)) DeleteLines(old.FirstLine, old.LastLine - old.FirstLine + 1);
 			int first, last;
 			SectLines(sect, out first, out last);
 			int paraFlag = IsHeaderMark(mark) ? 4096 : 8192;
@@ -143,10 +109,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The lines between a block's marks.</summary>
-		private List<tc.StrLine> BlockText(Block b)
+		private List<tc.StrLine> BlockText(tc.StrHdrFtr b)
 		{
 			List<tc.StrLine> lines = new List<tc.StrLine>();
-			for (int l = b.first + 1; l < b.last; l++) lines.Add(e.text[l]);
+			for (int l = b.FirstLine + 1; l < b.LastLine; l++) lines.Add(e.text[l]);
 			return lines;
 		}
 
@@ -160,11 +126,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			destSect = Sect(destSect);
 			if (srcSect == destSect) return false;
 			List<KeyValuePair<char, List<tc.StrLine>>> copies = new List<KeyValuePair<char, List<tc.StrLine>>>();
-			foreach (Block b in Blocks(srcSect))
+			foreach (KeyValuePair<char, tc.StrHdrFtr> b in Blocks(srcSect))
 			{
-				int kind = MarkFlag(b.mark);
+				int kind = MarkFlag(b.Key);
 				if ((kind == LFLAG_HDR && copyHdr) || (kind == LFLAG_FTR && copyFtr) || (kind == LFLAG_FHDR && copyFirstHdr) || (kind == LFLAG_FFTR && copyFirstFtr))
-					copies.Add(new KeyValuePair<char, List<tc.StrLine>>(b.mark, BlockText(b)));
+					copies.Add(new KeyValuePair<char, List<tc.StrLine>>(b.Key, BlockText(b.Value)));
 			}
 			foreach (KeyValuePair<char, List<tc.StrLine>> copy in copies) CreateBlock(destSect, copy.Key, copy.Value);
 			if (copies.Count > 0 && repaint && e.IsHandleCreated) e.draw.PaintTer();
@@ -179,8 +145,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (hdrFtr != 17 && hdrFtr != 16) return false;
 			int sect = GetSection(e.CurLine);
-			Block main;
-			List<tc.StrLine> text = FindBlock(sect, (char)hdrFtr, out main) ? BlockText(main) : null;
+			tc.StrHdrFtr main;
+			List<tc.StrLine> text = Blocks(sect).TryGetValue((char)hdrFtr, out main) ? BlockText(main) : null;
 			CreateBlock(sect, hdrFtr == 17 ? (char)7 : (char)8, text == null ? null : new List<tc.StrLine>(text));
 			CreateBlock(sect, hdrFtr == 17 ? (char)2 : (char)3, text == null ? null : new List<tc.StrLine>(text));
 			e.TerSect[sect].flags |= 0x1000;
