@@ -25,15 +25,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (tags == null) return;
 			foreach (KeyValuePair<int, tc.StrTag> pair in tags)
 			{
-				int r = 0, start = 0;
-				while (r < rowEnds.Count - 1 && pair.Key >= rowEnds[r]) start = rowEnds[r++];
-				int l = p + r;
-				if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
-				if (e.text[l].tabw.tags == null) e.text[l].tabw.tags = new List<tc.StrTag>();
+				int start;
+				int l = p + RowOfOffset(rowEnds, pair.Key, out start);
 				tc.StrTag tag = pair.Value;
 				tag.col = pair.Key - start;
-				e.text[l].tabw.tags.Add(tag);
+				LineTags(l).Add(tag);
 			}
+		}
+
+		/// <summary>The tags of line l, in a list made for them when it has none.</summary>
+		internal List<tc.StrTag> LineTags(int l)
+		{
+			if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
+			if (e.text[l].tabw.tags == null) e.text[l].tabw.tags = new List<tc.StrTag>();
+			return e.text[l].tabw.tags;
 		}
 	}
 }
