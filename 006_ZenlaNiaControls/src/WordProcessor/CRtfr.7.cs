@@ -433,11 +433,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int SetTag(int line, int col, int flags, string name, string AuxText, int AuxInt)
 		{
 			if (line < 0 || line >= e.TotalLines) return 0;
-			AllocTabw(line);
-			tc.ClsTabw tabw = e.text[line].tabw;
-			if (tabw.tags == null) tabw.tags = new System.Collections.Generic.List<tc.StrTag>();
-			tabw.tags.RemoveAll(t => t.flags == flags && t.name == name);
-			tabw.tags.Add(new tc.StrTag { name = name, AuxText = AuxText, AuxInt = AuxInt, flags = flags, col = col });
+			System.Collections.Generic.List<tc.StrTag> tags = LineTags(line);
+			tags.RemoveAll(t => t.flags == flags && t.name == name);
+			tags.Add(new tc.StrTag { name = name, AuxText = AuxText, AuxInt = AuxInt, flags = flags, col = col });
 			return 1;
 		}
 
