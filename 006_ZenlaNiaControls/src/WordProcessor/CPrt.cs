@@ -94,8 +94,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				try
 				{
 					args.PageSettings.Landscape = !e.TerSect[sect].IsPortrait;
-					int width = overrideWidth > 0 ? overrideWidth : (int)Math.Round(InchesToTwips(e.TerSect[sect].PprWidth));
-					int height = overrideHeight > 0 ? overrideHeight : (int)Math.Round(InchesToTwips(e.TerSect[sect].PprHeight));
+					int width = overrideWidth > 0 ? overrideWidth : Twips(e.TerSect[sect].PprWidth);
+					int height = overrideHeight > 0 ? overrideHeight : Twips(e.TerSect[sect].PprHeight);
 					args.PageSettings.PaperSize = new PaperSize("Custom", MulDiv(width, 100, 1440), MulDiv(height, 100, 1440));
 				}
 				catch (InvalidPrinterException)
