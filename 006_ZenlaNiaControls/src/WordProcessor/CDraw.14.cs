@@ -703,7 +703,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			System.Drawing.Drawing2D.Matrix turn = FrameTurn(curFrame);
 			if (turn == null) return;
-			turned = DrawSurface(gr);
+			turned = Surface(gr);
 			unturned = turned.Save();
 			using (turn) turned.MultiplyTransform(turn);
 		}

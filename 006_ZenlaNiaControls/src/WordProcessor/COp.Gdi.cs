@@ -77,7 +77,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>What the wrappers draw on: the Graphics made on a real op DC while one is open, else gr.</summary>
-		private static Graphics Surface(Graphics gr)
+		internal static Graphics Surface(Graphics gr)
 		{
 			DcState s;
 			return dcStates.TryGetValue(gr, out s) && s.Surface != null ? s.Surface : gr;

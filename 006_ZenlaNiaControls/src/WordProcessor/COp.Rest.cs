@@ -18,9 +18,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			return false;
 		}
 
-		/// <summary>The Graphics a device context of the engine draws on.</summary>
-		internal static Graphics DrawSurface(Graphics gr) { return Surface(gr); }
-
 		/// <summary>Lets go the font and pen handles all controls share (the fonts belong to the formats, which free them).</summary>
 		internal static void ReleaseSharedGdi()
 		{
