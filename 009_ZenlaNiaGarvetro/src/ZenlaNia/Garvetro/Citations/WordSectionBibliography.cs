@@ -6,7 +6,7 @@ namespace ZenlaNia.Garvetro.Citations
 {
 	/// <summary>
 	/// The bibliography of one section of a document: a content control tagged
-	/// "GarvetroSectionBibliography#id" that lists the references cited in the section (the text at
+	/// "GarvetroSectionBibliography" that lists the references cited in the section (the text at
 	/// a bookmark, or under a heading), which the range CrossRefBookmark marks.
 	/// </summary>
 	public class WordSectionBibliography
@@ -47,9 +47,9 @@ namespace ZenlaNia.Garvetro.Citations
 		}
 
 		/// <summary>
-		/// The field code that stores the section bibliography: its type and section.
+		/// The field code that stores the section bibliography: its type, section and id.
 		/// </summary>
-		internal string ToFieldCode() => ContentControlConstants.SectionBibliographyCodePrefix + "{" + Type + ";" + CrossRefBookmark.Start + ";" + CrossRefBookmark.End + "}";
+		internal string ToFieldCode() => ContentControlConstants.SectionBibliographyCodePrefix + "{" + Type + ";" + CrossRefBookmark.Start + ";" + CrossRefBookmark.End + ";" + Id + "}";
 
 		/// <summary>
 		/// Reads a section bibliography from its content control; null where the control holds none.
@@ -57,7 +57,7 @@ namespace ZenlaNia.Garvetro.Citations
 		internal static WordSectionBibliography FromContentControl(ContentControl contentControl)
 		{
 			var tag = contentControl.Tag;
-			if (tag == null || !tag.StartsWith(ContentControlConstants.SectionBibliographyTag + "#", StringComparison.Ordinal))
+			if (tag != ContentControlConstants.SectionBibliographyTag)
 				return null;
 
 			foreach (Field field in contentControl.Range.Fields)
@@ -67,11 +67,11 @@ namespace ZenlaNia.Garvetro.Citations
 					continue;
 
 				var parts = code.Substring(ContentControlConstants.SectionBibliographyCodePrefix.Length + 1).TrimEnd('}').Split(';');
-				if (parts.Length < 3 || !Enum.TryParse(parts[0], out WordSectionBibliographyType type) || !int.TryParse(parts[1], out var start) || !int.TryParse(parts[2], out var end))
+				if (parts.Length < 4 || !Enum.TryParse(parts[0], out WordSectionBibliographyType type) || !int.TryParse(parts[1], out var start) || !int.TryParse(parts[2], out var end))
 					return null;
 
 				var section = contentControl.Range.Document.Range(start, end);
-				return new WordSectionBibliography(tag.Substring(tag.IndexOf('#') + 1), type, contentControl, section);
+				return new WordSectionBibliography(parts[3], type, contentControl, section);
 			}
 			return null;
 		}

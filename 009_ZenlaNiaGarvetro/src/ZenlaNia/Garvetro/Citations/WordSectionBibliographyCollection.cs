@@ -22,7 +22,7 @@ namespace ZenlaNia.Garvetro.Citations
 			var range = insertAt.Duplicate;
 			range.Collapse(WdCollapseDirection.wdCollapseEnd);
 			var contentControl = range.Document.ContentControls.Add(WdContentControlType.wdContentControlRichText, range);
-			contentControl.Tag = ContentControlConstants.CreateTag(ContentControlConstants.SectionBibliographyTag + "#", id);
+			contentControl.Tag = ContentControlConstants.SectionBibliographyTag;
 			var sectionBibliography = new WordSectionBibliography(id, type, contentControl, section.Duplicate);
 			WordBibliography.WriteField(contentControl, sectionBibliography.ToFieldCode(), string.Empty);
 			Add(sectionBibliography);
