@@ -269,6 +269,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 						var sectionBibliography = documentWrapper.Publication.SectionBibliographies.FirstOrDefault(item => item.InRange(Application.Selection.Range));
 						if (sectionBibliography == null) break;
 						documentWrapper.Publication.SectionBibliographies.Remove(sectionBibliography);
+						sectionBibliography.ContentControl.Delete(true);
 						documentWrapper.FormatPublicationSave(false);
 						break;
 

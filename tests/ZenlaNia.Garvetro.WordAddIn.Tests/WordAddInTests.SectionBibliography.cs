@@ -39,5 +39,19 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.Equal((inserted.Type, inserted.CrossRefBookmark.Start, inserted.CrossRefBookmark.End), (read.Type, read.CrossRefBookmark.Start, read.CrossRefBookmark.End));
 		}
 
+		[Fact]
+		public void TheContextMenuDeletesTheSectionBibliographyWithItsText()
+		{
+			var documentWrapper = WithSectionBibliographySelected();
+			var document = documentWrapper.Document;
+			Assert.Contains("Miller, Ann", document.Content.Text);
+
+			ContextMenuButton(CommandBarButtonType.DeleteSectionBibliography).Execute();
+
+			Assert.DoesNotContain("Miller, Ann", document.Content.Text);
+			Assert.DoesNotContain(document.GetAllContentControls(), control => control.Tag?.StartsWith(Interop.ContentControlConstants.SectionBibliographyTag) ?? false);
+			documentWrapper.Publication.Load(documentWrapper.Publication.LookupProject);
+			Assert.Empty(documentWrapper.Publication.SectionBibliographies);
+		}
 	}
 }
