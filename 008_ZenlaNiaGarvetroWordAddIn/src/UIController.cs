@@ -175,7 +175,6 @@ namespace ZenlaNia.Garvetro.WordAddIn
 					return true;
 
 				case RibbonControlIdentifier.Garvetro_CitationStyleDropDown:
-				case RibbonControlIdentifier.Garvetro_ChangeCitationStyle:
 				case RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog:
 				case RibbonControlIdentifier.Garvetro_RefreshPublication:
 				case RibbonControlIdentifier.Garvetro_ConvertMenu:
