@@ -1,7 +1,8 @@
 // Stand-in for the engine's citation style service, which loads styles from the user's style
 // files and searches the online style library (neither can be had here): it offers three
-// built-in styles, one per citation system, searches them as the online library would, and
-// has no help texts.
+// built-in styles, one per citation system, and an online library of these and three more,
+// which it searches as the online library would; a style of the library that is got is
+// installed and known from then on. It has no help texts.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +21,8 @@ namespace ZenlaNia.Garvetro.Citations
 
 		readonly List<CitationStyle> _citationStyles;
 
+		readonly List<CitationStyle> _onlineCitationStyles;
+
 		#endregion Fields
 
 		#region Constructors
@@ -32,14 +35,20 @@ namespace ZenlaNia.Garvetro.Citations
 				new CitationStyle(new Guid("0b7d93e4-58a2-4f0c-8d61-3e2c9a4f7b22"), "Numbered") { CitationSystem = CitationSystem.ReferenceNumbers, BibliographyHeading = "References" },
 				new CitationStyle(new Guid("c4e8a1f7-2d3b-4a96-b05e-7f1d6c8e9a33"), "Footnotes") { CitationSystem = CitationSystem.Footnote, BibliographyHeading = "Bibliography" }
 			};
-			KnownCitationStyles = _citationStyles.Select(style => new KnownCitationStyle(style.Id, style.Name, style.CitationSystem)).ToList();
+			_onlineCitationStyles = _citationStyles.Concat(new[]
+			{
+				new CitationStyle(new Guid("e9c77a85-a28e-4aae-b9b6-7eee1faabfa4"), "Author-Date") { CitationSystem = CitationSystem.AuthorYear, BibliographyHeading = "Reference List" },
+				new CitationStyle(new Guid("7c8737dd-4e33-4db4-801d-a54167ff2684"), "Numbered Sources") { CitationSystem = CitationSystem.ReferenceNumbers, BibliographyHeading = "Sources" },
+				new CitationStyle(new Guid("e09a65e7-8762-4b76-9e37-d9d6523bb3de"), "Notes and Bibliography") { CitationSystem = CitationSystem.Footnote, BibliographyHeading = "Works Cited" }
+			}).ToList();
+			KnownCitationStyles = _citationStyles.Select(ToKnownCitationStyle).ToList();
 		}
 
 		#endregion Constructors
 
 		#region Properties
 
-		public int CitationStylesOnlineCount => _citationStyles.Count;
+		public int CitationStylesOnlineCount => _onlineCitationStyles.Count;
 
 		public CitationStyle GarvetroDefaultCitationStyle => _citationStyles[0];
 
@@ -52,19 +61,29 @@ namespace ZenlaNia.Garvetro.Citations
 		#region Methods
 
 		/// <summary>
-		/// The citation style of the id; null where there is none.
+		/// The citation style of the id; null where there is none. A style of the online library
+		/// that is not installed yet is installed and known from then on.
 		/// </summary>
-		public CitationStyle Get(Guid id) => _citationStyles.FirstOrDefault(style => style.Id == id);
+		public CitationStyle Get(Guid id)
+		{
+			var citationStyle = _onlineCitationStyles.FirstOrDefault(style => style.Id == id);
+			if (citationStyle != null && !_citationStyles.Contains(citationStyle))
+			{
+				_citationStyles.Add(citationStyle);
+				KnownCitationStyles.Add(ToKnownCitationStyle(citationStyle));
+			}
+			return citationStyle;
+		}
 
 		public CitationStyle Get(KnownCitationStyle knownCitationStyle) => knownCitationStyle == null ? null : Get(knownCitationStyle.Id);
 
 		/// <summary>
-		/// The styles that match every part of the query that is set.
+		/// The styles of the online library that match every part of the query that is set.
 		/// </summary>
 		public Task<IEnumerable<KnownCitationStyle>> FindAsync(CitationStyleInfoQuery query, CancellationToken cancellationToken)
 		{
 			cancellationToken.ThrowIfCancellationRequested();
-			var result = KnownCitationStyles.Where(style =>
+			var result = _onlineCitationStyles.Select(ToKnownCitationStyle).Where(style =>
 				(string.IsNullOrWhiteSpace(query.Name) || style.Name.IndexOf(query.Name, StringComparison.CurrentCultureIgnoreCase) >= 0)
 				&& (query.CitationSystem.Count == 0 || query.CitationSystem.Contains(style.CitationSystem))
 				&& (query.ConcentrationArea == ConcentrationArea.None || style.ConcentrationArea == query.ConcentrationArea)
@@ -99,7 +118,7 @@ namespace ZenlaNia.Garvetro.Citations
 		/// </summary>
 		public CitationStylePreview GetCitationStylePreview(KnownCitationStyle knownCitationStyle)
 		{
-			var style = Get(knownCitationStyle) ?? GarvetroDefaultCitationStyle;
+			var style = _onlineCitationStyles.FirstOrDefault(item => item.Id == knownCitationStyle?.Id) ?? GarvetroDefaultCitationStyle;
 			var project = new Project();
 			var book = new Reference(project, ReferenceType.GetReferenceType(ReferenceTypeId.Book)) { Title = "The Art of Citing", Year = "2018", PlaceOfPublication = "Boston" };
 			book.Authors.Add(new Person(project, "Miller", "Anna"));
@@ -121,6 +140,8 @@ namespace ZenlaNia.Garvetro.Citations
 				JournalArticleCitationPreview = CitationManager.ComposePreview(new[] { article }, options)
 			};
 		}
+
+		static KnownCitationStyle ToKnownCitationStyle(CitationStyle style) => new KnownCitationStyle(style.Id, style.Name, style.CitationSystem);
 
 		static Placeholder SampleCitation(Reference reference, StoryRangeType storyRangeType)
 		{
