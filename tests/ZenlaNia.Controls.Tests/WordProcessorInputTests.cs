@@ -7,7 +7,7 @@ using Xunit;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>Keys, typing, the mouse and the cursor of the word processor, through the handlers the window calls.</summary>
-	public class WordProcessorInputTests
+	public partial class WordProcessorInputTests
 	{
 		private class Wp : WordProcessorControl
 		{
@@ -33,6 +33,7 @@ namespace ZenlaNia.Controls.Tests
 
 			public void Drag(Point from, Point over, Point to)
 			{
+				OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
 				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
 				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, over.X, over.Y, 0));
 				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
@@ -52,10 +53,13 @@ namespace ZenlaNia.Controls.Tests
 			public string Selected => ((ITextEditor)this).SelectedText;
 		}
 
-		private static (Form Form, Wp Wp) Show(string text)
+		private static (Form Form, Wp Wp) Show(string text, bool pageMode = false)
 		{
 			var form = new Form { Size = new Size(500, 300) };
 			var wp = new Wp { Dock = DockStyle.Fill };
+			wp.BeginInit();
+			wp.PageMode = pageMode;
+			wp.EndInit();
 			wp.TerFlags6 |= 512; // the evaluation copy's message box stays hidden
 			form.Controls.Add(wp);
 			form.Show();

@@ -152,6 +152,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.DblClickHilight = false;
 			e.InputFontId = -1;
 			SetCursor(e.MouseLine, e.MouseCol);
+			// On the top edge of a table's column (the column cursor) the press selects the column.
+			if (e.TblSelCursShowing && e.tbl.SelectCol(true)) e.StretchHilight = true;
 			mouseDown = true;
 			e.Capture = true;
 		}

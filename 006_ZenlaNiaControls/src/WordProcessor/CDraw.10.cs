@@ -335,7 +335,8 @@ namespace ZenlaNia.Controls.WordProcessor
             // Applies only to a character highlight (type 2), and not while a picture is clicked.
             if (e.HilightType != 2 || e.PictureClicked)
                 return true;
-            if (AdjustBlockForTable(true))
+            // A column selection (made with the column cursor) keeps its cells; others take whole rows.
+            if (!e.TblSelCursShowing && AdjustBlockForTable(true))
                 PaintTer();
             if (e.HilightBegRow >= e.TotalLines)
                 return true;

@@ -424,7 +424,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			return size.cx;
 		}
 
-		/// <summary>The mouse cursor for the point lParam (client x in the low word, y in the high word).</summary>
+		/// <summary>
+		/// The mouse cursor for the point lParam (client x in the low word, y in the high word). Over the top
+		/// edge of a table's column it is the column cursor (e.TblSelCursShowing): a press there selects the
+		/// column, and while the button stays down (the mouse captured) the drag goes on by columns.
+		/// </summary>
 		internal void TerSetCursorShape(int lParam, bool p1)
 		{
 			Cursor cursor;
@@ -433,9 +437,21 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int x = (short)LOWORD(lParam), y = (short)HIWORD(lParam);
 				bool inText = x >= e.TerWinRect.left && x < e.TerWinRect.right && y >= e.TerWinRect.top && y < e.TerWinRect.bottom;
-				cursor = inText ? Cursors.IBeam : Cursors.Default;
+				if (!e.Capture) e.TblSelCursShowing = inText && OnTableColTop(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY);
+				cursor = e.TblSelCursShowing ? Cursors.PanSouth : inText ? Cursors.IBeam : Cursors.Default;
 			}
 			if (e.Cursor != cursor) e.Cursor = cursor;
+		}
+
+		/// <summary>The point x,y of the painted document lies on the top edge (its first 3 pixels) of a cell of a table's first row.</summary>
+		private bool OnTableColTop(int x, int y)
+		{
+			for (int i = 0; i < e.TotalFrames; i++)
+			{
+				tc.StrFrame f = e.frame[i];
+				if (f.CellId > 0 && IsFirstTableRow(e.cell[f.CellId].row) && x >= f.ScrX && x < f.ScrX + f.ScrWidth && y >= f.ScrY && y < f.ScrY + 3) return true;
+			}
+			return false;
 		}
 
 		/// <summary>The mouse position as a line and column (e.MouseLine, e.MouseCol ...): the font module does it.</summary>
