@@ -416,7 +416,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
                     }
                 }
 
-                if (placeholders != null) _insertedPlaceholders.AddRange(placeholders);
+                if (placeholders != null) _insertedPlaceholders?.AddRange(placeholders);
             }
             else
             {

@@ -16,7 +16,7 @@ using ZenlaNia.Garvetro.Citations;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Tests
 {
-	public class WordAddInTests
+	public partial class WordAddInTests
 	{
 		/// <summary>
 		/// What the host does for the add-in, once per process as Word does: Word with a document,

@@ -1,0 +1,29 @@
+using System.Linq;
+using Xunit;
+using ZenlaNia.Garvetro.Citations;
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public partial class WordAddInTests
+	{
+		[Fact]
+		public void AKnowledgeItemInsertedFromThePaneAsCitationOnlyLeavesTheDocumentFree()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted", Reference = project.References.Single() }));
+			documentWrapper.DocumentProperties.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CitationOnly;
+			var factory = new TaskPaneFactory();
+			AddIn.Value.Connect.CTPFactoryAvailable(factory);
+			WithWindowsAnswered(() => documentWrapper.ShowPane(true, PublicationPaneWorkspace.Knowledge), form => { });
+			var list = ((Controls.PublicationPaneEx)factory.Pane.ContentControl).Controls.Find("knowledgeControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			documentWrapper.Document.Range(0, 0).Select();
+
+			list.SelectFirst(knowledgeItem.Id);
+			list.InsertSelectedItems();
+
+			Assert.Equal(2, documentWrapper.Publication.WordPlaceholders.Count);
+			Assert.Equal(DocumentWrapperStatus.None, documentWrapper.Status);
+		}
+	}
+}
