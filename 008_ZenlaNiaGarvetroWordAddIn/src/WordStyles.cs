@@ -98,10 +98,6 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
 
     /// <summary>
-    /// Character styles plus the default keyword style, which is appended last even if it is
-    /// already in the list or is null.
-    /// </summary>
-    /// <summary>
     /// The paragraph styles of the document, for category headings, and the default category
     /// style last.
     /// </summary>
@@ -123,6 +119,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
       }
     }
 
+    /// <summary>
+    /// Character styles plus the default keyword style, which is appended last even if it is
+    /// already in the list or is null.
+    /// </summary>
     internal List<WordStyle> KeywordStyles
     {
       get
@@ -211,9 +211,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
 
     /// <summary>
-    /// Reads the styles of the active document; headings are the defaults for categories,
-    /// keywords and subheadings, the normal style for quotations, comments and summaries. A style
-    /// Word cannot read is skipped, and the first such name is kept.
+    /// Reads the styles of the active document; headings are the defaults for categories and
+    /// keywords, and for the boxes that list character styles Word's built-in ones: Strong for
+    /// subheadings, Default Paragraph Font for quotations, comments and summaries. A style Word
+    /// cannot read is skipped, and the first such name is kept.
     /// </summary>
     internal void Initialize()
     {
@@ -237,16 +238,22 @@ namespace ZenlaNia.Garvetro.WordAddIn
       _all = all;
       _stylesCount = styles.Count;
 
+      // The document's own style where it has one, so the option boxes, which list those, hold
+      // the default.
       WordStyle BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle id)
-        => new WordStyle(styles[id]) { WdBuiltinStyle = id };
+      {
+        var style = all.TryGetValue(styles[id].NameLocal, out var known) ? known : new WordStyle(styles[id]);
+        style.WdBuiltinStyle = id;
+        return style;
+      }
 
       _defaultCategoryFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1);
       _defaultKeywordFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading2);
-      _defaultSubheadingFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading3);
-      _defaultCommentFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
-      _defaultDirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
-      _defaultIndirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
-      _defaultSummaryFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleNormal);
+      _defaultSubheadingFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleStrong);
+      _defaultCommentFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleDefaultParagraphFont);
+      _defaultDirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleDefaultParagraphFont);
+      _defaultIndirectQuotationFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleDefaultParagraphFont);
+      _defaultSummaryFormatStyle = BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleDefaultParagraphFont);
     }
 
     internal void Reload(bool forceReload = false)

@@ -7,6 +7,26 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 	public partial class WordAddInTests
 	{
 		[Fact]
+		public void TheDocumentOptionsStoreEveryOptionAndDropTheBibliographyHeadingAtOnce()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+
+			// The user chooses no heading, unticks instant formatting (the dialog's last option) and confirms.
+			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
+			{
+				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
+				((System.Windows.Forms.RadioButton)dialog.Controls.Find("bibliographyNoHeadingRadioButton", true).Single()).Checked = true;
+				((System.Windows.Forms.CheckBox)dialog.Controls.Find("instantFormattingCheckBox", true).Single()).Checked = false;
+				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+			});
+
+			Assert.StartsWith("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text);
+			Assert.False(documentWrapper.DocumentProperties.InstantFormatting);
+			Assert.Equal("Default Paragraph Font", Interop.DocumentUtility.GetDocumentProperty<string>(document, Interop.DocumentPropertyType.CommentFormatStyle));
+		}
+
+		[Fact]
 		public void AKnowledgeItemInsertedFromThePaneAsCitationOnlyLeavesTheDocumentFree()
 		{
 			KnowledgeItem knowledgeItem = null;

@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.Word
 			ActiveWindow = new Window(this);
 			foreach (WdBuiltinStyle id in Enum.GetValues(typeof(WdBuiltinStyle)))
 				_styles[id.ToString()] = new Style(System.Text.RegularExpressions.Regex.Replace(id.ToString().Substring("wdStyle".Length), "(?<=[a-z])(?=[A-Z0-9])", " "),
-					true, id == WdBuiltinStyle.wdStyleHyperlink ? WdStyleType.wdStyleTypeCharacter : WdStyleType.wdStyleTypeParagraph);
+					true, id == WdBuiltinStyle.wdStyleHyperlink || id == WdBuiltinStyle.wdStyleDefaultParagraphFont || id == WdBuiltinStyle.wdStyleStrong ? WdStyleType.wdStyleTypeCharacter : WdStyleType.wdStyleTypeParagraph);
 			Saved = true;
 		}
 

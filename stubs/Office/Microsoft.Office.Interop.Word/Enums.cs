@@ -27,7 +27,7 @@ namespace Microsoft.Office.Interop.Word
 	public enum WdWindowState { wdWindowStateNormal = 0, wdWindowStateMaximize = 1 }
 	public enum WdReadingOrder { wdReadingOrderRtl = 0, wdReadingOrderLtr = 1 }
 	/// <summary>Built-in style identifiers; the parts enumerate them and compare "wdStyle" names.</summary>
-	public enum WdBuiltinStyle { wdStyleNormal = -1, wdStyleHeading1 = -2, wdStyleHeading2 = -3, wdStyleHeading3 = -4, wdStyleFootnoteText = -30, wdStyleHyperlink = -86 }
+	public enum WdBuiltinStyle { wdStyleNormal = -1, wdStyleHeading1 = -2, wdStyleHeading2 = -3, wdStyleHeading3 = -4, wdStyleFootnoteText = -30, wdStyleDefaultParagraphFont = -66, wdStyleHyperlink = -86, wdStyleStrong = -88 }
 	public enum WdColorIndex { wdAuto = 0, wdBlack = 1, wdBlue = 2, wdTurquoise = 3, wdBrightGreen = 4, wdPink = 5, wdRed = 6, wdYellow = 7, wdWhite = 8, wdDarkBlue = 9, wdTeal = 10, wdGreen = 11, wdViolet = 12, wdDarkRed = 13 }
 	public enum WdUnderline { wdUnderlineNone = 0, wdUnderlineSingle = 1, wdUnderlineWords = 2, wdUnderlineDouble = 3, wdUnderlineDotted = 4, wdUnderlineThick = 6, wdUnderlineDash = 7, wdUnderlineDotDash = 9, wdUnderlineDotDotDash = 10, wdUnderlineWavy = 11 }
 	public enum WdParagraphAlignment { wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1, wdAlignParagraphRight = 2, wdAlignParagraphJustify = 3 }
