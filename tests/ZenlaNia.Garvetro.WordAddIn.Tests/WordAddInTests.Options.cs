@@ -12,7 +12,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
 
-			// The user chooses no heading, unticks instant formatting (the dialog's last option) and confirms.
+			// The user chooses no heading, unticks instant formatting (stored after the style boxes) and confirms.
 			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
 			{
 				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
