@@ -1,0 +1,49 @@
+using System.Linq;
+using Xunit;
+using ZenlaNia.Garvetro.Citations;
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public partial class WordAddInTests
+	{
+		[Fact]
+		public void TheDocumentOptionsStoreEveryOptionAndDropTheBibliographyHeadingAtOnce()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+
+			// The user chooses no heading, unticks instant formatting (stored after the style boxes) and confirms.
+			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
+			{
+				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
+				((System.Windows.Forms.RadioButton)dialog.Controls.Find("bibliographyNoHeadingRadioButton", true).Single()).Checked = true;
+				((System.Windows.Forms.CheckBox)dialog.Controls.Find("instantFormattingCheckBox", true).Single()).Checked = false;
+				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+			});
+
+			Assert.StartsWith("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text);
+			Assert.False(documentWrapper.DocumentProperties.InstantFormatting);
+			Assert.Equal("Default Paragraph Font", Interop.DocumentUtility.GetDocumentProperty<string>(document, Interop.DocumentPropertyType.CommentFormatStyle));
+		}
+
+		[Fact]
+		public void AKnowledgeItemInsertedFromThePaneAsCitationOnlyLeavesTheDocumentFree()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted", Reference = project.References.Single() }));
+			documentWrapper.DocumentProperties.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CitationOnly;
+			var factory = new TaskPaneFactory();
+			AddIn.Value.Connect.CTPFactoryAvailable(factory);
+			WithWindowsAnswered(() => documentWrapper.ShowPane(true, PublicationPaneWorkspace.Knowledge), form => { });
+			var list = ((Controls.PublicationPaneEx)factory.Pane.ContentControl).Controls.Find("knowledgeControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			documentWrapper.Document.Range(0, 0).Select();
+
+			list.SelectFirst(knowledgeItem.Id);
+			list.InsertSelectedItems();
+
+			Assert.Equal(2, documentWrapper.Publication.WordPlaceholders.Count);
+			Assert.Equal(DocumentWrapperStatus.None, documentWrapper.Status);
+		}
+	}
+}
