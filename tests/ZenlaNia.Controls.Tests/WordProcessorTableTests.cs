@@ -8,7 +8,7 @@ namespace ZenlaNia.Controls.Tests
 	public class WordProcessorTableTests
 	{
 		/// <summary>A control with no window (the engine runs on its state alone) holding text.</summary>
-		private static WordProcessorControl Control(string text)
+		internal static WordProcessorControl Control(string text)
 		{
 			var wp = new WordProcessorControl { UseWin = false };
 			wp.TerCreateControl();

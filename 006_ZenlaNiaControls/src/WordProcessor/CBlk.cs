@@ -28,11 +28,13 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Deletes the text from (line1, col1) up to (line2, col2) exclusive and wraps the paragraph
 		/// again; the cursor goes to where the text was. The document's last paragraph mark and the
 		/// marks that hold the document's structure (cell and row ends, section breaks, header and
-		/// footer marks) stay. Nothing is deleted in a read-only control or when protected text lies
-		/// in the range; the document as it was is kept for undo.
+		/// footer marks) stay. Of a selection of table cells, the range's text in the cells shown
+		/// selected (CTbl.MarkCells) alone goes. Nothing is deleted in a read-only control or when
+		/// protected text lies in the range; the document as it was is kept for undo.
 		/// </summary>
 		internal bool DeleteText(int line1, int col1, int line2, int col2, bool repaint)
 		{
+			bool cells = e.tbl.TerIsTableSelected();
 			int last = e.TotalLines - 1;
 			if (line2 > last || (line2 == last && col2 >= e.text[last].len))
 			{
@@ -43,12 +45,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.TerArg.ReadOnly) return RefuseEdit("MSG_READ_ONLY");
 			bool single = line1 == line2 && col1 + 1 == col2, any = false;
 			for (int l = line1; l <= line2; l++)
+			{
+				if (cells && !e.tbl.InMarkedCell(l)) continue;
 				for (int i = l == line1 ? col1 : 0; i < (l == line2 ? col2 : e.text[l].len); i++)
 				{
 					if ((e.TerFont[GetCurCfmt(l, i)].style & (int)CharacterStyles.Protected) != 0)
 						return RefuseEdit(single ? "MSG_PROTECTED" : "MSG_SEL_PROTECTED");
 					any |= !StructureMark(e.text[l].txt[i]);
 				}
+			}
 			if (!any) return false;
 			e.ud.TerSaveUndo(line1, col1, line2, col2, 'D');
 			// While changes are tracked, deleted text stays, marked as deleted.
@@ -56,6 +61,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			for (int l = line2; l >= line1; l--)
 			{
+				if (cells && !e.tbl.InMarkedCell(l)) continue;
 				int from = l == line1 ? col1 : 0, i = l == line2 ? col2 : e.text[l].len;
 				char[] txt = e.text[l].txt;
 				while (i > from)

@@ -25,6 +25,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool paraStart;
 		private char hdrFtr;
 		private int skip;
+		// A selection of table cells is written: the marked cells alone, with their rows' ends.
+		private bool cellsOnly;
 
 		/// <summary>The whole document as RTF; its last paragraph mark is left for the reader to add, as it adds one to every document.</summary>
 		internal string TerGetRtfAll()
@@ -32,7 +34,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int last = e.TotalLines - 1;
 			int end = e.text[last].len;
 			if (end > 0 && e.text[last].txt[end - 1] == e.ParaChar) end--;
-			return WriteRtf(0, 0, last, end);
+			return WriteRtf(0, 0, last, end, false);
 		}
 
 		/// <summary>The selected part of the document as RTF; null when nothing is selected.</summary>
@@ -40,13 +42,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return null;
-			return WriteRtf(begRow, begCol, endRow, endCol);
+			return WriteRtf(begRow, begCol, endRow, endCol, e.tbl.TerIsTableSelected());
 		}
 
-		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document.</summary>
-		internal string WriteRtf(int line1, int col1, int line2, int col2)
+		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document; with cells, that in the cells shown selected alone.</summary>
+		internal string WriteRtf(int line1, int col1, int line2, int col2, bool cells)
 		{
 			o = new StringBuilder();
+			cellsOnly = cells;
 			BuildTables();
 			curSect = GetSection(line1);
 			o.Append("{\\rtf1\\ansi\\ansicpg1252\\uc1\\deff0\\deftab").Append(e.DefTabWidth > 0 ? e.DefTabWidth : 720).Append("\r\n{\\fonttbl");
@@ -84,6 +87,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			MarksStart();
 			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
 			{
+				if (cellsOnly && !e.tbl.CopiedLine(l)) continue;
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
 				for (int i = l == line1 ? col1 : 0; i < to; i++)
 				{
@@ -93,6 +97,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
 				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
+			// A selection of cells ends in its last cell: the row of that cell is ended.
+			if (cellsOnly && openRow > 0) RowEnd(lastCell);
 			MarksEnd();
 			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
@@ -463,7 +469,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			paraStart = true;
 		}
 
-		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each cell's borders, alignment and right edge.</summary>
+		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each (written) cell's borders, alignment and right edge.</summary>
 		private void RowDef(int r)
 		{
 			tc.StrTableRow row = e.TableRow[r];
@@ -488,6 +494,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int x = left;
 			for (int c = row.FirstCell, n = 0; c > 0 && n < cells; c = e.cell[c].NextCell, n++)
 			{
+				if (cellsOnly && !e.tbl.MarkedCell(c)) continue;
 				tc.StrCell cl = e.cell[c];
 				for (int k = 0; k < 4; k++)
 				{

@@ -193,9 +193,21 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Line lies in a cell that MarkCells marked, or in a table inside one.</summary>
 		internal bool InMarkedCell(int line)
 		{
-			for (int c = OwnerCell(line), n = 0; c > 0 && n < 100; c = e.cell[c].ParentCell, n++)
+			return MarkedCell(OwnerCell(line));
+		}
+
+		/// <summary>Cell is one MarkCells marked, or lies in a table inside one.</summary>
+		internal bool MarkedCell(int cell)
+		{
+			for (int c = cell, n = 0; c > 0 && n < 100; c = e.cell[c].ParentCell, n++)
 				if (True(e.CellAux[c].flags & CELL_MARKED)) return true;
 			return false;
+		}
+
+		/// <summary>Line lies in a marked cell or ends a row that holds one: the lines a copy of a selection of cells takes.</summary>
+		internal bool CopiedLine(int line)
+		{
+			return InMarkedCell(line) || (IsRowEnd(line) && RowCells(e.cell[e.text[line].cid].row).Exists(MarkedCell));
 		}
 
 		/// <summary>The first and last line of a cell; false when no line holds it.</summary>
