@@ -1,11 +1,12 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>Deleting and copying a selected table column.</summary>
+	/// <summary>Deleting and copying a selected table column, and the page border in saved RTF.</summary>
 	public class WordProcessorColumnEditTests
 	{
 		private const string Table = @"{\rtf1\ansi\trowd\cellx2000\cellx4000\cellx6000\pard\intbl A1\cell A2\cell A3\cell\row"
@@ -49,6 +50,19 @@ namespace ZenlaNia.Controls.Tests
 			wp.Select(wp.Text.IndexOf("A3"), 0);
 			wp.Paste();
 			Assert.Equal("A1\tA2\tA2\t\u0012B1\tB2\tB2\t\u0012C1\tC2\tC2\t\u0012After", wp.Text);
+		}
+
+		[Fact]
+		public void PageBorder_IsReadBackAsSaved()
+		{
+			var wp = WordProcessorTableTests.Control("Bordered");
+			var back = WordProcessorTableTests.Control("");
+			Assert.True(wp.TerSetSectBorder(-1, 4, 30, 240, Color.Red, false));
+
+			back.Rtf = wp.Rtf;
+
+			Assert.True(back.TerGetSectBorder(-1, out int type, out int width, out int space, out Color color));
+			Assert.Equal(new[] { 15, 4, 30, 240, Color.Red.ToArgb() }, new[] { back.TerSect[0].border, type, width, space, color.ToArgb() });
 		}
 	}
 }

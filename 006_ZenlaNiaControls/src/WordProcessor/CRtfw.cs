@@ -128,6 +128,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				AddColor(e.PfmtId[i].BkColor);
 				AddColor(e.PfmtId[i].BorderColor);
 			}
+			for (int i = 0; i < e.TotalSects; i++) AddColor(e.TerSect[i].BorderColor);
 			for (int i = 1; i < e.TotalCells; i++)
 			{
 				if ((e.cell[i].flags & 16384) != 0) AddColor(e.cell[i].BackColor);
@@ -429,7 +430,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's page: size, orientation, margins, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
+		/// <summary>Section sect's page: size, orientation, margins, page borders, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
@@ -438,6 +439,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("\\pgwsxn").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\pghsxn").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
 			o.Append("\\marglsxn").Append(Twips(s.LeftMargin)).Append("\\margrsxn").Append(Twips(s.RightMargin));
 			o.Append("\\margtsxn").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margbsxn").Append(Margin(s.BotMargin, s.flags & 16));
+			PageBorders(s);
 			o.Append("\\headery").Append(Twips(s.HdrMargin)).Append("\\footery").Append(Twips(s.FtrMargin));
 			if (s.columns > 1) o.Append("\\cols").Append(s.columns).Append("\\colsx").Append(Twips(s.ColumnSpace));
 			if (s.flow == 2) o.Append("\\rtlsect");
@@ -445,6 +447,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			if ((s.flags & 2) != 0) o.Append("\\pgnstart").Append(s.FirstPageNo);
 			if ((s.flags & 512) != 0) o.Append("\\linemod").Append(s.LineStep);
 			o.Append("\r\n");
+		}
+
+		/// <summary>The page borders (border 1 top, 2 bottom, 4 left, 8 right): each with the word of the section's border kind (BorderType), its width, space and colour.</summary>
+		private void PageBorders(tc.StrSect s)
+		{
+			string[] words = { "\\pgbrdrt", "\\pgbrdrb", "\\pgbrdrl", "\\pgbrdrr" };
+			string[] kinds = { "\\brdrs", "\\brdrdb", "\\brdrtriple", "\\brdrsh", "\\brdrthtnsg", "\\brdrthtnthg", "\\brdrtnthsg", "\\brdrtnthtnsg", "\\brdrnone" };
+			for (int k = 0; k < 4; k++)
+			{
+				if ((s.border & (1 << k)) == 0) continue;
+				o.Append(words[k]).Append(kinds[s.BorderType >= 0 && s.BorderType < kinds.Length ? s.BorderType : 0]).Append("\\brdrw").Append(s.BorderWidth[k]);
+				if (s.BorderSpace[k] != 0) o.Append("\\brsp").Append(s.BorderSpace[k]);
+				if (s.BorderColor.A != 0) o.Append("\\brdrcf").Append(ColorIndex(s.BorderColor));
+			}
 		}
 		#endregion
 
