@@ -25,6 +25,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool paraStart;
 		private char hdrFtr;
 		private int skip;
+		// A selection of table cells is written: the marked cells alone, with their rows' ends.
+		private bool cellsOnly;
 
 		/// <summary>The whole document as RTF; its last paragraph mark is left for the reader to add, as it adds one to every document.</summary>
 		internal string TerGetRtfAll()
@@ -32,7 +34,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int last = e.TotalLines - 1;
 			int end = e.text[last].len;
 			if (end > 0 && e.text[last].txt[end - 1] == e.ParaChar) end--;
-			return WriteRtf(0, 0, last, end);
+			return WriteRtf(0, 0, last, end, false);
 		}
 
 		/// <summary>The selected part of the document as RTF; null when nothing is selected.</summary>
@@ -40,13 +42,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return null;
-			return WriteRtf(begRow, begCol, endRow, endCol);
+			return WriteRtf(begRow, begCol, endRow, endCol, e.tbl.TerIsTableSelected());
 		}
 
-		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document.</summary>
-		internal string WriteRtf(int line1, int col1, int line2, int col2)
+		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document; with cells, that in the cells shown selected alone.</summary>
+		internal string WriteRtf(int line1, int col1, int line2, int col2, bool cells)
 		{
 			o = new StringBuilder();
+			cellsOnly = cells;
 			BuildTables();
 			curSect = GetSection(line1);
 			o.Append("{\\rtf1\\ansi\\ansicpg1252\\uc1\\deff0\\deftab").Append(e.DefTabWidth > 0 ? e.DefTabWidth : 720).Append("\r\n{\\fonttbl");
@@ -84,6 +87,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			MarksStart();
 			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
 			{
+				if (cellsOnly && !e.tbl.CopiedLine(l)) continue;
 				int to = l == line2 ? Math.Min(col2, e.text[l].len) : e.text[l].len;
 				for (int i = l == line1 ? col1 : 0; i < to; i++)
 				{
@@ -93,6 +97,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
 				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
+			// A selection of cells ends in its last cell: the row of that cell is ended.
+			if (cellsOnly && openRow > 0) RowEnd(lastCell);
 			MarksEnd();
 			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
@@ -122,6 +128,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				AddColor(e.PfmtId[i].BkColor);
 				AddColor(e.PfmtId[i].BorderColor);
 			}
+			for (int i = 0; i < e.TotalSects; i++) AddColor(e.TerSect[i].BorderColor);
 			for (int i = 1; i < e.TotalCells; i++)
 			{
 				if ((e.cell[i].flags & 16384) != 0) AddColor(e.cell[i].BackColor);
@@ -423,7 +430,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's page: size, orientation, margins, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
+		/// <summary>Section sect's page: size, orientation, margins, page borders, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
@@ -432,6 +439,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("\\pgwsxn").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\pghsxn").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
 			o.Append("\\marglsxn").Append(Twips(s.LeftMargin)).Append("\\margrsxn").Append(Twips(s.RightMargin));
 			o.Append("\\margtsxn").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margbsxn").Append(Margin(s.BotMargin, s.flags & 16));
+			PageBorders(s);
 			o.Append("\\headery").Append(Twips(s.HdrMargin)).Append("\\footery").Append(Twips(s.FtrMargin));
 			if (s.columns > 1) o.Append("\\cols").Append(s.columns).Append("\\colsx").Append(Twips(s.ColumnSpace));
 			if (s.flow == 2) o.Append("\\rtlsect");
@@ -439,6 +447,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			if ((s.flags & 2) != 0) o.Append("\\pgnstart").Append(s.FirstPageNo);
 			if ((s.flags & 512) != 0) o.Append("\\linemod").Append(s.LineStep);
 			o.Append("\r\n");
+		}
+
+		/// <summary>The page borders (border 1 top, 2 bottom, 4 left, 8 right): each with the word of the section's border kind (BorderType), its width, space and colour.</summary>
+		private void PageBorders(tc.StrSect s)
+		{
+			string[] words = { "\\pgbrdrt", "\\pgbrdrb", "\\pgbrdrl", "\\pgbrdrr" };
+			string[] kinds = { "\\brdrs", "\\brdrdb", "\\brdrtriple", "\\brdrsh", "\\brdrthtnsg", "\\brdrthtnthg", "\\brdrtnthsg", "\\brdrtnthtnsg", "\\brdrnone" };
+			for (int k = 0; k < 4; k++)
+			{
+				if ((s.border & (1 << k)) == 0) continue;
+				o.Append(words[k]).Append(kinds[s.BorderType >= 0 && s.BorderType < kinds.Length ? s.BorderType : 0]).Append("\\brdrw").Append(s.BorderWidth[k]);
+				if (s.BorderSpace[k] != 0) o.Append("\\brsp").Append(s.BorderSpace[k]);
+				if (s.BorderColor.A != 0) o.Append("\\brdrcf").Append(ColorIndex(s.BorderColor));
+			}
 		}
 		#endregion
 
@@ -463,7 +485,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			paraStart = true;
 		}
 
-		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each cell's borders, alignment and right edge.</summary>
+		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each (written) cell's borders, alignment and right edge.</summary>
 		private void RowDef(int r)
 		{
 			tc.StrTableRow row = e.TableRow[r];
@@ -488,6 +510,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int x = left;
 			for (int c = row.FirstCell, n = 0; c > 0 && n < cells; c = e.cell[c].NextCell, n++)
 			{
+				if (cellsOnly && !e.tbl.MarkedCell(c)) continue;
 				tc.StrCell cl = e.cell[c];
 				for (int k = 0; k < 4; k++)
 				{
