@@ -416,10 +416,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int k = 0; k < bits.Length; k++)
 			{
 				if ((p.flags & bits[k]) == 0) continue;
-				o.Append(words[k]).Append((p.flags & 256) != 0 ? "\\brdrdb" : (p.flags & 512) != 0 ? "\\brdrth" : "\\brdrs").Append("\\brdrw").Append((p.flags & 512) != 0 ? 30 : 10);
-				if (p.BorderColor.A != 0) o.Append("\\brdrcf").Append(ColorIndex(p.BorderColor));
-				if (p.BorderSpace != 0) o.Append("\\brsp").Append(p.BorderSpace);
+				Border(words[k], (p.flags & 256) != 0 ? "\\brdrdb" : (p.flags & 512) != 0 ? "\\brdrth" : "\\brdrs", (p.flags & 512) != 0 ? 30 : 10, p.BorderColor, p.BorderSpace);
 			}
+		}
+
+		/// <summary>One border: its word, its kind's word and width, then its colour and space where they are set.</summary>
+		private void Border(string word, string kind, int width, Color color, int space)
+		{
+			o.Append(word).Append(kind).Append("\\brdrw").Append(width);
+			if (color.A != 0) o.Append("\\brdrcf").Append(ColorIndex(color));
+			if (space != 0) o.Append("\\brsp").Append(space);
 		}
 		#endregion
 
@@ -455,12 +461,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			string[] words = { "\\pgbrdrt", "\\pgbrdrb", "\\pgbrdrl", "\\pgbrdrr" };
 			string[] kinds = { "\\brdrs", "\\brdrdb", "\\brdrtriple", "\\brdrsh", "\\brdrthtnsg", "\\brdrthtnthg", "\\brdrtnthsg", "\\brdrtnthtnsg", "\\brdrnone" };
 			for (int k = 0; k < 4; k++)
-			{
-				if ((s.border & (1 << k)) == 0) continue;
-				o.Append(words[k]).Append(kinds[s.BorderType >= 0 && s.BorderType < kinds.Length ? s.BorderType : 0]).Append("\\brdrw").Append(s.BorderWidth[k]);
-				if (s.BorderSpace[k] != 0) o.Append("\\brsp").Append(s.BorderSpace[k]);
-				if (s.BorderColor.A != 0) o.Append("\\brdrcf").Append(ColorIndex(s.BorderColor));
-			}
+				if ((s.border & (1 << k)) != 0) Border(words[k], kinds[s.BorderType >= 0 && s.BorderType < kinds.Length ? s.BorderType : 0], s.BorderWidth[k], s.BorderColor, s.BorderSpace[k]);
 		}
 		#endregion
 
@@ -513,11 +514,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (cellsOnly && !e.tbl.MarkedCell(c)) continue;
 				tc.StrCell cl = e.cell[c];
 				for (int k = 0; k < 4; k++)
-				{
-					if ((cl.border & sides[k]) == 0) continue;
-					o.Append(cellWords[k]).Append("\\brdrs\\brdrw").Append(cl.BorderWidth != null && cl.BorderWidth[k] > 0 ? cl.BorderWidth[k] : 10);
-					if (cl.BorderColor != null && cl.BorderColor[k].A != 0) o.Append("\\brdrcf").Append(ColorIndex(cl.BorderColor[k]));
-				}
+					if ((cl.border & sides[k]) != 0) Border(cellWords[k], "\\brdrs", cl.BorderWidth != null && cl.BorderWidth[k] > 0 ? cl.BorderWidth[k] : 10, cl.BorderColor != null ? cl.BorderColor[k] : Color.Empty, 0);
 				if ((cl.flags & 4096) != 0) o.Append("\\clvertalc");
 				else if ((cl.flags & 8192) != 0) o.Append("\\clvertalb");
 				if (cl.shading > 0) o.Append("\\clshdng").Append(cl.shading * 100);
