@@ -19,8 +19,6 @@ namespace ZenlaNia.Garvetro.Citations
 	{
 		#region Fields
 
-		readonly List<CitationStyle> _citationStyles;
-
 		readonly List<CitationStyle> _onlineCitationStyles;
 
 		#endregion Fields
@@ -29,19 +27,19 @@ namespace ZenlaNia.Garvetro.Citations
 
 		public CitationStyleManager()
 		{
-			_citationStyles = new List<CitationStyle>
+			var builtInCitationStyles = new List<CitationStyle>
 			{
 				new CitationStyle(new Guid("6f1c3a52-41d4-4c39-9c4e-2a8f5b7d0e11"), "Author-Year") { CitationSystem = CitationSystem.AuthorYear, BibliographyHeading = "References" },
 				new CitationStyle(new Guid("0b7d93e4-58a2-4f0c-8d61-3e2c9a4f7b22"), "Numbered") { CitationSystem = CitationSystem.ReferenceNumbers, BibliographyHeading = "References" },
 				new CitationStyle(new Guid("c4e8a1f7-2d3b-4a96-b05e-7f1d6c8e9a33"), "Footnotes") { CitationSystem = CitationSystem.Footnote, BibliographyHeading = "Bibliography" }
 			};
-			_onlineCitationStyles = _citationStyles.Concat(new[]
+			_onlineCitationStyles = builtInCitationStyles.Concat(new[]
 			{
 				new CitationStyle(new Guid("e9c77a85-a28e-4aae-b9b6-7eee1faabfa4"), "Author-Date") { CitationSystem = CitationSystem.AuthorYear, BibliographyHeading = "Reference List" },
 				new CitationStyle(new Guid("7c8737dd-4e33-4db4-801d-a54167ff2684"), "Numbered Sources") { CitationSystem = CitationSystem.ReferenceNumbers, BibliographyHeading = "Sources" },
 				new CitationStyle(new Guid("e09a65e7-8762-4b76-9e37-d9d6523bb3de"), "Notes and Bibliography") { CitationSystem = CitationSystem.Footnote, BibliographyHeading = "Works Cited" }
 			}).ToList();
-			KnownCitationStyles = _citationStyles.Select(ToKnownCitationStyle).ToList();
+			KnownCitationStyles = builtInCitationStyles.Select(ToKnownCitationStyle).ToList();
 		}
 
 		#endregion Constructors
@@ -50,7 +48,7 @@ namespace ZenlaNia.Garvetro.Citations
 
 		public int CitationStylesOnlineCount => _onlineCitationStyles.Count;
 
-		public CitationStyle GarvetroDefaultCitationStyle => _citationStyles[0];
+		public CitationStyle GarvetroDefaultCitationStyle => _onlineCitationStyles[0];
 
 		public string GarvetroDefaultCitationStyleId => GarvetroDefaultCitationStyle.Id.ToString();
 
@@ -67,11 +65,8 @@ namespace ZenlaNia.Garvetro.Citations
 		public CitationStyle Get(Guid id)
 		{
 			var citationStyle = _onlineCitationStyles.FirstOrDefault(style => style.Id == id);
-			if (citationStyle != null && !_citationStyles.Contains(citationStyle))
-			{
-				_citationStyles.Add(citationStyle);
+			if (citationStyle != null && !KnownCitationStyles.Any(style => style.Id == id))
 				KnownCitationStyles.Add(ToKnownCitationStyle(citationStyle));
-			}
 			return citationStyle;
 		}
 
