@@ -20,8 +20,7 @@ namespace ZenlaNia.Controls.Tests
 			var (form, wp) = Show("", true);
 			using (form)
 			{
-				string row(string r) => @"\trowd\cellx2000\cellx4000\cellx6000\pard\intbl " + r + @"1\cell " + r + @"2\cell " + r + @"3\cell\row";
-				wp.Rtf = @"{\rtf1\ansi\pard Before\par" + row("A") + row("B") + row("C") + @"\pard After\par}";
+				wp.Rtf = WordProcessorColumnEditTests.Table;
 				UI.Pump(50);
 				wp.Drag(CellPoint(wp, "A2", 1), CellPoint(wp, "B2", 5), CellPoint(wp, "C2", 5));
 				wp.Selection.Bold = true;
