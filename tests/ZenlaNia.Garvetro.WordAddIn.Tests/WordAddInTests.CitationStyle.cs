@@ -25,7 +25,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			});
 
 			Assert.Contains("[1]", document.Content.Text);
-			Assert.Equal("Sources", documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text.Split('\r')[0]);
+			Assert.Equal("Sources", BibliographyHeading(documentWrapper));
 		}
 
 		[Fact]

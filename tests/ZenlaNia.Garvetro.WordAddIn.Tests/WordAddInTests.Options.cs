@@ -21,7 +21,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
 			});
 
-			Assert.StartsWith("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text);
+			Assert.StartsWith("Miller, Ann", BibliographyHeading(documentWrapper));
 			Assert.False(documentWrapper.DocumentProperties.InstantFormatting);
 			Assert.Equal("Default Paragraph Font", Interop.DocumentUtility.GetDocumentProperty<string>(document, Interop.DocumentPropertyType.CommentFormatStyle));
 		}

@@ -238,23 +238,25 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.Equal(WdStoryType.wdMainTextStory, documentWrapper.Publication.WordPlaceholders.Single().GetRangeSave().StoryType);
 		}
 
+		/// <summary>The first line of the document's bibliography: its heading where it has one.</summary>
+		private static string BibliographyHeading(DocumentWrapper documentWrapper) => documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text.Split('\r')[0];
+
 		[Fact]
 		public void TheBibliographyStartsWithTheHeadingTheDocumentOptionsChoose()
 		{
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var properties = documentWrapper.DocumentProperties;
-			string Heading() => documentWrapper.Publication.Bibliography.Range.Fields[1].Result.Text.Split('\r')[0];
-			Assert.Equal("References", Heading());
+			Assert.Equal("References", BibliographyHeading(documentWrapper));
 
 			properties.BibliographyCustomHeading = true;
 			properties.BibliographyCustomHeadingText = "Works cited";
 			documentWrapper.FormatPublication();
-			Assert.Equal("Works cited", Heading());
+			Assert.Equal("Works cited", BibliographyHeading(documentWrapper));
 
 			properties.BibliographyCustomHeading = false;
 			properties.BibliographyNoHeading = true;
 			documentWrapper.FormatPublication();
-			Assert.StartsWith("Miller, Ann", Heading());
+			Assert.StartsWith("Miller, Ann", BibliographyHeading(documentWrapper));
 		}
 
 		[Fact]
