@@ -242,7 +242,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
       // the default.
       WordStyle BuiltinStyle(Microsoft.Office.Interop.Word.WdBuiltinStyle id)
       {
-        var style = all.TryGetValue(styles[id].NameLocal, out var known) ? known : new WordStyle(styles[id]);
+        var style = GetWordStyle(styles[id].NameLocal) ?? new WordStyle(styles[id]);
         style.WdBuiltinStyle = id;
         return style;
       }
