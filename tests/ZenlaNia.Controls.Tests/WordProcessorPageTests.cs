@@ -30,7 +30,7 @@ namespace ZenlaNia.Controls.Tests
 			WithPages(ThreePages(), test);
 		}
 
-		private static void WithPages(string rtf, Action<WordProcessorControl> test)
+		internal static void WithPages(string rtf, Action<WordProcessorControl> test)
 		{
 			using (var form = new Form { Width = 900, Height = 700 })
 			{

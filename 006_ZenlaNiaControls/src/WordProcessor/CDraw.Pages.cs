@@ -9,9 +9,9 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// Each page gets, in this order: its body text (a frame for each run of lines between tables,
 	/// the first one from the page's top with the space above the text), the rows of its tables (an
 	/// empty frame across the text for each row, then a frame for each cell, tables in cells in the
-	/// same way), its header and footer when they are shown, the grey border around the page in print
-	/// view, and last an empty frame for the space below the text that draws the page break. Empty
-	/// frames only paint their area.
+	/// same way), its header and footer when they are shown, the box of its section's page border, the
+	/// grey border around the page in print view, and last an empty frame for the space below the text
+	/// that draws the page break. Empty frames only paint their area, the page border's box only its lines.
 	/// </summary>
 	internal partial class CDraw : COp
 	{
@@ -232,6 +232,16 @@ namespace ZenlaNia.Controls.WordProcessor
 					int height = HdrFtrScrHeight(h);
 					HdrFtrFrame(h, x, y0 + bt + pgH - (int)(e.TerSect[sect].FtrMargin * e.ScrResY) - height, width, left, mR, page, sect);
 				}
+			}
+			// The section's page border, which DrawPageBorderBox draws on the box of a frame (65536) over the frames above: the
+			// text's box widened by the border's space (twips), or with BorderOpts 32 (measured from the edge) the paper's narrowed by it.
+			tc.StrSect s = e.TerSect[sect];
+			if (s.border != 0 && s.BorderType != 8 && margins)
+			{
+				bool edge = (s.BorderOpts & 32) != 0;
+				int sign = edge ? -1 : 1, sL = sign * TwipsToScrX(s.BorderSpace[2]), sT = sign * TwipsToScrY(s.BorderSpace[0]);
+				AddFrame((edge ? x : x + left) - sL, (edge ? y0 + bt : textTop) - sT, (edge ? pgW : textW) + sL + sign * TwipsToScrX(s.BorderSpace[3]),
+					(edge ? pgH : textBot - textTop) + sT + sign * TwipsToScrY(s.BorderSpace[1]), page, sect, 65536);
 			}
 			// The page's last frame draws the page break: a thin one at the page's bottom when margins show.
 			if (breakLine && margins) AddFrame(x, bottom - 2, width, 2, page, sect, 2 | 1);
