@@ -13,7 +13,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = documentWrapper.Document;
 
 			// The user searches "nu", ticks the style that is not installed yet and applies it.
-			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ChangeCitationStyle), nameof(PerformCommandType.ShowCitationStyleDialog), document.ActiveWindow)), form =>
+			WithWindowsAnswered(() => PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_ChangeCitationStyle, PerformCommandType.ShowCitationStyleDialog), form =>
 			{
 				if (!(form is Forms.CitationStyleDialog dialog)) return;
 				dialog.Controls.Find("criteriaTextEditor", true).Single().Text = "nu";

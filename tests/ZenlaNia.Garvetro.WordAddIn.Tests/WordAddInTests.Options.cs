@@ -13,12 +13,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = documentWrapper.Document;
 
 			// The user chooses no heading, unticks instant formatting (stored after the style boxes) and confirms.
-			WithWindowsAnswered(() => AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
+			ConfirmDocumentOptions(document, dialog =>
 			{
-				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
 				((System.Windows.Forms.RadioButton)dialog.Controls.Find("bibliographyNoHeadingRadioButton", true).Single()).Checked = true;
 				((System.Windows.Forms.CheckBox)dialog.Controls.Find("instantFormattingCheckBox", true).Single()).Checked = false;
-				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
 			});
 
 			Assert.StartsWith("Miller, Ann", BibliographyHeading(documentWrapper));

@@ -208,7 +208,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
 
 			using (new DialogAnswerer())
-				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations), nameof(PerformCommandType.ConvertEndNoteCitations), document.ActiveWindow));
+				PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations, PerformCommandType.ConvertEndNoteCitations);
 
 			Assert.DoesNotContain("EN.CITE", document.Content.Text);
 			Assert.DoesNotContain("[Smith 1999]", document.Content.Text);
@@ -224,7 +224,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			{
 				using (var answerer = new DialogAnswerer())
 				{
-					AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(id.ToString(), command.ToString(), document.ActiveWindow));
+					PerformRibbonCommand(document, id, command);
 					Assert.False(answerer.ProgressDialogLeftOpen);
 				}
 			}
@@ -266,7 +266,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var document = documentWrapper.Document;
 
 			using (new DialogAnswerer())
-				AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ConvertGarvetroTaggedCitations), nameof(PerformCommandType.ConvertGarvetroTaggedCitations), document.ActiveWindow));
+				PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_ConvertGarvetroTaggedCitations, PerformCommandType.ConvertGarvetroTaggedCitations);
 
 			Assert.Equal(new[] { 1, 2 }, documentWrapper.Publication.WordPlaceholders.Select(placeholder => placeholder.Entries.Count).OrderBy(count => count));
 		}
@@ -356,7 +356,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			// The add-in formats the document anew on the program's message, on its own thread.
 			SpinUntil(() => documentWrapper.Document.Content.Text.Contains("Miller, Ann (2005)") && documentWrapper.Status != DocumentWrapperStatus.FormattingPublication);
 
-			AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), documentWrapper.Document.ActiveWindow));
+			PerformRibbonCommand(documentWrapper.Document, RibbonControlIdentifier.Garvetro_RefreshPublication, PerformCommandType.RefreshPublication);
 			Assert.Contains("(Miller 2005)", documentWrapper.Document.Content.Text);
 		}
 
@@ -387,18 +387,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
 			var document = documentWrapper.Document;
 			Assert.Contains("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
-			var connect = AddIn.Value.Connect;
 
 			// The user ticks "no bibliography" in the dialog and confirms.
-			WithWindowsAnswered(() => connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog), nameof(PerformCommandType.ShowDocumentOptionsDialog), document.ActiveWindow)), form =>
-			{
-				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
-				((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true;
-				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
-			});
+			ConfirmDocumentOptions(document, dialog => ((System.Windows.Forms.CheckBox)dialog.Controls.Find("bibliographyNoCheckBox", true).Single()).Checked = true);
 			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
 
-			connect.PerformRibbonCommand(new RibbonControl(nameof(RibbonControlIdentifier.Garvetro_RefreshPublication), nameof(PerformCommandType.RefreshPublication), document.ActiveWindow));
+			PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_RefreshPublication, PerformCommandType.RefreshPublication);
 			Assert.DoesNotContain("Miller, Ann", documentWrapper.Publication.Bibliography.Range.Text);
 		}
 
@@ -459,6 +453,19 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Contains("Garvetro (*.garvetro)", Assert.Single(windows));
 		}
+
+		/// <summary>Performs the ribbon control's command on the document's window, as a click on it does.</summary>
+		private static void PerformRibbonCommand(Document document, RibbonControlIdentifier id, PerformCommandType command)
+			=> AddIn.Value.Connect.PerformRibbonCommand(new RibbonControl(id.ToString(), command.ToString(), document.ActiveWindow));
+
+		/// <summary>Opens the document options from the ribbon, lets choose set the dialog's controls and confirms with OK.</summary>
+		private static void ConfirmDocumentOptions(Document document, Action<Forms.DocumentOptionsDialog> choose)
+			=> WithWindowsAnswered(() => PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_ShowDocumentOptionsDialog, PerformCommandType.ShowDocumentOptionsDialog), form =>
+			{
+				if (!(form is Forms.DocumentOptionsDialog dialog)) return;
+				choose(dialog);
+				((System.Windows.Forms.Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+			});
 
 		/// <summary>
 		/// Runs the action as outside the tests, where the add-in shows its dialogs, and hands each
