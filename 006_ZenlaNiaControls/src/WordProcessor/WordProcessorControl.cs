@@ -524,8 +524,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				base.WndProc(ref msg);
 				return;
 			}
-			//
-			if (MessageId == 1)
+			// A scroll bar's own notice (lParam the bar) goes to the bar, as Windows reflects it; the bar's
+			// Scroll handler (ShowScrollBar) sends the control each move once, with the thumb's position.
+			if (MessageId == 1 || ((MessageId == 277 || MessageId == 276) && lParam != 0))
 			{
 				base.WndProc(ref msg);
 				return;

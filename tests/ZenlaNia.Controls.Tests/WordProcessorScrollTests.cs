@@ -1,0 +1,60 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>The scroll bars, the page box and spelling while typing, through the messages the windows get.</summary>
+	public partial class WordProcessorInputTests
+	{
+		/// <summary>A mouse message as the window under the pointer gets it (x, y in its client pixels; the left button held but on release).</summary>
+		private static void Mouse(Control window, int msg, int x, int y)
+		{
+			object[] args = { Message.Create(window.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), (IntPtr)((y << 16) | (x & 0xFFFF))) };
+			typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, args);
+			UI.Pump(20);
+		}
+
+		/// <summary>Presses the vertical bar's thumb (at the top of its track), drags it to the middle of the bar and, with release, lets it go there.</summary>
+		private static void DragThumb(Wp wp, bool release, Action whileDragged = null)
+		{
+			var bar = wp.Controls.OfType<VScrollBar>().Single();
+			int x = bar.Width / 2, y = SystemInformation.VerticalScrollBarArrowHeight + 3;
+			Mouse(bar, 0x201, x, y);
+			Mouse(bar, 0x200, x, y + 5);
+			Mouse(bar, 0x200, x, bar.Height / 2);
+			whileDragged?.Invoke();
+			if (release) Mouse(bar, 0x202, x, bar.Height / 2);
+		}
+
+		private static string Lines(int count, string separator)
+		{
+			var text = new StringBuilder();
+			for (int i = 0; i < count; i++) text.Append("Line " + i + separator);
+			return text.ToString();
+		}
+
+		[Fact]
+		public void TheThumbDraggedToTheMiddleScrollsThereAndAnArrowClickMovesOnce()
+		{
+			var (form, wp) = Show(Lines(100, "\n"));
+			using (form)
+			{
+				DragThumb(wp, true);
+				Assert.InRange(wp.BeginLine, 30, 70);
+
+				wp.Text = new string('x', 400);
+				wp.Select(40, 0);
+				wp.HorzScrollBar = true;
+				UI.Pump(50);
+				var bar = wp.Controls.OfType<HScrollBar>().Single();
+				int left = wp.TerWinOrgX;
+				Mouse(bar, 0x201, bar.Width - 5, bar.Height / 2);
+				Mouse(bar, 0x202, bar.Width - 5, bar.Height / 2);
+				Assert.Equal(left + wp.ScrResX / 4, wp.TerWinOrgX);
+			}
+		}
+	}
+}
