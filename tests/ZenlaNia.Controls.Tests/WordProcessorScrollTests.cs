@@ -18,14 +18,13 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		/// <summary>Presses the vertical bar's thumb (at the top of its track), drags it to the middle of the bar and, with release, lets it go there.</summary>
-		private static void DragThumb(Wp wp, bool release, Action whileDragged = null)
+		private static void DragThumb(Wp wp, bool release)
 		{
 			var bar = wp.Controls.OfType<VScrollBar>().Single();
 			int x = bar.Width / 2, y = SystemInformation.VerticalScrollBarArrowHeight + 3;
 			Mouse(bar, 0x201, x, y);
 			Mouse(bar, 0x200, x, y + 5);
 			Mouse(bar, 0x200, x, bar.Height / 2);
-			whileDragged?.Invoke();
 			if (release) Mouse(bar, 0x202, x, bar.Height / 2);
 		}
 
@@ -54,6 +53,20 @@ namespace ZenlaNia.Controls.Tests
 				Mouse(bar, 0x201, bar.Width - 5, bar.Height / 2);
 				Mouse(bar, 0x202, bar.Width - 5, bar.Height / 2);
 				Assert.Equal(left + wp.ScrResX / 4, wp.TerWinOrgX);
+			}
+		}
+
+		[Fact]
+		public void WhileTheThumbIsDraggedInPageModeTheBoxShowsThePage()
+		{
+			var (form, wp) = Show("", true);
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1 " + Lines(20, @"\par\page ") + "}";
+				UI.Pump(50);
+				DragThumb(wp, false);
+				Assert.True(wp.PageBoxShowing);
+				Assert.InRange(wp.BoxPage, 5, 15);
 			}
 		}
 	}

@@ -162,6 +162,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.WindowBeingCreated = true;
 			e.TerArg = e.InitArg;
 			e.TerArg.open = false;
+			e.PagesShowing = e.TerArg.PageMode; // the page box (DrawPageBox) follows the dragged thumb
 			if (string.IsNullOrEmpty(e.TerArg.FontTypeFace)) e.TerArg.FontTypeFace = "Arial";
 			if (e.TerArg.PointSize <= 0) e.TerArg.PointSize = 10;
 
