@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -6,7 +7,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>The scroll bars, the page box and spelling while typing, through the messages the windows get.</summary>
+	// The scroll bars, the page box and spelling while typing, through the messages the windows get.
 	public partial class WordProcessorInputTests
 	{
 		/// <summary>A mouse message as the window under the pointer gets it (x, y in its client pixels; the left button held but on release).</summary>
@@ -68,6 +69,30 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.PageBoxShowing);
 				Assert.InRange(wp.BoxPage, 5, 15);
 			}
+		}
+
+		[Fact]
+		public void SpellingWhileTypingLeavesTheWordBeingTypedAloneAndDrawsTheMarkOnceItIsLeft()
+		{
+			UI.WithSpellEngine(engine =>
+			{
+				var (form, wp) = Show("");
+				using (form)
+				{
+					Assert.True(wp.TerInitSpellTime(engine));
+					wp.Selection.Culture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
+					Func<bool> marked = () => Enumerable.Range(0, wp.text[0].len).Any(col => (wp.TerFont[wp.fnt.GetCurCfmt(0, col)].flags & 1024) != 0);
+					foreach (char c in "extraordinary")
+					{
+						wp.Type(c.ToString());
+						wp.Refresh();
+						Assert.False(marked(), "marked while typed");
+					}
+					wp.Type(" ");
+					using (var shot = UI.Screenshot(wp))
+						Assert.True(marked() && Enumerable.Range(0, shot.Width * shot.Height / 2).Any(i => shot.GetPixel(i % shot.Width, i / shot.Width) == Color.FromArgb(255, 0, 0)), "no red mark");
+				}
+			});
 		}
 	}
 }

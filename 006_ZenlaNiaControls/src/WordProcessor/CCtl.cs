@@ -55,6 +55,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (over && (e.TerFont[GetCurCfmt(line, col)].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
 			e.ud.TerSaveUndo(line, col, line, col, 'I');
 			if (over) MoveLineData(line, col, 1, 'D');
+			e.EditLine = line; // spelling while typing leaves the word at the edit position alone
+			e.EditCol = col;
 			return e.io.TerInsertText(ch.ToString(), -1, -1, true);
 		}
 

@@ -25,6 +25,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (engine == null) return false;
 			e.SpellEngine = engine;
 			e.IsAutoSpellCheckEnabled = true;
+			e.TerFlags4 |= 256; // the painter draws the wavy line under the marked words
 			e.PaintFlag = 4;
 			if (e.IsHandleCreated) e.Invalidate();
 			return true;
