@@ -106,7 +106,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			doc.PrintPage += (sender, args) =>
 			{
 				int lastPage = Math.Min(last < 0 ? e.TotalPages - 1 : last, e.TotalPages - 1);
-				if (page <= lastPage) PrintPage(args.Graphics, page, doc.PrintController.IsPreview ? PointF.Empty : HardMargins(args));
+				if (page <= lastPage) PrintPage(args.Graphics, page, doc.PrintController.IsPreview ? PointF.Empty : HardMargins(args), doc.PrintController.IsPreview);
 				page++;
 				args.HasMorePages = page <= lastPage;
 			};
@@ -139,18 +139,21 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// Prints page page into a printer's (or preview's) Graphics: device pixels, scaled from the
-		/// screen's resolution to the device's, moved by the unprintable margin (hundredths of an inch),
-		/// and the page numbers TerSetRepInfo asked for.
+		/// Prints page page into a printer's Graphics in points (Mono's printer Graphics turns pixels into
+		/// points for shapes and clips but not for text; every platform takes points), or into a
+		/// preview's in device pixels (Mono's bitmap Graphics draws text in pixels alone): scaled from
+		/// the screen's resolution, moved by the unprintable margin (hundredths of an inch), and the page
+		/// numbers TerSetRepInfo asked for.
 		/// </summary>
-		internal void PrintPage(Graphics g, int page, PointF hardMargin)
+		internal void PrintPage(Graphics g, int page, PointF hardMargin, bool preview)
 		{
 			GraphicsState state = g.Save();
 			try
 			{
-				g.PageUnit = GraphicsUnit.Pixel;
-				g.TranslateTransform(-hardMargin.X * g.DpiX / 100f, -hardMargin.Y * g.DpiY / 100f);
-				g.ScaleTransform(g.DpiX / e.ScrResX, g.DpiY / e.ScrResY);
+				float unitsX = preview ? g.DpiX : 72, unitsY = preview ? g.DpiY : 72;
+				g.PageUnit = preview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+				g.TranslateTransform(-hardMargin.X * unitsX / 100f, -hardMargin.Y * unitsY / 100f);
+				g.ScaleTransform(unitsX / e.ScrResX, unitsY / e.ScrResY);
 				e.PrtCurPage = page;
 				e.draw.PaintPageTo(g, page);
 				PrintPageNumber(g, page);
