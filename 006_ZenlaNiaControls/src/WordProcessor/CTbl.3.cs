@@ -405,8 +405,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Drags a column selection to the column of line mouseLine: the selection runs from the top
-		/// cell of the column it started in to the bottom cell of the mouse's column, in the table of
-		/// the selection's start.
+		/// cell of the leftmost to the bottom cell of the rightmost of the column it started in and the
+		/// mouse's column, in the table of the selection's start; backward when the mouse's column is
+		/// to the left, so its start stays in the column it started in.
 		/// </summary>
 		internal bool HilightTableCol(int mouseLine, bool repaint)
 		{
@@ -414,14 +415,16 @@ namespace ZenlaNia.Controls.WordProcessor
 			int c1, c2, a, b;
 			if (!CommonTableCells(e.text[e.HilightBegRow].cid, e.text[mouseLine].cid, out c1, out c2)) return false;
 			List<int> rows = TableRows(e.cell[c1].row);
-			int top = CellAtX(rows[0], CellX(c1) + e.cell[c1].width / 2), bottom = CellAtX(rows[rows.Count - 1], CellX(c2) + e.cell[c2].width / 2);
+			int x1 = CellX(c1) + e.cell[c1].width / 2, x2 = CellX(c2) + e.cell[c2].width / 2;
+			int top = CellAtX(rows[0], Math.Min(x1, x2)), bottom = CellAtX(rows[rows.Count - 1], Math.Max(x1, x2));
 			if (!CellLines(top, out a, out b) || !CellLines(bottom, out int end2, out b)) return false;
+			bool left = x2 < x1;
 			e.HilightType = 2;
-			e.HilightBegRow = a;
-			e.HilightBegCol = 0;
-			e.HilightEndRow = e.CurLine = b;
-			e.HilightEndCol = e.text[b].len;
-			e.CurCol = Math.Max(e.text[b].len - 1, 0);
+			e.HilightBegRow = left ? b : a;
+			e.HilightBegCol = left ? e.text[b].len : 0;
+			e.HilightEndRow = e.CurLine = left ? a : b;
+			e.HilightEndCol = left ? 0 : e.text[b].len;
+			e.CurCol = left ? 0 : Math.Max(e.text[b].len - 1, 0);
 			Repaint(repaint);
 			return true;
 		}
