@@ -7,7 +7,7 @@ using ZenlaNia.Controls.WordProcessor;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>Deleting and copying a selected table column, and the page border in saved RTF.</summary>
-	public class WordProcessorColumnEditTests
+	public partial class WordProcessorColumnEditTests
 	{
 		internal const string Table = @"{\rtf1\ansi\trowd\cellx2000\cellx4000\cellx6000\pard\intbl A1\cell A2\cell A3\cell\row"
 			+ @"\trowd\cellx2000\cellx4000\cellx6000\pard\intbl B1\cell B2\cell B3\cell\row"

@@ -267,13 +267,15 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// A deletion from (line1, col1) up to (line2, col2) while changes are tracked: the text stays,
-		/// marked deleted by the tracking reviewer, but what that reviewer inserted goes. The cursor goes
+		/// marked deleted by the tracking reviewer, but what that reviewer inserted goes; of a selection of
+		/// table cells, the range's text in the cells shown selected (CTbl.MarkCells) alone. The cursor goes
 		/// past the text when it stood at its start (a forward delete), else to its start. False when
 		/// changes are not tracked: the text is to be deleted as usual.
 		/// </summary>
 		internal bool TrackDelete(int line1, int col1, int line2, int col2, bool repaint)
 		{
 			if (!e.TrackChanges || e.TrackRev <= 0 || e.TrackRev >= e.TotalReviewers) return false;
+			bool cells = e.tbl.TerIsTableSelected();
 			bool forward = e.CurLine == line1 && e.CurCol == col1;
 			int at = RowColToAbs(line1, col1), end = RowColToAbs(line2, col2);
 			e.ud.TerSaveUndo(line1, col1, line2, col2, 'D');
@@ -283,7 +285,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				go = e.TerFont[font].InsRev == rev;
 				return go || e.TerFont[font].DelRev > 0 ? font : Revised(font, -1, rev, -1);
-			});
+			}, cells);
 			Rewrapped(forward ? end - gone : at, repaint);
 			return true;
 		}
@@ -323,9 +325,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// Goes over the characters from (l1, c1) up to (l2, c2): each takes the format fate gives its
 		/// own, or goes when fate says so (the marks that hold tables, sections, headers and the
-		/// document's end stay). Returns the number of characters gone; emptied lines go too.
+		/// document's end stay); with cells, only those in marked cells (CTbl.InMarkedCell). Returns the
+		/// number of characters gone; emptied lines go too.
 		/// </summary>
-		private int Rework(int l1, int c1, int l2, int c2, Fate fate)
+		private int Rework(int l1, int c1, int l2, int c2, Fate fate, bool cells = false)
 		{
 			Dictionary<int, int> made = new Dictionary<int, int>();
 			HashSet<int> goes = new HashSet<int>();
@@ -333,7 +336,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int l = Math.Min(l2, e.TotalLines - 1); l >= l1; l--)
 			{
 				int from = l == l1 ? c1 : 0, to = l == l2 ? Math.Min(c2, e.text[l].len) : e.text[l].len;
-				if (from >= to) continue;
+				if (from >= to || (cells && !e.tbl.InMarkedCell(l))) continue;
 				OpenCfmt(l);
 				bool last = l == e.TotalLines - 1;
 				for (int i = to - 1; i >= from; i--)
