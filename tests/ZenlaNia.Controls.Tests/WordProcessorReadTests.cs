@@ -11,7 +11,7 @@ using ZenlaNia.Controls.WordProcessor;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>The word processor hosted in a window, and what it reads: RTF, DOCX and other files.</summary>
-	public class WordProcessorReadTests
+	public partial class WordProcessorReadTests
 	{
 		/// <summary>An RTF with bold, italic, red 14 pt, a centred and an indented paragraph, a 2x2 table and margins.</summary>
 		private const string Fixture =

@@ -950,7 +950,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				string word = rtf.CurWord;
 				if (RtfCmp(word, "pnlvlblt") == 0) { blt.IsBullet = true; if (blt.BulletChar == 0) blt.BulletChar = 183; blt.font = 1; }
-				else if (RtfCmp(word, "pnlvlbody") == 0 || RtfCmp(word, "pnlvlcont") == 0) blt.IsBullet = false;
+				else if (RtfCmp(word, "pnlvlbody") == 0) blt.IsBullet = false;
+				// A continuation paragraph goes on with the item before it: flag 1 leaves it unnumbered and uncounted.
+				else if (RtfCmp(word, "pnlvlcont") == 0) { blt.IsBullet = false; blt.flags |= 1; }
 				else if (RtfCmp(word, "pnlvl") == 0) blt.level = rtf.IntParam;
 				else if (RtfCmp(word, "pndec") == 0) blt.NumberType = 0;
 				else if (RtfCmp(word, "pnucltr") == 0) blt.NumberType = 1;
