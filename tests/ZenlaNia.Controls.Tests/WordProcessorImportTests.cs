@@ -6,6 +6,47 @@ namespace ZenlaNia.Controls.Tests
 {
 	public partial class WordProcessorReadTests
 	{
+		/// <summary>The control with the .docx package read from a file.</summary>
+		private static WordProcessorControl ReadDocx(byte[] docx)
+		{
+			string file = Path.Combine(Path.GetTempPath(), "wpimport-test.docx");
+			File.WriteAllBytes(file, docx);
+			try
+			{
+				var wp = new WordProcessorControl();
+				wp.CreateControl();
+				wp.ReadTerFile(file);
+				return wp;
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void ARightOrCentredListLevel_FromRtfOrDocx_GivesItsNumbersThatPlace()
+		{
+			tc.StrListLevel level;
+			using (var wp = new WordProcessorControl())
+			{
+				wp.CreateControl();
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}{\*\listtable{\list\listtemplateid1{\listlevel\levelnfc2\leveljc2\levelstartat1{\leveltext\'02\'00.;}}\listid7}}"
+					+ @"{\*\listoverridetable{\listoverride\listid7\listoverridecount0\ls1}}\pard\ls1\fi-360\li720 One\par}";
+				tc.StrBlt blt = wp.TerBlt[wp.PfmtId[wp.text[0].pfmt].BltId];
+				Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out level));
+				Assert.Equal(128, level.flags & (128 | 64));
+			}
+			string numbering = "<?xml version=\"1.0\"?><w:numbering xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:abstractNum w:abstractNumId=\"0\"><w:lvl w:ilvl=\"0\">"
+				+ "<w:start w:val=\"1\"/><w:numFmt w:val=\"lowerRoman\"/><w:lvlText w:val=\"%1.\"/><w:lvlJc w:val=\"center\"/></w:lvl></w:abstractNum><w:num w:numId=\"1\"><w:abstractNumId w:val=\"0\"/></w:num></w:numbering>";
+			using (WordProcessorControl wp = ReadDocx(Docx("<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"1\"/></w:numPr></w:pPr><w:r><w:t>One</w:t></w:r></w:p>", "word/numbering.xml", numbering)))
+			{
+				tc.StrBlt blt = wp.TerBlt[wp.PfmtId[wp.text[0].pfmt].BltId];
+				Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out level));
+				Assert.Equal(64, level.flags & (128 | 64));
+			}
+		}
+
 		[Fact]
 		public void AContinuationParagraphOfAnOldStyleList_HasNoNumberAndIsNotCounted()
 		{

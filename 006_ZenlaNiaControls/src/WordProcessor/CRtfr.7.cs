@@ -1032,6 +1032,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (!rtf.IsControlWord) continue;
 				string word = rtf.CurWord;
 				if (RtfCmp(word, "levelnfc") == 0 || RtfCmp(word, "levelnfcn") == 0) ls.NumType = (byte)rtf.IntParam;
+				// The number's alignment: 1 centred (flag 64) or 2 right (flag 128) on its place.
+				else if (RtfCmp(word, "leveljc") == 0 || RtfCmp(word, "leveljcn") == 0) ls.flags |= rtf.IntParam == 2 ? 128 : rtf.IntParam == 1 ? 64 : 0;
 				else if (RtfCmp(word, "levelstartat") == 0) ls.start = rtf.IntParam;
 				else if (RtfCmp(word, "levelfollow") == 0) ls.CharAft = rtf.IntParam;
 				else if (RtfCmp(word, "leveltext") == 0) ls.text = ReadRtfLevelText(rtf);

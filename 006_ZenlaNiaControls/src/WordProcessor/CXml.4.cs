@@ -368,6 +368,14 @@ internal bool DoXmlListLevel(tc.ClsRtf rtf, bool begin, string ele, int EleLen)
 				else if(strcmpi(str, "Nothing") == 0) level.CharAft = 2;
 			}
 		}
+		else if(XmlCmp(ele, EleLen, "w:lvlJc")) // the number's alignment on its place: right (flag 128) or centred (flag 64)
+		{
+			if(begin && XmlAttrib(rtf, "val", out str))
+			{
+				if(strcmpi(str, "right") == 0 || strcmpi(str, "end") == 0) level.flags |= 128;
+				else if(strcmpi(str, "center") == 0) level.flags |= 64;
+			}
+		}
 		else if(XmlCmp(ele, EleLen, "w:isLgl"))
 		{
 			if(begin && XmlAttrib(rtf, "val", out str))
