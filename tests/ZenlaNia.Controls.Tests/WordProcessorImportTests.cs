@@ -25,6 +25,27 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void ADocxTextBox_DrawnLegacyOrBothAsAlternatives_IsReadIntoItsFrameWithItsText()
+		{
+			const string content = "<w:txbxContent><w:p><w:r><w:t>Box text here</w:t></w:r></w:p></w:txbxContent>";
+			string drawing = "<w:drawing xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\""
+				+ " xmlns:wps=\"http://schemas.microsoft.com/office/word/2010/wordprocessingShape\"><wp:anchor><wp:positionH relativeFrom=\"column\"><wp:posOffset>914400</wp:posOffset></wp:positionH>"
+				+ "<wp:extent cx=\"1828800\" cy=\"457200\"/><a:graphic><a:graphicData><wps:wsp><wps:txbx>" + content + "</wps:txbx></wps:wsp></a:graphicData></a:graphic></wp:anchor></w:drawing>";
+			string pict = "<w:pict><v:shape style=\"position:absolute;margin-left:72pt;width:144pt;height:36pt\"><v:textbox>" + content + "</v:textbox></v:shape></w:pict>";
+			string both = "<mc:AlternateContent xmlns:mc=\"http://schemas.openxmlformats.org/markup-compatibility/2006\"><mc:Choice Requires=\"wps\">" + drawing
+				+ "</mc:Choice><mc:Fallback>" + pict + "</mc:Fallback></mc:AlternateContent>";
+			foreach (string box in new[] { drawing, pict, both })
+				using (WordProcessorControl wp = ReadDocx(Docx("<w:p><w:r><w:t>Before</w:t></w:r></w:p><w:p><w:r>" + box + "</w:r></w:p><w:p><w:r><w:t>After</w:t></w:r></w:p>")))
+				{
+					Assert.Equal(wp.Text.IndexOf("Box text here"), wp.Text.LastIndexOf("Box text here"));
+					int frame = wp.text[UI.LineOf(wp, "Box text here")].fid;
+					Assert.True(frame > 0);
+					Assert.Equal(new[] { 128, 1440, 2880, 720 }, new[] { wp.ParaFrame[frame].flags & 128, wp.ParaFrame[frame].x, wp.ParaFrame[frame].width, wp.ParaFrame[frame].height });
+					Assert.Equal(0, wp.text[UI.LineOf(wp, "After")].fid);
+				}
+		}
+
+		[Fact]
 		public void ARightOrCentredListLevel_FromRtfOrDocx_GivesItsNumbersThatPlace()
 		{
 			tc.StrListLevel level;

@@ -24,6 +24,20 @@ partial class CXml : COp
 
 		if (IgnoreXmlNode(rtf, begin, ele))
 			return true;
+		// Of an mc:AlternateContent one form is read: its mc:Choice of a drawing shape (Requires wps:
+		// a text box, say), which flag 512 notes, else its mc:Fallback (a legacy pict or picture).
+		string needs;
+		if (begin && XmlCmp(ele, EleLen, "mc:Choice"))
+		{
+			if (!XmlAttribQ(rtf, "Requires", out needs) || strcmpi(needs, "wps") != 0)
+				return SkipXmlNode(rtf, "mc:Choice");
+			cgrp[lvl].XmgFlags2 |= 512;
+		}
+		else if (begin && XmlCmp(ele, EleLen, "mc:Fallback") && True(cgrp[lvl].XmgFlags2 & 512))
+		{
+			tc.ResetUintFlag(ref cgrp[lvl].XmgFlags2, 512);
+			return SkipXmlNode(rtf, "mc:Fallback");
+		}
 
 		textbox = true;
 		if (True(cgrp[lvl].XmgFlags & 1073741824) && !XmlCmp(ele, EleLen, "w:txbxContent"))

@@ -811,6 +811,13 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				return true;
 			}
+			if (XmlCmp(ele, eleLen, "w:txbxContent")) return DoXmlTextBox(rtf, begin);
+			// The place of a floating drawing: DoXmlText takes the text of wp:posOffset as the shape's x
+			// (in wp:positionH) or y (in wp:positionV).
+			int place = XmlCmp(ele, eleLen, "wp:positionH") ? 134217728 : XmlCmp(ele, eleLen, "wp:positionV") ? 268435456
+				: XmlCmp(ele, eleLen, "wp:posOffset") ? 536870912 : 0;
+			if (begin) rtf.group[rtf.GroupLevel].XmgFlags |= place;
+			else tc.ResetUintFlag(ref rtf.group[rtf.GroupLevel].XmgFlags, place);
 			if (!begin) return true;
 			if (XmlCmp(ele, eleLen, "wp:extent"))
 			{
@@ -837,6 +844,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				return true;
 			}
+			if (XmlCmp(ele, eleLen, "w:txbxContent")) return DoXmlTextBox(rtf, begin);
 			if (!begin) return true;
 			if (XmlCmp(ele, eleLen, "v:shape"))
 			{
@@ -851,6 +859,8 @@ namespace ZenlaNia.Controls.WordProcessor
 						bool percent;
 						if (strcmpi(name, "width") == 0) rtf.XmlPictWidth = SizeToTwips(size, true, false, out percent);
 						else if (strcmpi(name, "height") == 0) rtf.XmlPictHeight = SizeToTwips(size, false, false, out percent);
+						else if (strcmpi(name, "margin-left") == 0) rtf.group[rtf.GroupLevel].XmlShape.x = SizeToTwips(size, true, false, out percent);
+						else if (strcmpi(name, "margin-top") == 0) rtf.group[rtf.GroupLevel].XmlShape.y = SizeToTwips(size, false, false, out percent);
 					}
 				}
 			}
@@ -872,6 +882,53 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				if (string.IsNullOrEmpty(rtf.XmlControl.CtlClass)) rtf.XmlControl = null;
 			}
+			return true;
+		}
+
+		/// <summary>
+		/// w:txbxContent, the text of a text box (wps:txbx of a drawing, v:textbox of a pict): it is read in
+		/// a group of its own, the text-box group (XmgFlags 1073741824) whose ShapeGroup is the drawing's, so
+		/// that its paragraphs are read as the body's, from the document's defaults; as the text of an RTF
+		/// text box (gflags 8388608) they go into a frame of the box's place and size. Its end goes back to
+		/// the drawing, and the text after it to the frame the input is read into.
+		/// </summary>
+		private bool DoXmlTextBox(tc.ClsRtf rtf, bool begin)
+		{
+			if (!begin)
+			{
+				e.RtfParaFID = rtf.InitialParaFID;
+				if (rtf.GroupLevel > 0) rtf.GroupLevel--;
+				return true;
+			}
+			if (rtf.OutBufLen > 0 && !SendRtfText(rtf)) return false;
+			int shape = rtf.GroupLevel;
+			if (rtf.GroupLevel + 1 < MAX_RTF_GROUPS)
+			{
+				rtf.GroupLevel++;
+				rtf.group[rtf.GroupLevel] = rtf.group[shape].Copy();
+			}
+			tc.StrRtfGroup[] g = rtf.group;
+			int lvl = rtf.GroupLevel;
+			// The picture's handler (524288), not the drawing's, takes the end of w:txbxContent; the
+			// box's other elements are read as the body's.
+			g[lvl].XmgFlags = (g[lvl].XmgFlags & ~33554432) | 524288 | 1073741824;
+			g[lvl].ShapeGroup = shape;
+			g[lvl].gflags |= 8388608;
+			g[lvl].FrmFlags |= 130;
+			g[lvl].TextBoxMargin = 144;
+			g[lvl].shape = default(tc.StrRtfShape);
+			g[lvl].shape.type = 202;
+			g[lvl].shape.FrmFlags = 128 | 1024;
+			g[lvl].shape.x = g[shape].XmlShape.x;
+			g[lvl].shape.y = g[shape].XmlShape.y;
+			g[lvl].shape.width = rtf.XmlPictWidth;
+			g[lvl].shape.height = rtf.XmlPictHeight;
+			g[lvl].shape.LineColor = g[shape].XmlShape.LineColor;
+			g[lvl].shape.LineWdth = 15;
+			g[lvl].shape.BackColor = g[shape].XmlShape.BackColor;
+			g[lvl].shape.FillPattern = 1;
+			g[lvl].shape.DistFromText = 180;
+			InitGroupFromStyle(rtf, 0, 2, true);
 			return true;
 		}
 
