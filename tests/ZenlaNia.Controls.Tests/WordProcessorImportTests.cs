@@ -54,6 +54,7 @@ namespace ZenlaNia.Controls.Tests
 				wp.CreateControl();
 				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}{\*\listtable{\list\listtemplateid1{\listlevel\levelnfc2\leveljc2\levelstartat1{\leveltext\'02\'00.;}}\listid7}}"
 					+ @"{\*\listoverridetable{\listoverride\listid7\listoverridecount0\ls1}}\pard\ls1\fi-360\li720 One\par}";
+				wp.Rtf = wp.Rtf;
 				tc.StrBlt blt = wp.TerBlt[wp.PfmtId[wp.text[0].pfmt].BltId];
 				Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out level));
 				Assert.Equal(128, level.flags & (128 | 64));
@@ -76,6 +77,7 @@ namespace ZenlaNia.Controls.Tests
 				wp.CreateControl();
 				const string item = @"\pard{\*\pn\pnlvlbody\pndec{\pntxta .}}\fi-360\li720 ";
 				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}" + item + @"One\par\pard{\*\pn\pnlvlcont}\li720 More of one\par" + item + @"Two\par" + item + @"Three\par}";
+				wp.Rtf = wp.Rtf;
 				wp.TerBulletToText(true, false);
 				Assert.Equal("1.\tOne\nMore of one\n2.\tTwo\n3.\tThree", wp.Text);
 			}

@@ -26,7 +26,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (bltId <= 0 || bltId >= e.TotalBlts || e.TerBlt[bltId].ls > 0) return;
 			tc.StrBlt b = e.TerBlt[bltId];
 			string[] types = { "\\pndec", "\\pnucltr", "\\pnlcltr", "\\pnucrm", "\\pnlcrm" };
-			o.Append(b.IsBullet ? "{\\*\\pn\\pnlvlblt" : "{\\*\\pn\\pnlvlbody").Append("\\pnlvl").Append(b.level);
+			// Flag 1: a paragraph that goes on with the item before it, unnumbered.
+			o.Append(b.IsBullet ? "{\\*\\pn\\pnlvlblt" : (b.flags & 1) != 0 ? "{\\*\\pn\\pnlvlcont" : "{\\*\\pn\\pnlvlbody").Append("\\pnlvl").Append(b.level);
 			// A bullet the reader takes in the Symbol font unless a font is named.
 			if (!b.IsBullet || b.font == 0) o.Append("\\pnf").Append(faces.IndexOf(FaceKey(0)));
 			if (!b.IsBullet) o.Append(types[Math.Max(0, Math.Min(4, b.NumberType))]).Append("\\pnstart").Append(b.start);

@@ -129,11 +129,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("}\r\n");
 		}
 
-		/// <summary>A list level: its number type, start, the character after the number, its text (its length first, the places of level numbers as characters 0 to 8) and font.</summary>
+		/// <summary>A list level: its number type, start, the character after the number, its alignment, its text (its length first, the places of level numbers as characters 0 to 8) and font.</summary>
 		private void ListLevel(tc.StrListLevel ls)
 		{
 			o.Append("{\\listlevel\\levelnfc").Append(ls.NumType).Append("\\levelstartat").Append(ls.start);
 			if (ls.CharAft != 0) o.Append("\\levelfollow").Append(ls.CharAft);
+			if ((ls.flags & (128 | 64)) != 0) o.Append((ls.flags & 128) != 0 ? "\\leveljc2" : "\\leveljc1");
 			int len = ls.text == null || ls.text.Length == 0 ? 0 : Math.Min(ls.text[0], ls.text.Length - 1);
 			o.Append("{\\leveltext ");
 			for (int k = 0; ls.text != null && k <= len; k++)
