@@ -317,6 +317,8 @@ namespace ZenlaNia.Controls.WordProcessor
 						e.frame[run].level = lev;
 					}
 					e.frame[run].PageLastLine = l;
+					// The gap the paint leaves for a frame beside the line (tabw FrameX) is measured from the column's left.
+					e.text[l].x = ScrToUnitX(left);
 					int height = ScrLineHeight(l, true);
 					if (run != frame || e.frame[frame].CellId == 0) e.frame[run].height += height;
 					y += height;

@@ -582,9 +582,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			SpcBef = SpcAft = ParaSpcBef = ParaSpcAft = 0;
 			if (line < 0 || line >= e.TotalLines) return;
-			int pfmt = e.text[line].pfmt;
-			if ((e.text[line].flags & 4) != 0) ParaSpcBef = TwipsToScrY(e.PfmtId[pfmt].SpaceBefore);
-			if ((e.text[line].flags & 1) != 0) ParaSpcAft = TwipsToScrY(e.PfmtId[pfmt].SpaceAfter);
+			LineSpacing(e.text[line].pfmt, e.text[line].flags, LineHt, out SpcBef, out SpcAft, out ParaSpcBef, out ParaSpcAft);
+		}
+
+		/// <summary>The space above and below a row of paragraph format pfmt with line flags flags (4 first row, 1 last), as GetLineSpacing2.</summary>
+		internal void LineSpacing(int pfmt, int flags, int LineHt, out int SpcBef, out int SpcAft, out int ParaSpcBef, out int ParaSpcAft)
+		{
+			ParaSpcBef = ParaSpcAft = 0;
+			if ((flags & 4) != 0) ParaSpcBef = TwipsToScrY(e.PfmtId[pfmt].SpaceBefore);
+			if ((flags & 1) != 0) ParaSpcAft = TwipsToScrY(e.PfmtId[pfmt].SpaceAfter);
 			int extra = 0;
 			if ((e.PfmtId[pfmt].flags & 4) != 0) extra = LineHt;
 			else if (e.PfmtId[pfmt].LineSpacing > 0) extra = LineHt * e.PfmtId[pfmt].LineSpacing / 100;

@@ -169,6 +169,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			for (int i = 1; i < len; i++) if (fmt[i] != fmt[0]) return;
+			// A row beside a frame keeps its formats: the paint leaves the frame's gap (tabw 1024) only run by run.
+			if (e.text[l].tabw != null && (e.text[l].tabw.type & 1024) != 0) return;
 			e.text[l].UniFmt = fmt[0];
 			e.text[l].fmt = null;
 		}

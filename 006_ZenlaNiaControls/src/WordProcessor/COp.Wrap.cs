@@ -83,7 +83,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			List<KeyValuePair<int, tc.StrTag>> tags = TakeTags(p, q);
 
 			// Split into rows.
-			List<int> rowEnds = SplitRows(p, chars, fmts, total, last.pfmt);
+			List<int[]> gaps = new List<int[]>();
+			List<int> rowEnds = SplitRows(p, chars, fmts, total, last.pfmt, gaps);
 			int rows = rowEnds.Count;
 			int delta = rows - (q - p + 1);
 			if (delta > 0) MoveLineArrays(q, delta, 'A');
@@ -120,6 +121,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				// flags2 32: a row with right-to-left text, drawn in segments of one direction.
 				e.text[l].flags2 = (keepFlags2 & ~32) | (RtlRow(chars, start, end, last.pfmt) ? 32 : 0);
 				e.text[l].tabw = r == rows - 1 ? last.tabw : null;
+				MarkFrameGap(l, gaps[r]);
 				int b, x;
 				e.text[l].height = GetLineHeight(l, out b, out x);
 				start = end;
@@ -138,18 +140,25 @@ namespace ZenlaNia.Controls.WordProcessor
 			return 0;
 		}
 
-		/// <summary>The ends (exclusive offsets) of the rows the joined text of a paragraph is split into.</summary>
-		private List<int> SplitRows(int line, char[] chars, ushort[] fmts, int total, int pfmt)
+		/// <summary>
+		/// The ends (exclusive offsets) of the rows the joined text of a paragraph is split into. A row beside
+		/// a frame that the text goes round (FramesBeside) takes the room on the frame's free side(s); gaps gets
+		/// each row's gap for the frame, as MarkFrameGap takes it, or null.
+		/// </summary>
+		private List<int> SplitRows(int line, char[] chars, ushort[] fmts, int total, int pfmt, List<int[]> gaps)
 		{
 			List<int> ends = new List<int>();
-			int right = TerWrapWidth(line, -1) - e.PfmtId[pfmt].RightIndent;
+			int width = TerWrapWidth(line, -1), right = width - e.PfmtId[pfmt].RightIndent;
+			List<int[]> frames = FramesBeside(line, fmts, total, width);
+			int b, d, y = 0, height = frames == null ? 0 : GetTextHeight(chars, fmts, total, true, out b, out d);
 			int i = 0;
 			bool firstRow = true;
 			do
 			{
 				int start = i;
-				int x = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
-				int lastBreak = -1;
+				int indent = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
+				int[] room = RowRoom(frames, y, height + RowSpacing(pfmt, firstRow, height), indent, right);
+				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0, rowRight = room[1];
 				while (i < total)
 				{
 					char ch = chars[i];
@@ -159,20 +168,182 @@ namespace ZenlaNia.Controls.WordProcessor
 						break;
 					}
 					int w = CharWidthAt(ch, fmts[i], pfmt, x);
-					if (e.TerArg.WordWrap && x + w > right && i > start && ch != ' ')
+					// A word that reaches a frame in the row's middle goes on beyond the frame.
+					if (room[2] >= 0 && framePos < 0 && x + w > room[2] && ch != ' ')
+					{
+						i = framePos = lastBreak >= start ? lastBreak + 1 : start;
+						frameGap = room[3] - (framePos > start ? breakX : room[0]);
+						lastBreak = framePos - 1;
+						x = room[3];
+						continue;
+					}
+					if (e.TerArg.WordWrap && x + w > rowRight && i > start && ch != ' ')
 					{
 						if (lastBreak >= start) i = lastBreak + 1;
 						break;
 					}
 					x += w;
-					if (ch == ' ' || ch == '-' || ch == 6 || ch == 28) lastBreak = i;
+					if (ch == ' ' || ch == '-' || ch == 6 || ch == 28)
+					{
+						lastBreak = i;
+						breakX = x;
+					}
 					i++;
 				}
+				// A picture that floats from this row stands at the row's top: the row is split again beside it.
+				if (AnchorFrames(frames, start, i, y))
+				{
+					i = start;
+					continue;
+				}
 				ends.Add(i);
+				// The gap {column, x, width, width on the row} before the text, in the row, or after the text.
+				int after = room[2] >= 0 ? room[2] : rowRight;
+				gaps.Add(room[4] >= 0 ? new[] { 0, room[4], room[0] - room[4], room[0] - indent }
+					: framePos >= 0 && framePos < i ? new[] { framePos - start, room[2], room[3] - room[2], frameGap }
+					: after < right ? new[] { i - start, after, (room[2] >= 0 ? room[3] : right) - after, 0 } : null);
+				if (frames != null)
+				{
+					int n = i - start, h = GetTextHeight(CopyArray(chars, start, n), CopyArray(fmts, start, n), n, true, out b, out d);
+					y += h + RowSpacing(pfmt, firstRow, h);
+				}
 				firstRow = false;
 			}
 			while (i < total);
 			return ends;
+		}
+
+		/// <summary>The space above a row of paragraph format pfmt and between it and the next row, for a row height high (GetLineSpacing2).</summary>
+		private int RowSpacing(int pfmt, bool firstRow, int high)
+		{
+			int before, after, paraBefore, paraAfter;
+			LineSpacing(pfmt, firstRow ? 4 : 0, high, out before, out after, out paraBefore, out paraAfter);
+			return before + after;
+		}
+
+		/// <summary>
+		/// Page mode: the frames that the text of the paragraph at line p goes round (not those it goes above
+		/// and below, nor those it runs under), each as {left, right, top, bottom, at, frame}: left and right
+		/// from the text's left (width wide) and top and bottom from the paragraph's top, in pixels, with the
+		/// frame's distance from the text. A frame stands from the body line after its lines, a picture that
+		/// floats in a frame from its line's top: the frames of the lines above on the page, then the pictures
+		/// of the paragraph (fmts), whose row is not known yet (at is the picture's offset until it is, then -1).
+		/// Null when there are none.
+		/// </summary>
+		private List<int[]> FramesBeside(int p, ushort[] fmts, int total, int width)
+		{
+			if (!e.TerArg.PageMode || !e.TerArg.WordWrap || !e.ContainsParaFrames || e.text[p].fid != 0 || e.text[p].cid != 0 || IsHdrFtrLine(p)) return null;
+			List<int[]> frames = new List<int[]>();
+			int above = 0, text = 0, limit = (int)(PageHeightInches(GetSection(p)) * e.ScrResY);
+			for (int l = p - 1; l >= 0 && above < limit && e.text[l].cid == 0 && !IsHdrFtrLine(l) && !LineEndsInBreak(l); l--)
+			{
+				int fid = e.text[l].fid;
+				if (fid != 0)
+				{
+					text += ScrLineHeight(l, true);
+					if (l == 0 || e.text[l - 1].fid != fid)
+					{
+						AddFrameBeside(frames, fid, -above, text, -1, width);
+						text = 0;
+					}
+					continue;
+				}
+				above += ScrLineHeight(l, true);
+				for (int i = 0; i < e.text[l].len; i++) AddPictBeside(frames, GetCurCfmt(l, i), -above, -1, width);
+			}
+			for (int i = 0; i < total; i++) AddPictBeside(frames, fmts[i], 0, i, width);
+			return frames.Count > 0 ? frames : null;
+		}
+
+		/// <summary>Adds the frame of the picture of format font when it floats, unless its frame is there (a text box's comes with its lines).</summary>
+		private void AddPictBeside(List<int[]> frames, int font, int top, int at, int width)
+		{
+			if (FloatsInPage(font) && !frames.Exists(f => f[5] == e.TerFont[font].ParaFID)) AddFrameBeside(frames, e.TerFont[font].ParaFID, top, 0, at, width);
+		}
+
+		/// <summary>Adds frame fid, which stands from top with text of height text in it, to the frames text goes round (FramesBeside).</summary>
+		private void AddFrameBeside(List<int[]> frames, int fid, int top, int text, int at, int width)
+		{
+			tc.StrParaFrame pf = fid < e.TotalParaFrames ? e.ParaFrame[fid] : default(tc.StrParaFrame);
+			if (!pf.InUse || fid == e.WmParaFID || pf.WrapType == 1 || pf.WrapType == 3 || (pf.flags & (32 | 64 | 8192)) != 0) return;
+			frames.RemoveAll(f => f[5] == fid);
+			int x = TwipsToScrX(pf.x), dx = TwipsToScrX(pf.DistFromText), dy = TwipsToScrY(pf.DistFromText);
+			int height = TwipsToScrY(pf.height);
+			if (text > 0 && (pf.flags & 67108864) == 0) height = Math.Max(height, text + 2 * TwipsToScrX(pf.margin));
+			top += TwipsToScrY(pf.ParaY);
+			frames.Add(new[] { x - dx, (pf.width > 0 ? x + TwipsToScrX(pf.width) : width) + dx, top - dy, top + height + dy, at, fid });
+		}
+
+		/// <summary>The frames of pictures at offsets start to end-1 (the row from y down) stand from y; true when there were any.</summary>
+		private static bool AnchorFrames(List<int[]> frames, int start, int end, int y)
+		{
+			bool any = false;
+			if (frames != null)
+				foreach (int[] f in frames)
+					if (f[4] >= start && f[4] < end)
+					{
+						f[2] += y;
+						f[3] += y;
+						f[4] = -1;
+						any = true;
+					}
+			return any;
+		}
+
+		/// <summary>
+		/// The room of a row from y down, high high, whose text runs from x to right: {x, right, frame left,
+		/// frame right, gap}. A frame with room for text (an inch) on one side only moves that side's edge to
+		/// it: the left one's gap (from its left edge, else -1) comes before the text; one with room on both
+		/// sides stands in the row (its sides, else -1). A frame with no room beside it is left out.
+		/// </summary>
+		private int[] RowRoom(List<int[]> frames, int y, int high, int x, int right)
+		{
+			int[] room = { x, right, -1, -1, -1 };
+			int least = TwipsToScrX(1440);
+			if (frames != null)
+				foreach (int[] f in frames)
+				{
+					if (f[4] >= 0 || y >= f[3] || y + high <= f[2] || f[1] <= room[0] || f[0] >= room[1]) continue;
+					bool left = f[0] - room[0] >= least, rightSide = room[1] - f[1] >= least;
+					if (!left && rightSide)
+					{
+						if (room[4] < 0) room[4] = Math.Max(f[0], x);
+						room[0] = f[1];
+					}
+					else if (left && (!rightSide || room[2] >= 0)) room[1] = f[0];
+					else if (left)
+					{
+						room[2] = f[0];
+						room[3] = f[1];
+					}
+				}
+			// One gap a row: with a gap before the text, the text ends at a frame in the row.
+			if (room[4] >= 0 && room[2] >= 0)
+			{
+				room[1] = room[2];
+				room[2] = room[3] = -1;
+			}
+			return room;
+		}
+
+		/// <summary>
+		/// Row l beside a frame has the gap gap {column, x, width, width on the row} (x from the text's left),
+		/// that the paint leaves for the frame at the column (tabw type 1024); other rows have none.
+		/// </summary>
+		private void MarkFrameGap(int l, int[] gap)
+		{
+			if (gap == null)
+			{
+				if (e.text[l].tabw != null) ResetUintFlag(ref e.text[l].tabw.type, 1024);
+				return;
+			}
+			if (e.text[l].tabw == null) e.text[l].tabw = new tc.ClsTabw();
+			e.text[l].tabw.type |= 1024;
+			OpenCfmt(l);
+			e.text[l].tabw.FrameCharPos = gap[0];
+			e.text[l].tabw.FrameX = ScrToUnitX(gap[1]);
+			e.text[l].tabw.FrameWidth = ScrToUnitX(gap[2]);
+			e.text[l].tabw.FrameScrWidth = gap[3];
 		}
 
 		private int CharWidthAt(char ch, int font, int pfmt, int x)

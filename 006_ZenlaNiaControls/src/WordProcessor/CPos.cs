@@ -166,11 +166,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			tc.StrLineSeg[] segs = len > 0 ? RtlSegs(frame, row, line, widths, out count) : null;
 			int c = segs == null ? col : Math.Min(col, len - 1);
 			for (int i = 0; i < c && i < len; i++) x += widths[i];
-			if (segs == null) return x;
+			if (segs == null) return x + FrameGap(line, col);
 			tc.StrLineSeg seg = segs[e.draw.GetCharSeg(line, c, segs.Length, segs)];
 			int left = ShownX(frame, seg, x, widths[c]);
 			if (col >= len) return (seg.rtl || seg.MirrorChar != '\0') ? left : left + widths[c];
 			return seg.rtl || seg.MirrorChar != '\0' ? left + Math.Max(widths[c] - 1, 0) : left;
+		}
+
+		/// <summary>The gap that the paint leaves before column col of a row beside a frame (tabw type 1024), as wide as it was painted.</summary>
+		private int FrameGap(int line, int col)
+		{
+			tc.ClsTabw tabw = e.text[line].tabw;
+			return tabw != null && (tabw.type & 1024) != 0 && col >= tabw.FrameCharPos && tabw.FrameCharPos < e.text[line].len ? tabw.FrameScrWidth : 0;
 		}
 
 		/// <summary>The display segments of a painted row with right-to-left text (flags2 32) as the paint makes them; null for other rows.</summary>
@@ -343,7 +350,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (col < 0)
 			{
 				col = 0;
-				while (col < len && x >= at + widths[col])
+				while (col < len && x >= at + FrameGap(line, col) + widths[col])
 				{
 					at += widths[col];
 					col++;

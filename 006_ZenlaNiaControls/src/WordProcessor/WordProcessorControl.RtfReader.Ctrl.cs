@@ -2678,7 +2678,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				grp[level].FrmFlags |= 2;
 				grp[level].gflags   |= 192;
 			}
-			else if (RtfCmp(word, "dfrmtxtx") == 0)
+			else if (RtfCmp(word, "dfrmtxtx") == 0 || RtfCmp(word, "dxfrtext") == 0)
 			{
 				if (!grp[level].InTable && e.RtfCurRowId > 0 && !rtf.TableInFrame)
 				{
