@@ -264,8 +264,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Adds frame fid, which stands from top with text of height text in it, to the frames text goes round (FramesBeside).</summary>
 		private void AddFrameBeside(List<int[]> frames, int fid, int top, int text, int at, int width)
 		{
-			tc.StrParaFrame pf = fid < e.TotalParaFrames ? e.ParaFrame[fid] : default(tc.StrParaFrame);
-			if (!pf.InUse || fid == e.WmParaFID || pf.WrapType == 1 || pf.WrapType == 3 || (pf.flags & (32 | 64 | 8192)) != 0) return;
+			if (!e.frm.IsParaFrame(fid)) return;
+			tc.StrParaFrame pf = e.ParaFrame[fid];
+			if (fid == e.WmParaFID || pf.WrapType == 1 || pf.WrapType == 3 || (pf.flags & (32 | 64 | 8192)) != 0) return;
 			frames.RemoveAll(f => f[5] == fid);
 			int x = TwipsToScrX(pf.x), dx = TwipsToScrX(pf.DistFromText), dy = TwipsToScrY(pf.DistFromText);
 			int height = TwipsToScrY(pf.height);
