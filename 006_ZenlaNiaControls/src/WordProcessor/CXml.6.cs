@@ -901,14 +901,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				return true;
 			}
 			if (rtf.OutBufLen > 0 && !SendRtfText(rtf)) return false;
-			int shape = rtf.GroupLevel;
-			if (rtf.GroupLevel + 1 < MAX_RTF_GROUPS)
-			{
-				rtf.GroupLevel++;
-				rtf.group[rtf.GroupLevel] = rtf.group[shape].Copy();
-			}
+			int shape = rtf.GroupLevel, lvl = PushXmlGroup(rtf);
 			tc.StrRtfGroup[] g = rtf.group;
-			int lvl = rtf.GroupLevel;
 			// The picture's handler (524288), not the drawing's, takes the end of w:txbxContent; the
 			// box's other elements are read as the body's.
 			g[lvl].XmgFlags = (g[lvl].XmgFlags & ~33554432) | 524288 | 1073741824;
