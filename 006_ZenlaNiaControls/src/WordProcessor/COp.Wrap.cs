@@ -158,7 +158,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int start = i;
 				int indent = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
 				int[] room = RowRoom(frames, y, height + RowSpacing(pfmt, firstRow, height), indent, right);
-				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0, rowRight = room[1];
+				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0;
 				while (i < total)
 				{
 					char ch = chars[i];
@@ -177,7 +177,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						x = room[3];
 						continue;
 					}
-					if (e.TerArg.WordWrap && x + w > rowRight && i > start && ch != ' ')
+					if (e.TerArg.WordWrap && x + w > room[1] && i > start && ch != ' ')
 					{
 						if (lastBreak >= start) i = lastBreak + 1;
 						break;
@@ -198,7 +198,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				ends.Add(i);
 				// The gap {column, x, width, width on the row} before the text, in the row, or after the text.
-				int after = room[2] >= 0 ? room[2] : rowRight;
+				int after = room[2] >= 0 ? room[2] : room[1];
 				gaps.Add(room[4] >= 0 ? new[] { 0, room[4], room[0] - room[4], room[0] - indent }
 					: framePos >= 0 && framePos < i ? new[] { framePos - start, room[2], room[3] - room[2], frameGap }
 					: after < right ? new[] { i - start, after, (room[2] >= 0 ? room[3] : right) - after, 0 } : null);
