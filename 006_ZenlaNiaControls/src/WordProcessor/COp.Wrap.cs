@@ -158,7 +158,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int start = i;
 				int indent = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
 				int[] room = RowRoom(frames, y, height + RowSpacing(pfmt, firstRow, height), indent, right);
-				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0, rowRight = room[1];
+				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0;
 				while (i < total)
 				{
 					char ch = chars[i];
@@ -177,7 +177,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						x = room[3];
 						continue;
 					}
-					if (e.TerArg.WordWrap && x + w > rowRight && i > start && ch != ' ')
+					if (e.TerArg.WordWrap && x + w > room[1] && i > start && ch != ' ')
 					{
 						if (lastBreak >= start) i = lastBreak + 1;
 						break;
@@ -198,7 +198,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				ends.Add(i);
 				// The gap {column, x, width, width on the row} before the text, in the row, or after the text.
-				int after = room[2] >= 0 ? room[2] : rowRight;
+				int after = room[2] >= 0 ? room[2] : room[1];
 				gaps.Add(room[4] >= 0 ? new[] { 0, room[4], room[0] - room[4], room[0] - indent }
 					: framePos >= 0 && framePos < i ? new[] { framePos - start, room[2], room[3] - room[2], frameGap }
 					: after < right ? new[] { i - start, after, (room[2] >= 0 ? room[3] : right) - after, 0 } : null);
@@ -264,8 +264,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>Adds frame fid, which stands from top with text of height text in it, to the frames text goes round (FramesBeside).</summary>
 		private void AddFrameBeside(List<int[]> frames, int fid, int top, int text, int at, int width)
 		{
-			tc.StrParaFrame pf = fid < e.TotalParaFrames ? e.ParaFrame[fid] : default(tc.StrParaFrame);
-			if (!pf.InUse || fid == e.WmParaFID || pf.WrapType == 1 || pf.WrapType == 3 || (pf.flags & (32 | 64 | 8192)) != 0) return;
+			if (!e.frm.IsParaFrame(fid)) return;
+			tc.StrParaFrame pf = e.ParaFrame[fid];
+			if (fid == e.WmParaFID || pf.WrapType == 1 || pf.WrapType == 3 || (pf.flags & (32 | 64 | 8192)) != 0) return;
 			frames.RemoveAll(f => f[5] == fid);
 			int x = TwipsToScrX(pf.x), dx = TwipsToScrX(pf.DistFromText), dy = TwipsToScrY(pf.DistFromText);
 			int height = TwipsToScrY(pf.height);
