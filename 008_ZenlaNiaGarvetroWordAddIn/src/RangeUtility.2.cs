@@ -115,10 +115,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
     #region Insert categories, keywords and knowledge items
 
     /// <summary>
-    /// Writes the text as a paragraph of its own at the range and marks it with the entity's
-    /// bookmark; returns the collapsed range behind it.
+    /// Writes the text as a paragraph of its own in the style at the range and marks it with the
+    /// entity's bookmark; returns the collapsed range behind it.
     /// </summary>
-    static Word.Range InsertMarkedParagraph(Word.Range range, string text, BookmarkTargetType targetType, Guid id)
+    static Word.Range InsertMarkedParagraph(Word.Range range, string text, BookmarkTargetType targetType, Guid id, WordStyle style)
     {
       range.Collapse(Word.WdCollapseDirection.wdCollapseEnd);
       var start = range.Start;
@@ -129,30 +129,36 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
       range.SetRange(marked.End, marked.End);
       range.InsertAfter("\r");
+      // The style goes on once the paragraph mark stands, so the text after keeps its own.
+      range.SetRange(start, range.End);
+      range.Style = style.NameLocal;
       range.Collapse(Word.WdCollapseDirection.wdCollapseEnd);
       return range;
     }
 
     public static Word.Range InsertKeyword(this Word.Range range, DocumentWrapper document, Keyword keyword)
     {
-      return InsertMarkedParagraph(range, keyword.Name, BookmarkTargetType.Keyword, keyword.Id);
+      return InsertMarkedParagraph(range, keyword.Name, BookmarkTargetType.Keyword, keyword.Id, document.DocumentProperties.KeywordFormatStyle);
     }
 
     /// <summary>
-    /// Writes each category as a heading marked with its bookmark, in list order.
+    /// Writes each category as a heading in the document's category style, marked with its
+    /// bookmark, in list order.
     /// </summary>
     public static Word.Range InsertCategories(this Word.Range range, DocumentWrapper document, List<Category> categories)
     {
       foreach (var category in categories)
       {
-        range = InsertMarkedParagraph(range, category.Name, BookmarkTargetType.Category, category.Id);
+        range = InsertMarkedParagraph(range, category.Name, BookmarkTargetType.Category, category.Id, document.DocumentProperties.CategoryFormatStyle);
       }
       return range;
     }
 
     /// <summary>
     /// Writes the knowledge item as the layout asks: its core statement, its text, or both, each
-    /// a paragraph; the text carries the item's bookmark. The citation follows separately.
+    /// a paragraph; the text carries the item's bookmark and the document's style of its kind
+    /// (subheading, else by quotation type; other kinds keep the style round it). The citation
+    /// follows separately.
     /// </summary>
     public static Word.Range InsertKnowledgeItem(this Word.Range range, DocumentWrapper document, KnowledgeItem knowledgeItem, InsertParameters parameters)
     {
@@ -177,6 +183,14 @@ namespace ZenlaNia.Garvetro.WordAddIn
       var marked = range.Duplicate;
       marked.SetRange(start, start + text.Length);
       AddBookmark(marked, BookmarkTargetType.KnowledgeItem, knowledgeItem.Id.ToString());
+      var properties = document.DocumentProperties;
+      var style = knowledgeItem.KnowledgeItemType == KnowledgeItemType.Subheading ? properties.SubheadingFormatStyle
+        : knowledgeItem.QuotationType == QuotationType.DirectQuotation ? properties.DirectQuotationFormatStyle
+        : knowledgeItem.QuotationType == QuotationType.IndirectQuotation ? properties.IndirectQuotationFormatStyle
+        : knowledgeItem.QuotationType == QuotationType.Summary ? properties.SummaryFormatStyle
+        : knowledgeItem.QuotationType == QuotationType.Comment ? properties.CommentFormatStyle : null;
+      if (style != null)
+        marked.Style = style.NameLocal;
       range.Collapse(Word.WdCollapseDirection.wdCollapseEnd);
       return range;
     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Tests
@@ -23,6 +24,28 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			PerformRibbonCommand(documentWrapper.Document, RibbonControlIdentifier.Garvetro_RefreshPublication, PerformCommandType.RefreshPublication);
 
 			Assert.True(pane.Enabled);
+		}
+
+		[Fact]
+		public void AQuotationInsertedFromThePaneTakesTheStyleTheDocumentOptionsChoose()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted", QuotationType = QuotationType.DirectQuotation, Reference = project.References.Single() }));
+			var document = documentWrapper.Document;
+			ConfirmDocumentOptions(document, dialog =>
+			{
+				var box = (ComboBox)dialog.Controls.Find("directQuotationStyleComboBox", true).Single();
+				box.SelectedItem = box.Items.Cast<object>().Single(style => style.ToString() == "Strong");
+			});
+			var list = ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge).Controls.Find("knowledgeControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			document.Range(0, 0).Select();
+
+			list.SelectFirst(knowledgeItem.Id);
+			list.InsertSelectedItems();
+
+			var start = document.Content.Text.IndexOf("Quoted");
+			Assert.Equal("Strong", ((Microsoft.Office.Interop.Word.Style)document.Range(start, start + 6).Style).NameLocal);
 		}
 	}
 }

@@ -80,6 +80,11 @@ namespace Microsoft.Office.Interop.Word
 		internal WdLanguageID LanguageID { get; set; }
 		private readonly Font _font = new Font();
 		internal Font GetFont(Range range) => _font;
+		/// <summary>The styles set on ranges, each kept on its range as the text round it changes, as bookmarks are.</summary>
+		private readonly List<(Range Range, Style Style)> _rangeStyles = new List<(Range, Style)>();
+		internal Style GetStyle(Range range) => _rangeStyles.LastOrDefault(s => s.Range.Story == range.Story && s.Range.StartCore < s.Range.EndCore
+			&& s.Range.StartCore <= range.StartCore && range.EndCore <= s.Range.EndCore).Style ?? Styles[WdBuiltinStyle.wdStyleNormal];
+		internal void SetStyle(Range range, object style) => _rangeStyles.Add((range.Duplicate, style as Style ?? Styles[style]));
 		#endregion
 
 		#region Events

@@ -285,6 +285,13 @@ namespace Microsoft.Office.Interop.Word
 		public bool IsEndOfRowMark => false;
 		public FootnoteOptions FootnoteOptions => Document.FootnoteOptions;
 		public Font Font => Document.GetFont(this);
+
+		/// <summary>Set by a style or its name; read back as the style last set on a range that holds this one, else Normal.</summary>
+		public object Style
+		{
+			get => Document.GetStyle(this);
+			set => Document.SetStyle(this, value);
+		}
 		public ParagraphFormat ParagraphFormat => Document.ParagraphFormat;
 		public WdLanguageID LanguageID { get => Document.LanguageID; set => Document.LanguageID = value; }
 
