@@ -586,6 +586,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 }
 
                 var result = Publication.SectionBibliographies.Add(type, range, WordEngine.Application.Selection.Range);
+                // The section carries the bibliography's bookmark, by which Edit finds it again.
+                RangeUtility.AddBookmark(range, BookmarkTargetType.ReferenceList, Publication.SectionBibliographies.Last().Id);
 
                 FormatPublicationSave(true);
 

@@ -63,6 +63,18 @@ namespace ZenlaNia.Garvetro.WordAddIn
     }
 
     /// <summary>
+    /// Moves the entity's bookmark of the kind to the range: its bookmarks elsewhere are removed.
+    /// </summary>
+    internal static Word.Bookmark MoveBookmark(Word.Range range, BookmarkTargetType targetType, string id)
+    {
+      var tag = GetBookmarkTag(targetType);
+      var name = new Guid(id).ToString("N");
+      foreach (var bookmark in GetAllBookmarks(range.Document).Where(item => item.Name.StartsWith(tag, StringComparison.OrdinalIgnoreCase) && item.Name.EndsWith(name, StringComparison.OrdinalIgnoreCase)))
+        bookmark.Delete();
+      return AddBookmark(range, targetType, id);
+    }
+
+    /// <summary>
     /// The add-in bookmark of the kind that lies at the range: with exactRange the one that covers
     /// exactly the range, else one that holds the range or lies in it; null where there is none.
     /// </summary>

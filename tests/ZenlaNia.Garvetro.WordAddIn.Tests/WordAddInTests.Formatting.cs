@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
 using Xunit;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Tests
@@ -46,6 +47,45 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			var start = document.Content.Text.IndexOf("Quoted");
 			Assert.Equal("Strong", ((Microsoft.Office.Interop.Word.Style)document.Range(start, start + 6).Style).NameLocal);
+		}
+
+		[Fact]
+		public void EditOfASectionBibliographyOpensWithItsSectionAlsoAfterOkMovedIt()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("First part\rSecond part", 4);
+			var document = documentWrapper.Document;
+			document.Bookmarks.Add("One", document.Paragraphs[1].Range);
+			document.Bookmarks.Add("Two", document.Paragraphs[2].Range);
+			var end = document.Paragraphs[2].Range.End - 1;
+			document.Range(end, end).Select();
+			// Opens the dialog as the context menu's Add or Edit does for the selection, notes the
+			// section it shows selected, confirms the section named (if any) and selects inside the
+			// section bibliography.
+			string Choose(string section)
+			{
+				string shown;
+				using (var dialog = new Forms.SectionBibliographyDialog(documentWrapper, documentWrapper.Publication.SectionBibliographies.FirstOrDefault(item => item.InRange(document.Application.Selection.Range))))
+				{
+					// Shown without a modal loop and enabled again: where the progress dialog that it
+					// shows while it loads closes at once, Mono leaves it disabled and its modal loop running.
+					WithWindowsAnswered(dialog.Show, form => { });
+					dialog.Enabled = true;
+					var tree = dialog.Controls.Find("sectionTree", true).OfType<UltraTree>().Single();
+					shown = tree.SelectedNodes.FirstOrDefault()?.Text;
+					if (section != null)
+					{
+						tree.Nodes.Cast<UltraTreeNode>().Single(node => node.Text == section).Selected = true;
+						((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+					}
+				}
+				var inside = documentWrapper.Publication.SectionBibliographies.Single().ContentControl.Range.Start + 1;
+				document.Range(inside, inside).Select();
+				return shown;
+			}
+
+			Assert.Null(Choose("One"));
+			Assert.Equal("One", Choose("Two"));
+			Assert.Equal("Two", Choose(null));
 		}
 	}
 }

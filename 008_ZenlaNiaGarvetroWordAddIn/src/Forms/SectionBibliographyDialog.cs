@@ -68,11 +68,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
             var sectionRange = sectionTree.SelectedNodes[0].Tag as Range;
 
             // An existing bibliography keeps its type. Only its cross-reference bookmark is moved
-            // to the chosen range, and the publication is reformatted.
+            // to the chosen range, with the add-in's bookmark of its section, and the publication
+            // is reformatted.
             if (SectionBibliography != null)
             {
                 SectionBibliography.CrossRefBookmark.Start = sectionRange.Start;
                 SectionBibliography.CrossRefBookmark.End = sectionRange.End;
+                RangeUtility.MoveBookmark(sectionRange, BookmarkTargetType.ReferenceList, SectionBibliography.Id);
                 DocumentWrapper.FormatPublication(false);
             }
             else
