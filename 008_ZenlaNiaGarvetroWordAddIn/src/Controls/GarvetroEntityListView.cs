@@ -95,6 +95,24 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		}
 
 		/// <summary>
+		/// The knowledge list selects the knowledge item the cursor entered, as the switch to its tab does.
+		/// </summary>
+		protected override void OnDocument_SelectedKnowledgeItemChanged(object sender, SelectedKnowledgeItemChangedEventArgs e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Knowledge && e.KnowledgeItem != null)
+				SelectFirst(e.KnowledgeItem.Id);
+		}
+
+		/// <summary>
+		/// The chapter list selects the chapter the cursor entered, as the switch to its tab does.
+		/// </summary>
+		protected override void OnDocument_SelectedChapterChanged(object sender, SelectedChapterChangedEventArgs e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Chapter)
+				RefreshChapterView(e.Chapter, true);
+		}
+
+		/// <summary>
 		/// Fills the list from the document's project as the workspace and the arrangement say.
 		/// </summary>
 		internal void LoadItems()

@@ -58,6 +58,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		}
 
 		/// <summary>
+		/// Selects the entry the cursor entered, so the placeholder tab shows its options.
+		/// </summary>
+		protected override void OnDocument_SelectedPlaceholderEntryChanged(object sender, SelectedPlaceholderEntryChangedEventArgs e)
+		{
+			SelectPlaceholderEntry(e.PlaceholderEntry);
+		}
+
+		/// <summary>
 		/// Fills the list from the placeholders of the publication as the arrangement says.
 		/// </summary>
 		internal void LoadItems()

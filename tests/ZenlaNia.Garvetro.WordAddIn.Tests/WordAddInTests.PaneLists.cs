@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public partial class WordAddInTests
+	{
+		/// <summary>Shows the document's pane on the workspace, as outside the tests.</summary>
+		private static Controls.PublicationPaneEx ShowPane(DocumentWrapper documentWrapper, PublicationPaneWorkspace workspace)
+		{
+			var factory = new TaskPaneFactory();
+			AddIn.Value.Connect.CTPFactoryAvailable(factory);
+			WithWindowsAnswered(() => documentWrapper.ShowPane(true, workspace), form => { });
+			return (Controls.PublicationPaneEx)factory.Pane.ContentControl;
+		}
+
+		/// <summary>The list of the pane's tab of references, knowledge items or chapters.</summary>
+		private static Controls.GarvetroEntityListView PaneList(Controls.PublicationPaneEx pane, string tabPageControl)
+			=> pane.Controls.Find(tabPageControl, true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+
+		[Fact]
+		public void ThePanesListsSelectWhatTheCursorEnters()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
+			{
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
+				project.AllCategories.Add(new Category(project, "Chapter", null));
+			});
+			var document = documentWrapper.Document;
+			document.Range(0, 0).Select();
+			documentWrapper.InsertKnowledgeItems(new List<GarvetroEntity> { documentWrapper.Project.AllKnowledgeItems.Single() });
+			document.Range(0, 0).Select();
+			documentWrapper.InsertCategory(documentWrapper.Project.AllCategories.Single(), null);
+			var placeholder = documentWrapper.Publication.WordPlaceholders.Single();
+			void Enter(int start) => document.Range(start + 1, start + 1).Select();
+			// The cursor before the citation; the chapter tab has the document report chapters and knowledge items under it.
+			Enter(placeholder.GetRangeSave().Start - 2);
+			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Chapter);
+
+			Enter(placeholder.GetRangeSave().Start);
+			var placeholders = pane.Controls.Find("placeholderTabPageControl", true).OfType<PlaceholderTabPageControl>().Single().ListView;
+			Assert.Same(placeholder, placeholders.SelectedItem?.Placeholder);
+			Enter(document.GetKnowledgeItemRanges().Single().Start);
+			Assert.Equal(knowledgeItem.Id, PaneList(pane, "knowledgeControl").SelectedItem?.Entity.Id);
+			Enter(document.GetCategoryRanges().Single().Start);
+			Assert.Equal("Chapter", PaneList(pane, "chapterControl").SelectedItem?.Entity.ToString());
+		}
+	}
+}
