@@ -47,5 +47,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Enter(document.GetCategoryRanges().Single().Start);
 			Assert.Equal("Chapter", PaneList(pane, "chapterControl").SelectedItem?.Entity.ToString());
 		}
+
+		[Fact]
+		public void TheReferenceListsCitedFilterFollowsACitationInserted()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.References.Add(new Reference(project) { Title = "Second", Year = "2010" }));
+			var references = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Reference), "referenceControl");
+			Assert.Equal(1, references.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
+
+			documentWrapper.Document.Range(0, 0).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { documentWrapper.Project.References.Single(reference => reference.Title == "Second") });
+
+			Assert.Equal(2, references.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -90,6 +91,19 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		}
 
 		protected override void OnProjectDataRefreshRequested()
+		{
+			LoadItems();
+		}
+
+		/// <summary>
+		/// A citation inserted or deleted changes the rows' cited marks, which the cited filter reads.
+		/// </summary>
+		protected override void OnPublicationWordPlaceholderCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			LoadItems();
+		}
+
+		protected override void OnPublicationPlaceholderEntries_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			LoadItems();
 		}
