@@ -60,5 +60,17 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Equal(2, references.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
 		}
+
+		[Fact]
+		public void AReferenceTheDesktopProgramAddsAppearsInThePanesReferenceList()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
+			var references = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Reference), "referenceControl");
+
+			var added = reference.Project.References.Add(new Reference(reference.Project) { Title = "Added", Year = "2020" });
+			SpinUntil(() => references.ListViewItems.AllItems.Any(item => item.Entity?.Id == added.Id));
+
+			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity?.Id == added.Id);
+		}
 	}
 }

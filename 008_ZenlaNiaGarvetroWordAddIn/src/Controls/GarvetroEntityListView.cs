@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ZenlaNia.ApplicationInsights;
+using ZenlaNia.Collections;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Controls
 {
@@ -106,6 +107,51 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		protected override void OnPublicationPlaceholderEntries_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			LoadItems();
+		}
+
+		/// <summary>
+		/// The project's changes reach the lists that show the entities concerned: references in the
+		/// reference list, knowledge items in the knowledge list and in the arrangement by category,
+		/// categories and keywords in the chapter list and in the arrangements by them, persons in
+		/// the arrangement by person.
+		/// </summary>
+		protected override void OnWorkingProjectReferences_CollectionChanged(object sender, CollectionChangedEventArgs<Reference> e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Reference)
+				LoadItems();
+		}
+
+		protected override void OnWorkingProjectAllKnowledgeItems_CollectionChanged(object sender, CollectionChangedEventArgs<KnowledgeItem> e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Knowledge || ArrangeBy == PublicationPaneListViewArrangeType.Category)
+				LoadItems();
+		}
+
+		protected override void OnWorkingProjectCategories_CollectionChanged(object sender, ProjectCategoriesEventArgs e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Chapter || ArrangeBy == PublicationPaneListViewArrangeType.Category)
+				LoadItems();
+		}
+
+		protected override void OnWorkingProjectKeywords_CollectionChanged(object sender, CollectionChangedEventArgs<Keyword> e)
+		{
+			if (Workspace == PublicationPaneWorkspace.Chapter || ArrangeBy == PublicationPaneListViewArrangeType.Keyword)
+				LoadItems();
+		}
+
+		protected override void OnWorkingProjectPersons_CollectionChanged(object sender, CollectionChangedEventArgs<Person> e)
+		{
+			if (ArrangeBy == PublicationPaneListViewArrangeType.Person)
+				LoadItems();
+		}
+
+		/// <summary>
+		/// The references are listed in the project's sort order.
+		/// </summary>
+		protected override void OnReferenceComparerSortOrderChanged()
+		{
+			if (Workspace == PublicationPaneWorkspace.Reference)
+				LoadItems();
 		}
 
 		/// <summary>
