@@ -1,8 +1,9 @@
 // Stand-in for the bridge to the desktop program (which cannot be had here): the desktop program
 // is represented by the projects that it has open, kept in memory. Opening a project hands out
 // the add-in's own copy of the one the desktop program holds, and the changes the program makes
-// to the references and knowledge items of its open projects reach the add-in as its messages
-// would; the messages the add-in sends to the desktop program are recorded, and nothing answers them.
+// to the collections of its open projects that the add-in's project events take reach the add-in
+// as its messages would; the messages the add-in sends to the desktop program are recorded, and
+// nothing answers them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -110,6 +111,16 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			var options = GarvetroEntityCloneOptions.RetainOriginalId;
 			project.References.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueReferencePropertyChanged);
 			project.AllKnowledgeItems.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueKnowledgeItemPropertyChanged);
+			// The add-in's copy holds the program's own entities of the other collections, so their changes go as they are.
+			void Forward(object sender, object e) => ProjectEventTaskPool.QueueProjectEvent(e, knownProject.ConnectionString);
+			project.Keywords.CollectionChanged += Forward;
+			project.Groups.CollectionChanged += Forward;
+			project.Persons.CollectionChanged += Forward;
+			project.Publishers.CollectionChanged += Forward;
+			project.Periodicals.CollectionChanged += Forward;
+			project.SeriesTitles.CollectionChanged += Forward;
+			project.EntityLinks.CollectionChanged += Forward;
+			project.CategoriesChanged += Forward;
 			if (!WordEngine.KnownProjects.Any(item => item.ConnectionString == knownProject.ConnectionString))
 				WordEngine.KnownProjects.Add(knownProject);
 			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
