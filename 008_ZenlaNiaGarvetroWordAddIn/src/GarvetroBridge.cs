@@ -213,7 +213,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
 		/// <summary>
 		/// The add-in's copy of the program's project: its own collections, with copies (of the same
-		/// ids) of the references and knowledge items.
+		/// ids) of the references and knowledge items, and its settings and user settings.
 		/// </summary>
 		static Project CopyOf(Project project)
 		{
@@ -243,6 +243,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			copy.ProjectSettings.BibliographyGroupingSets = project.ProjectSettings.BibliographyGroupingSets;
 			copy.ProjectSettings.ActiveBibliographyGroupingSet = project.ProjectSettings.ActiveBibliographyGroupingSet;
 			copy.ProjectSettings.ColorSchemeIdentifier = project.ProjectSettings.ColorSchemeIdentifier;
+			copy.ProjectUserSettings.CitationStyle = project.ProjectUserSettings.CitationStyle;
+			copy.ProjectUserSettings.SortOrder = project.ProjectUserSettings.SortOrder;
 			return copy;
 		}
 

@@ -88,5 +88,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Empty(document.GetCategoryRanges());
 		}
+
+		[Fact]
+		public void ADocumentLinkedToTheProjectTakesTheProjectsCitationStyle()
+		{
+			var numbered = WordEngine.GarvetroEngine.CitationStyleManager.KnownCitationStyles.Single(style => style.Name == "Numbered");
+
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.ProjectUserSettings.CitationStyle = WordEngine.GarvetroEngine.CitationStyleManager.Get(numbered));
+
+			Assert.Contains("[1]", documentWrapper.Document.Content.Text);
+		}
 	}
 }
