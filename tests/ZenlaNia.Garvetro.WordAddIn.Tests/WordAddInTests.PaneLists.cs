@@ -62,15 +62,16 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
-		public void AReferenceTheDesktopProgramAddsAppearsInThePanesReferenceList()
+		public void AKnowledgeItemTheDesktopProgramAddsAppearsInThePanesKnowledgeList()
 		{
 			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4);
-			var references = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Reference), "referenceControl");
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
 
-			var added = reference.Project.References.Add(new Reference(reference.Project) { Title = "Added", Year = "2020" });
-			SpinUntil(() => references.ListViewItems.AllItems.Any(item => item.Entity?.Id == added.Id));
+			// One without a reference needs no format, which would run on the project events' thread and make the unshown pane's window there.
+			var added = reference.Project.AllKnowledgeItems.Add(new KnowledgeItem(reference.Project) { Text = "Added" });
+			SpinUntil(() => knowledgeItems.ListViewItems.AllItems.Any(item => item.Entity?.Id == added.Id));
 
-			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity?.Id == added.Id);
+			Assert.Contains(knowledgeItems.ListViewItems.AllItems, item => item.Entity?.Id == added.Id);
 		}
 
 		[Fact]
