@@ -7,15 +7,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 {
 	public partial class WordAddInTests
 	{
-		/// <summary>Shows the document's pane on the workspace, as outside the tests.</summary>
-		private static Controls.PublicationPaneEx ShowPane(DocumentWrapper documentWrapper, PublicationPaneWorkspace workspace)
-		{
-			var factory = new TaskPaneFactory();
-			AddIn.Value.Connect.CTPFactoryAvailable(factory);
-			WithWindowsAnswered(() => documentWrapper.ShowPane(true, workspace), form => { });
-			return (Controls.PublicationPaneEx)factory.Pane.ContentControl;
-		}
-
 		[Fact]
 		public void ThePaneTakesInputAgainAfterTheRibbonsRefresh()
 		{
@@ -39,7 +30,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 				var box = (ComboBox)dialog.Controls.Find("directQuotationStyleComboBox", true).Single();
 				box.SelectedItem = box.Items.Cast<object>().Single(style => style.ToString() == "Strong");
 			});
-			var list = ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge).Controls.Find("knowledgeControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			var list = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
 			document.Range(0, 0).Select();
 
 			list.SelectFirst(knowledgeItem.Id);

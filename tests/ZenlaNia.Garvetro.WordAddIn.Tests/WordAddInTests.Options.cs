@@ -31,10 +31,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
 				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted", Reference = project.References.Single() }));
 			documentWrapper.DocumentProperties.InsertKnowledgeItemLayout = InsertKnowledgeItemLayout.CitationOnly;
-			var factory = new TaskPaneFactory();
-			AddIn.Value.Connect.CTPFactoryAvailable(factory);
-			WithWindowsAnswered(() => documentWrapper.ShowPane(true, PublicationPaneWorkspace.Knowledge), form => { });
-			var list = ((Controls.PublicationPaneEx)factory.Pane.ContentControl).Controls.Find("knowledgeControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			var list = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
 			documentWrapper.Document.Range(0, 0).Select();
 
 			list.SelectFirst(knowledgeItem.Id);

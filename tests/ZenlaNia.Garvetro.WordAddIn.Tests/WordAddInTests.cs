@@ -433,7 +433,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var pane = Assert.IsType<Controls.PublicationPaneEx>(factory.Pane.ContentControl);
 			Assert.True(factory.Pane.Visible);
 			Assert.Same(documentWrapper, pane.DocumentWrapper);
-			var references = pane.Controls.Find("referenceControl", true).OfType<Controls.GarvetroEntityTabPageControl>().Single().ListView;
+			var references = PaneList(pane, "referenceControl");
 			Assert.Contains(references.ListViewItems.AllItems, item => item.Entity.Id == reference.Id && item.Quoted);
 		}
 
