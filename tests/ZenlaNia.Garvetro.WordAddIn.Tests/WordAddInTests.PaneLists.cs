@@ -77,14 +77,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		[Fact]
 		public void AChapterWhoseCategoryTheDesktopProgramDeletesLosesItsMarkInTheDocument()
 		{
-			Project programsProject = null;
-			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => (programsProject = project).AllCategories.Add(new Category(project, "Chapter", null)));
+			var (documentWrapper, reference) = CiteInNewDocument("Some text", 4, project => project.AllCategories.Add(new Category(project, "Chapter", null)));
 			var document = documentWrapper.Document;
 			document.Range(0, 0).Select();
 			documentWrapper.InsertCategory(documentWrapper.Project.AllCategories.Single(), null);
 			Assert.Single(document.GetCategoryRanges());
 
-			programsProject.AllCategories.RemoveAt(0);
+			reference.Project.AllCategories.RemoveAt(0);
 			SpinUntil(() => !document.GetCategoryRanges().Any());
 
 			Assert.Empty(document.GetCategoryRanges());
