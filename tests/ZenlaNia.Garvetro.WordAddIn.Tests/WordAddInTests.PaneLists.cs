@@ -22,15 +22,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		[Fact]
 		public void ThePanesListsSelectWhatTheCursorEnters()
 		{
-			KnowledgeItem knowledgeItem = null;
 			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
 			{
-				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
+				project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
 				project.AllCategories.Add(new Category(project, "Chapter", null));
 			});
 			var document = documentWrapper.Document;
+			var knowledgeItem = documentWrapper.Project.AllKnowledgeItems.Single();
 			document.Range(0, 0).Select();
-			documentWrapper.InsertKnowledgeItems(new List<GarvetroEntity> { documentWrapper.Project.AllKnowledgeItems.Single() });
+			documentWrapper.InsertKnowledgeItems(new List<GarvetroEntity> { knowledgeItem });
 			document.Range(0, 0).Select();
 			documentWrapper.InsertCategory(documentWrapper.Project.AllCategories.Single(), null);
 			var placeholder = documentWrapper.Publication.WordPlaceholders.Single();
