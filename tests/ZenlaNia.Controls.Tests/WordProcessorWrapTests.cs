@@ -8,7 +8,7 @@ using Xunit;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>Text that goes round the word processor's pictures and frames in page mode.</summary>
-	public class WordProcessorWrapTests
+	public partial class WordProcessorWrapTests
 	{
 		/// <summary>A blue picture of 96 by 72 pixels as RTF: an inch by three quarters.</summary>
 		private static string Picture()

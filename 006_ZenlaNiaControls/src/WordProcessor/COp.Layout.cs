@@ -480,11 +480,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			return width;
 		}
 
-		/// <summary>The width the text of line j may take: its cell's in page mode, the page less its margins in page and print view, a set wrap width, or else the window.</summary>
+		/// <summary>The width the text of line j may take: its cell's or its paragraph frame's in page mode, the page less its margins in page and print view, a set wrap width, or else the window.</summary>
 		internal int TerWrapWidth(int line, int col)
 		{
 			if (e.TerArg.PageMode && line >= 0 && line < e.TotalLines && e.text[line].cid > 0)
 				return CellTextWidth(e.text[line].cid);
+			if (e.TerArg.PageMode && line >= 0 && line < e.TotalLines && e.frm.IsParaFrame(e.text[line].fid))
+				return FrameTextWidth(e.text[line].fid);
 			if (e.TerArg.PageMode || e.TerArg.PrintView)
 				return PageTextWidth();
 			if (e.WrapWidthTwips > 0) return TwipsToScrX(e.WrapWidthTwips);

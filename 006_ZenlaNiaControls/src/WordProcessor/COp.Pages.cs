@@ -223,6 +223,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			return Math.Max(TwipsToScrX(width - CellPadX(cell, true) - CellPadX(cell, false)), 20);
 		}
 
+		/// <summary>
+		/// The width a paragraph frame's text takes on the screen, as CFrm.AddParaFrame lays it: the frame's
+		/// (one of no width reaches from its x to the text's right) less the margins of a rectangle's or a text box's text.
+		/// </summary>
+		internal int FrameTextWidth(int fid)
+		{
+			tc.StrParaFrame f = e.ParaFrame[fid];
+			int margin = TwipsToScrX(f.margin), width = f.width > 0 ? TwipsToScrX(f.width) : PageTextWidth() - TwipsToScrX(f.x);
+			if ((f.flags & (256 | 512)) != 0) width -= 2 * margin;
+			if ((f.flags & 128) != 0) width -= 2 * margin;
+			return Math.Max(width, 20);
+		}
+
 		/// <summary>The table row that line l stands in at flow level lev (whose cells have cell level lev), 0 when none.</summary>
 		internal int FlowRow(int l, int lev)
 		{
