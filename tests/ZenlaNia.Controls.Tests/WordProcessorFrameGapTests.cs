@@ -1,9 +1,10 @@
 using System.Drawing;
+using System.Linq;
 using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>A \pos frame beside the text in page mode: its own text.</summary>
+	/// <summary>A \pos frame beside the text in page mode: its own text, and the selection on the rows beside it.</summary>
 	public partial class WordProcessorWrapTests
 	{
 		/// <summary>A frame with two lines of text (auto height) two inches wide, in the middle of a long paragraph's rows.</summary>
@@ -35,6 +36,25 @@ namespace ZenlaNia.Controls.Tests
 					Assert.True(left >= box.Left && right < box.Right && top >= box.Top && top + wp.text[l].height <= box.Bottom,
 						"line " + l + " from " + left + "," + top + " to " + right + " lies outside the frame " + box);
 				}
+			});
+		}
+
+		[Fact]
+		public void TheSelectionOnARowBesideAFrameIsHighlightedOnItsTextNotOnTheFramesGap()
+		{
+			WordProcessorPageTests.WithPages(FrameBesideText, wp =>
+			{
+				// "echo fox": the row's text before the frame's gap and the start of "foxtrot" after it.
+				int line = UI.LineOf(wp, "foxtrot"), col = new string(wp.text[line].txt, 0, wp.text[line].len).IndexOf("echo");
+				wp.Select(wp.Text.IndexOf("echo"), "echo fox".Length);
+				UI.Screenshot(wp).Dispose();
+				int from, to, y;
+				wp.pos.TerTextPosToPix(2, line, col, out from, out y);
+				wp.pos.TerTextPosToPix(2, line, col + "echo fox".Length, out to, out y);
+				Rectangle box = FrameBox(wp);
+				var segs = Enumerable.Range(0, wp.TotalHlSegs).Select(i => new Rectangle(wp.HlSeg[i].x, wp.HlSeg[i].y, wp.HlSeg[i].width, wp.HlSeg[i].height)).ToList();
+				Assert.True(segs.Min(r => r.Left) == from + wp.TerWinOrgX && segs.Max(r => r.Right) == to + wp.TerWinOrgX && !segs.Any(r => r.IntersectsWith(box)),
+					"highlight " + string.Join(" ", segs) + " for \"echo fox\" from " + (from + wp.TerWinOrgX) + " to " + (to + wp.TerWinOrgX) + ", beside the frame at " + box);
 			});
 		}
 	}

@@ -188,7 +188,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The x of a column of a line as the last paint laid the line out: its left edge (mode 0) or
-		/// its right edge (mode 2).
+		/// its right edge (mode 2); past the gap the paint left for a frame beside the line.
 		/// </summary>
 		internal int ColToUnits(int begCol, int lineNo, int p2)
 		{
@@ -202,7 +202,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int col = Math.Min(begCol, len);
 			for (int i = 0; i < col; i++) x += width[i];
 			if (p2 == 2 && begCol >= 0 && begCol < len) x += width[begCol];
-			return x;
+			return x + e.pos.FrameGap(lineNo, begCol);
 		}
 
 		/// <summary>The y of a screen row as the last paint placed it; row -1 is the top of the status bar.</summary>

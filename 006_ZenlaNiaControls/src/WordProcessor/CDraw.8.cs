@@ -546,6 +546,15 @@ namespace ZenlaNia.Controls.WordProcessor
             int i, n;
             int SavedScrSeg = e.CurScrSeg;
 
+            // On a row beside a frame the columns before the gap the paint left for the frame are
+            // recorded apart, so the frame in the gap is not inverted.
+            int GapCol = True(e.text[LineNo].tabw) ? e.text[LineNo].tabw.FrameCharPos : 0;
+            if (!e.ScrRtl && HiBegCol < GapCol && e.pos.FrameGap(LineNo, HiEndCol - 1) > 0)
+            {
+                SaveHlLine(gr, LineNo, HiBegCol, GapCol, y, height);
+                HiBegCol = GapCol;
+            }
+
             if (e.ScrRtl && True(e.pScrSeg))
                 n = e.TotalScrSeg;
             else

@@ -174,7 +174,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The gap that the paint leaves before column col of a row beside a frame (tabw type 1024), as wide as it was painted.</summary>
-		private int FrameGap(int line, int col)
+		internal int FrameGap(int line, int col)
 		{
 			tc.ClsTabw tabw = e.text[line].tabw;
 			return tabw != null && (tabw.type & 1024) != 0 && col >= tabw.FrameCharPos && tabw.FrameCharPos < e.text[line].len ? tabw.FrameScrWidth : 0;
