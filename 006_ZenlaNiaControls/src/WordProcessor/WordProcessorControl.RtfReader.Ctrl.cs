@@ -2836,6 +2836,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				e.RtfParaFID = 0;
 				grp[level].gflags  |= 4;
+				// The box's text has ended no paragraph yet, so its group's end adds the last paragraph mark.
+				tc.ResetUintFlag(ref rtf.flags1, 32);
 				tc.ResetUintFlag(ref grp[level].gflags, 67108864);
 			}
 			else if (RtfCmp(word, "dpptx") == 0 && e.RtfParaFID > 0)
