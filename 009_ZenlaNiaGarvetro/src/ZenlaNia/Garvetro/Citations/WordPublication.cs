@@ -183,11 +183,13 @@ namespace ZenlaNia.Garvetro.Citations
 				WordBibliography.WriteField(sectionBibliography.ContentControl, sectionBibliography.ToFieldCode(), string.Join("\r", GetBibliographyEntries(inSection, numbering)));
 			}
 
-			// A format that reported progress ends with "END", which lets the pane take input again.
-			if (_suspendEvents == 0 && toFormat.Count > 0)
-				FormatPublicationProgress?.Invoke(this, new ProgressChangedEventArgs(100, "END"));
 			if (_suspendEvents == 0)
+			{
+				// A format that reported progress ends with "END", which lets the pane take input again.
+				if (toFormat.Count > 0)
+					FormatPublicationProgress?.Invoke(this, new ProgressChangedEventArgs(100, "END"));
 				AfterFormatPublication?.Invoke(this, EventArgs.Empty);
+			}
 		}
 
 		/// <summary>
