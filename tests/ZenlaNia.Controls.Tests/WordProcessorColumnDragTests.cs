@@ -7,12 +7,9 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void AColumnDragToTheLeftSelectsWholeColumnsFromTheColumnItBeganIn()
 		{
-			var (form, wp) = Show("", true);
+			var (form, wp) = ShowTable();
 			using (form)
 			{
-				wp.Rtf = WordProcessorColumnEditTests.Table;
-				UI.Pump(50);
-
 				// From the top edge of the third column over the first, back to the second.
 				wp.Drag(CellPoint(wp, "A3", 1), CellPoint(wp, "B1", 5), CellPoint(wp, "B2", 5));
 

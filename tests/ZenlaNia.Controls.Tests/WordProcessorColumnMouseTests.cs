@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
 
@@ -14,14 +15,21 @@ namespace ZenlaNia.Controls.Tests
 			return new Point(x + 2, y + down);
 		}
 
+		/// <summary>A shown control in page mode holding the 3x3 table.</summary>
+		private static (Form Form, Wp Wp) ShowTable()
+		{
+			var (form, wp) = Show("", true);
+			wp.Rtf = WordProcessorColumnEditTests.Table;
+			UI.Pump(50);
+			return (form, wp);
+		}
+
 		[Fact]
 		public void APressOnTheTopEdgeOfAColumnSelectsTheColumnAndBoldGoesToItsCellsAlone()
 		{
-			var (form, wp) = Show("", true);
+			var (form, wp) = ShowTable();
 			using (form)
 			{
-				wp.Rtf = WordProcessorColumnEditTests.Table;
-				UI.Pump(50);
 				wp.Drag(CellPoint(wp, "A2", 1), CellPoint(wp, "B2", 5), CellPoint(wp, "C2", 5));
 				wp.Selection.Bold = true;
 
