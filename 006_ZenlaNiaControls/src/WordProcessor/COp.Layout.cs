@@ -388,10 +388,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				int w;
 				if (ch == '\t')
 				{
-					int pos, pos2;
-					byte flags;
-					GetTabPos(e.text[j].pfmt, TabsOf(e.text[j].pfmt), x, out pos, out pos2, out flags, true);
-					w = Math.Max(pos - x, LwrCharWidth(font, true, ' ') / 2);
+					w = TabWidth(e.text[j].pfmt, x, txt, i, len, k => GetCurCfmt(j, k));
 				}
 				else if (ch < ' ')
 					w = (ch == 12 || ch == 20 || ch == 22 || ch == 18 || IsHdrFtrChar(ch)) ? 0 : LwrCharWidth(font, true, ' ');
@@ -446,10 +443,10 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The next tab stop after x (pixels from the text area's left): one of the paragraph's stops, else
-		/// the next multiple of the default tab width. pos2 is the same stop; flags give its type (0 left,
-		/// 1 right, 2 centre, 3 decimal).
+		/// the next multiple of the default tab width. pos2 is the same stop; flags give its leader (0 none,
+		/// 1 dots, 2 hyphens, 4 underline). Returns its type (0 left, 1 right, 2 centre, 3 decimal).
 		/// </summary>
-		internal void GetTabPos(int pfmt, tc.StrTab tabs, int x, out int pos, out int pos2, out byte flags, bool screen)
+		internal int GetTabPos(int pfmt, tc.StrTab tabs, int x, out int pos, out int pos2, out byte flags, bool screen)
 		{
 			flags = 0;
 			for (int k = 0; k < tabs.count; k++)
@@ -458,13 +455,29 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (stop > x)
 				{
 					pos = pos2 = stop;
-					flags = (byte)(tabs.type == null ? 0 : tabs.type[k]);
-					return;
+					flags = (byte)(tabs.flags == null ? 0 : tabs.flags[k]);
+					return tabs.type == null ? 0 : tabs.type[k];
 				}
 			}
 			int step = TwipsToScrX(e.DefTabWidth > 0 ? e.DefTabWidth : 720);
 			if (step <= 0) step = 1;
 			pos = pos2 = (x / step + 1) * step;
+			return 0;
+		}
+
+		/// <summary>
+		/// The width of the tab txt[i] at x (pixels from the text area's left), font(k) giving the format of
+		/// txt[k]: to the next stop, less the width of the text after it up to the next tab or mark at a right
+		/// stop, half that at a centre stop, the width up to the decimal point at a decimal stop; at least
+		/// half a space.
+		/// </summary>
+		internal int TabWidth(int pfmt, int x, char[] txt, int i, int len, Func<int, int> font)
+		{
+			int pos, pos2, w = 0;
+			byte flags;
+			int type = GetTabPos(pfmt, TabsOf(pfmt), x, out pos, out pos2, out flags, true);
+			for (int k = i + 1; type != 0 && k < len && txt[k] >= ' ' && !(type == 3 && txt[k] == '.'); k++) w += LwrCharWidth(font(k), true, txt[k]);
+			return Math.Max(pos - x - (type == 2 ? w / 2 : w), LwrCharWidth(font(i), true, ' ') / 2);
 		}
 
 		/// <summary>The width of the text of line j, without the trailing spaces and marks.</summary>

@@ -167,7 +167,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						i++;
 						break;
 					}
-					int w = CharWidthAt(ch, fmts[i], pfmt, x);
+					int w = ch == '\t' ? TabWidth(pfmt, x, chars, i, total, k => fmts[k]) : CharWidthAt(ch, fmts[i]);
 					// A word that reaches a frame in the row's middle goes on beyond the frame.
 					if (room[2] >= 0 && framePos < 0 && x + w > room[2] && ch != ' ')
 					{
@@ -347,15 +347,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.text[l].tabw.FrameScrWidth = gap[3];
 		}
 
-		private int CharWidthAt(char ch, int font, int pfmt, int x)
+		private int CharWidthAt(char ch, int font)
 		{
-			if (ch == '\t')
-			{
-				int pos, pos2;
-				byte flags;
-				GetTabPos(pfmt, TabsOf(pfmt), x, out pos, out pos2, out flags, true);
-				return Math.Max(pos - x, 1);
-			}
 			if (ch < ' ') return LwrCharWidth(font, true, ' ');
 			return LwrCharWidth(font, true, ch);
 		}
