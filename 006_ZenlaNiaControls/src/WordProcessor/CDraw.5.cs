@@ -685,11 +685,11 @@ namespace ZenlaNia.Controls.WordProcessor
             if ( False( e.TerSect[sect].flags & 2048 ) )
                 return( true );
 
-            // ColumnSpace is in inches. When printing it is converted to twips, for example 0.5
-            // gives 720; on screen it is multiplied by ScrResX. The line is centred in the gap,
-            // half a spacing left of the frame's right edge.
+            // ColumnSpace is in inches. When printing it is converted to the layout's units, in which
+            // the page is painted and then scaled to the device; on screen it is multiplied by ScrResX.
+            // The line is centred in the gap, half a spacing left of the frame's right edge.
             if ( e.InPrinting )
-                lWidth = (int)((float)1440 * e.TerSect[sect].ColumnSpace);  // convert inches to twips
+                lWidth = (int)((float)e.UnitResX * e.TerSect[sect].ColumnSpace);  // convert inches to layout units
             else
                 lWidth = (int)(e.ScrResX * e.TerSect[sect].ColumnSpace);
 

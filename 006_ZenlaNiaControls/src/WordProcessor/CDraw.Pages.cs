@@ -7,7 +7,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// The frames of page mode (e.frame[]): the screen shows the page of the window's top
 	/// (e.FirstFramePage) and the one after it, one below the other from y 0 at the first one's top.
 	/// Each page gets, in this order: its body text (a frame for each run of lines between tables,
-	/// the first one from the page's top with the space above the text), the rows of its tables (an
+	/// the first one from the page's top with the space above the text; in a section of columns, the same
+	/// in each column after an empty frame above them), the rows of its tables (an
 	/// empty frame across the text for each row, then a frame for each cell, tables in cells in the
 	/// same way), its header and footer when they are shown, the box of its section's page border, the
 	/// grey border around the page in print view, and last an empty frame for the space below the text
@@ -16,7 +17,7 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CDraw : COp
 	{
 		#region Frames of the pages
-		/// <summary>The left edge and the width of the page whose frames are being made.</summary>
+		/// <summary>The left edge and the width of the page (or of its column) whose frames are being made.</summary>
 		private int pageX, pageWidth;
 
 		/// <summary>
@@ -202,10 +203,33 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.frame[body].SpaceRight = margins ? mR : 0;
 			e.frame[body].flags = stretch;
 			anchors.Clear();
-			int y = FlowFrames(body, first, last, 0, x + left, textTop, textW, page, sect);
-			int end = e.TotalFrames - 1;
-			if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - y, 0);
-			else if (textBot > y) AddFrame(x, y, width, textBot - y, page, sect, stretch);
+			// A section of columns: the body's frame keeps the space above them; each column has a frame of its own beside the
+			// others, that reaches to the next one (the last to the page's edge): the space after it holds the line between
+			// them that DrawLineBetCol draws (frame flag 4194304).
+			int[] starts = e.PageInfo[page].ColumnLine;
+			int cols = starts == null ? 1 : starts.Length + 1, main = body, y = textTop;
+			for (int c = 0, f = body; c < cols; c++)
+			{
+				int cx = x + left, cw = textW, space, fx = x, fr = x + width, own = c + 1 < cols ? 0 : stretch;
+				if (cols > 1)
+				{
+					cw = ColumnWidth(sect, c, out cx, out space);
+					cx += x + left;
+					if (c > 0) fx = cx;
+					if (c + 1 < cols) fr = cx + cw + space;
+					f = AddFrame(fx, textTop, fr - fx, 0, page, sect, c + 1 < cols ? 4194304 : stretch);
+					e.frame[f].SpaceLeft = cx - fx;
+					e.frame[f].SpaceRight = fr - cx - cw;
+					if (c == 0) main = f;
+					pageX = fx;
+					pageWidth = fr - fx;
+				}
+				int under = FlowFrames(f, c == 0 ? first : starts[c - 1], c + 1 < cols ? Math.Min(starts[c], last + 1) - 1 : last, 0, cx, textTop, cw, page, sect);
+				int end = e.TotalFrames - 1;
+				if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - under, 0);
+				else if (textBot > under) AddFrame(fx, under, fr - fx, textBot - under, page, sect, own);
+				y = Math.Max(y, under);
+			}
 			// The footnotes of the page's lines at the foot of its text, under a separator line.
 			int notes = FootnoteRoom(FootnotesScrHeight(first, last, sect));
 			if (notes > 0)
@@ -215,7 +239,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.frame[f].PageLastLine = last;
 			}
 			// The paragraph frames (text boxes, pictures, drawing objects) anchored at the body's lines.
-			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], body, y0, a[1]);
+			foreach (int[] a in anchors) e.frm.AddLineFrames(a[0], a[2], y0, a[1]);
 
 			// The space below the text, then the header and the footer in the margins.
 			int bottom = margins ? y0 + bt + pgH : y0 + PageSlotHeight(page);
@@ -258,10 +282,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.frame[f].flags = 256 | 2 | 1;
 				e.frame[f].LeftBorderWdth = e.LeftBorderWidth;
 			}
-			e.frm.AddWatermarkFrame(body, x + left, textTop, textW, textBot - textTop);
+			e.frm.AddWatermarkFrame(main, x + left, textTop, textW, textBot - textTop);
 		}
 
-		/// <summary>The body lines of the page being laid out where paragraph frames are anchored: line, y.</summary>
+		/// <summary>The body lines of the page being laid out where paragraph frames are anchored: line, y, the frame of its column.</summary>
 		private readonly System.Collections.Generic.List<int[]> anchors = new System.Collections.Generic.List<int[]>();
 
 		/// <summary>The frame of a header or footer (its lines between the marks h gives) at y.</summary>
@@ -292,7 +316,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (lev == 0 && e.frame[frame].CellId == 0)
 					{
 						// A body line is where the paragraph frames it holds stand; a frame's own lines take no room in the body.
-						anchors.Add(new[] { l, y });
+						anchors.Add(new[] { l, y, frame });
 						if (e.text[l].fid != 0)
 						{
 							l++;

@@ -480,13 +480,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			return width;
 		}
 
-		/// <summary>The width the text of line j may take: its cell's or its paragraph frame's in page mode, the page less its margins in page and print view, a set wrap width, or else the window.</summary>
+		/// <summary>The width the text of line j may take: its cell's or its paragraph frame's in page mode, its column's or the page less its margins in page and print view, a set wrap width, or else the window.</summary>
 		internal int TerWrapWidth(int line, int col)
 		{
 			if (e.TerArg.PageMode && line >= 0 && line < e.TotalLines && e.text[line].cid > 0)
 				return CellTextWidth(e.text[line].cid);
 			if (e.TerArg.PageMode && line >= 0 && line < e.TotalLines && e.frm.IsParaFrame(e.text[line].fid))
 				return FrameTextWidth(e.text[line].fid);
+			if ((e.TerArg.PageMode || e.TerArg.PrintView) && line >= 0 && line < e.TotalLines && !IsHdrFtrLine(line))
+			{
+				int sect = GetSection(line), left, space;
+				if (SectColumns(sect) > 1) return ColumnWidth(sect, LineColumn(line), out left, out space);
+			}
 			if (e.TerArg.PageMode || e.TerArg.PrintView)
 				return PageTextWidth();
 			if (e.WrapWidthTwips > 0) return TwipsToScrX(e.WrapWidthTwips);

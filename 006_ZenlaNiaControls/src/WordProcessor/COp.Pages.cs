@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
@@ -7,7 +8,9 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// TableAux FirstPage/LastPage), the heights of lines, table rows and headers on the screen, and
 	/// each section's page as the screen shows it. Header and footer lines (paragraphs with
 	/// PAGE_HDR_FTR) stand before the body of their section and belong to its first page; a table row
-	/// stays whole on one page; a page break (12) or a section break (20) starts a new page.
+	/// stays whole on one page; a page break (12) or a section break (20) starts a new page. The body of a
+	/// section of two or more columns fills its columns one after the other on each page; a column break
+	/// (22) goes on in the next column, from the last one on the next page.
 	/// </summary>
 	internal partial class COp
 	{
@@ -359,8 +362,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (repaint && e.IsHandleCreated && e.TerArg.open) e.Invalidate();
 		}
 
-		/// <summary>Cuts the wrapped lines into pages (e.PageInfo, e.TotalPages, text[].page), each with its header and footer; a new count of pages is told to the host (the PageCount event).</summary>
-		internal void PaginateLines()
+		/// <summary>
+		/// Cuts the wrapped lines into pages (e.PageInfo, e.TotalPages, text[].page), each with its header and footer; a new count of
+		/// pages is told to the host (the PageCount event). In columns of their own widths, the text is wrapped again and cut again
+		/// when a line now stands in another column than before, up to four times (pass: the times it was).
+		/// </summary>
+		internal void PaginateLines(int pass = 0)
 		{
 			e.repaginating = true;
 			e.RepagePending = false;
@@ -370,8 +377,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			int[] sectFirstLine = new int[sects];
 			for (int l = 0, s = 0; l < e.TotalLines - 1 && s + 1 < sects; l++)
 				if (e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20) sectFirstLine[++s] = l + 1;
+			int[] wasColumn = null;
+			if (pass < 4 && e.TerArg.WordWrap && Enumerable.Range(0, sects).Any(s => SectColumns(s) > 1 && (e.TerSect[s].flags & 0x2000) != 0))
+				wasColumn = Enumerable.Range(0, e.TotalLines).Select(LineColumn).ToArray();
 			tc.StrHdrFtr[,] kinds = SectHdrFtr(sectFirstLine, sects);
-			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0;
+			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0;
 			bool hasBody = false;
 			NewPage(0, 0, 0, false, ref number, true, kinds);
 			int body = PageBodyScrHeight(0, 0);
@@ -395,11 +405,15 @@ namespace ZenlaNia.Controls.WordProcessor
 				int lineNotes = FootnotesScrHeight(l, next - 1, sect);
 				if (hasBody && used + height + FootnoteRoom(notes + lineNotes) > body)
 				{
-					e.PageInfo[page].LastLine = l - 1;
-					page++;
-					NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
-					body = PageBodyScrHeight(sect, page);
-					used = notes = 0;
+					if (!NextColumn(page, ref column, l))
+					{
+						e.PageInfo[page].LastLine = l - 1;
+						page++;
+						NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
+						body = PageBodyScrHeight(sect, page);
+						notes = 0;
+					}
+					used = 0;
 				}
 				for (int k = l; k < next; k++) e.text[k].page = page;
 				if (row > 0 && row < e.TableAux.Length) e.TableAux[row].FirstPage = e.TableAux[row].LastPage = page;
@@ -408,7 +422,12 @@ namespace ZenlaNia.Controls.WordProcessor
 				hasBody = true;
 				char last = e.text[next - 1].len > 0 ? e.text[next - 1].txt[e.text[next - 1].len - 1] : '\0';
 				l = next;
-				if ((last == 12 || last == 20) && l < e.TotalLines)
+				if (last == 22 && l < e.TotalLines && NextColumn(page, ref column, l))
+				{
+					used = 0;
+					hasBody = false;
+				}
+				else if ((last == 12 || last == 20 || last == 22) && l < e.TotalLines)
 				{
 					e.PageInfo[page].LastLine = l - 1;
 					page++;
@@ -420,7 +439,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					NewPage(page, l, sect, true, ref number, page == sectPage, kinds);
 					body = PageBodyScrHeight(sect, page);
-					used = notes = 0;
+					used = notes = column = 0;
 					hasBody = false;
 				}
 			}
@@ -429,6 +448,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.CurLine >= 0 && e.CurLine < e.TotalLines) e.CurPage = GetCurPage(e.CurLine);
 			e.repaginating = false;
 			if (e.TotalPages != pagesBefore) e.FirePageCount(e);
+			if (wasColumn != null && Enumerable.Range(0, e.TotalLines).Any(l => wasColumn[l] != LineColumn(l)))
+			{
+				WordWrap(0, e.TotalLines);
+				PaginateLines(pass + 1);
+			}
 		}
 
 		/// <summary>
@@ -450,6 +474,56 @@ namespace ZenlaNia.Controls.WordProcessor
 			bool left = e.PageInfo[page].DispNbr % 2 == 0;
 			e.PageInfo[page].hdr = title ? kinds[sect, 4] : (left && kinds[sect, 2].FirstLine >= 0 ? kinds[sect, 2] : kinds[sect, 0]);
 			e.PageInfo[page].ftr = title ? kinds[sect, 5] : (left && kinds[sect, 3].FirstLine >= 0 ? kinds[sect, 3] : kinds[sect, 1]);
+			if (SectColumns(sect) > 1) e.PageInfo[page].ColumnLine = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
+		}
+
+		/// <summary>The text of page page goes on in its next column from line l (column is the one it was in); false, with column 0, from its last column (the next page's first).</summary>
+		private bool NextColumn(int page, ref int column, int l)
+		{
+			int[] starts = e.PageInfo[page].ColumnLine;
+			if (starts == null || column >= starts.Length)
+			{
+				column = 0;
+				return false;
+			}
+			starts[column++] = l;
+			return true;
+		}
+		#endregion
+
+		#region Columns
+		/// <summary>The columns of section sect's pages: its own in page mode and print view, where the pages are laid out; else one.</summary>
+		internal int SectColumns(int sect)
+		{
+			return e.TerArg.PageMode || e.TerArg.PrintView ? Math.Min(Math.Max(e.TerSect[sect].columns, 1), tc.StrSect.MaxColumns) : 1;
+		}
+
+		/// <summary>
+		/// The width of column col of section sect, its left from the text's left and the space after it, in pixels: those the
+		/// section gives the column (colw and colsr, section flag 0x2000), else the text's width shared evenly, ColumnSpace apart.
+		/// </summary>
+		internal int ColumnWidth(int sect, int col, out int left, out int space)
+		{
+			tc.StrSect s = e.TerSect[sect];
+			int n = SectColumns(sect), gap = (int)(s.ColumnSpace * e.ScrResX), width;
+			int text = Math.Max((int)(PageWidthInches(sect) * e.ScrResX) - (int)(s.LeftMargin * e.ScrResX) - (int)(s.RightMargin * e.ScrResX), 20);
+			for (int c = left = 0; ; c++)
+			{
+				bool own = (s.flags & 0x2000) != 0 && s.ColWidth != null && s.ColWidth[c] > 0;
+				width = own ? TwipsToScrX(s.ColWidth[c]) : Math.Max((text - (n - 1) * gap) / n, 20);
+				space = own ? TwipsToScrX(s.ColSpace[c]) : gap;
+				if (c >= col) return width;
+				left += width + space;
+			}
+		}
+
+		/// <summary>The column of its page that line l stood in when the pages were made last (0 on a page of one column).</summary>
+		internal int LineColumn(int l)
+		{
+			int page = e.text[l].page, col = 0;
+			if (page >= 0 && page < e.TotalPages && e.PageInfo[page].ColumnLine != null)
+				while (col < e.PageInfo[page].ColumnLine.Length && e.PageInfo[page].ColumnLine[col] <= l) col++;
+			return col;
 		}
 		#endregion
 	}

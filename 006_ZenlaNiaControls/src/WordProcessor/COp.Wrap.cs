@@ -157,6 +157,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int start = i;
 				int indent = Math.Max(e.PfmtId[pfmt].LeftIndent + (firstRow ? FirstRowIndent(pfmt) : 0), 0);
+				// A row that stood in another column than the row before it takes the width of that column.
+				int r = line + ends.Count;
+				if (!firstRow && r < e.TotalLines && LineColumn(r) != LineColumn(r - 1)) right = TerWrapWidth(r, -1) - e.PfmtId[pfmt].RightIndent;
 				int[] room = RowRoom(frames, y, height + RowSpacing(pfmt, firstRow, height), indent, right);
 				int x = room[0], lastBreak = -1, breakX = x, framePos = -1, frameGap = 0;
 				while (i < total)

@@ -8,6 +8,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			/// <summary>The page's header and footer lines, their marks included (FirstLine -1: none).</summary>
 			internal StrHdrFtr hdr, ftr;
+			/// <summary>On a page of a section of two or more columns, the first line of each column after the first (int.MaxValue: none); else null.</summary>
+			internal int[] ColumnLine;
 		}
 	}
 }
