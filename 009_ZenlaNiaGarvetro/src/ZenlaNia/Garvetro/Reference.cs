@@ -276,6 +276,7 @@ namespace ZenlaNia.Garvetro
 			Replace(Authors, source.Authors);
 			Replace(Collaborators, source.Collaborators);
 			Replace(Editors, source.Editors);
+			Replace(Keywords, source.Keywords);
 			Replace(OthersInvolved, source.OthersInvolved);
 			Replace(Publishers, source.Publishers);
 			Replace(Translators, source.Translators);
