@@ -197,7 +197,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					case PublicationPaneWorkspace.Chapter:
 						foreach (var category in project.AllCategories.Where(item => item.ParentCategory == null))
 						{
-							ListViewItems.Add(CreateCategoryItem(category, 0, withKnowledgeItems: false));
+							AddCategoryItem(ListViewItems, category, 0, withKnowledgeItems: false);
 						}
 						foreach (var keyword in project.Keywords)
 						{
@@ -226,7 +226,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				case PublicationPaneListViewArrangeType.Person:
 					foreach (var group in references.SelectMany(reference => reference.AuthorsOrEditorsOrOrganizations.Select(person => (person, reference))).GroupBy(pair => pair.person).OrderBy(group => group.Key.ToString()))
 					{
-						ListViewItems.Add(CreateGroupItem(group.Key, group.Select(pair => pair.reference)));
+						AddGroupItem(group.Key, group.Select(pair => pair.reference));
 					}
 					break;
 
@@ -235,14 +235,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var keywordReferences = references.Where(reference => reference.Keywords.Contains(keyword)).ToList();
 						if (keywordReferences.Count > 0)
-							ListViewItems.Add(CreateGroupItem(keyword, keywordReferences));
+							AddGroupItem(keyword, keywordReferences);
 					}
 					break;
 
 				case PublicationPaneListViewArrangeType.Series:
 					foreach (var group in references.Where(reference => reference.Periodical != null).GroupBy(reference => reference.Periodical))
 					{
-						ListViewItems.Add(CreateGroupItem(group.Key, group));
+						AddGroupItem(group.Key, group);
 					}
 					break;
 
@@ -251,7 +251,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var categoryReferences = category.KnowledgeItems.Select(knowledgeItem => knowledgeItem.Reference).Where(reference => reference != null).Distinct().ToList();
 						if (categoryReferences.Count > 0)
-							ListViewItems.Add(CreateGroupItem(category, categoryReferences));
+							AddGroupItem(category, categoryReferences);
 					}
 					// References that no category reaches are listed after the categories.
 					var inCategories = new HashSet<Reference>(project.AllCategories.SelectMany(category => category.KnowledgeItems).Select(knowledgeItem => knowledgeItem.Reference).Where(reference => reference != null));
@@ -279,7 +279,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				case PublicationPaneListViewArrangeType.Category:
 					foreach (var category in project.AllCategories.Where(item => item.ParentCategory == null))
 					{
-						ListViewItems.Add(CreateCategoryItem(category, 0, withKnowledgeItems: true));
+						AddCategoryItem(ListViewItems, category, 0, withKnowledgeItems: true);
 					}
 					foreach (var knowledgeItem in project.AllKnowledgeItems.Where(item => item.Categories.Count == 0))
 					{
@@ -292,7 +292,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var knowledgeItems = project.AllKnowledgeItems.Where(knowledgeItem => knowledgeItem.Keywords.Contains(keyword)).ToList();
 						if (knowledgeItems.Count > 0)
-							ListViewItems.Add(CreateGroupItem(keyword, knowledgeItems));
+							AddGroupItem(keyword, knowledgeItems);
 					}
 					break;
 
@@ -325,25 +325,37 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			return item;
 		}
 
-		GarvetroEntityListViewItem CreateGroupItem(GarvetroEntity entity, IEnumerable<GarvetroEntity> members)
+		/// <summary>
+		/// Adds the group's row to the list before its sub rows: the list indexes the rows added
+		/// below the rows it holds, and a reload removes every row from that index.
+		/// </summary>
+		void AddGroupItem(GarvetroEntity entity, IEnumerable<GarvetroEntity> members)
 		{
 			var group = CreateItem(entity, 0);
 			group.IsGroup = true;
+			ListViewItems.Add(group);
 			foreach (var member in members)
 			{
 				group.SubItems.Add(CreateItem(member, 1));
 			}
 			group.Visible = true;
 			group.Expanded = true;
-			return group;
 		}
 
-		GarvetroEntityListViewItem CreateCategoryItem(Category category, int level, bool withKnowledgeItems)
+		/// <summary>
+		/// Adds the category's row before its sub rows, as AddGroupItem does: a row that will hold
+		/// rows is appended, as a parent is; the others are sorted.
+		/// </summary>
+		void AddCategoryItem<TItem>(ListViewItemBaseCollection<TItem> items, Category category, int level, bool withKnowledgeItems) where TItem : ListViewItemBase
 		{
 			var item = CreateItem(category, level);
+			if (category.Categories.Count > 0 || withKnowledgeItems && category.KnowledgeItems.Any())
+				items.Insert(items.Count, (TItem)(ListViewItemBase)item);
+			else
+				items.Add((TItem)(ListViewItemBase)item);
 			foreach (var subcategory in category.Categories)
 			{
-				item.SubItems.Add(CreateCategoryItem(subcategory, level + 1, withKnowledgeItems));
+				AddCategoryItem(item.SubItems, subcategory, level + 1, withKnowledgeItems);
 			}
 			if (withKnowledgeItems)
 			{
@@ -354,7 +366,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			}
 			item.Visible = level == 0;
 			item.Expanded = true;
-			return item;
 		}
 
 		/// <summary>
