@@ -333,6 +333,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		{
 			var group = CreateItem(entity, 0);
 			group.IsGroup = true;
+			group.Text = entity.FullName;
 			ListViewItems.Add(group);
 			foreach (var member in members)
 			{
