@@ -91,7 +91,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
             get { return listView.FilterText; }
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        internal FilterListType FilterListType { get; set; }
+        internal FilterListType FilterListType
+        {
+            get { return listView.FilterListType; }
+        }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         internal DocumentWrapper DocumentWrapper
         {
