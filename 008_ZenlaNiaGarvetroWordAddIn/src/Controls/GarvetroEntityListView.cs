@@ -173,7 +173,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		}
 
 		/// <summary>
-		/// Fills the list from the document's project as the workspace and the arrangement say.
+		/// Fills the list from the document's project as the workspace and the arrangement say, and
+		/// applies the list's filter again.
 		/// </summary>
 		internal void LoadItems()
 		{
@@ -216,6 +217,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				IsProjectLoading = false;
 				ResumeUI();
 			}
+			if (!string.IsNullOrEmpty(_filterText) || FilterListType != FilterListType.None)
+				FilterAsync(_filterText, FilterListType);
 		}
 
 		void LoadReferences(Project project)
