@@ -387,8 +387,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		#region Filter and selection
 
 		/// <summary>
-		/// Shows the rows whose text holds the criteria and that the filter type lets through;
-		/// returns how many entities are shown.
+		/// Shows the rows whose text holds the criteria and that the filter type lets through, and
+		/// unselects the rows it hides; returns how many entities are shown.
 		/// </summary>
 		internal Task<int> FilterAsync(string criteria, FilterListType filterListType)
 		{
@@ -413,6 +413,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			try
 			{
 				ListViewItems.Filter(matches);
+				foreach (var hidden in SelectedItems.Where(item => !item.Visible))
+					hidden.SelectedEx = false;
+				if (SelectedItem != null && !SelectedItem.Visible)
+					SelectedItem = null;
 				VirtualListSize = ListViewItems.VisibleItemsCount;
 			}
 			finally
