@@ -38,6 +38,18 @@ namespace ZenlaNia.Garvetro.Citations
 		/// </summary>
 		public bool InRange(Range range) => range != null && range.Start <= RangeStart + RangeLength && range.End >= RangeStart;
 
+		/// <summary>
+		/// The entry's citation as the document shows it; empty where its placeholder is gone.
+		/// </summary>
+		public override string ToString()
+		{
+			var range = WordPlaceholder?.GetRangeSave();
+			if (range == null)
+				return string.Empty;
+			range.SetRange(RangeStart, RangeStart + RangeLength);
+			return range.Text;
+		}
+
 		#endregion Methods
 	}
 }
