@@ -173,7 +173,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		}
 
 		/// <summary>
-		/// Fills the list from the document's project as the workspace and the arrangement say.
+		/// Fills the list from the document's project as the workspace and the arrangement say, and
+		/// applies the list's filter again.
 		/// </summary>
 		internal void LoadItems()
 		{
@@ -197,7 +198,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					case PublicationPaneWorkspace.Chapter:
 						foreach (var category in project.AllCategories.Where(item => item.ParentCategory == null))
 						{
-							ListViewItems.Add(CreateCategoryItem(category, 0, withKnowledgeItems: false));
+							AddCategoryItem(ListViewItems, category, 0, withKnowledgeItems: false);
 						}
 						foreach (var keyword in project.Keywords)
 						{
@@ -216,6 +217,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				IsProjectLoading = false;
 				ResumeUI();
 			}
+			if (!string.IsNullOrEmpty(_filterText) || FilterListType != FilterListType.None)
+				FilterAsync(_filterText, FilterListType);
 		}
 
 		void LoadReferences(Project project)
@@ -226,7 +229,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				case PublicationPaneListViewArrangeType.Person:
 					foreach (var group in references.SelectMany(reference => reference.AuthorsOrEditorsOrOrganizations.Select(person => (person, reference))).GroupBy(pair => pair.person).OrderBy(group => group.Key.ToString()))
 					{
-						ListViewItems.Add(CreateGroupItem(group.Key, group.Select(pair => pair.reference)));
+						AddGroupItem(group.Key, group.Select(pair => pair.reference));
 					}
 					break;
 
@@ -235,14 +238,14 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var keywordReferences = references.Where(reference => reference.Keywords.Contains(keyword)).ToList();
 						if (keywordReferences.Count > 0)
-							ListViewItems.Add(CreateGroupItem(keyword, keywordReferences));
+							AddGroupItem(keyword, keywordReferences);
 					}
 					break;
 
 				case PublicationPaneListViewArrangeType.Series:
 					foreach (var group in references.Where(reference => reference.Periodical != null).GroupBy(reference => reference.Periodical))
 					{
-						ListViewItems.Add(CreateGroupItem(group.Key, group));
+						AddGroupItem(group.Key, group);
 					}
 					break;
 
@@ -251,7 +254,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var categoryReferences = category.KnowledgeItems.Select(knowledgeItem => knowledgeItem.Reference).Where(reference => reference != null).Distinct().ToList();
 						if (categoryReferences.Count > 0)
-							ListViewItems.Add(CreateGroupItem(category, categoryReferences));
+							AddGroupItem(category, categoryReferences);
 					}
 					// References that no category reaches are listed after the categories.
 					var inCategories = new HashSet<Reference>(project.AllCategories.SelectMany(category => category.KnowledgeItems).Select(knowledgeItem => knowledgeItem.Reference).Where(reference => reference != null));
@@ -279,7 +282,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				case PublicationPaneListViewArrangeType.Category:
 					foreach (var category in project.AllCategories.Where(item => item.ParentCategory == null))
 					{
-						ListViewItems.Add(CreateCategoryItem(category, 0, withKnowledgeItems: true));
+						AddCategoryItem(ListViewItems, category, 0, withKnowledgeItems: true);
 					}
 					foreach (var knowledgeItem in project.AllKnowledgeItems.Where(item => item.Categories.Count == 0))
 					{
@@ -292,7 +295,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					{
 						var knowledgeItems = project.AllKnowledgeItems.Where(knowledgeItem => knowledgeItem.Keywords.Contains(keyword)).ToList();
 						if (knowledgeItems.Count > 0)
-							ListViewItems.Add(CreateGroupItem(keyword, knowledgeItems));
+							AddGroupItem(keyword, knowledgeItems);
 					}
 					break;
 
@@ -325,25 +328,38 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			return item;
 		}
 
-		GarvetroEntityListViewItem CreateGroupItem(GarvetroEntity entity, IEnumerable<GarvetroEntity> members)
+		/// <summary>
+		/// Adds the group's row to the list before its sub rows: the list indexes the rows added
+		/// below the rows it holds, and a reload removes every row from that index.
+		/// </summary>
+		void AddGroupItem(GarvetroEntity entity, IEnumerable<GarvetroEntity> members)
 		{
 			var group = CreateItem(entity, 0);
 			group.IsGroup = true;
+			group.Text = entity.FullName;
+			ListViewItems.Add(group);
 			foreach (var member in members)
 			{
 				group.SubItems.Add(CreateItem(member, 1));
 			}
 			group.Visible = true;
 			group.Expanded = true;
-			return group;
 		}
 
-		GarvetroEntityListViewItem CreateCategoryItem(Category category, int level, bool withKnowledgeItems)
+		/// <summary>
+		/// Adds the category's row before its sub rows, as AddGroupItem does: a row that will hold
+		/// rows is appended, as a parent is; the others are sorted.
+		/// </summary>
+		void AddCategoryItem<TItem>(ListViewItemBaseCollection<TItem> items, Category category, int level, bool withKnowledgeItems) where TItem : ListViewItemBase
 		{
 			var item = CreateItem(category, level);
+			if (category.Categories.Count > 0 || withKnowledgeItems && category.KnowledgeItems.Any())
+				items.Insert(items.Count, (TItem)(ListViewItemBase)item);
+			else
+				items.Add((TItem)(ListViewItemBase)item);
 			foreach (var subcategory in category.Categories)
 			{
-				item.SubItems.Add(CreateCategoryItem(subcategory, level + 1, withKnowledgeItems));
+				AddCategoryItem(item.SubItems, subcategory, level + 1, withKnowledgeItems);
 			}
 			if (withKnowledgeItems)
 			{
@@ -354,7 +370,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			}
 			item.Visible = level == 0;
 			item.Expanded = true;
-			return item;
 		}
 
 		/// <summary>
@@ -372,8 +387,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		#region Filter and selection
 
 		/// <summary>
-		/// Shows the rows whose text holds the criteria and that the filter type lets through;
-		/// returns how many entities are shown.
+		/// Shows the rows whose text holds the criteria and that the filter type lets through, and
+		/// unselects the rows it hides; returns how many entities are shown.
 		/// </summary>
 		internal Task<int> FilterAsync(string criteria, FilterListType filterListType)
 		{
@@ -398,6 +413,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			try
 			{
 				ListViewItems.Filter(matches);
+				foreach (var hidden in SelectedItems.Where(item => !item.Visible))
+					hidden.SelectedEx = false;
+				if (SelectedItem != null && !SelectedItem.Visible)
+					SelectedItem = null;
 				VirtualListSize = ListViewItems.VisibleItemsCount;
 			}
 			finally
