@@ -113,7 +113,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			ClickTool(placeholders.ToolsContextMenu, Controls.ContextMenuItemKey.ArrangeByPersons);
 
 			Assert.Equal("Ann Miller", Rows(placeholders)[0]);
-			Assert.StartsWith("Miller 2001", Rows(placeholders)[1]);
+			Assert.Equal("Miller 2001", Rows(placeholders)[1]);
 		}
 	}
 }

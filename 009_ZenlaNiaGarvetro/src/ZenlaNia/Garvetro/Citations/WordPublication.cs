@@ -418,10 +418,11 @@ namespace ZenlaNia.Garvetro.Citations
 			WordBibliography.WriteField(contentControl, placeholder.ToFieldCode(), text);
 			placeholder.RefreshWordField();
 
-			// Each entry's characters: where its reference's first name or number appears.
+			// Each entry's characters: where its reference's first name or number appears, to the next entry or the closing bracket.
 			var resultRange = placeholder.WordField?.Field.Result;
 			var start = resultRange?.Start ?? contentControl.Range.Start;
 			var offset = 0;
+			var end = text.Length > 1 && (text[0] == '(' && text[text.Length - 1] == ')' || text[0] == '[' && text[text.Length - 1] == ']') ? text.Length - 1 : text.Length;
 			foreach (var entry in placeholder.Entries)
 			{
 				var found = text.IndexOf(entry.Reference?.AuthorsOrEditorsOrOrganizations.FirstOrDefault()?.LastName ?? entry.Reference?.YearResolved ?? string.Empty, offset, StringComparison.Ordinal);
@@ -429,7 +430,7 @@ namespace ZenlaNia.Garvetro.Citations
 					found = offset;
 				var next = text.IndexOf("; ", found, StringComparison.Ordinal);
 				entry.RangeStart = start + found;
-				entry.RangeLength = (next < 0 ? text.Length : next) - found;
+				entry.RangeLength = (next < 0 ? end : next) - found;
 				offset = next < 0 ? text.Length : next + 2;
 			}
 		}
