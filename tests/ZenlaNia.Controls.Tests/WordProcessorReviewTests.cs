@@ -6,7 +6,7 @@ using ZenlaNia.Controls.WordProcessor;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>The word processor's tracked changes, fields, links and comments.</summary>
-	public class WordProcessorReviewTests
+	public partial class WordProcessorReviewTests
 	{
 		private static void WithEditor(string rtf, System.Action<WordProcessorControl> test)
 		{

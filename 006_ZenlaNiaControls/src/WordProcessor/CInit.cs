@@ -98,6 +98,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.reviewer = new tc.StrReviewer[5];
 			e.TotalReviewers = 1;
 			e.story = new tc.ClsStory[5];
+			e.story[0] = new tc.ClsStory(); // slot 0 is no story: its text stays null; stories count from 1
 			e.TotalStories = 1;
 			e.PageInfo = new tc.StrPageInfo[5];
 			e.TotalPages = 1;
