@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Printing;
 using Xunit;
+using ZenlaNia.Controls.WordProcessor;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -25,6 +26,24 @@ namespace ZenlaNia.Controls.Tests
 						ink |= page.GetPixel(x, y).GetBrightness() < 0.4;
 				Assert.True(ink);
 			});
+		}
+	}
+
+	public partial class WordProcessorReadTests
+	{
+		[Fact]
+		public void ATextBoxOfTwoParagraphsReadsBackAsItWasWritten()
+		{
+			using (var wp = new WordProcessorControl())
+			{
+				wp.CreateControl();
+				// The box as the writer writes it: its last paragraph mark left out.
+				wp.Rtf = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\pard Before\par{\*\do\dobxcolumn\dobypara\dodhgt8192\dptxbx\dptxbxmar144{\dptxbxtext \pard First\par\pard Second}"
+					+ @"\dpx0\dpy0\dpxsize2000\dpysize800\dplinehollow}\pard Anchor\par\pard Closing\par}";
+				wp.Rtf = wp.Rtf;
+				Assert.Equal("Before\nFirst\nSecond\nAnchor\nClosing", wp.Text);
+				Assert.Equal(0, wp.text[UI.LineOf(wp, "Closing")].fid);
+			}
 		}
 	}
 }

@@ -231,10 +231,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					int Level = rtf.GroupLevel;
 					// A paragraph mark is added only at the outermost group carrying flag 4, so
-					// nested groups with the same flag do not add extra marks.
+					// nested groups with the same flag do not add extra marks; and only when the
+					// last text read, still waiting in OutBuf or sent, ended no paragraph.
 					if ((rtf.group[Level].gflags & 4) != 0 &&
 						(Level == 0 || (rtf.group[Level - 1].gflags & 4) == 0) &&
-						(rtf.flags1 & 32) == 0)
+						(rtf.OutBufLen > 0 || (rtf.flags1 & 32) == 0))
 					{
 						rtf.OutBuf += new string(e.ParaChar, 1);
 						rtf.OutBufLen++;
