@@ -46,4 +46,20 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 	}
+
+	public partial class WordProcessorInputTests
+	{
+		[Fact]
+		public void AColumnDragToTheLeftThatLeavesTheTableBelowGoesOnFromTheTopOfItsColumns()
+		{
+			var (form, wp) = ShowTable();
+			using (form)
+			{
+				// From the top edge of the third column over the second, then down onto the line below the table.
+				wp.Drag(CellPoint(wp, "A3", 1), CellPoint(wp, "B2", 5), new Point(CellPoint(wp, "B2", 5).X, CellPoint(wp, "After", 5).Y));
+
+				Assert.Equal("A2\tA3\t\u0012B1\tB2\tB3\t\u0012C1\tC2\tC3\t\u0012After", wp.Selected);
+			}
+		}
+	}
 }

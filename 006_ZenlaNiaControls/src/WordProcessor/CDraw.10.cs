@@ -63,11 +63,21 @@ namespace ZenlaNia.Controls.WordProcessor
                         e.VerySmallMovement = false;
                     TerMousePos(lParam, true);
                     // A column selection inside one table is handed to HilightTableCol and returns
-                    // early, before any of the text-range logic below.
+                    // early, before any of the text-range logic below. One dragged to the left
+                    // (its start the bottom cell) that leaves the table below goes on from its top
+                    // cell, as one dragged right or down does.
                     if (e.TblSelCursShowing && e.MouseOverShoot == ' ' && e.HilightType == 2)
                     {
                         if (InSameTable(e.text[e.HilightBegRow].cid, e.text[e.MouseLine].cid))
                             return HilightTableCol(e.MouseLine, false, true);
+                        if (e.HilightEndRow < e.HilightBegRow && e.MouseLine > e.HilightBegRow)
+                        {
+                            int row = e.HilightBegRow, col = e.HilightBegCol;
+                            e.HilightBegRow = e.HilightEndRow;
+                            e.HilightBegCol = e.HilightEndCol;
+                            e.HilightEndRow = row;
+                            e.HilightEndCol = col;
+                        }
                     }
                 }
                 if (mouseDrag)
