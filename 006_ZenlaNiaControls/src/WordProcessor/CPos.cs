@@ -403,11 +403,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		#endregion
 
 		#region The view and the caret
-		/// <summary>The number of rows the window shows whole: as the last paint laid them out, else as the window's height gives.</summary>
+		/// <summary>The number of rows the window shows whole: as the last paint laid them out (in page mode the rows of all its frames), else as the window's height gives.</summary>
 		internal int VisibleRows()
 		{
 			int rows = e.WinHeight;
-			if (PaintedFrames() > 0 && e.frame[0].ScrLastLine >= e.frame[0].ScrFirstLine)
+			if (!e.TerArg.PageMode && PaintedFrames() > 0 && e.frame[0].ScrLastLine >= e.frame[0].ScrFirstLine)
 				rows = e.frame[0].ScrLastLine - e.frame[0].ScrFirstLine + 1;
 			return Math.Max(rows, 1);
 		}
