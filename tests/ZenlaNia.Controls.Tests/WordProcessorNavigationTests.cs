@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	// Page mode: PageDown and PageUp, through the keys the window gets.
+	// Page mode: PageDown and PageUp, Ctrl+Home and the caret after a load, through the keys the window gets.
 	public partial class WordProcessorInputTests
 	{
 		/// <summary>A control in page mode showing the RTF.</summary>
@@ -30,6 +30,19 @@ namespace ZenlaNia.Controls.Tests
 					Assert.InRange(Math.Abs(wp.CurLine - line), 5, 30);
 					Assert.True(wp.pos.PaintedRow(wp.CurLine, out frame, out row), "line " + wp.CurLine + " off the view");
 				}
+			}
+		}
+
+		[Fact]
+		public void TypingAfterLoadingAndAfterCtrlHomeInPageModeGoesIntoTheBodyNotTheHeader()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1{\header\pard Top header text\par}\pard Body\par}");
+			using (form)
+			{
+				wp.Type("m");
+				wp.KeyMessage(Keys.Control | Keys.Home);
+				wp.Type("k");
+				Assert.Equal("\u0011Top header text\n \n\u0011kmBody", wp.Text); // \u0011: the header's marks
 			}
 		}
 	}

@@ -119,7 +119,9 @@ namespace ZenlaNia.Controls.WordProcessor
 					break;
 				case ID_FILE_BEGIN:
 					line = 0;
-					col = e.pos.TerGetVisibleCol(0, 0);
+					// In page mode the body's first line, past the headers and footers while they are not edited.
+					while (e.TerArg.PageMode && !e.EditPageHdrFtr && line < last && IsHdrFtrLine(line)) line++;
+					col = e.pos.TerGetVisibleCol(line, 0);
 					break;
 				case ID_FILE_END:
 					line = last;

@@ -366,31 +366,9 @@ namespace ZenlaNia.Controls.WordProcessor
 						{
 							e.TerRepaginate(true);
 						}
-						if (e.ViewPageHdrFtr && e.TerArg.PageMode)
-						{
-							bool HdrLine = false;
-							for (int i = 0; i < e.TotalLines; i++)
-							{
-								if (True(e.PfmtId[e.text[i].pfmt].flags & 4096) && False(e.text[i].flags & LFLAG_HDRS))
-								{
-									// The cursor goes to the first header/footer line, or to a
-									// later one that follows a line with flag 131072. The scan
-									// stops at the first line that is not header/footer.
-									if (!HdrLine) e.CurLine = i;
-									HdrLine = true;
-									if (i > 0 && True(e.text[i - 1].flags & 131072))
-									{
-										e.CurLine = i;
-										break;
-									}
-								}
-								if (False(e.PfmtId[e.text[i].pfmt].flags & PAGE_HDR_FTR))
-								{
-									break;
-								}
-							}
-
-						}
+						// In page mode the cursor goes past the headers and footers to the body's first line.
+						if (e.TerArg.PageMode)
+							while (e.CurLine < e.TotalLines - 1 && IsHdrFtrLine(e.CurLine)) e.CurLine++;
 						// A freshly loaded document starts unmodified.
 						e.TerArg.modified = 0;
 					}
