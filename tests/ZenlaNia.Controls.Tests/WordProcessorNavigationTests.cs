@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	// Page mode: PageDown and PageUp, Ctrl+Home and the caret after a load, through the keys the window gets.
+	// Page mode: the scroll bars (arrow clicks as the bars get them), PageDown and PageUp, Ctrl+Home and the caret after a load.
 	public partial class WordProcessorInputTests
 	{
 		/// <summary>A control in page mode showing the RTF.</summary>
@@ -15,6 +15,32 @@ namespace ZenlaNia.Controls.Tests
 			wp.Rtf = rtf;
 			UI.Pump(50);
 			return (form, wp);
+		}
+
+		[Fact]
+		public void ScrollBarArrowsMoveThePageViewAwayFromTheCaretWithTheThumbUntilATypedKeyBringsItBack()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1 " + Lines(110, @"\par ") + "}");
+			using (form)
+			{
+				wp.HorzScrollBar = true;
+				UI.Pump(50);
+				var bar = wp.Controls.OfType<VScrollBar>().Single();
+				var horBar = wp.Controls.OfType<HScrollBar>().Single();
+				for (int i = 0; i < 3; i++)
+				{
+					int top = wp.TerWinOrgY;
+					Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
+					Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+					Assert.True(wp.TerWinOrgY > top, "the view stays at " + top);
+					Assert.Equal(wp.VerScrollPos, bar.Value);
+				}
+				Mouse(horBar, 0x201, horBar.Width - 5, horBar.Height / 2);
+				Mouse(horBar, 0x202, horBar.Width - 5, horBar.Height / 2);
+				Assert.Equal(new[] { 0, 0, wp.ScrResX / 4 }, new[] { wp.CurLine, wp.CurCol, wp.TerWinOrgX });
+				wp.Type("x");
+				Assert.Equal(new[] { 0, 0 }, new[] { wp.TerWinOrgY, wp.TerWinOrgX });
+			}
 		}
 
 		[Fact]

@@ -45,6 +45,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal bool TypeChar(char ch)
 		{
+			EngageCaret();
 			if (e.TerArg.ReadOnly) return e.blk.RefuseEdit("MSG_READ_ONLY");
 			if (e.HilightType != HI_NONE && !e.blk.TerDeleteBlock(false) && e.HilightType != HI_NONE) return false;
 			if ((e.TerFont[e.io.InputFont()].style & (int)CharacterStyles.Protected) != 0) return e.blk.RefuseEdit("MSG_PROTECTED");
@@ -226,6 +227,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		private void SetCursor(int line, int col)
 		{
+			EngageCaret();
 			e.CurLine = line;
 			e.CurCol = col;
 			e.CurRow = e.CurLine - e.BeginLine;
@@ -277,6 +279,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>The vertical scroll bar (WM_VSCROLL): lines, pages, the thumb, the top and the bottom.</summary>
 		internal void OnVScroll(int wParam)
 		{
+			DisengageCaret();
 			int page = Math.Max(e.pos.VisibleRows() - 1, 1);
 			switch (LOWORD(wParam))
 			{
@@ -299,6 +302,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal void OnHScroll(int wParam)
 		{
+			DisengageCaret();
 			int max = Math.Max(Math.Max(DocWidth(), PageTextWidth()) - e.TerWinWidth, 0), x = e.TerWinOrgX;
 			switch (LOWORD(wParam))
 			{

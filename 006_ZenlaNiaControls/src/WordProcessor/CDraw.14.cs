@@ -462,7 +462,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Page mode, the scroll bar's thumb at pos (0 to 1000 less the thumb): the window's top goes to that
-		/// place of the pages, the frames to its page and the cursor to that page's first line.
+		/// place of the pages, the frames to its page; the cursor stays (the bar disengaged the caret).
 		/// </summary>
 		internal void PgmPageVert(int pos)
 		{
@@ -470,7 +470,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			PgmScrollTo(range > 0 ? MulDiv(Math.Max(SumPageScrHeight(0, e.TotalPages) - e.TerWinHeight, 0), pos, range) : 0);
 		}
 
-		/// <summary>Page mode, the window's top goes to offset abs of the pages, the frames to its page and the cursor to that page's first line.</summary>
+		/// <summary>Page mode, the window's top goes to offset abs of the pages, the frames to its page and, while the caret is engaged, the cursor to that page's first line.</summary>
 		private void PgmScrollTo(int abs)
 		{
 			int top;
@@ -478,7 +478,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.FirstFramePage = page;
 			e.TerWinOrgY = abs - top;
 			SetTerWindowOrg();
-			if (GetCurPage(e.CurLine) != page)
+			if (e.CaretEngaged && GetCurPage(e.CurLine) != page)
 			{
 				e.CurLine = BodyFirstLine(page);
 				e.CurCol = 0;

@@ -39,6 +39,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				ignoreCommand = false;
 				return false;
 			}
+			if (!IsViewCommand(id)) EngageCaret(); // a command but a view command brings the view back to the cursor
 			if (IsNavigation(id)) return Navigate(id, extend);
 			if (IsViewCommand(id)) return ProcessViewCommand(id);
 			switch (id)

@@ -752,6 +752,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 
+		/// <summary>The view follows the cursor again (a key or a click after the user scrolled it away); the caret shows again.</summary>
+		internal void EngageCaret()
+		{
+			if (e.CaretEngaged) return;
+			e.CaretEngaged = true;
+			if (e.CaretHidden)
+			{
+				e.CaretHidden = false;
+				ShowCaret(e.hTerWnd);
+			}
+		}
+
 		/// <summary>
 		/// Moves the caret to the cursor (CurLine, CurCol) as the last paint laid it out: the left edge of
 		/// the cursor's character (its right edge in right-to-left text), over the text height of its row. Off the text window it is not shown.
@@ -926,6 +938,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (!IsHandleCreated) return;
 					Message m = Message.Create(Handle, msg, (IntPtr)(((ev.NewValue & 0xFFFF) << 16) | (int)ev.Type), IntPtr.Zero);
 					WndProc(ref m);
+					// The bar stands where the control scrolled to (the drawing sets it), not a step of its own; a dragged thumb follows the pointer.
+					if (ev.Type != ScrollEventType.ThumbTrack) ev.NewValue = bar.Value;
 				};
 				Controls.Add(bar);
 			}

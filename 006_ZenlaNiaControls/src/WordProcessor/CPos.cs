@@ -473,7 +473,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.CurCol = 0;
 				e.HilightType = HI_NONE;
 			}
-			e.CaretEngaged = true;
+			EngageCaret();
 			e.PaintFlag = 4;
 			if (e.IsHandleCreated) e.draw.PaintTer();
 			return true;
