@@ -234,6 +234,12 @@ namespace ZenlaNia.Controls.WordProcessor
 						g[lvl - 1].ParaFontId = font;
 						g[lvl - 1].XmgFlags |= 262144;
 					}
+					// the font of a list level's number, whose group DoXmlListLevel opened
+					else if (lvl > 0 && True(g[lvl - 1].XmgFlags & 65536))
+					{
+						rtf.pListLevel.FontId = e.rtfr.GetRtfFontId(rtf, ref g[lvl]);
+						rtf.GroupLevel--;
+					}
 				}
 				return true;
 			}

@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	public partial class WordProcessorReadTests
+	{
+		/// <summary>numbering.xml with one list (numId 1) of one level, whose level elements are given.</summary>
+		private static string Numbering(string level)
+		{
+			return "<?xml version=\"1.0\"?><w:numbering xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:abstractNum w:abstractNumId=\"0\"><w:lvl w:ilvl=\"0\">"
+				+ level + "</w:lvl></w:abstractNum><w:num w:numId=\"1\"><w:abstractNumId w:val=\"0\"/></w:num></w:numbering>";
+		}
+
+		private const string ListItem = "<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"1\"/></w:numPr>{0}</w:pPr><w:r><w:t>{1}</w:t></w:r></w:p>";
+
+		[Fact]
+		public void ADocxBulletLevelWithRunProperties_OpensWithNoMessageBox_AndKeepsItsFont()
+		{
+			string level = "<w:numFmt w:val=\"bullet\"/><w:lvlText w:val=\"\uF0B7\"/><w:rPr><w:rFonts w:ascii=\"Symbol\" w:hAnsi=\"Symbol\" w:hint=\"default\"/></w:rPr>";
+			string box = null;
+			using (var timer = new Timer { Interval = 100 })
+			{
+				// Mono's message box is a form of its own class; it is closed once seen.
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToList())
+					{
+						box = form.Text;
+						form.Close();
+					}
+				};
+				timer.Start();
+				using (WordProcessorControl wp = ReadDocx(Docx(string.Format(ListItem, "", "One"), "word/numbering.xml", Numbering(level))))
+				{
+					Assert.Null(box);
+					tc.StrBlt blt = wp.TerBlt[wp.PfmtId[wp.text[0].pfmt].BltId];
+					tc.StrListLevel read;
+					Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out read));
+					Assert.Equal("Symbol", wp.TerFont[read.FontId].TypeFace);
+				}
+			}
+		}
+	}
+}
