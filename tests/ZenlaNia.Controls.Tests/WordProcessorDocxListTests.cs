@@ -44,4 +44,20 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 	}
+
+	public partial class WordProcessorInputTests
+	{
+		[Fact]
+		public void ATableInTheNormalView_PaintsWithTheCaretOnItsLastRowBelowTheWindow()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi" + string.Concat(Enumerable.Range(1, 30).Select(i => @"\trowd\cellx2000\pard\intbl A" + i + @"\cell\row")) + @"\pard After\par}";
+				wp.SetTerCursorPos(UI.LineOf(wp, "A30"), 1, true);
+				wp.Refresh();
+				Assert.True(wp.frame[0].ScrFirstLine > 0);
+			}
+		}
+	}
 }

@@ -40,6 +40,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.ParaBoxSpace = 20;
 			e.PageBorderColor = SystemColors.AppWorkspace;
 			e.PageBorderLineColor = tc.CLR_BLACK;
+			// The line under a cell's last line outside page mode.
+			e.PagePen = Pens.Black;
 			e.StatusColor = SystemColors.ControlText;
 			e.StatusBkColor = SystemColors.Control;
 			e.CommentBkColor = Color.FromArgb(255, 255, 225);
