@@ -43,6 +43,25 @@ namespace ZenlaNia.Controls.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void TrackedChangesReadFromRtf_ShowInTheirReviewersColour()
+		{
+			WordProcessorControl wp;
+			using (Show(out wp))
+			{
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}{\*\revtbl{Unknown;}{Alice;}}\pard Keep {\revised\revauth1 added}{\deleted\revauthdel1 gone} end\par}";
+				int coloured = 0;
+				using (System.Drawing.Bitmap shot = UI.Screenshot(wp))
+					for (int x = 0; x < shot.Width; x++)
+						for (int y = 0; y < shot.Height; y++)
+						{
+							System.Drawing.Color c = shot.GetPixel(x, y);
+							if (System.Math.Max(c.R, System.Math.Max(c.G, c.B)) - System.Math.Min(c.R, System.Math.Min(c.G, c.B)) > 100) coloured++;
+						}
+				Assert.True(coloured > 20, coloured + " coloured pixels");
+			}
+		}
 	}
 
 	public partial class WordProcessorInputTests

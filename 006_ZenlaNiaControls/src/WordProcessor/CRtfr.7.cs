@@ -398,6 +398,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				i = e.trk.GetReviewerSlot();
 				e.reviewer[i].name = name;
+				e.trk.SetDefaultLook(i);
 			}
 			e.reviewer[i].RtfId = rtfId;
 		}

@@ -59,17 +59,23 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			e.TrackChanges = enable;
 			if (useDefaultClrStyle)
-				for (int i = 1; i < e.TotalReviewers; i++)
-				{
-					if (!IsSameColor(e.reviewer[i].InsColor, tc.CLR_AUTO) || e.reviewer[i].InsStyle != 0 || e.reviewer[i].DelStyle != 0) continue;
-					e.reviewer[i].InsColor = e.reviewer[i].DelColor = e.reviewer[i].FmtColor = RevColors[(i - 1) % RevColors.Length];
-					e.reviewer[i].InsStyle = FNT_ULINE;
-					e.reviewer[i].DelStyle = FNT_STRIKE2;
-					e.reviewer[i].FmtStyle = FNT_ULINEDOT;
-				}
+				for (int i = 1; i < e.TotalReviewers; i++) SetDefaultLook(i);
 			e.PaintFlag = 4;
 			if (e.IsHandleCreated && e.TerArg.open && !e.InRtfRead) e.draw.PaintTer();
 			return true;
+		}
+
+		/// <summary>
+		/// Reviewer i, when it has no colours or styles, gets its own colour, inserted text underlined,
+		/// deleted text struck through twice and changed formats dotted; so do the reviewers a file brings.
+		/// </summary>
+		internal void SetDefaultLook(int i)
+		{
+			if (!IsSameColor(e.reviewer[i].InsColor, tc.CLR_AUTO) || e.reviewer[i].InsStyle != 0 || e.reviewer[i].DelStyle != 0) return;
+			e.reviewer[i].InsColor = e.reviewer[i].DelColor = e.reviewer[i].FmtColor = RevColors[(i - 1) % RevColors.Length];
+			e.reviewer[i].InsStyle = FNT_ULINE;
+			e.reviewer[i].DelStyle = FNT_STRIKE2;
+			e.reviewer[i].FmtStyle = FNT_ULINEDOT;
 		}
 
 		/// <summary>The name of reviewer revId; false for nobody (0) and unknown ids.</summary>

@@ -706,6 +706,7 @@ internal int GetXmlReviewerId(tc.ClsRtf rtf, string name)
 	}
 	i = trk.GetReviewerSlot();
 	e.reviewer[i].name = name;
+	trk.SetDefaultLook(i);
 	return i;
 }
 
