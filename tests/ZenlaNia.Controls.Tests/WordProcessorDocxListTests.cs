@@ -45,6 +45,18 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void ADocxListParagraph_TakesItsLevelsIndents_UnlessItHasItsOwn()
+		{
+			string level = "<w:numFmt w:val=\"decimal\"/><w:lvlText w:val=\"%1.\"/><w:pPr><w:ind w:left=\"720\" w:hanging=\"360\"/></w:pPr>";
+			string body = string.Format(ListItem, "", "One") + string.Format(ListItem, "<w:ind w:left=\"1440\"/>", "Two");
+			using (WordProcessorControl wp = ReadDocx(Docx(body, "word/numbering.xml", Numbering(level))))
+			{
+				tc.StrPfmt one = wp.PfmtId[wp.text[UI.LineOf(wp, "One")].pfmt], two = wp.PfmtId[wp.text[UI.LineOf(wp, "Two")].pfmt];
+				Assert.Equal(new[] { 720, -360, 1440, 0 }, new[] { one.LeftIndentTwips, one.FirstIndentTwips, two.LeftIndentTwips, two.FirstIndentTwips });
+			}
+		}
+
+		[Fact]
 		public void TrackedChangesReadFromRtf_ShowInTheirReviewersColour()
 		{
 			WordProcessorControl wp;

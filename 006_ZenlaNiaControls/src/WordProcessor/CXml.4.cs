@@ -298,6 +298,11 @@ internal bool DoXmlListLevel(tc.ClsRtf rtf, bool begin, string ele, int EleLen)
 
 	if(!begin && XmlCmp(ele, EleLen, "w:lvl"))
 	{
+		if(True(g[i].ParaMask&8192)) // the level's w:pPr/w:ind
+		{
+			rtf.pListLevel.LeftIndent = g[i].LeftIndent;
+			rtf.pListLevel.FirstIndent = g[i].FirstIndent;
+		}
 		if(True(g[i].XmgFlags&16384))rtf.RtfList.level[rtf.CurListLevel] = rtf.pListLevel.Copy();
 		else if(True(g[i].XmgFlags&32768))rtf.RtfListOr.level[rtf.CurListLevel] = rtf.pListLevel.Copy();
 		if(rtf.GroupLevel>0)rtf.GroupLevel--;

@@ -374,7 +374,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (!begin)
 			{
-				if (XmlCmp(ele, eleLen, "w:pPr")) tc.ResetUintFlag(ref g[lvl].XmgFlags, 8);
+				if (XmlCmp(ele, eleLen, "w:pPr"))
+				{
+					tc.ResetUintFlag(ref g[lvl].XmgFlags, 8);
+					// A paragraph of a list with no indents of its own takes those of its level.
+					int or;
+					tc.StrListLevel ls;
+					if (g[lvl].RtfLs > 0 && False(g[lvl].ParaMask & 8192) && rtf.XlateLs.TryGetValue(g[lvl].RtfLs, out or)
+						&& e.draw.GetListLevelPtr(or, g[lvl].ListLvl, out ls) && (ls.LeftIndent != 0 || ls.FirstIndent != 0))
+					{
+						g[lvl].LeftIndent = g[lvl].LeftIndentFlow = ls.LeftIndent;
+						g[lvl].FirstIndent = ls.FirstIndent;
+					}
+				}
 				return true;
 			}
 			if (XmlCmp(ele, eleLen, "w:pStyle"))

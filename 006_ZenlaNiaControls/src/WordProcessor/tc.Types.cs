@@ -559,6 +559,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			internal int flags;
 			internal int FontId;
+			/// <summary>The indents (twips) of the level's paragraphs, which a DOCX level gives (w:pPr/w:ind).</summary>
+			internal int LeftIndent, FirstIndent;
 			/// <summary>
 			/// A level numbered from 1 in arabic numbers, with no text; text holds its length in
 			/// text[0] and then up to 48 characters, the places of level numbers as characters 0 to 8.
