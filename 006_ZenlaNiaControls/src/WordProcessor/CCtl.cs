@@ -240,6 +240,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			if (!e.TerArg.open) return;
 			if (e.WheelShowing) e.draw.ResetWheel();
+			DisengageCaret();
 			int lines = SystemInformation.MouseWheelScrollLines;
 			if (lines <= 0) lines = 3;
 			ScrollLines(-ev.Delta * lines / 120);
