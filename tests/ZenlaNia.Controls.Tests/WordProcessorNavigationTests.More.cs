@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	// Page mode: the mouse wheel leaves the caret.
+	// Page mode: the mouse wheel leaves the caret; Left, Up and the other moves keep the caret out of the header and footer lines.
 	public partial class WordProcessorInputTests
 	{
 		[Fact]
@@ -21,6 +21,21 @@ namespace ZenlaNia.Controls.Tests
 				}
 				Assert.Equal(0, wp.CurLine);
 				Assert.True(wp.TerWinOrgY > 0, "the view stays at the caret");
+			}
+		}
+
+		[Fact]
+		public void LeftAndUpAtTheBodysStartAndDownAtASectionsEndInPageModeKeepTheCaretOutOfTheHeaders()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1{\header\pard Top\par}\pard Body\sect{\header\pard Two\par}\pard End\par}");
+			using (form)
+			{
+				wp.KeyMessage(Keys.Left);
+				wp.KeyMessage(Keys.Up);
+				wp.Type("k");
+				wp.KeyMessage(Keys.Down);
+				wp.Type("n");
+				Assert.Equal("\u0011Top\n \n\u0011kBody\u0014\u0011Two\n \n\u0011nEnd", wp.Text); // \u0011: the headers' marks, \u0014: the section break
 			}
 		}
 	}

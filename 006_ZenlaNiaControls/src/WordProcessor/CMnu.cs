@@ -120,8 +120,6 @@ namespace ZenlaNia.Controls.WordProcessor
 					break;
 				case ID_FILE_BEGIN:
 					line = 0;
-					// In page mode the body's first line, past the headers and footers while they are not edited.
-					while (e.TerArg.PageMode && !e.EditPageHdrFtr && line < last && IsHdrFtrLine(line)) line++;
 					col = e.pos.TerGetVisibleCol(line, 0);
 					break;
 				case ID_FILE_END:
@@ -134,6 +132,15 @@ namespace ZenlaNia.Controls.WordProcessor
 				case ID_PREV_WORD:
 					PrevWord(ref line, ref col);
 					break;
+			}
+			// In page mode, while they are not edited, the cursor passes over the headers' and footers' lines the
+			// way it went; before the body's start (Ctrl+Home, Left or Up there) it goes to the body's first line.
+			if (e.TerArg.PageMode && !e.EditPageHdrFtr && IsHdrFtrLine(line))
+			{
+				int step = line < e.CurLine ? -1 : 1;
+				while (line > 0 && line < last && IsHdrFtrLine(line)) line += step;
+				while (line < last && IsHdrFtrLine(line)) line++;
+				col = e.pos.TerGetVisibleCol(line, line < e.CurLine ? Math.Max(e.text[line].len - 1, 0) : 0);
 			}
 			e.CurLine = line;
 			e.CurCol = col;
