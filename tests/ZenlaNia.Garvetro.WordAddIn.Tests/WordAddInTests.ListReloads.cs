@@ -106,14 +106,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		[Fact]
 		public void TheCitationsTabArrangedByPersonShowsEachCitationsText()
 		{
-			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var numbered = WordEngine.GarvetroEngine.CitationStyleManager.KnownCitationStyles.Single(style => style.Name == "Numbered");
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.ProjectUserSettings.CitationStyle = WordEngine.GarvetroEngine.CitationStyleManager.Get(numbered));
 			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Placeholder);
 			var placeholders = pane.Controls.Find("placeholderTabPageControl", true).OfType<PlaceholderTabPageControl>().Single().ListView;
 
 			ClickTool(placeholders.ToolsContextMenu, Controls.ContextMenuItemKey.ArrangeByPersons);
 
 			Assert.Equal("Ann Miller", Rows(placeholders)[0]);
-			Assert.Equal("Miller 2001", Rows(placeholders)[1]);
+			Assert.Equal("1", Rows(placeholders)[1]);
 		}
 	}
 }

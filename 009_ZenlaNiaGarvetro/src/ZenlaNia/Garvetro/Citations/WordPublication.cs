@@ -418,11 +418,12 @@ namespace ZenlaNia.Garvetro.Citations
 			WordBibliography.WriteField(contentControl, placeholder.ToFieldCode(), text);
 			placeholder.RefreshWordField();
 
-			// Each entry's characters: where its reference's first name or number appears, to the next entry or the closing bracket.
+			// Each entry's characters: where its reference's first name or number appears (where neither does, after the
+			// opening bracket or the entry before), to the next entry or the closing bracket.
 			var resultRange = placeholder.WordField?.Field.Result;
 			var start = resultRange?.Start ?? contentControl.Range.Start;
-			var offset = 0;
 			var end = text.Length > 1 && (text[0] == '(' && text[text.Length - 1] == ')' || text[0] == '[' && text[text.Length - 1] == ']') ? text.Length - 1 : text.Length;
+			var offset = end < text.Length ? 1 : 0;
 			foreach (var entry in placeholder.Entries)
 			{
 				var found = text.IndexOf(entry.Reference?.AuthorsOrEditorsOrOrganizations.FirstOrDefault()?.LastName ?? entry.Reference?.YearResolved ?? string.Empty, offset, StringComparison.Ordinal);
