@@ -232,7 +232,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
             try
             {
-                // If any selected row is hidden, for example by the filter, moving is replaced by
+                // If any selected row is hidden, for example under a collapsed row, moving is replaced by
                 // selecting the top item.
                 if (SelectedItems.Count > 0 && SelectedItems.TrueForAll(item => item.Visible))
                 {
