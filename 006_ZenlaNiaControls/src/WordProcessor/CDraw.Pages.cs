@@ -217,7 +217,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					cx += x + left;
 					if (c > 0) fx = cx;
 					if (c + 1 < cols) fr = cx + cw + space;
-					f = AddFrame(fx, textTop, fr - fx, 0, page, sect, c + 1 < cols ? 4194304 : stretch);
+					f = AddFrame(fx, textTop, fr - fx, 0, page, sect, own);
 					e.frame[f].SpaceLeft = cx - fx;
 					e.frame[f].SpaceRight = fr - cx - cw;
 					if (c == 0) main = f;
@@ -228,6 +228,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				int end = e.TotalFrames - 1;
 				if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - under, 0);
 				else if (textBot > under) AddFrame(fx, under, fr - fx, textBot - under, page, sect, own);
+				// The line between the columns goes on beside the column's tables and the text after them.
+				for (int k = f; c + 1 < cols && k < e.TotalFrames; k++) if (e.frame[k].level == 0 && e.frame[k].CellId == 0) e.frame[k].flags |= 4194304;
 				y = Math.Max(y, under);
 			}
 			// The footnotes of the page's lines at the foot of its text, under a separator line.
