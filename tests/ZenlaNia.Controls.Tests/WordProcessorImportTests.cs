@@ -59,9 +59,8 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out level));
 				Assert.Equal(128, level.flags & (128 | 64));
 			}
-			string numbering = "<?xml version=\"1.0\"?><w:numbering xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:abstractNum w:abstractNumId=\"0\"><w:lvl w:ilvl=\"0\">"
-				+ "<w:start w:val=\"1\"/><w:numFmt w:val=\"lowerRoman\"/><w:lvlText w:val=\"%1.\"/><w:lvlJc w:val=\"center\"/></w:lvl></w:abstractNum><w:num w:numId=\"1\"><w:abstractNumId w:val=\"0\"/></w:num></w:numbering>";
-			using (WordProcessorControl wp = ReadDocx(Docx("<w:p><w:pPr><w:numPr><w:ilvl w:val=\"0\"/><w:numId w:val=\"1\"/></w:numPr></w:pPr><w:r><w:t>One</w:t></w:r></w:p>", "word/numbering.xml", numbering)))
+			string numbering = Numbering("<w:start w:val=\"1\"/><w:numFmt w:val=\"lowerRoman\"/><w:lvlText w:val=\"%1.\"/><w:lvlJc w:val=\"center\"/>");
+			using (WordProcessorControl wp = ReadDocx(Docx(string.Format(ListItem, "", "One"), "word/numbering.xml", numbering)))
 			{
 				tc.StrBlt blt = wp.TerBlt[wp.PfmtId[wp.text[0].pfmt].BltId];
 				Assert.True(wp.draw.GetListLevelPtr(blt.ls, blt.lvl, out level));
