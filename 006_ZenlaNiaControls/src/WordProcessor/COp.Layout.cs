@@ -373,7 +373,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The width of each character of line j. Marks (paragraph, cell, breaks) are as wide as a
-		/// space; a tab reaches the next tab stop of the paragraph from where the row starts.
+		/// space; a tab reaches the next tab stop of the paragraph from where the row starts, less the text it
+		/// puts before a right, centre or decimal stop (TabWidth).
 		/// </summary>
 		internal ushort[] GetLineCharWidth(int j)
 		{
