@@ -673,7 +673,7 @@ namespace ZenlaNia.Controls.WordProcessor
         }
 
         // --------------------------------------------------------
-        // draw a vertical line between table columns  ( printing )
+        // draw the vertical line between a section's columns (screen and print)
         // --------------------------------------------------------
         internal bool DrawLineBetCol ( Graphics gr, int FrameNo, int BeginX, int BeginY ) {
             // Drawn only when frame flag 4194304 and section flag 2048 are both set.
