@@ -30,6 +30,10 @@ namespace ZenlaNia.Controls.Tests
 					Assert.Contains(Enumerable.Range(dpi * 9 / 2, dpi / 2), x => Enumerable.Range(top, dpi / 4).Any(y => page.GetPixel(x, y).GetBrightness() < 0.4));
 					Assert.Contains(Enumerable.Range(dpi * 17 / 4 - 3, 7), x => Enumerable.Range(top, dpi * 9).Count(y => page.GetPixel(x, y).GetBrightness() < 0.4) > dpi * 8);
 				}
+				// The next document read has one column, with no line between.
+				wp.Rtf = @"{\rtf1\ansi\pard Next\par}";
+				Assert.Equal(1, wp.TerGetSectParam(0, 1));
+				Assert.Equal(0, wp.TerGetSectParam(0, 5) & 0x800);
 			}
 		}
 	}

@@ -490,8 +490,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// Page mode, scrolls the window by count lines (up when negative) of the cursor's height; the cursor
-		/// moves onto the window when the window leaves it.
+		/// Page mode, scrolls the window by count lines (up when negative) of the cursor's height; while the
+		/// caret is engaged the cursor moves onto the window when the window leaves it.
 		/// </summary>
 		internal void PgmScrollLines(int count)
 		{
