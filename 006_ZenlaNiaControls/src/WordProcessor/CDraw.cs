@@ -577,7 +577,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 						// These frames stretch to the window's right edge. The final frame, or one
 						// on the last page, also stretches to the bottom, so the area beyond the
-						// document gets painted; not a page border's box (65536), drawn on its edges.
+						// document gets painted; not a page border's box (65536), drawn on its edges, nor
+						// a header or footer (4096), last on a printed page, whose fill would cover the body.
 						if ( l < e.TotalFrames - 1
 						    && True( e.frame[l].flags & 1 )
 						    && !TextAngle && e.frame[l].ParaFrameId == 0 )
@@ -587,7 +588,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 						if ( ( l == e.TotalFrames - 1 || ( True( e.frame[l].flags & 256 )
 						       && e.frame[l].PageNo == e.TotalPages - 1 ) )
-						    && !TextAngle && False( e.frame[l].flags & 65536 ) )
+						    && !TextAngle && False( e.frame[l].flags & ( 65536 | 4096 ) ) )
 						{
 							e.frame[l].ScrWidth = e.TerWinOrgX + e.TerWinWidth - e.frame[l].ScrX;
 							e.frame[l].height = e.frame[l].ScrHeight = e.TerWinOrgY + e.TerWinHeight - e.frame[l].ScrY;
