@@ -96,7 +96,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var references = PaneList(pane, "referenceControl");
 			references.SelectItem(references.ListViewItems.Single());
 
-			TypeFilter(pane, references, "Nothing like it");
+			// The reference is cited, so the Not-cited filter hides it.
+			ClickTool(references.ToolsContextMenu, Controls.ContextMenuItemKey.FilterNotQuoted);
 			Assert.False(InsertButton(pane).Enabled);
 			InsertButton(pane).PerformClick();
 

@@ -409,6 +409,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				.Distinct()
 				.ToList();
 
+			var unselected = false;
 			SuspendUI();
 			try
 			{
@@ -416,13 +417,19 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				foreach (var hidden in SelectedItems.Where(item => !item.Visible))
 					hidden.SelectedEx = false;
 				if (SelectedItem != null && !SelectedItem.Visible)
+				{
 					SelectedItem = null;
+					unselected = true;
+				}
 				VirtualListSize = ListViewItems.VisibleItemsCount;
 			}
 			finally
 			{
 				ResumeUI();
 			}
+			// As a click on empty space does, the cleared selection is reported.
+			if (unselected)
+				OnItemSelectionChanged(null);
 			return Task.FromResult(matches.Count);
 		}
 
