@@ -205,32 +205,48 @@ namespace ZenlaNia.Controls.WordProcessor
 			anchors.Clear();
 			// A section of columns: the body's frame keeps the space above them; each column has a frame of its own beside the
 			// others, that reaches to the next one (the last to the page's edge): the space after it holds the line between
-			// them that DrawLineBetCol draws (frame flag 4194304).
-			int[] starts = e.PageInfo[page].ColumnLine;
-			int cols = starts == null ? 1 : starts.Length + 1, main = body, y = textTop;
-			for (int c = 0, f = body; c < cols; c++)
+			// them that DrawLineBetCol draws (frame flag 4194304). A section that goes on on the page after a continuous
+			// break (SectLine) is laid out in the same way below the lowest column before it.
+			int[] sectLine = e.PageInfo[page].SectLine;
+			int parts = sectLine == null ? 1 : sectLine.Length + 1, main = body, y = textTop;
+			for (int p = 0, f = body; p < parts; p++)
 			{
-				int cx = x + left, cw = textW, space, fx = x, fr = x + width, own = c + 1 < cols ? 0 : stretch;
-				if (cols > 1)
+				int pFirst = p == 0 ? first : sectLine[p - 1], pLast = p + 1 < parts ? sectLine[p] - 1 : last, pSect = p == 0 ? sect : GetSection(pFirst), top = y;
+				int[] starts = ColumnStarts(page, pFirst);
+				int cols = starts == null ? 1 : starts.Length + 1;
+				var ends = new System.Collections.Generic.List<int[]>();
+				for (int c = 0; c < cols; c++)
 				{
-					cw = ColumnWidth(sect, c, out cx, out space);
-					cx += x + left;
-					if (c > 0) fx = cx;
-					if (c + 1 < cols) fr = cx + cw + space;
-					f = AddFrame(fx, textTop, fr - fx, 0, page, sect, own);
-					e.frame[f].SpaceLeft = cx - fx;
-					e.frame[f].SpaceRight = fr - cx - cw;
-					if (c == 0) main = f;
+					int cx = x + left, cw = textW, space, fx = x, fr = x + width, own = c + 1 < cols ? 0 : stretch;
+					if (cols > 1 || p > 0)
+					{
+						if (cols > 1)
+						{
+							cw = ColumnWidth(pSect, c, out cx, out space);
+							cx += x + left;
+							if (c > 0) fx = cx;
+							if (c + 1 < cols) fr = cx + cw + space;
+						}
+						f = AddFrame(fx, top, fr - fx, 0, page, pSect, own);
+						e.frame[f].SpaceLeft = cx - fx;
+						e.frame[f].SpaceRight = fr - cx - cw;
+						if (c == 0 && p == 0) main = f;
+					}
 					pageX = fx;
 					pageWidth = fr - fx;
+					int under = FlowFrames(f, c == 0 ? pFirst : starts[c - 1], c + 1 < cols ? Math.Min(starts[c], pLast + 1) - 1 : pLast, 0, cx, top, cw, page, pSect);
+					// The line between the columns goes on beside the column's tables and the text after them.
+					for (int k = f; c + 1 < cols && k < e.TotalFrames; k++) if (e.frame[k].level == 0 && e.frame[k].CellId == 0) e.frame[k].flags |= 4194304;
+					ends.Add(new[] { e.TotalFrames - 1, fx, fr, under, own | (c + 1 < cols ? 4194304 : 0) });
+					y = Math.Max(y, under);
 				}
-				int under = FlowFrames(f, c == 0 ? first : starts[c - 1], c + 1 < cols ? Math.Min(starts[c], last + 1) - 1 : last, 0, cx, textTop, cw, page, sect);
-				int end = e.TotalFrames - 1;
-				if (e.frame[end].CellId == 0 && !e.frame[end].empty && e.frame[end].level == 0) e.frame[end].height += Math.Max(textBot - under, 0);
-				else if (textBot > under) AddFrame(fx, under, fr - fx, textBot - under, page, sect, own);
-				// The line between the columns goes on beside the column's tables and the text after them.
-				for (int k = f; c + 1 < cols && k < e.TotalFrames; k++) if (e.frame[k].level == 0 && e.frame[k].CellId == 0) e.frame[k].flags |= 4194304;
-				y = Math.Max(y, under);
+				// Each column reaches down to the text's bottom, or, before a continuous break, to the lowest column's foot.
+				int foot = p + 1 < parts ? y : textBot;
+				foreach (int[] end in ends)
+				{
+					if (e.frame[end[0]].CellId == 0 && !e.frame[end[0]].empty && e.frame[end[0]].level == 0) e.frame[end[0]].height += Math.Max(foot - end[3], 0);
+					else if (foot > end[3]) AddFrame(end[1], end[3], end[2] - end[1], foot - end[3], page, pSect, end[4]);
+				}
 			}
 			// The footnotes of the page's lines at the foot of its text, under a separator line.
 			int notes = FootnoteRoom(FootnotesScrHeight(first, last, sect));

@@ -145,6 +145,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerSect[0].TopMargin = e.TerSect[0].BotMargin = 1f;
 			e.TerSect[0].HdrMargin = e.TerSect[0].FtrMargin = 0.5f;
 			e.TerSect[0].columns = 1;
+			e.TerSect[0].flags = 1; // a section starts on a new page unless its flag 1 is cleared (\sbknone)
 			e.TerSect[0].ColumnSpace = 0.5f;
 			e.TerSect[0].BorderWidth = new int[4];
 			e.TerSect[0].BorderSpace = new int[4];

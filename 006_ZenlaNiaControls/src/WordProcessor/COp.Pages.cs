@@ -8,9 +8,10 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// TableAux FirstPage/LastPage), the heights of lines, table rows and headers on the screen, and
 	/// each section's page as the screen shows it. Header and footer lines (paragraphs with
 	/// PAGE_HDR_FTR) stand before the body of their section and belong to its first page; a table row
-	/// stays whole on one page; a page break (12) or a section break (20) starts a new page. The body of a
-	/// section of two or more columns fills its columns one after the other on each page; a column break
-	/// (22) goes on in the next column, from the last one on the next page.
+	/// stays whole on one page; a page break (12) or a section break (20) starts a new page, but for a section
+	/// whose flag 1 is cleared (a continuous break), which goes on on the same page below the text before it.
+	/// The body of a section of two or more columns fills its columns one after the other on each page; a
+	/// column break (22) goes on in the next column, from the last one on the next page.
 	/// </summary>
 	internal partial class COp
 	{
@@ -381,7 +382,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (pass < 4 && e.TerArg.WordWrap && Enumerable.Range(0, sects).Any(s => SectColumns(s) > 1 && (e.TerSect[s].flags & 0x2000) != 0))
 				wasColumn = Enumerable.Range(0, e.TotalLines).Select(LineColumn).ToArray();
 			tc.StrHdrFtr[,] kinds = SectHdrFtr(sectFirstLine, sects);
-			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0;
+			// top: where the columns of the page's last section start; low: the foot of the lowest of them.
+			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0, top = 0, low = 0;
 			bool hasBody = false;
 			NewPage(0, 0, 0, false, ref number, true, kinds);
 			int body = PageBodyScrHeight(0, 0);
@@ -401,7 +403,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					height = RowScrHeight(row, l, next - 1, 0);
 				}
 				else if (e.text[l].fid != 0) height = 0;	// a paragraph frame's lines stand in the frame, not in the body
-				else height = LineEndsInBreak(l) && e.text[l].len == 1 ? 0 : ScrLineHeight(l, true);
+				else height = LineEndsInBreak(l) && e.text[l].len == 1 && !(e.text[l].txt[0] == 20 && SectGoesOn(sect, sects)) ? 0 : ScrLineHeight(l, true);
 				int lineNotes = FootnotesScrHeight(l, next - 1, sect);
 				if (hasBody && used + height + FootnoteRoom(notes + lineNotes) > body)
 				{
@@ -411,21 +413,29 @@ namespace ZenlaNia.Controls.WordProcessor
 						page++;
 						NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
 						body = PageBodyScrHeight(sect, page);
-						notes = 0;
+						notes = top = low = 0;
 					}
-					used = 0;
+					used = top;
 				}
 				for (int k = l; k < next; k++) e.text[k].page = page;
 				if (row > 0 && row < e.TableAux.Length) e.TableAux[row].FirstPage = e.TableAux[row].LastPage = page;
 				used += height;
+				low = Math.Max(low, used);
 				notes += lineNotes;
 				hasBody = true;
 				char last = e.text[next - 1].len > 0 ? e.text[next - 1].txt[e.text[next - 1].len - 1] : '\0';
 				l = next;
 				if (last == 22 && l < e.TotalLines && NextColumn(page, ref column, l))
 				{
-					used = 0;
+					used = top;
 					hasBody = false;
+				}
+				else if (last == 20 && l < e.TotalLines && SectGoesOn(sect, sects))
+				{
+					sect++;
+					used = top = low;
+					column = 0;
+					AddPageSect(page, l, sect);
 				}
 				else if ((last == 12 || last == 20 || last == 22) && l < e.TotalLines)
 				{
@@ -439,7 +449,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					NewPage(page, l, sect, true, ref number, page == sectPage, kinds);
 					body = PageBodyScrHeight(sect, page);
-					used = notes = column = 0;
+					used = notes = column = top = low = 0;
 					hasBody = false;
 				}
 			}
@@ -477,10 +487,26 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (SectColumns(sect) > 1) e.PageInfo[page].ColumnLine = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
 		}
 
+		/// <summary>Whether the section after section sect goes on on the page (its flag 1 cleared: a continuous break), where its break's line takes its row.</summary>
+		private bool SectGoesOn(int sect, int sects)
+		{
+			return sect + 1 < sects && (e.TerSect[sect + 1].flags & 1) == 0;
+		}
+
+		/// <summary>Section sect goes on on page page from line first, after a continuous section break.</summary>
+		private void AddPageSect(int page, int first, int sect)
+		{
+			int n = e.PageInfo[page].SectLine == null ? 0 : e.PageInfo[page].SectLine.Length;
+			Array.Resize(ref e.PageInfo[page].SectLine, n + 1);
+			Array.Resize(ref e.PageInfo[page].SectColumnLine, n + 1);
+			e.PageInfo[page].SectLine[n] = first;
+			if (SectColumns(sect) > 1) e.PageInfo[page].SectColumnLine[n] = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
+		}
+
 		/// <summary>The text of page page goes on in its next column from line l (column is the one it was in); false, with column 0, from its last column (the next page's first).</summary>
 		private bool NextColumn(int page, ref int column, int l)
 		{
-			int[] starts = e.PageInfo[page].ColumnLine;
+			int[] starts = ColumnStarts(page, l);
 			if (starts == null || column >= starts.Length)
 			{
 				column = 0;
@@ -521,9 +547,18 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int LineColumn(int l)
 		{
 			int page = e.text[l].page, col = 0;
-			if (page >= 0 && page < e.TotalPages && e.PageInfo[page].ColumnLine != null)
-				while (col < e.PageInfo[page].ColumnLine.Length && e.PageInfo[page].ColumnLine[col] <= l) col++;
+			int[] starts = page >= 0 && page < e.TotalPages ? ColumnStarts(page, l) : null;
+			if (starts != null)
+				while (col < starts.Length && starts[col] <= l) col++;
 			return col;
+		}
+
+		/// <summary>The first lines of the columns after the first of the section that line l of page page stands in (ColumnLine, or SectColumnLine after a continuous break); null for one column.</summary>
+		internal int[] ColumnStarts(int page, int l)
+		{
+			int[] sects = e.PageInfo[page].SectLine;
+			int k = sects == null ? -1 : Array.FindLastIndex(sects, first => first <= l);
+			return k < 0 ? e.PageInfo[page].ColumnLine : e.PageInfo[page].SectColumnLine[k];
 		}
 		#endregion
 	}

@@ -436,11 +436,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's page: size, orientation, margins, page borders, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
+		/// <summary>Section sect's break (\sbknone: continuous) and page: size, orientation, margins, page borders, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
 			o.Append("\\sectd");
+			if ((s.flags & 1) == 0) o.Append("\\sbknone");
 			if (!s.IsPortrait) o.Append("\\lndscpsxn");
 			o.Append("\\pgwsxn").Append(Twips(s.IsPortrait ? s.PprWidth : s.PprHeight)).Append("\\pghsxn").Append(Twips(s.IsPortrait ? s.PprHeight : s.PprWidth));
 			o.Append("\\marglsxn").Append(Twips(s.LeftMargin)).Append("\\margrsxn").Append(Twips(s.RightMargin));

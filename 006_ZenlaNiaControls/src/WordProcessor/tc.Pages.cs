@@ -10,6 +10,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal StrHdrFtr hdr, ftr;
 			/// <summary>On a page of a section of two or more columns, the first line of each column after the first (int.MaxValue: none); else null.</summary>
 			internal int[] ColumnLine;
+			/// <summary>
+			/// On a page where sections go on after continuous section breaks (section flag 1 cleared), the first line of each
+			/// of them, which stands below the text before it, and its column starts as ColumnLine has them; else null.
+			/// </summary>
+			internal int[] SectLine;
+			internal int[][] SectColumnLine;
 		}
 	}
 }

@@ -1,0 +1,42 @@
+using System.Drawing;
+using System.Linq;
+using Xunit;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>Where the word processor's pages break: continuous section breaks and the paragraphs' page options.</summary>
+	public partial class WordProcessorInputTests
+	{
+		[Fact]
+		public void AContinuousSectionBreakGoesOnOnThePageInItsColumnsAndIsSavedSo()
+		{
+			var (form, wp) = Show("", true);
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard\fs24 Title\par\sect\sectd\sbknone\cols2\pard Left\column Right\par}";
+				UI.Screenshot(wp).Dispose();
+				int pages, current, tx, ty, lx, ly, rx, ry;
+				Assert.True(wp.TerGetPageCount(out pages, out current));
+				Assert.Equal(1, pages);
+				Assert.True(wp.TerTextPosToPix(1, UI.LineOf(wp, "Title"), 0, out tx, out ty));
+				Assert.True(wp.TerTextPosToPix(1, UI.LineOf(wp, "Left"), 0, out lx, out ly));
+				Assert.True(wp.TerTextPosToPix(1, UI.LineOf(wp, "Right"), 0, out rx, out ry));
+				Assert.True(ly > ty);
+				Assert.Equal(ly, ry);
+				// Printed: "Right" in the second column (4.5 inches from the paper's left), below the title near the text's top.
+				using (Bitmap page = wp.TerPageBitmap(0))
+				{
+					int dpi = page.Width * 2 / 17;
+					Assert.Contains(Enumerable.Range(dpi * 9 / 2, dpi / 2), x => Enumerable.Range(dpi, dpi / 2).Any(y => page.GetPixel(x, y).GetBrightness() < 0.4));
+				}
+				// Saved with \sbknone, it reads back as one page.
+				string rtf = wp.Rtf;
+				Assert.Contains(@"\sbknone", rtf);
+				wp.Rtf = rtf;
+				UI.Screenshot(wp).Dispose();
+				Assert.True(wp.TerGetPageCount(out pages, out current));
+				Assert.Equal(1, pages);
+			}
+		}
+	}
+}
