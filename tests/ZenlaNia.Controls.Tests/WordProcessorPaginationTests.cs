@@ -38,5 +38,28 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(1, pages);
 			}
 		}
+
+		[Fact]
+		public void TheParagraphsPageOptionsMoveWhereItsPageBreaks()
+		{
+			var (form, wp) = Show("", true);
+			using (form)
+			{
+				// The pages of the lines of text after fill paragraphs of one line ("0111": the first on the first page, the others on the second).
+				string Pages(int fill, string tail)
+				{
+					wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\fs24 " + string.Concat(Enumerable.Range(1, fill).Select(k => @"\pard Line " + k + @"\par ")) + tail + "}";
+					UI.Screenshot(wp).Dispose();
+					return string.Concat(Enumerable.Range(fill, wp.TotalLines - fill).Where(l => wp.text[l].len > 1).Select(l => wp.text[l].page));
+				}
+				int fit = Pages(0, string.Concat(Enumerable.Range(1, 80).Select(k => @"\pard Line " + k + @"\par "))).IndexOf('1');
+				string para = string.Join(" ", Enumerable.Repeat("a paragraph of four lines", 10));
+				Assert.Equal("01", Pages(0, @"\pard First\par\pard\pagebb Second\par"));
+				Assert.Equal("11", Pages(fit - 1, @"\pard\keepn Heading\par\pard Text\par"));
+				Assert.Equal("1111", Pages(fit - 2, @"\pard\keep " + para + @"\par"));
+				Assert.Equal("1111", Pages(fit - 1, @"\pard\widctlpar " + para + @"\par"));
+				Assert.Equal("0011", Pages(fit - 3, @"\pard\widctlpar " + para + @"\par"));
+			}
+		}
 	}
 }

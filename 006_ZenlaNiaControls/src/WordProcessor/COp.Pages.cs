@@ -11,7 +11,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// stays whole on one page; a page break (12) or a section break (20) starts a new page, but for a section
 	/// whose flag 1 is cleared (a continuous break), which goes on on the same page below the text before it.
 	/// The body of a section of two or more columns fills its columns one after the other on each page; a
-	/// column break (22) goes on in the next column, from the last one on the next page.
+	/// column break (22) goes on in the next column, from the last one on the next page. A paragraph's page
+	/// options move its break: page break before, keep together, keep with next, widow/orphan control (KeptLine).
 	/// </summary>
 	internal partial class COp
 	{
@@ -382,8 +383,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (pass < 4 && e.TerArg.WordWrap && Enumerable.Range(0, sects).Any(s => SectColumns(s) > 1 && (e.TerSect[s].flags & 0x2000) != 0))
 				wasColumn = Enumerable.Range(0, e.TotalLines).Select(LineColumn).ToArray();
 			tc.StrHdrFtr[,] kinds = SectHdrFtr(sectFirstLine, sects);
-			// top: where the columns of the page's last section start; low: the foot of the lowest of them.
-			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0, top = 0, low = 0;
+			// top: where the columns of the page's last section start; low: the foot of the lowest of them; start: the column's first line.
+			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0, top = 0, low = 0, start = 0;
 			bool hasBody = false;
 			NewPage(0, 0, 0, false, ref number, true, kinds);
 			int body = PageBodyScrHeight(0, 0);
@@ -405,18 +406,30 @@ namespace ZenlaNia.Controls.WordProcessor
 				else if (e.text[l].fid != 0) height = 0;	// a paragraph frame's lines stand in the frame, not in the body
 				else height = LineEndsInBreak(l) && e.text[l].len == 1 && !(e.text[l].txt[0] == 20 && SectGoesOn(sect, sects)) ? 0 : ScrLineHeight(l, true);
 				int lineNotes = FootnotesScrHeight(l, next - 1, sect);
-				if (hasBody && used + height + FootnoteRoom(notes + lineNotes) > body)
+				// A paragraph with page break before (pflags 64) starts a new page.
+				bool pageBefore = row == 0 && e.text[l].fid == 0 && (e.PfmtId[e.text[l].pfmt].pflags & 64) != 0 && ParaFirstLine(l) == l;
+				if (hasBody && (pageBefore || used + height + FootnoteRoom(notes + lineNotes) > body))
 				{
-					if (!NextColumn(page, ref column, l))
+					int brk = pageBefore ? l : KeptLine(l, start, body);
+					if (pageBefore || !NextColumn(page, ref column, brk))
 					{
-						e.PageInfo[page].LastLine = l - 1;
+						e.PageInfo[page].LastLine = brk - 1;
 						page++;
-						NewPage(page, l, sect, false, ref number, page == sectPage, kinds);
+						NewPage(page, brk, sect, false, ref number, page == sectPage, kinds);
 						body = PageBodyScrHeight(sect, page);
-						notes = top = low = 0;
+						notes = top = low = column = 0;
 					}
 					used = top;
+					start = brk;
+					if (brk < l)
+					{
+						// The lines kept with line l go with it: they are laid out again from the break on.
+						l = brk;
+						hasBody = false;
+						continue;
+					}
 				}
+				if (!hasBody) start = l;
 				for (int k = l; k < next; k++) e.text[k].page = page;
 				if (row > 0 && row < e.TableAux.Length) e.TableAux[row].FirstPage = e.TableAux[row].LastPage = page;
 				used += height;
@@ -435,6 +448,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					sect++;
 					used = top = low;
 					column = 0;
+					start = l;
 					AddPageSect(page, l, sect);
 				}
 				else if ((last == 12 || last == 20 || last == 22) && l < e.TotalLines)
@@ -485,6 +499,32 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.PageInfo[page].hdr = title ? kinds[sect, 4] : (left && kinds[sect, 2].FirstLine >= 0 ? kinds[sect, 2] : kinds[sect, 0]);
 			e.PageInfo[page].ftr = title ? kinds[sect, 5] : (left && kinds[sect, 3].FirstLine >= 0 ? kinds[sect, 3] : kinds[sect, 1]);
 			if (SectColumns(sect) > 1) e.PageInfo[page].ColumnLine = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
+		}
+
+		/// <summary>
+		/// Where the page (or column) whose text begins at line start breaks when line l does not fit on it (body is its height): before
+		/// line l, or before the lines that go with it: a paragraph kept together (flags 0x4000) and no longer than a page goes
+		/// whole; one with widow/orphan control (pflags 32) leaves neither its first nor its last line alone; a paragraph kept with
+		/// the next (flags 0x8000) goes where the next one's first line goes, unless such paragraphs fill the page from its top.
+		/// Never before start: then before l.
+		/// </summary>
+		private int KeptLine(int l, int start, int body)
+		{
+			int brk = l, first = ParaFirstLine(l), last = ParaLastLine(l), height = 0;
+			if (TableLevel(l) == 0 && e.text[l].fid == 0)
+			{
+				for (int k = first; k <= last; k++) height += ScrLineHeight(k, true);
+				if ((e.PfmtId[e.text[l].pfmt].flags & 0x4000) != 0 && height <= body) brk = first;
+				else if ((e.PfmtId[e.text[l].pfmt].pflags & 32) != 0)
+				{
+					if (brk == last && brk > first) brk--;
+					if (brk == first + 1) brk = first;
+				}
+			}
+			int kept = brk;
+			for (int q; kept == ParaFirstLine(kept) && (q = ParaFirstLine(kept - 1)) >= start && TableLevel(q) == 0 && e.text[q].fid == 0 && (e.PfmtId[e.text[q].pfmt].flags & 0x8000) != 0;) kept = q;
+			if (kept > start) brk = kept;	// paragraphs kept with the next from the page's top on break where they would
+			return brk > start ? brk : l;
 		}
 
 		/// <summary>Whether the section after section sect goes on on the page (its flag 1 cleared: a continuous break), where its break's line takes its row.</summary>
