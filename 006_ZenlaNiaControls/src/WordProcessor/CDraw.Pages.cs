@@ -22,7 +22,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Makes the pages again and the frames of the pages on the screen. The window keeps its place in
-		/// the document; when the cursor's page is not among the two pages framed, the frames move to it.
+		/// the document; when the cursor's page is not among the two pages framed, the frames move to it,
+		/// but not while the caret is disengaged (the scroll bars or the wheel moved the view away from it).
 		/// doPolish (false for keys, scrolling and typed characters) changes nothing: the pages are made
 		/// whole each time.
 		/// </summary>
@@ -38,7 +39,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			int top;
 			page = PageAtY(abs, out top);
 			int cur = GetCurPage(e.CurLine);
-			bool toCursor = cur < page || cur > page + 1;
+			bool toCursor = e.CaretEngaged && (cur < page || cur > page + 1);
 			if (toCursor)
 			{
 				page = cur;

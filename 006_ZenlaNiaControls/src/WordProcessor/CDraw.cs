@@ -132,6 +132,8 @@ namespace ZenlaNia.Controls.WordProcessor
 						z--;
 
 			e.CurFrame = GetFrame( z );
+			// The scroll bars or the wheel moved the view off the cursor's pages (the caret disengaged): the paint goes on from the first frame, the cursor stays.
+			if ( e.CurFrame < 0 && !e.CaretEngaged ) e.CurFrame = 0;
 			if ( e.CurFrame < 0 )
 			{
 				bool Exit = false;
@@ -244,6 +246,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			// The caret line may have moved above, so its frame is looked up again.
 			e.CurFrame = GetFrame( e.CurLine );
+			if ( e.CurFrame < 0 && !e.CaretEngaged ) e.CurFrame = 0;
 			if ( e.CurFrame < 0 ) return;
 
 			if ( e.WinYOffsetLine < 0 && AutoYOrg && e.CaretEngaged && !HasParaText && False( e.ScrollBM )
