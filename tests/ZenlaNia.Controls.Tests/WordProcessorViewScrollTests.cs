@@ -21,5 +21,22 @@ namespace ZenlaNia.Controls.Tests
 					Assert.True(Enumerable.Range(0, 60 * shot.Height).Any(i => shot.GetPixel(i % 60, i / 60).R < 128), "the page's text is not painted");
 			}
 		}
+
+		[Fact]
+		public void AKeyTypedAfterAScrollBarClickGoesInAtTheCaret()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1 " + Lines(110, @"\par ") + "}");
+			using (form)
+			{
+				var bar = wp.Controls.OfType<VScrollBar>().Single();
+				Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
+				Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+				Control focused = form.ActiveControl; // a typed character goes to the window with the focus
+				object[] args = { Message.Create(focused.Handle, 0x102 /* WM_CHAR */, (IntPtr)'k', IntPtr.Zero) };
+				typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(focused, args);
+				Assert.StartsWith("kLine 0", wp.Text);
+				Assert.Equal(0, wp.TerWinOrgY);
+			}
+		}
 	}
 }

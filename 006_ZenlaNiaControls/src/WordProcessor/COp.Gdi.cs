@@ -941,6 +941,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					// The bar stands where the control scrolled to (the drawing sets it), not a step of its own; a dragged thumb follows the pointer.
 					if (ev.Type != ScrollEventType.ThumbTrack) ev.NewValue = bar.Value;
 				};
+				// As a window's own scroll bars, the bar takes no keyboard focus: the keys stay with the text.
+				bar.GotFocus += delegate { Focus(); };
 				Controls.Add(bar);
 			}
 			bar.Visible = show;
