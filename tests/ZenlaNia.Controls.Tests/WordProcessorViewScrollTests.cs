@@ -38,5 +38,22 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(0, wp.TerWinOrgY);
 			}
 		}
+
+		[Fact]
+		public void InThePrintPreviewTheBarsArrowAndThePageKeysTurnThePages()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1 " + Lines(5, @"\par\page ") + "}");
+			using (form)
+			{
+				wp.TerSetPrintPreview(true);
+				UI.Pump(50);
+				var bar = wp.Controls.OfType<VScrollBar>().Single();
+				Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
+				Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+				Assert.Equal(1, wp.PrtCurPage);
+				var pages = new[] { Keys.PageDown, Keys.End, Keys.PageUp, Keys.Home }.Select(key => { wp.KeyMessage(key); return wp.PrtCurPage; });
+				Assert.Equal(new[] { 2, 4, 3, 0 }, pages.ToArray());
+			}
+		}
 	}
 }

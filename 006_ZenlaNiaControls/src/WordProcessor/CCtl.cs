@@ -277,9 +277,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.draw.PaintTer();
 		}
 
-		/// <summary>The vertical scroll bar (WM_VSCROLL): lines, pages, the thumb, the top and the bottom.</summary>
+		/// <summary>The vertical scroll bar (WM_VSCROLL): lines, pages, the thumb, the top and the bottom; in the print preview, its pages.</summary>
 		internal void OnVScroll(int wParam)
 		{
+			if (e.InPrintPreview && PreviewScroll(LOWORD(wParam))) return;
 			DisengageCaret();
 			int page = Math.Max(e.pos.VisibleRows() - 1, 1);
 			switch (LOWORD(wParam))
@@ -294,6 +295,26 @@ namespace ZenlaNia.Controls.WordProcessor
 				case 7: ScrollLines(e.TotalLines); break;
 				case 8: if (e.PageBoxShowing) e.draw.PaintTer(); break;
 			}
+		}
+
+		/// <summary>
+		/// The print preview, a scroll code of the bar (or of a page key): a line or page step shows the next
+		/// or previous page, the top and the bottom the first and the last; false for the thumb's codes.
+		/// </summary>
+		internal bool PreviewScroll(int code)
+		{
+			int page;
+			switch (code)
+			{
+				case 0: case 2: page = e.PrtCurPage - 1; break;
+				case 1: case 3: page = e.PrtCurPage + 1; break;
+				case 6: page = 0; break;
+				case 7: page = e.TotalPages - 1; break;
+				default: return false;
+			}
+			e.PrtCurPage = Math.Max(0, Math.Min(page, e.TotalPages - 1));
+			e.draw.PaintTer();
+			return true;
 		}
 
 		/// <summary>

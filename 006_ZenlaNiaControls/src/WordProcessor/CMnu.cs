@@ -39,6 +39,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				ignoreCommand = false;
 				return false;
 			}
+			// In the print preview PageUp/PageDown and Home/End turn its pages as the bar's page steps, top and bottom do.
+			int previewCode = id == ID_PGUP ? 2 : id == ID_PGDN ? 3 : id == ID_LINE_BEGIN ? 6 : id == ID_LINE_END ? 7 : -1;
+			if (e.InPrintPreview && previewCode >= 0) return e.ctl.PreviewScroll(previewCode);
 			if (!IsViewCommand(id)) EngageCaret(); // a command but a view command brings the view back to the cursor
 			if (IsNavigation(id)) return Navigate(id, extend);
 			if (IsViewCommand(id)) return ProcessViewCommand(id);
