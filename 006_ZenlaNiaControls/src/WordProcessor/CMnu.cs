@@ -135,12 +135,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			// In page mode, while they are not edited, the cursor passes over the headers' and footers' lines the
 			// way it went; before the body's start (Ctrl+Home, Left or Up there) it goes to the body's first line.
+			// Carried back it stands at the line's end, carried forward at its start.
 			if (e.TerArg.PageMode && !e.EditPageHdrFtr && IsHdrFtrLine(line))
 			{
-				int step = line < e.CurLine ? -1 : 1;
+				int step = line < e.CurLine ? -1 : 1, hdrFtr = line;
 				while (line > 0 && line < last && IsHdrFtrLine(line)) line += step;
 				while (line < last && IsHdrFtrLine(line)) line++;
-				col = e.pos.TerGetVisibleCol(line, line < e.CurLine ? Math.Max(e.text[line].len - 1, 0) : 0);
+				col = e.pos.TerGetVisibleCol(line, line < hdrFtr ? Math.Max(e.text[line].len - 1, 0) : 0);
 			}
 			e.CurLine = line;
 			e.CurCol = col;
