@@ -31,12 +31,12 @@ namespace ZenlaNia.Controls.Tests
 				OnMouseUp(new MouseEventArgs(MouseButtons.Left, clicks, x, y, 0));
 			}
 
-			public void Drag(Point from, Point over, Point to)
+			public void Drag(Point from, params Point[] path)
 			{
 				OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
 				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
-				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, over.X, over.Y, 0));
-				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+				foreach (Point over in path) OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, over.X, over.Y, 0));
+				Point to = path[path.Length - 1];
 				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
 			}
 

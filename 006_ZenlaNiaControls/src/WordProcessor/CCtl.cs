@@ -157,6 +157,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			SetCursor(e.MouseLine, e.MouseCol);
 			// On the top edge of a table's column (the column cursor) the press selects the column.
 			if (e.TblSelCursShowing && e.tbl.SelectCol(true)) e.StretchHilight = true;
+			e.draw.ColDragBegRow = -1;
 			mouseDown = true;
 			e.Capture = true;
 		}

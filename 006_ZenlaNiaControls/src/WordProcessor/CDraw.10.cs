@@ -14,6 +14,10 @@ namespace ZenlaNia.Controls.WordProcessor
         // Extends the hilight to the mouse position while the mouse is dragged
         ////////////////////////////////////////////////////////////////////
 
+        // The start that a column drag to the left had when it left the table below (row -1: none); it
+        // gets it back when the pointer comes back into the table. A press clears it.
+        internal int ColDragBegRow = -1, ColDragBegCol;
+
         internal unsafe bool TerSetHilight(MouseButtons button, int lParam, bool scrolling)
         {
             // Selection-drag handler run for each mouse move or scroll tick while a button is
@@ -65,14 +69,22 @@ namespace ZenlaNia.Controls.WordProcessor
                     // A column selection inside one table is handed to HilightTableCol and returns
                     // early, before any of the text-range logic below. One dragged to the left
                     // (its start the bottom cell) that leaves the table below goes on from its top
-                    // cell, as one dragged right or down does.
+                    // cell, as one dragged right or down does, until it comes back into the table.
                     if (e.TblSelCursShowing && e.MouseOverShoot == ' ' && e.HilightType == 2)
                     {
                         if (InSameTable(e.text[e.HilightBegRow].cid, e.text[e.MouseLine].cid))
+                        {
+                            if (ColDragBegRow >= 0)
+                            {
+                                e.HilightBegRow = ColDragBegRow;
+                                e.HilightBegCol = ColDragBegCol;
+                                ColDragBegRow = -1;
+                            }
                             return HilightTableCol(e.MouseLine, false, true);
+                        }
                         if (e.HilightEndRow < e.HilightBegRow && e.MouseLine > e.HilightBegRow)
                         {
-                            int row = e.HilightBegRow, col = e.HilightBegCol;
+                            int row = ColDragBegRow = e.HilightBegRow, col = ColDragBegCol = e.HilightBegCol;
                             e.HilightBegRow = e.HilightEndRow;
                             e.HilightBegCol = e.HilightEndCol;
                             e.HilightEndRow = row;
