@@ -31,9 +31,35 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 		}
 
-		/// <summary>Carries out the command named by key: a MenuCommand name (FormatCharacterBold, Undo, ...).</summary>
+		/// <summary>Carries out the command named by key: a MenuCommand name (FormatCharacterBold, Undo, ...) or a SpecialChars... tool key.</summary>
 		public void PerformCommand(string key)
 		{
+			switch (key)
+			{
+				case "SpecialCharsBrackets": InsertBrackets(); return;
+				case "SpecialCharsBracketsWithEllipsis": InsertBracketsWithEllipsis(); return;
+				case "SpecialCharsCharMap": ShowCharMap(); return;
+				case "SpecialCharsConvertTextToUnicodeCharacter": ConvertTextToUnicodeCharacter(); return;
+				case "SpecialCharsDash": InsertDash(); return;
+				case "SpecialCharsEllipsis": InsertEllipsis(); return;
+				case "SpecialCharsGuillemets": InsertGuillemets(); return;
+				case "SpecialCharsGuillemetsGerman": InsertGuillemetsGerman(); return;
+				case "SpecialCharsGuillemetsSingle": InsertGuillemetsSingle(); return;
+				case "SpecialCharsGuillemetsSingleGerman": InsertGuillemetsSingleGerman(); return;
+				case "SpecialCharsHalf": InsertHalf(); return;
+				case "SpecialCharsLowerUpperQuotes": InsertLowerUpperQuotes(); return;
+				case "SpecialCharsLowerUpperQuotesSingle": InsertLowerUpperQuotesSingle(); return;
+				case "SpecialCharsNonBreakingHyphen": InsertNonBreakingHyphen(); return;
+				case "SpecialCharsNonBreakingSpace": InsertNonBreakingSpace(); return;
+				case "SpecialCharsOneQuarter": InsertOneQuarter(); return;
+				case "SpecialCharsOneThird": InsertOneThird(); return;
+				case "SpecialCharsParentheses": InsertParentheses(); return;
+				case "SpecialCharsParenthesesWithEllipsis": InsertParenthesesWithEllipsis(); return;
+				case "SpecialCharsSoftHyphen": InsertSoftHyphen(); return;
+				case "SpecialCharsUpperQuotes": InsertUpperQuotes(); return;
+				case "SpecialCharsUpperQuotesSingle": InsertUpperQuotesSingle(); return;
+				case "SpecialCharsZeroWidthBreakOpportunity": InsertZeroWidthBreakOpportunity(); return;
+			}
 			MenuCommand command;
 			if (!Enum.TryParse(key, out command))
 				throw new ArgumentException(key, "key");
