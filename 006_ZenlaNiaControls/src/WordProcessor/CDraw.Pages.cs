@@ -97,6 +97,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.FirstPage2Frame = e.TotalFrames;
 				e.FirstPageHeight = PageSlotHeight(page);
 				int sect = e.PageInfo[page].TopSect;
+				// The page's margins, from which FormatComments places the printed comment boxes.
+				e.PrtLeftMargin = (int)(e.TerSect[sect].LeftMargin * e.ScrResX);
+				e.PrtTopMargin = (int)(e.TerSect[sect].TopMargin * e.ScrResY);
 				e.TerWinOrgX = e.TerWinOrgY = 0;
 				e.TerWinWidth = (int)(PageWidthInches(sect) * e.ScrResX);
 				e.TerWinHeight = (int)(PageHeightInches(sect) * e.ScrResY);
