@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ZenlaNia.Controls.Tests
@@ -31,5 +32,28 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
+		[Fact]
+		public void AnAddedCommentUndoneWithCtrlZLeavesNoBoxOnThePage()
+		{
+			using (var form = new Form { Size = new Size(900, 500) })
+			{
+				var wp = new Wp { Dock = DockStyle.Fill };
+				wp.BeginInit();
+				wp.PageMode = wp.PrintViewMode = true;
+				wp.EndInit();
+				wp.TerFlags6 |= 512;
+				form.Controls.Add(wp);
+				form.Show();
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\margr2880\pard Market day is near. The {\*\atrfstart 7}baker{\*\atrfend 7}{\*\atnid AB}{\*\atnauthor Al Bo}\chatn{\*\annotation{\*\atnref 7}\pard Bread\par} and the {\*\atrfstart 8}miller{\*\atrfend 8}{\*\atnid CD}{\*\atnauthor Cy Do}\chatn{\*\annotation{\*\atnref 8}\pard Flour\par}.\par}";
+				wp.Select(0, 6);
+				Bitmap before = UI.Screenshot(wp);
+				wp.TerApplyComment(false, "Carl King", null, "Market day is Friday.", true);
+				wp.Key(Keys.Control | Keys.Z);
+
+				// The page shows what it showed before the comment: no box [CK1], the others [AB1] and [CD2].
+				Bitmap after = UI.Screenshot(wp);
+				Assert.DoesNotContain(Enumerable.Range(0, after.Height), y => Enumerable.Range(0, after.Width).Any(x => after.GetPixel(x, y) != before.GetPixel(x, y)));
+			}
+		}
 	}
 }

@@ -25,15 +25,16 @@ namespace ZenlaNia.Controls.WordProcessor
 				to = RowColToAbs(l2, c2);
 			}
 			if (showDialog && !AskComment(ref pCommentText)) return 0;
+			AbsToRowCol(from, out l1, out c1);
+			AbsToRowCol(to, out l2, out c2);
+			// Kept before the story is made, so that undo takes the comment's story away with it.
+			e.ud.TerSaveUndo(l1, c1, l2, c2, 'F');
 			int story = GetStorySlot();
 			if (story <= 0) return 0;
 			e.story[story].InUse = true;
 			e.story[story].type = StoryType.Comment;
 			e.story[story].RtfId = story;
 			SetComment(story, pAuthorName, pAuthorInitials, pCommentText);
-			AbsToRowCol(from, out l1, out c1);
-			AbsToRowCol(to, out l2, out c2);
-			e.ud.TerSaveUndo(l1, c1, l2, c2, 'F');
 			for (int l = l1; l <= l2; l++, c1 = 0)
 			{
 				int end = l == l2 ? c2 : e.text[l].len;
