@@ -265,7 +265,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerFont[id].font = null;
 			e.TerFont[id].hFont = IntPtr.Zero;
 			e.TerFont[id].CharWidth = null;
-			if (CreateOneFont(gr, id, true)) return true;
+			if (CreateOneFont(gr, id, true))
+			{
+				// A format made while a page prints (a comment's font) goes to the printer's formats too, copied before it was made (PaintPageTo).
+				if (e.InPrinting) e.PrtFont[id] = e.TerFont[id];
+				return true;
+			}
 			e.TerFont[id].InUse = false;
 			return false;
 		}
