@@ -27,7 +27,7 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
-		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+		internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
 		{
 			foreach (Control child in control.Controls)
 			{
@@ -36,7 +36,7 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
-		private static ToolStripItem ToolbarButton(PrintForm form, string key)
+		internal static ToolStripItem ToolbarButton(PrintForm form, string key)
 		{
 			return Descendants(form).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).First(item => (item.Tag as ToolBase)?.Key == key);
 		}

@@ -119,6 +119,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.HilightType = HI_NONE;
 			if (e.CurLine >= e.TotalLines) e.CurLine = e.TotalLines - 1;
 			if (IsRowEnd(e.CurLine)) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			if (e.CurCol > 0 || (e.CurLine > 0 && False(e.text[e.CurLine - 1].flags & 3)))
 			{
 				int abs = RowColToAbs(e.CurLine, e.CurCol);
@@ -165,6 +166,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (cur <= 0 || e.TerArg.ReadOnly) return false;
 			int row = e.cell[cur].row;
 			if (!RowLines(row, out first, out last)) return false;
+			e.ud.TerSaveUndo(first, 0, last, 0, 'I');
 			List<int> cells = RowCells(row);
 			int[] fonts = new int[cells.Count], pfmts = new int[cells.Count];
 			for (int i = 0; i < cells.Count; i++)
@@ -204,6 +206,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int cur = CurCell(), a, b;
 			if (cur <= 0 || e.TerArg.ReadOnly) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			int x = CellX(cur) + (left ? 0 : e.cell[cur].width), width = e.cell[cur].width;
 			List<int> rows = allRows ? TableRows(e.cell[cur].row) : new List<int> { e.cell[cur].row };
 			int target = 0;
@@ -243,6 +246,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool DeleteCells(int select, bool repaint)
 		{
 			if (e.TerArg.ReadOnly || !MarkCells(select)) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'D');
 			int at = int.MaxValue, a, b;
 			foreach (int cell in MarkedCells())
 			{
@@ -305,6 +309,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				List<int> cells = RowCells(row).FindAll(c => marked.Contains(c));
 				if (cells.Count < 2) continue;
+				if (firstKeep == 0) e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'D');
 				int keep = cells[0];
 				if (firstKeep == 0) firstKeep = keep;
 				for (int i = 1; i < cells.Count; i++)
@@ -347,6 +352,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool SplitCells(bool repaint)
 		{
 			if (e.TerArg.ReadOnly || !MarkCells(SEL_CELLS)) return false;
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'I');
 			int a, b, row = 0;
 			foreach (int cell in MarkedCells())
 			{
