@@ -6,7 +6,7 @@ using ZenlaNia.Controls.WordProcessor;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>Table changes made through the print form's Table menu, taken back and done again by its toolbar's Undo and Redo.</summary>
+	/// <summary>Table changes made through the print form's Table menu: taken back and done again by its toolbar's Undo and Redo, a column deleted after a split.</summary>
 	public class WordProcessorTableUndoTests
 	{
 		private const string Table = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Before the table.\par"
@@ -68,6 +68,22 @@ namespace ZenlaNia.Controls.Tests
 						click(undo);
 					}
 				}
+			});
+		}
+
+		[Fact]
+		public void DeleteColumnAfterSplitCellsTakesTheCellUnderTheColumnFromEachRow()
+		{
+			WithPrintForm(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Before\par\trowd\cellx15000\pard\intbl heading\cell\row"
+				+ @"\trowd\cellx3000\cellx6000\cellx9000\cellx12000\cellx15000\pard\intbl a\cell b\cell c\cell d\cell e\cell\row"
+				+ @"\trowd\cellx3000\cellx6000\cellx9000\cellx12000\cellx15000\pard\intbl hard\cell\cell light\cell\cell wet\cell\row\pard After\par}", (form, editor) =>
+			{
+				editor.Select(editor.Text.IndexOf("light"), 0);
+				form.PerformCommand("TableSplitCells");
+				editor.Select(editor.Text.IndexOf("light"), 0);
+				form.PerformCommand("TableDeleteColumn");
+				editor.Select(editor.Text.IndexOf("wet"), 3); // the table paints again
+				Assert.Equal("Before\na\tb\td\te\t\u0012hard\t\t\t\twet\t\u0012After", editor.Text);
 			});
 		}
 	}

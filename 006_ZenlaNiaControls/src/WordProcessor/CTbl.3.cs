@@ -66,9 +66,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				int x = 0;
 				foreach (int cell in RowCells(row))
 				{
-					int mid = x + e.cell[cell].width / 2;
+					int mid = x + e.cell[cell].width / 2, left = x;
 					x += e.cell[cell].width;
-					if (select != SEL_ROWS && (mid < x1 || mid >= x2)) continue;
+					// A column takes in each row also the cell that holds its middle: one wider than the column, as a merged cell or one above a split cell.
+					bool holds = select == SEL_COLS && left <= (x1 + x2) / 2 && (x1 + x2) / 2 < x;
+					if (select != SEL_ROWS && (mid < x1 || mid >= x2) && !holds) continue;
 					e.CellAux[cell].flags |= CELL_MARKED;
 					count++;
 				}
