@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Linq;
 using Xunit;
 
@@ -15,13 +14,9 @@ namespace ZenlaNia.Controls.Tests
 			using (form)
 			{
 				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}{\header Top header text\par}Body text one\par Body text two\par}";
-				var preview = new PreviewPrintController();
-				PrintDocument doc = wp.TerPrintPreviewDlg().Document;
-				doc.PrintController = preview;
-				doc.Print();
 
 				// The header stands half an inch down, the body an inch down (the top margin): ink in the body's first quarter inch.
-				var page = (Bitmap)preview.GetPreviewPageInfo()[0].Image;
+				Bitmap page = PrintedFirstPage(wp);
 				int dpi = page.Width * 2 / 17;
 				Assert.Contains(Enumerable.Range(dpi, dpi / 4), y => Enumerable.Range(dpi, dpi * 2).Any(x => page.GetPixel(x, y).GetBrightness() < 0.4));
 			}
