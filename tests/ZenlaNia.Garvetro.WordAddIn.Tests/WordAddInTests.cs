@@ -110,10 +110,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 		/// <summary>
 		/// Joins the document as the wrapper collection's Add does after its check for Word's main
-		/// window, which Mono cannot tell.
+		/// window, which Mono cannot tell. The add-in runs on Word's window thread: with its context
+		/// here, a project's load (a background worker) ends on the test's thread, in SpinUntil,
+		/// and not on a pool thread beside the steps of the test that follow.
 		/// </summary>
 		private static DocumentWrapper Join(Document document)
 		{
+			System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
 			var documentWrapper = new DocumentWrapper(document);
 			WordEngine.DocumentWrappers.Add(documentWrapper);
 			documentWrapper.Initialize();
