@@ -190,7 +190,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
             TextBox.Text = _placeholderText;
             _clearTextBoxButton.Visible = false;
-            if (_activeWorkspace == PublicationPaneWorkspace.Knowledge || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
+            if (_activeWorkspace == PublicationPaneWorkspace.Chapter || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
             Enabled = true;
             // Showing the placeholder also forgets the saved filter for the current workspace.
             _filterTextDic[_activeWorkspace] = string.Empty;
@@ -248,7 +248,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
             try
             {
-                if (_activeWorkspace == PublicationPaneWorkspace.Knowledge || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
+                if (_activeWorkspace == PublicationPaneWorkspace.Chapter || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
 
                 // Set while the placeholder is swapped in or out so those text changes are not
                 // reported as filter edits; reset in finally even on early return.
@@ -266,7 +266,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
             try
             {
-                if (_activeWorkspace == PublicationPaneWorkspace.Knowledge || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
+                if (_activeWorkspace == PublicationPaneWorkspace.Chapter || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
 
                 _supendEvents = true;
                 HidePlaceholderText();
@@ -280,7 +280,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
         private void TextBox_TextChanged(object sender, EventArgs e)
         {
-            if (_activeWorkspace == PublicationPaneWorkspace.Knowledge || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
+            if (_activeWorkspace == PublicationPaneWorkspace.Chapter || _activeWorkspace == PublicationPaneWorkspace.Placeholder) return;
             if (_supendEvents) return;
             // Placeholder text is not forwarded as a filter change.
             if (_placeholderText != TextBox.Text) OnTextChanged();
