@@ -26,5 +26,23 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Equal(new[] { "Second" }, Rows(knowledgeItems));
 		}
+
+		[Fact]
+		public void TheFilterBoxKeepsItsTextWhenACitationIsInserted()
+		{
+			// The insert reloads every tab's list, the knowledge list's rows too.
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
+			{
+				project.References.Add(new Reference(project) { Title = "Zones", Year = "2010" });
+				project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Quoted" });
+			});
+			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Reference);
+			TypeFilter(pane, PaneList(pane, "referenceControl"), "Zones");
+
+			documentWrapper.Document.Range(0, 0).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { documentWrapper.Project.References.Single(reference => reference.Title == "Zones") });
+
+			Assert.Equal("Zones", pane.Controls.Find("mainToolStrip", true).OfType<ToolStrip>().Single().Items["filterToolStripTextBox"].Text);
+		}
 	}
 }

@@ -1686,11 +1686,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
             if (ActiveGarvetroEntityTabPage == null)
                 return;
 
-            if (ActiveGarvetroEntityTabPage.ListView.IsProjectLoading) return;
+            // A reload of either list (each insert reloads every tab's list) leaves the filter box
+            // as it was, its typed text shown and kept.
+            if (referenceControl.ListView.IsProjectLoading || knowledgeControl.ListView.IsProjectLoading) return;
             ObservableCollection<GarvetroEntityListViewItem> collection = sender as ObservableCollection<GarvetroEntityListViewItem>;
             // The sender is cast to the observable collection, and the filter box is enabled only
-            // while the list has items. Changes made during project loading are skipped until
-            // loading ends.
+            // while the list has items.
             filterToolStripTextBox.Enabled = collection.Count() > 0;
         }
 
