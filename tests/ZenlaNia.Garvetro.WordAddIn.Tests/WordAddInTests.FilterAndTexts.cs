@@ -44,5 +44,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Equal("Zones", pane.Controls.Find("mainToolStrip", true).OfType<ToolStrip>().Single().Items["filterToolStripTextBox"].Text);
 		}
+
+		[Fact]
+		public void TheCitationsTabShowsACitationsTextAlsoAfterTextTypedBeforeIt()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			documentWrapper.Document.Range(0, 0).InsertBefore("Typed first ");
+			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Placeholder);
+			var placeholders = pane.Controls.Find("placeholderTabPageControl", true).OfType<PlaceholderTabPageControl>().Single().ListView;
+
+			ClickTool(placeholders.ToolsContextMenu, Controls.ContextMenuItemKey.ArrangeByPersons);
+
+			Assert.Equal("Miller 2001", Rows(placeholders)[1]);
+		}
 	}
 }

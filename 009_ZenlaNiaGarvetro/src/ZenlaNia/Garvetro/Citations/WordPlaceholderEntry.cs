@@ -29,6 +29,12 @@ namespace ZenlaNia.Garvetro.Citations
 
 		public int RangeStart { get; set; }
 
+		/// <summary>
+		/// Where the citation starts in its placeholder's field result; unlike RangeStart, where it stood
+		/// when it was formatted, this holds while edits before the placeholder move it.
+		/// </summary>
+		internal int RangeOffset { get; set; }
+
 		#endregion Properties
 
 		#region Methods
@@ -39,14 +45,15 @@ namespace ZenlaNia.Garvetro.Citations
 		public bool InRange(Range range) => range != null && range.Start <= RangeStart + RangeLength && range.End >= RangeStart;
 
 		/// <summary>
-		/// The entry's citation as the document shows it; empty where its placeholder is gone.
+		/// The entry's citation as the document shows it now; empty where its placeholder is gone.
 		/// </summary>
 		public override string ToString()
 		{
 			var range = WordPlaceholder?.GetRangeSave();
 			if (range == null)
 				return string.Empty;
-			range.SetRange(RangeStart, RangeStart + RangeLength);
+			var start = (WordPlaceholder.WordField?.Field.Result.Start ?? range.Start) + RangeOffset;
+			range.SetRange(start, start + RangeLength);
 			return range.Text;
 		}
 

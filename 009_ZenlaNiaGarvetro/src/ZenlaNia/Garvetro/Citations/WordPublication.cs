@@ -431,6 +431,7 @@ namespace ZenlaNia.Garvetro.Citations
 					found = offset;
 				var next = text.IndexOf("; ", found, StringComparison.Ordinal);
 				entry.RangeStart = start + found;
+				entry.RangeOffset = found;
 				entry.RangeLength = (next < 0 ? end : next) - found;
 				offset = next < 0 ? text.Length : next + 2;
 			}
