@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,6 +57,21 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			ClickTool(placeholders.ToolsContextMenu, Controls.ContextMenuItemKey.ArrangeByPersons);
 
 			Assert.Equal("Miller 2001", Rows(placeholders)[1]);
+		}
+
+		[Fact]
+		public void ACitationInsertedFromThePaneBeforeAFullStopStandsAfterTheSpaceItGets()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("It went quickly.", 16);
+			var document = documentWrapper.Document;
+			var list = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Reference), "referenceControl");
+			document.Range(15, 15).Select();
+
+			list.SelectFirst(reference.Id);
+			list.InsertSelectedItems();
+
+			// The text as shown: without the content controls' and fields' marks and the fields' codes.
+			Assert.Contains("quickly (Miller 2001).", Regex.Replace(document.Content.Text, "\u0013[^\u0014]*\u0014|[\u0015\uE000\uE001]", string.Empty));
 		}
 	}
 }

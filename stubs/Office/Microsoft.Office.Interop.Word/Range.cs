@@ -57,14 +57,18 @@ namespace Microsoft.Office.Interop.Word
 
 		public void Collapse(ref object Direction) => Collapse(Direction);
 
-		/// <summary>Collapses the range and moves it Count units; returns the units moved.</summary>
+		/// <summary>
+		/// Collapses the range and moves it Count units; returns the units moved. As in Word, collapsing a range
+		/// that is not collapsed counts as the first unit.
+		/// </summary>
 		public int Move(object Unit = null, object Count = null)
 		{
 			var count = ToInt(Count, 1);
+			var collapse = StartCore != EndCore ? Math.Sign(count) : 0;
 			Collapse(count > 0 ? WdCollapseDirection.wdCollapseEnd : WdCollapseDirection.wdCollapseStart);
-			var target = Step(StartCore, ToUnit(Unit), count, out var moved);
+			var target = Step(StartCore, ToUnit(Unit), count - collapse, out var moved);
 			StartCore = EndCore = target;
-			return moved;
+			return moved + Math.Abs(collapse);
 		}
 
 		public int Move(object Unit, ref object Count) => Move(Unit, Count);
