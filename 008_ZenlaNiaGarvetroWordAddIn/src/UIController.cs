@@ -95,9 +95,11 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		#region Control texts
 
 		/// <summary>
-		/// The resource key of a control's text: "Garvetro_About" reads "Ribbon_About".
+		/// The resource key of a control's text: "Garvetro_About" reads "Ribbon_About"; the View group's texts
+		/// stand under "Ribbon_ShowGroup".
 		/// </summary>
-		static string GetResourceKey(string id) => id.StartsWith(ControlIdPrefix) ? ResourceKeyPrefix + id.Substring(ControlIdPrefix.Length) : id;
+		static string GetResourceKey(string id) => id == nameof(RibbonControlIdentifier.Garvetro_ViewGroup) ? nameof(Resources.WordAddIn.Ribbon_ShowGroup)
+			: id.StartsWith(ControlIdPrefix) ? ResourceKeyPrefix + id.Substring(ControlIdPrefix.Length) : id;
 
 		internal static string GetControlDescription(string id) => ResourceHelper.GetRibbonControlDescription(GetResourceKey(id));
 
