@@ -498,7 +498,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			bool left = e.PageInfo[page].DispNbr % 2 == 0;
 			e.PageInfo[page].hdr = title ? kinds[sect, 4] : (left && kinds[sect, 2].FirstLine >= 0 ? kinds[sect, 2] : kinds[sect, 0]);
 			e.PageInfo[page].ftr = title ? kinds[sect, 5] : (left && kinds[sect, 3].FirstLine >= 0 ? kinds[sect, 3] : kinds[sect, 1]);
-			if (SectColumns(sect) > 1) e.PageInfo[page].ColumnLine = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
+			e.PageInfo[page].ColumnLine = NoColumnStarts(sect);
 		}
 
 		/// <summary>
@@ -540,7 +540,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			Array.Resize(ref e.PageInfo[page].SectLine, n + 1);
 			Array.Resize(ref e.PageInfo[page].SectColumnLine, n + 1);
 			e.PageInfo[page].SectLine[n] = first;
-			if (SectColumns(sect) > 1) e.PageInfo[page].SectColumnLine[n] = Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray();
+			e.PageInfo[page].SectColumnLine[n] = NoColumnStarts(sect);
+		}
+
+		/// <summary>The first lines of section sect's columns after the first on a new page, none placed yet (int.MaxValue); null for one column.</summary>
+		private int[] NoColumnStarts(int sect)
+		{
+			return SectColumns(sect) > 1 ? Enumerable.Repeat(int.MaxValue, SectColumns(sect) - 1).ToArray() : null;
 		}
 
 		/// <summary>The text of page page goes on in its next column from line l (column is the one it was in); false, with column 0, from its last column (the next page's first).</summary>
