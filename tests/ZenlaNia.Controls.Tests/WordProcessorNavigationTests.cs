@@ -30,13 +30,11 @@ namespace ZenlaNia.Controls.Tests
 				for (int i = 0; i < 3; i++)
 				{
 					int top = wp.TerWinOrgY;
-					Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
-					Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+					ClickAt(bar, bar.Width / 2, bar.Height - 5);
 					Assert.True(wp.TerWinOrgY > top, "the view stays at " + top);
 					Assert.Equal(wp.VerScrollPos, bar.Value);
 				}
-				Mouse(horBar, 0x201, horBar.Width - 5, horBar.Height / 2);
-				Mouse(horBar, 0x202, horBar.Width - 5, horBar.Height / 2);
+				ClickAt(horBar, horBar.Width - 5, horBar.Height / 2);
 				Assert.Equal(new[] { 0, 0, wp.ScrResX / 4 }, new[] { wp.CurLine, wp.CurCol, wp.TerWinOrgX });
 				wp.Type("x");
 				Assert.Equal(new[] { 0, 0 }, new[] { wp.TerWinOrgY, wp.TerWinOrgX });

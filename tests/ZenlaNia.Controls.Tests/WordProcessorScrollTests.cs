@@ -18,6 +18,13 @@ namespace ZenlaNia.Controls.Tests
 			UI.Pump(20);
 		}
 
+		/// <summary>A click of the left button at x, y of the window: its press and its release.</summary>
+		private static void ClickAt(Control window, int x, int y)
+		{
+			Mouse(window, 0x201, x, y);
+			Mouse(window, 0x202, x, y);
+		}
+
 		/// <summary>Presses the vertical bar's thumb (at the top of its track), drags it to the middle of the bar and, with release, lets it go there.</summary>
 		private static void DragThumb(Wp wp, bool release)
 		{
@@ -51,8 +58,7 @@ namespace ZenlaNia.Controls.Tests
 				UI.Pump(50);
 				var bar = wp.Controls.OfType<HScrollBar>().Single();
 				int left = wp.TerWinOrgX;
-				Mouse(bar, 0x201, bar.Width - 5, bar.Height / 2);
-				Mouse(bar, 0x202, bar.Width - 5, bar.Height / 2);
+				ClickAt(bar, bar.Width - 5, bar.Height / 2);
 				Assert.Equal(left + wp.ScrResX / 4, wp.TerWinOrgX);
 			}
 		}

@@ -29,8 +29,7 @@ namespace ZenlaNia.Controls.Tests
 			using (form)
 			{
 				var bar = wp.Controls.OfType<VScrollBar>().Single();
-				Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
-				Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+				ClickAt(bar, bar.Width / 2, bar.Height - 5);
 				Control focused = form.ActiveControl; // a typed character goes to the window with the focus
 				object[] args = { Message.Create(focused.Handle, 0x102 /* WM_CHAR */, (IntPtr)'k', IntPtr.Zero) };
 				typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(focused, args);
@@ -48,8 +47,7 @@ namespace ZenlaNia.Controls.Tests
 				wp.TerSetPrintPreview(true);
 				UI.Pump(50);
 				var bar = wp.Controls.OfType<VScrollBar>().Single();
-				Mouse(bar, 0x201, bar.Width / 2, bar.Height - 5);
-				Mouse(bar, 0x202, bar.Width / 2, bar.Height - 5);
+				ClickAt(bar, bar.Width / 2, bar.Height - 5);
 				Assert.Equal(1, wp.PrtCurPage);
 				var pages = new[] { Keys.PageDown, Keys.End, Keys.PageUp, Keys.Home }.Select(key => { wp.KeyMessage(key); return wp.PrtCurPage; });
 				Assert.Equal(new[] { 2, 4, 3, 0 }, pages.ToArray());
