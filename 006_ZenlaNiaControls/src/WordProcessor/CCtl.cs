@@ -114,7 +114,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		#region Mouse
 		/// <summary>
 		/// The left button puts the cursor on the character under the pointer (with Shift it stretches
-		/// the selection there) and starts a drag selection; the middle button starts or ends the
+		/// the selection there) and starts a drag selection, or selects the picture under it; on a drag
+		/// object or the ruler it does what CCtl.Drag.cs tells. The middle button starts or ends the
 		/// wheel mode of scrolling.
 		/// </summary>
 		internal void OnMouseDown(System.Windows.Forms.MouseEventArgs ev)
@@ -134,6 +135,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (!e.Focused) e.Focus();
 			if (ev.Button != MouseButtons.Left) return;
 			e.draw.KillHilightTimer();
+			if (PressDragObj(ev.X, ev.Y)) return;
 			e.pos.MousePos(lParam, true);
 			if (True(GetKeyState(VK_SHIFT) & 0x8000))
 			{
@@ -152,12 +154,13 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.HilightType = HI_NONE;
 				e.StretchHilight = false;
 			}
-			e.DblClickHilight = false;
+			e.DblClickHilight = e.PictureClicked = false;
 			e.InputFontId = -1;
 			SetCursor(e.MouseLine, e.MouseCol);
 			// On the top edge of a table's column (the column cursor) the press selects the column.
 			if (e.TblSelCursShowing && e.tbl.SelectCol(true)) e.StretchHilight = true;
 			e.draw.ColDragBegRow = -1;
+			if (!e.StretchHilight && SelectPictAt(ev.X, ev.Y)) return;
 			mouseDown = true;
 			e.Capture = true;
 		}
@@ -186,22 +189,28 @@ namespace ZenlaNia.Controls.WordProcessor
 			SetCursor(line2, col2);
 		}
 
-		/// <summary>Dragging with the left button stretches the selection; the wheel mode follows the pointer; otherwise the pointer's shape and its stop (tooltips) are kept up.</summary>
+		/// <summary>Dragging with the left button stretches the selection or moves the drag object pressed; the wheel mode follows the pointer; otherwise the pointer's shape and its stop (tooltips) are kept up.</summary>
 		internal void OnMouseMove(System.Windows.Forms.MouseEventArgs ev)
 		{
 			if (!e.TerArg.open) return;
 			int lParam = MouseParam(ev.X, ev.Y);
+			if (dragType != 0)
+			{
+				MoveDragObj(ev.X, ev.Y);
+				return;
+			}
 			if (e.WheelShowing) e.draw.SetWheelTimer(lParam, false);
 			else if (mouseDown && ev.Button == MouseButtons.Left) e.draw.TerSetHilight(ev.Button, lParam, false);
 			else if (ev.Button == MouseButtons.None) e.draw.SetMouseStopTimer(lParam);
 			e.draw.TerSetCursorShape(lParam, false);
 		}
 
-		/// <summary>The end of a drag: the selection stops stretching (an empty one goes). The right button opens the context menu.</summary>
+		/// <summary>The end of a drag: the selection stops stretching (an empty one goes), a drag object is set where it was let go. The right button opens the context menu.</summary>
 		internal void OnMouseUp(System.Windows.Forms.MouseEventArgs ev)
 		{
 			if (!e.TerArg.open) return;
-			if (ev.Button == MouseButtons.Left && mouseDown)
+			if (ev.Button == MouseButtons.Left && dragType != 0) DropDragObj(ev.X, ev.Y);
+			else if (ev.Button == MouseButtons.Left && mouseDown)
 			{
 				EndDrag();
 				e.PaintFlag = 4;

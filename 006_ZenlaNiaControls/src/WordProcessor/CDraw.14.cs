@@ -427,7 +427,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// The mouse cursor for the point lParam (client x in the low word, y in the high word). Over the top
 		/// edge of a table's column it is the column cursor (e.TblSelCursShowing): a press there selects the
-		/// column, and while the button stays down (the mouse captured) the drag goes on by columns.
+		/// column, and while the button stays down (the mouse captured) the drag goes on by columns. Over a
+		/// drag object (DragObjAt) it shows the way the object is dragged.
 		/// </summary>
 		internal void TerSetCursorShape(int lParam, bool p1)
 		{
@@ -435,10 +436,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (e.WheelShowing && e.WheelCur != null) cursor = e.WheelCur;
 			else
 			{
-				int x = (short)LOWORD(lParam), y = (short)HIWORD(lParam);
+				int x = (short)LOWORD(lParam), y = (short)HIWORD(lParam), hot = 0;
 				bool inText = x >= e.TerWinRect.left && x < e.TerWinRect.right && y >= e.TerWinRect.top && y < e.TerWinRect.bottom;
-				if (!e.Capture) e.TblSelCursShowing = inText && OnTableColTop(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY);
-				cursor = e.TblSelCursShowing ? Cursors.PanSouth : inText ? Cursors.IBeam : Cursors.Default;
+				int slot = e.Capture ? -1 : DragObjAt(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY, OnRuler(y), out hot);
+				if (!e.Capture) e.TblSelCursShowing = slot < 0 && inText && OnTableColTop(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY);
+				if (slot >= 0) cursor = e.DragObj[slot].type == DOB_PICT ? HandleCursors[hot % 4] : e.DragObj[slot].type == 12 ? Cursors.HSplit : Cursors.VSplit;
+				else cursor = e.TblSelCursShowing ? Cursors.PanSouth : inText ? Cursors.IBeam : Cursors.Default;
 			}
 			if (e.Cursor != cursor) e.Cursor = cursor;
 		}
@@ -1157,13 +1160,50 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.PaintFlag = 4;
 			PaintTer();
 			if (!e.blk.IsPict(fmtid)) return;
-			DeleteDragObjects(DOB_PICT, DOB_PICT);
 			int x = e.TerFont[fmtid].PictX + e.TerWinOrgX, y = e.TerFont[fmtid].PictY + e.TerWinOrgY;
 			RECT rect;
 			SetRect(out rect, x, y, x + e.TerFont[fmtid].CharWidth[24], y + e.TerFont[fmtid].height);
+			ShowPictHandles(fmtid, rect);
+		}
+
+		/// <summary>Shows the handles of picture fmtid round rect: where it stands, or the size a drag of a handle gives it.</summary>
+		internal void ShowPictHandles(int fmtid, RECT rect)
+		{
+			DeleteDragObjects(DOB_PICT, DOB_PICT);
 			AddHandles(DOB_PICT, fmtid, rect);
 			e.PictureHilighted = false;
 			DrawDragPictRect();
+		}
+
+		/// <summary>
+		/// The drag object a drag of the mouse moves whose hot rectangle holds the point x, y of the text's
+		/// window: with ruler the ruler's indent markers and tab stops (types 5 to 8), else a selected
+		/// picture's handles and a table's cell and row borders (10 to 12). Its slot, -1 for none; hot is the
+		/// rectangle's number (of a picture's handles, from the top left corner round the clock).
+		/// </summary>
+		internal int DragObjAt(int x, int y, bool ruler, out int hot)
+		{
+			for (int i = 0; e.DragObj != null && i < e.DragObj.Length; i++)
+			{
+				int type = e.DragObj[i].type;
+				if (!e.DragObj[i].InUse || (ruler ? type < 5 || type > 8 : type != DOB_PICT && (type < 10 || type > 12))) continue;
+				for (hot = 0; hot < e.DragObj[i].HotRectCount; hot++)
+				{
+					RECT r = e.DragObj[i].HotRect[hot];
+					if (x >= r.left && x < r.right && y >= r.top && y < r.bottom) return i;
+				}
+			}
+			hot = 0;
+			return -1;
+		}
+
+		/// <summary>The cursors over a picture's handles: a corner's, a side's, a corner's, a side's (round the clock from the top left).</summary>
+		private static readonly Cursor[] HandleCursors = { Cursors.SizeNWSE, Cursors.SizeNS, Cursors.SizeNESW, Cursors.SizeWE };
+
+		/// <summary>The client y lies on the ruler shown.</summary>
+		internal bool OnRuler(int y)
+		{
+			return e.TerArg.ruler && y >= e.RulerRect.top && y < e.RulerRect.bottom;
 		}
 		#endregion
 
