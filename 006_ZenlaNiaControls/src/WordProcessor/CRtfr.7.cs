@@ -1369,8 +1369,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (!pasteInto)
 			{
+				// \trowd sets the row's properties back to their defaults: the row has only what its own definition says.
 				e.TableRow[row].CellMargin = 108;
 				e.TableRow[row].indent = e.TableRow[row].AddedIndent = 0;
+				e.TableRow[row].flags = e.TableRow[row].MinHeight = 0;
 			}
 			rtf.DefCell = pasteInto ? 0 : e.TableRow[row].FirstCell;
 			rtf.PrevCellX = e.RtfLastCellX = 0;

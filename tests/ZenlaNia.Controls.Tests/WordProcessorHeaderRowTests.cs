@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>A table's rows as the print form opens a file: each row's own properties, its header rows on each page it runs onto.</summary>
+	public class WordProcessorHeaderRowTests
+	{
+		/// <summary>A table of a header row ("Head" in its first cell), a row of its own height and then rows with text in the second cell only.</summary>
+		private static readonly string Table = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Before\par\trowd\trhdr\cellx3000\cellx6000\pard\intbl Head\cell Title\cell\row"
+			+ @"\trowd\trrh720\cellx3000\cellx6000\pard\intbl\cell Tall\cell\row"
+			+ string.Concat(Enumerable.Range(1, 60).Select(k => @"\trowd\cellx3000\cellx6000\pard\intbl\cell Body " + k + @"\cell\row")) + @"\pard After\par}";
+
+		/// <summary>Runs the test on the word processor of a print form that opens the RTF as a file (and deletes it), once its text is in.</summary>
+		internal static void WithPrintFormFile(string rtf, Action<WordProcessorControl> test)
+		{
+			string file = Path.Combine(Path.GetTempPath(), "wp-" + Guid.NewGuid().ToString("N") + ".rtf");
+			File.WriteAllText(file, rtf);
+			using (var owner = new Form())
+			using (var form = new PrintForm(owner, new FileInfo(file)))
+			{
+				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
+				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				form.Show();
+				Assert.True(UI.PumpUntil(() => !File.Exists(file)));
+				test(editor);
+			}
+		}
+
+		[Fact]
+		public void EachRowHasOnlyItsOwnHeaderFlagAndHeight()
+		{
+			WithPrintFormFile(Table, editor =>
+			{
+				string rtf = editor.Rtf;
+				Assert.Single(Regex.Matches(rtf, @"\\trhdr"));
+				Assert.Single(Regex.Matches(rtf, @"\\trrh720"));
+			});
+		}
+	}
+}
