@@ -43,5 +43,19 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Single(Regex.Matches(rtf, @"\\trrh720"));
 			});
 		}
+
+		[Fact]
+		public void TheHeaderRowStandsAgainAtTheTopOfThePrintedNextPage()
+		{
+			WithPrintFormFile(Table, editor =>
+			{
+				// Printed, page 2 has "Head" at its text's top (an inch down) in the first cell (an inch from the paper's left, 2 inches wide).
+				using (Bitmap page = editor.TerPageBitmap(1))
+				{
+					int dpi = page.Width * 2 / 17;
+					Assert.Contains(Enumerable.Range(dpi, dpi * 2), x => Enumerable.Range(dpi, dpi / 4).Any(y => page.GetPixel(x, y).GetBrightness() < 0.4));
+				}
+			});
+		}
 	}
 }

@@ -8,7 +8,7 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// (e.FirstFramePage) and the one after it, one below the other from y 0 at the first one's top.
 	/// Each page gets, in this order: its body text (a frame for each run of lines between tables,
 	/// the first one from the page's top with the space above the text; in a section of columns, the same
-	/// in each column after an empty frame above them), the rows of its tables (an
+	/// in each column after an empty frame above them), the rows of its tables (first the header rows of a table that goes on onto the page; an
 	/// empty frame across the text for each row, then a frame for each cell, tables in cells in the
 	/// same way), its header and footer when they are shown, the box of its section's page border, the
 	/// grey border around the page in print view, and last an empty frame for the space below the text
@@ -238,7 +238,10 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					pageX = fx;
 					pageWidth = fr - fx;
-					int under = FlowFrames(f, c == 0 ? pFirst : starts[c - 1], c + 1 < cols ? Math.Min(starts[c], pLast + 1) - 1 : pLast, 0, cx, top, cw, page, pSect);
+					// A table that goes on onto the page has its header rows' frames again at the page's top (PageInfo HdrRows): their lines stay where they are.
+					int[] hdrRows = p == 0 && c == 0 ? e.PageInfo[page].HdrRows : null;
+					int from = hdrRows != null ? FlowFrames(f, hdrRows[0], hdrRows[1], 0, cx, top, cw, page, pSect) : top;
+					int under = FlowFrames(f, c == 0 ? pFirst : starts[c - 1], c + 1 < cols ? Math.Min(starts[c], pLast + 1) - 1 : pLast, 0, cx, from, cw, page, pSect);
 					// The line between the columns goes on beside the column's tables and the text after them.
 					for (int k = f; c + 1 < cols && k < e.TotalFrames; k++) if (e.frame[k].level == 0 && e.frame[k].CellId == 0) e.frame[k].flags |= 4194304;
 					ends.Add(new[] { e.TotalFrames - 1, fx, fr, under, own | (c + 1 < cols ? 4194304 : 0) });

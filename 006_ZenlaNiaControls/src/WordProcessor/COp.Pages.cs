@@ -12,7 +12,8 @@ namespace ZenlaNia.Controls.WordProcessor
 	/// whose flag 1 is cleared (a continuous break), which goes on on the same page below the text before it.
 	/// The body of a section of two or more columns fills its columns one after the other on each page; a
 	/// column break (22) goes on in the next column, from the last one on the next page. A paragraph's page
-	/// options move its break: page break before, keep together, keep with next, widow/orphan control (KeptLine).
+	/// options move its break: page break before, keep together, keep with next, widow/orphan control (KeptLine). A table
+	/// that goes on onto a page has its header rows repeated at the page's top (RepeatHdrRows).
 	/// </summary>
 	internal partial class COp
 	{
@@ -419,7 +420,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						body = PageBodyScrHeight(sect, page);
 						notes = top = low = column = 0;
 					}
-					used = top;
+					used = column > 0 ? top : RepeatHdrRows(page, brk);
 					start = brk;
 					if (brk < l)
 					{
@@ -525,6 +526,21 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (int q; kept == ParaFirstLine(kept) && (q = ParaFirstLine(kept - 1)) >= start && TableLevel(q) == 0 && e.text[q].fid == 0 && (e.PfmtId[e.text[q].pfmt].flags & 0x8000) != 0;) kept = q;
 			if (kept > start) brk = kept;	// paragraphs kept with the next from the page's top on break where they would
 			return brk > start ? brk : l;
+		}
+
+		/// <summary>
+		/// A table whose row at line l goes on onto page page has its header rows (its first rows, with row flag 4) laid out again at
+		/// the page's top (PageInfo HdrRows), in its first column, when that row is none of them. Returns their height, 0 when none.
+		/// </summary>
+		private int RepeatHdrRows(int page, int l)
+		{
+			if (TableLevel(l) == 0 || True(e.TableRow[FlowRow(l, 0)].flags & 4)) return 0;
+			int first = l, last = -1;
+			while (first > 0 && TableLevel(first - 1) > 0) first--;
+			for (int k = first; k < l && True(e.TableRow[FlowRow(k, 0)].flags & 4); k = last + 1) last = FlowRowEnd(k, 0, l - 1);
+			if (last < 0) return 0;
+			e.PageInfo[page].HdrRows = new[] { first, last };
+			return FlowScrHeight(first, last, 0);
 		}
 
 		/// <summary>Whether the section after section sect goes on on the page (its flag 1 cleared: a continuous break), where its break's line takes its row.</summary>

@@ -16,6 +16,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			/// </summary>
 			internal int[] SectLine;
 			internal int[][] SectColumnLine;
+			/// <summary>On a page a table goes on onto, the first and last lines of the table's header rows (row flag 4), laid out again at the page's top; else null.</summary>
+			internal int[] HdrRows;
 		}
 	}
 }
