@@ -436,7 +436,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's break (\sbknone: continuous) and page: size, orientation, margins, page borders, header and footer distances, columns, direction, a first page of its own, the first page number, line numbering.</summary>
+		/// <summary>Section sect's break (\sbknone: continuous) and page: size, orientation, margins, page borders, header and footer distances, columns and the line between them, direction, a first page of its own, the first page number, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
@@ -449,6 +449,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			PageBorders(s);
 			o.Append("\\headery").Append(Twips(s.HdrMargin)).Append("\\footery").Append(Twips(s.FtrMargin));
 			if (s.columns > 1) o.Append("\\cols").Append(s.columns).Append("\\colsx").Append(Twips(s.ColumnSpace));
+			if ((s.flags & 0x800) != 0) o.Append("\\linebetcol");
 			if (s.flow == 2) o.Append("\\rtlsect");
 			if ((s.flags & 4) != 0) o.Append("\\titlepg");
 			if ((s.flags & 2) != 0) o.Append("\\pgnstart").Append(s.FirstPageNo);
