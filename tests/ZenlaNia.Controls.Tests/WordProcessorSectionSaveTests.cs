@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>A section's line between columns as the print form opens a file, saved.</summary>
+	/// <summary>A section's line between columns and its page number format as the print form opens a file, shown and saved.</summary>
 	public class WordProcessorSectionSaveTests
 	{
 		[Fact]
@@ -12,6 +12,17 @@ namespace ZenlaNia.Controls.Tests
 			{
 				editor.Rtf = editor.Rtf;
 				Assert.Equal(0x800, editor.TerGetSectParam(0, 5) & 0x800);
+			});
+		}
+
+		[Fact]
+		public void TheFootersPageNumberShowsInItsSectionsFormatAndIsSavedSo()
+		{
+			WordProcessorHeaderRowTests.WithPrintFormFile(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pgnlcrm{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 1}}\par}\pard\fs24 Body\par}", editor =>
+			{
+				editor.TerPageBitmap(0).Dispose(); // the field gets its text as the printed page paints it
+				Assert.Contains("Page i", editor.Text);
+				Assert.Contains(@"\pgnlcrm", editor.Rtf);
 			});
 		}
 	}

@@ -343,7 +343,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			switch (e.TerFont[font].FieldId)
 			{
 				case 1:
-					return (pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1).ToString();
+					// The page's number in its section's format (PageNumFmt 1 A, 2 a, 3 I, 4 i, else 1).
+					int shown = pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1;
+					int fmt = e.TerSect[pg < e.TotalPages ? e.PageInfo[pg].TopSect : GetSection(line)].PageNumFmt;
+					return fmt == 1 || fmt == 2 ? e.draw.AlphaFormat(shown, fmt == 1) : fmt == 3 || fmt == 4 ? e.draw.romanize(shown, fmt == 3) : shown.ToString();
 				case 5:
 					return Math.Max(e.TotalPages, 1).ToString();
 				case 16:

@@ -436,7 +436,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			return negative != 0 ? -Twips(inches) : Twips(inches);
 		}
 
-		/// <summary>Section sect's break (\sbknone: continuous) and page: size, orientation, margins, page borders, header and footer distances, columns and the line between them, direction, a first page of its own, the first page number, line numbering.</summary>
+		/// <summary>Section sect's break (\sbknone: continuous) and page: size, orientation, margins, page borders, header and footer distances, columns and the line between them, direction, a first page of its own, the first page number and its format, line numbering.</summary>
 		private void SectProps(int sect)
 		{
 			tc.StrSect s = e.TerSect[sect];
@@ -453,6 +453,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (s.flow == 2) o.Append("\\rtlsect");
 			if ((s.flags & 4) != 0) o.Append("\\titlepg");
 			if ((s.flags & 2) != 0) o.Append("\\pgnstart").Append(s.FirstPageNo);
+			if (s.PageNumFmt > 0 && s.PageNumFmt <= 4) o.Append(new[] { "\\pgnucltr", "\\pgnlcltr", "\\pgnucrm", "\\pgnlcrm" }[s.PageNumFmt - 1]);
 			if ((s.flags & 512) != 0) o.Append("\\linemod").Append(s.LineStep);
 			o.Append("\r\n");
 		}
