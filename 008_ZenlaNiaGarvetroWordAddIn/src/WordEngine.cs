@@ -354,8 +354,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 							documentWrapper.FormatPublicationSave(false, new List<WordPlaceholder> { entry.WordPlaceholder });
 							// The context menu's buttons show the entry's new state, so a second click switches back
 							// (formatting may have moved the selection off the entry).
-							var range = entry.WordPlaceholder.GetRangeSave();
-							range?.SetRange(entry.RangeStart, entry.RangeStart);
+							var range = entry.GetRangeSave();
+							range?.SetRange(range.Start, range.Start);
 							Connect?.UpdateCommandBar(range);
 						}
 						break;

@@ -40,22 +40,32 @@ namespace ZenlaNia.Garvetro.Citations
 		#region Methods
 
 		/// <summary>
+		/// The entry's citation where the document shows it now, its place in its placeholder's field result;
+		/// null where its placeholder is gone.
+		/// </summary>
+		public Range GetRangeSave()
+		{
+			var range = WordPlaceholder?.GetRangeSave();
+			if (range == null)
+				return null;
+			var start = (WordPlaceholder.WordField?.Field.Result.Start ?? range.Start) + RangeOffset;
+			range.SetRange(start, start + RangeLength);
+			return range;
+		}
+
+		/// <summary>
 		/// True where the range touches this entry's citation in the document.
 		/// </summary>
-		public bool InRange(Range range) => range != null && range.Start <= RangeStart + RangeLength && range.End >= RangeStart;
+		public bool InRange(Range range)
+		{
+			var entryRange = range == null ? null : GetRangeSave();
+			return entryRange != null && range.Start <= entryRange.End && range.End >= entryRange.Start;
+		}
 
 		/// <summary>
 		/// The entry's citation as the document shows it now; empty where its placeholder is gone.
 		/// </summary>
-		public override string ToString()
-		{
-			var range = WordPlaceholder?.GetRangeSave();
-			if (range == null)
-				return string.Empty;
-			var start = (WordPlaceholder.WordField?.Field.Result.Start ?? range.Start) + RangeOffset;
-			range.SetRange(start, start + RangeLength);
-			return range.Text;
-		}
+		public override string ToString() => GetRangeSave()?.Text ?? string.Empty;
 
 		#endregion Methods
 	}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public partial class WordAddInTests
+	{
+		[Fact]
+		public void TheContextMenusPersonOnlyActsOnTheNextCitationAfterTheOneBeforeItGotShorter()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text. More text", 4);
+			var document = documentWrapper.Document;
+			var more = document.Content.Text.IndexOf("More");
+			document.Range(more, more).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
+			var placeholders = documentWrapper.Publication.WordPlaceholders.OrderBy(placeholder => placeholder.GetRangeSave().Start).ToList();
+			var personOnly = ContextMenuButton(CommandBarButtonType.PersonOnlyButton);
+			void Enter(Citations.WordPlaceholder placeholder)
+			{
+				var inside = placeholder.GetRangeSave().Fields[1].Result.Start + 2;
+				document.Range(0, 0).Select();
+				document.Range(inside, inside).Select();
+			}
+
+			Enter(placeholders[0]);
+			personOnly.Execute();
+			Enter(placeholders[1]);
+			personOnly.Execute();
+
+			Assert.True(placeholders[1].Entries.Single().PersonOnly);
+		}
+	}
+}
