@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ZenlaNia.Garvetro.WordAddIn.Tests
@@ -29,6 +30,27 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			personOnly.Execute();
 
 			Assert.True(placeholders[1].Entries.Single().PersonOnly);
+		}
+
+		[Fact]
+		public void TheChaptersTabsInsertWithOptionsButtonOnAKeywordOpensNoCategoryOptions()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.Keywords.Add(new Keyword(project, "carbon")));
+			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Chapter);
+			var chapters = PaneList(pane, "chapterControl");
+			pane.SelectedWorkspace = PublicationPaneWorkspace.Chapter;
+			chapters.SelectItem(chapters.ListViewItems.Single(item => item.Entity is Keyword));
+			var withOptions = (ToolStripDropDownButton)pane.Controls.Find("insertToolStrip", true).OfType<ToolStrip>().Single().Items["insertWithOptionsToolStripButton"];
+
+			var windows = new List<Form>();
+			WithWindowsAnswered(withOptions.ShowDropDown, form =>
+			{
+				windows.Add(form);
+				form.Close();
+			});
+
+			Assert.DoesNotContain(windows, form => form is ExceptionDialog);
+			Assert.False(withOptions.DropDown.Visible);
 		}
 	}
 }

@@ -161,14 +161,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		protected override void RefreshContextMenu(CancelEventArgs e)
 		{
 			var selectedItem = (Parent as GarvetroEntityListView).SelectedItem;
-			// Opening is cancelled when nothing is selected or the selection has no entity, so the
-			// menu never shows without a target.
+			// Opening is cancelled when nothing is selected or the selection is no category (a row
+			// without entity or a keyword, which the chapters list shows below the categories), so the
+			// menu never shows without a category.
 			if (selectedItem is null)
 			{
 				e.Cancel = true;
 				return;
 			}
-			if (selectedItem.Entity is null)
+			if (selectedItem.Entity is not Category)
 			{
 				e.Cancel = true;
 				return;
