@@ -52,5 +52,21 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			Assert.DoesNotContain(windows, form => form is ExceptionDialog);
 			Assert.False(withOptions.DropDown.Visible);
 		}
+
+		[Fact]
+		public void TheKnowledgeTabMarksAKnowledgeItemCitedWhenACitationWasInsertedFromItNotWhenItsReferenceIsCited()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Burning", Reference = project.References.Single() }));
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
+			Assert.DoesNotContain(knowledgeItems.ListViewItems.AllItems, item => item.Quoted);
+
+			documentWrapper.Document.Range(0, 0).Select();
+			knowledgeItems.SelectFirst(knowledgeItem.Id);
+			knowledgeItems.InsertSelectedItems();
+
+			Assert.Equal(1, knowledgeItems.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
+		}
 	}
 }

@@ -318,7 +318,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					item.ImageIndex = item.Quoted ? ListViewImages.Quoted : ListViewImages.References;
 					break;
 				case KnowledgeItem knowledgeItem:
-					item.Quoted = knowledgeItem.Reference != null && IsQuoted(knowledgeItem.Reference);
+					item.Quoted = IsQuoted(knowledgeItem);
 					item.ImageIndex = GetKnowledgeItemIconIndex(knowledgeItem);
 					break;
 				default:
@@ -380,6 +380,17 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 			var publication = DocumentWrapper?._publication;
 			if (publication == null) return false;
 			return publication.WordPlaceholders.Any(placeholder => placeholder.Entries.Any(entry => entry.ReferenceId == reference.Id));
+		}
+
+		/// <summary>
+		/// True where an entry of the publication was inserted from the knowledge item (it holds the
+		/// item's static id or id), not only cites the item's reference.
+		/// </summary>
+		bool IsQuoted(KnowledgeItem knowledgeItem)
+		{
+			var publication = DocumentWrapper?._publication;
+			if (publication == null) return false;
+			return publication.WordPlaceholders.Any(placeholder => placeholder.Entries.Any(entry => entry.AssociateWithKnowledgeItemId is Guid id && (id == knowledgeItem.Id || knowledgeItem.StaticIds.Contains(id))));
 		}
 
 		#endregion

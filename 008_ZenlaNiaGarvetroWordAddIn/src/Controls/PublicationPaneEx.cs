@@ -1769,6 +1769,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                 }
 
                 ValidatePlaceholderReferences();
+
+                // An insert ties its citations to the knowledge items they come from after the list
+                // reloaded for the new citations, so the knowledge items' cited marks are read anew.
+                knowledgeControl.ListView.LoadItems();
             }
             catch (Exception ex)
             {
