@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZenlaNia.Garvetro.WordAddIn.Tests
+{
+	public partial class WordAddInTests
+	{
+		[Fact]
+		public void TheContextMenusPersonOnlyActsOnTheNextCitationAfterTheOneBeforeItGotShorter()
+		{
+			var (documentWrapper, reference) = CiteInNewDocument("Some text. More text", 4);
+			var document = documentWrapper.Document;
+			var more = document.Content.Text.IndexOf("More");
+			document.Range(more, more).Select();
+			documentWrapper.InsertReferences(new List<GarvetroEntity> { reference });
+			var placeholders = documentWrapper.Publication.WordPlaceholders.OrderBy(placeholder => placeholder.GetRangeSave().Start).ToList();
+			var personOnly = ContextMenuButton(CommandBarButtonType.PersonOnlyButton);
+			void Enter(Citations.WordPlaceholder placeholder)
+			{
+				var inside = placeholder.GetRangeSave().Fields[1].Result.Start + 2;
+				document.Range(0, 0).Select();
+				document.Range(inside, inside).Select();
+			}
+
+			Enter(placeholders[0]);
+			personOnly.Execute();
+			Enter(placeholders[1]);
+			personOnly.Execute();
+
+			Assert.True(placeholders[1].Entries.Single().PersonOnly);
+		}
+
+		[Fact]
+		public void TheChaptersTabsInsertWithOptionsButtonOnAKeywordOpensNoCategoryOptions()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.Keywords.Add(new Keyword(project, "carbon")));
+			var pane = ShowPane(documentWrapper, PublicationPaneWorkspace.Chapter);
+			var chapters = PaneList(pane, "chapterControl");
+			pane.SelectedWorkspace = PublicationPaneWorkspace.Chapter;
+			chapters.SelectItem(chapters.ListViewItems.Single(item => item.Entity is Keyword));
+			var withOptions = (ToolStripDropDownButton)pane.Controls.Find("insertToolStrip", true).OfType<ToolStrip>().Single().Items["insertWithOptionsToolStripButton"];
+
+			var windows = new List<Form>();
+			WithWindowsAnswered(withOptions.ShowDropDown, form =>
+			{
+				windows.Add(form);
+				form.Close();
+			});
+
+			Assert.DoesNotContain(windows, form => form is ExceptionDialog);
+			Assert.False(withOptions.DropDown.Visible);
+		}
+
+		[Fact]
+		public void TheKnowledgeTabMarksAKnowledgeItemCitedWhenACitationWasInsertedFromItNotWhenItsReferenceIsCited()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Burning", Reference = project.References.Single() }));
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
+			Assert.DoesNotContain(knowledgeItems.ListViewItems.AllItems, item => item.Quoted);
+
+			documentWrapper.Document.Range(0, 0).Select();
+			knowledgeItems.SelectFirst(knowledgeItem.Id);
+			knowledgeItems.InsertSelectedItems();
+
+			Assert.Equal(1, knowledgeItems.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
+		}
+	}
+}
