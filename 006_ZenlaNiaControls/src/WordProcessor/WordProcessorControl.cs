@@ -277,6 +277,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			return true;
 		}
 		//
+		protected override bool IsInputKey(Keys keyData)
+		{
+			// Tab and Shift+Tab are the text's keys, not the form's for moving the focus (in a table ProcessCmdKey takes them first)
+			return (keyData & ~Keys.Shift) == Keys.Tab || base.IsInputKey(keyData);
+		}
+		//
 		protected override bool ProcessKeyEventArgs(ref Message m)
 		{
 			// Message 646 is dropped here, before base key processing, only when this bit of
