@@ -29,5 +29,20 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.Focused);
 			}
 		}
+
+		[Fact]
+		public void ADragFromACellToTheOneBelowItSelectsThoseCellsAlone()
+		{
+			var (form, wp) = ShowTable();
+			using (form)
+			{
+				var to = CellPoint(wp, "B1", 5);
+				wp.Drag(CellPoint(wp, "A1", 5), new System.Drawing.Point(to.X + 10, to.Y));
+
+				wp.Selection.Bold = true;
+				var bold = Enumerable.Range(0, wp.TotalLines).Where(l => wp.text[l].len > 0 && (wp.TerFont[wp.draw.GetCurCfmt(l, 0)].style & (int)CharacterStyles.Bold) != 0);
+				Assert.Equal(new[] { "A1", "B1" }, bold.Select(l => new string(wp.text[l].txt, 0, 2)));
+			}
+		}
 	}
 }

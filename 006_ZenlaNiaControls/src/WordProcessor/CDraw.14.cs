@@ -29,13 +29,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			RowEnd(ref tmpHilightEndRow, ref tmpHilightEndCol, level, forward);
 		}
 
-		/// <summary>Moves a position inside a table below the given level to the start or the end of its table row.</summary>
+		/// <summary>Moves a position inside a table below the given cell level to the start or the end of its table row (of the cell level below).</summary>
 		private void RowEnd(ref int line, ref int col, int level, bool end)
 		{
-			if (e.text[line].cid == 0 || TableLevel(line) <= level) return;
+			if (e.text[line].cid == 0 || TableLevel(line) <= level + 1) return;
 			int row = e.cell[LevelCell(level + 1, line)].row;
 			int step = end ? 1 : -1;
-			while (line + step >= 0 && line + step < e.TotalLines && e.text[line + step].cid > 0 && TableLevel(line + step) > level
+			while (line + step >= 0 && line + step < e.TotalLines && e.text[line + step].cid > 0 && TableLevel(line + step) > level + 1
 				&& e.cell[LevelCell(level + 1, line + step)].row == row)
 				line += step;
 			col = end ? e.text[line].len : 0;
