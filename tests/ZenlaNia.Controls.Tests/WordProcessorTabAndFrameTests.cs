@@ -44,5 +44,32 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(new[] { "A1", "B1" }, bold.Select(l => new string(wp.text[l].txt, 0, 2)));
 			}
 		}
+
+		[Fact]
+		public void DownIntoATableCellAndUpOutOfItGoToTheColumnUnderTheCaretInPrintForm()
+		{
+			using (var owner = new Form())
+			using (var form = new PrintForm(owner, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}"))
+			{
+				var wp = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
+				wp.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				form.Show();
+				Assert.True(UI.PumpUntil(() => wp.Text.Contains("After")));
+				wp.TerTextPosToPix(1, 0, 1, out int w, out int y);
+				wp.TerTextPosToPix(1, 0, 0, out int x, out y);
+				w -= x; // a digit's width
+				wp.Select(6, 0);
+				foreach (Keys key in new[] { Keys.Down, Keys.Up })
+				{
+					wp.TerTextPosToPix(1, wp.CurLine, wp.CurCol, out x, out y);
+					int line = wp.CurLine;
+					var message = Message.Create(wp.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+					wp.PreProcessMessage(ref message);
+					wp.TerTextPosToPix(1, wp.CurLine, wp.CurCol, out int to, out y);
+					Assert.NotEqual(line, wp.CurLine);
+					Assert.InRange(x - to, 0, w - 1); // the caret stands before the character under it
+				}
+			}
+		}
 	}
 }

@@ -347,11 +347,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.draw.PaintTer();
 		}
 
-		/// <summary>The width of the document's widest line, from the left of the frame.</summary>
+		/// <summary>The width of the document's widest line, from the left of the first frame.</summary>
 		private int DocWidth()
 		{
 			int width = 0;
-			for (int l = 0; l < e.TotalLines; l++) width = Math.Max(width, e.pos.LineX(l, e.text[l].len));
+			for (int l = 0; l < e.TotalLines; l++) width = Math.Max(width, e.pos.LineX(l, e.text[l].len) - e.frame[0].ScrX);
 			return width + e.frame[0].SpaceRight;
 		}
 		#endregion

@@ -239,26 +239,26 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// The x of column col of a line from the left of its frame: as the line was painted, or, off
-		/// the screen, from its indents.
+		/// The x of column col of a line in document coordinates, one scale for every frame: as the line
+		/// was painted, or, off the screen, from its indents in the first frame.
 		/// </summary>
 		internal int LineX(int line, int col)
 		{
 			int frame, row;
-			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col) - e.frame[frame].ScrX;
+			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col);
 			ushort[] widths = GetLineCharWidth(line);
-			int x = e.frame[0].SpaceLeft + RowTextStart(line);
+			int x = e.frame[0].ScrX + e.frame[0].SpaceLeft + RowTextStart(line);
 			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
 			return x;
 		}
 
-		/// <summary>The column of a line under x (from the left of its frame): the character x falls on, the last one past the end.</summary>
+		/// <summary>The column of a line under x (document coordinates, as LineX): the character x falls on, the last one past the end.</summary>
 		internal int ColAtX(int line, int x)
 		{
 			int frame, row;
 			if (PaintedRow(line, out frame, out row))
 			{
-				int shown = ShownColAt(frame, row, line, x + e.frame[frame].ScrX);
+				int shown = ShownColAt(frame, row, line, x);
 				if (shown >= 0) return shown;
 			}
 			int len = e.text[line].len, col = 0;
