@@ -71,5 +71,20 @@ namespace ZenlaNia.Controls.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void AClickOnAFramesTextPutsTheCaretInIt()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard First paragraph.\par"
+				+ @"\pard\pvpara\phcol\posx2880\posy0\absw2880 Framed text\par"
+				+ @"\pard The long paragraph beside the frame: alpha bravo charlie delta echo foxtrot golf hotel india juliet kilo lima mike.\par}");
+			using (form)
+			{
+				var box = Enumerable.Range(0, wp.TotalFrames).Select(f => wp.frame[f]).First(f => f.ParaFrameId != 0); // over the body's frame
+				wp.Click(box.ScrX + 10 - wp.TerWinOrgX + wp.TerWinRect.left, box.ScrY + 5 - wp.TerWinOrgY + wp.TerWinRect.top);
+
+				Assert.Equal(UI.LineOf(wp, "Framed"), wp.CurLine);
+			}
+		}
 	}
 }

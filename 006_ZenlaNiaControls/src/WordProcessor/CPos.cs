@@ -330,12 +330,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			line = col = 0;
 			overShoot = ' ';
 			int frame = -1, row = -1;
-			for (int f = 0; f < PaintedFrames() && row < 0; f++)
+			for (int f = 0; f < PaintedFrames(); f++)
 			{
 				tc.StrFrame fr = e.frame[f];
 				int last = Math.Min(fr.ScrLastLine, e.TotalLines - 1) - fr.ScrFirstLine + fr.RowOffset;
 				if (fr.ScrFirstLine < 0 || last < fr.RowOffset) continue;
 				if (e.TerArg.PageMode && (x < fr.ScrX || x >= fr.ScrX + fr.ScrWidth || y < fr.ScrY || y >= fr.ScrY + fr.ScrHeight)) continue;
+				// Of the frames holding the pixel the one drawn last, over the others (a paragraph frame over the body).
+				if (frame >= 0 && fr.DispOrder < e.frame[frame].DispOrder) continue;
 				if (last + 1 >= e.RowY.Length) last = e.RowY.Length - 2;
 				// The first row whose bottom lies below the pixel, else the last row.
 				for (row = fr.RowOffset; row < last && y >= e.RowY[row + 1]; row++) ;
