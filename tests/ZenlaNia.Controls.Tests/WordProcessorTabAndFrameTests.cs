@@ -17,7 +17,7 @@ namespace ZenlaNia.Controls.Tests
 			{
 				form.Controls.Add(new System.Windows.Forms.Button { Dock = DockStyle.Bottom }); // as the example program's search bar
 				wp.Focus();
-				UI.Pump(50);
+				Assert.True(UI.PumpUntil(() => wp.Focused));
 
 				foreach (Keys key in new[] { Keys.Tab, Keys.Shift | Keys.Tab })
 				{
@@ -54,7 +54,8 @@ namespace ZenlaNia.Controls.Tests
 				var wp = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
 				wp.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
 				form.Show();
-				Assert.True(UI.PumpUntil(() => wp.Text.Contains("After")));
+				wp.Focus();
+				Assert.True(UI.PumpUntil(() => wp.Focused && wp.Text.Contains("After") && wp.TerTextPosToPix(1, 1, 0, out int _, out int _))); // the table painted
 				wp.TerTextPosToPix(1, 0, 1, out int w, out int y);
 				wp.TerTextPosToPix(1, 0, 0, out int x, out y);
 				w -= x; // a digit's width
@@ -80,7 +81,9 @@ namespace ZenlaNia.Controls.Tests
 				+ @"\pard The long paragraph beside the frame: alpha bravo charlie delta echo foxtrot golf hotel india juliet kilo lima mike.\par}");
 			using (form)
 			{
-				var box = Enumerable.Range(0, wp.TotalFrames).Select(f => wp.frame[f]).First(f => f.ParaFrameId != 0); // over the body's frame
+				int frame = -1;
+				Assert.True(UI.PumpUntil(() => (frame = Array.FindIndex(wp.frame, 0, wp.TotalFrames, f => f.ParaFrameId != 0 && f.ScrFirstLine >= 0)) >= 0));
+				var box = wp.frame[frame]; // the frame's text, painted over the body's frame
 				wp.Click(box.ScrX + 10 - wp.TerWinOrgX + wp.TerWinRect.left, box.ScrY + 5 - wp.TerWinOrgY + wp.TerWinRect.top);
 
 				Assert.Equal(UI.LineOf(wp, "Framed"), wp.CurLine);
