@@ -239,26 +239,26 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// The x of column col of a line from the left of its frame: as the line was painted, or, off
-		/// the screen, from its indents.
+		/// The x of column col of a line in document coordinates, one scale for every frame: as the line
+		/// was painted, or, off the screen, from its indents in the first frame.
 		/// </summary>
 		internal int LineX(int line, int col)
 		{
 			int frame, row;
-			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col) - e.frame[frame].ScrX;
+			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col);
 			ushort[] widths = GetLineCharWidth(line);
-			int x = e.frame[0].SpaceLeft + RowTextStart(line);
+			int x = e.frame[0].ScrX + e.frame[0].SpaceLeft + RowTextStart(line);
 			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
 			return x;
 		}
 
-		/// <summary>The column of a line under x (from the left of its frame): the character x falls on, the last one past the end.</summary>
+		/// <summary>The column of a line under x (document coordinates, as LineX): the character x falls on, the last one past the end.</summary>
 		internal int ColAtX(int line, int x)
 		{
 			int frame, row;
 			if (PaintedRow(line, out frame, out row))
 			{
-				int shown = ShownColAt(frame, row, line, x + e.frame[frame].ScrX);
+				int shown = ShownColAt(frame, row, line, x);
 				if (shown >= 0) return shown;
 			}
 			int len = e.text[line].len, col = 0;
@@ -330,12 +330,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			line = col = 0;
 			overShoot = ' ';
 			int frame = -1, row = -1;
-			for (int f = 0; f < PaintedFrames() && row < 0; f++)
+			for (int f = 0; f < PaintedFrames(); f++)
 			{
 				tc.StrFrame fr = e.frame[f];
 				int last = Math.Min(fr.ScrLastLine, e.TotalLines - 1) - fr.ScrFirstLine + fr.RowOffset;
 				if (fr.ScrFirstLine < 0 || last < fr.RowOffset) continue;
 				if (e.TerArg.PageMode && (x < fr.ScrX || x >= fr.ScrX + fr.ScrWidth || y < fr.ScrY || y >= fr.ScrY + fr.ScrHeight)) continue;
+				// Of the frames holding the pixel the one drawn last, over the others (a paragraph frame over the body).
+				if (frame >= 0 && fr.DispOrder < e.frame[frame].DispOrder) continue;
 				if (last + 1 >= e.RowY.Length) last = e.RowY.Length - 2;
 				// The first row whose bottom lies below the pixel, else the last row.
 				for (row = fr.RowOffset; row < last && y >= e.RowY[row + 1]; row++) ;

@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	// Tab as the text's key; the mouse over two cells of a table and over a frame's text; Up and Down into and out of a table.
+	public partial class WordProcessorInputTests
+	{
+		[Fact]
+		public void TabStaysWithTheTextAndTypesATabWhenTheFormHasOtherControls()
+		{
+			var (form, wp) = Show("abc");
+			using (form)
+			{
+				form.Controls.Add(new System.Windows.Forms.Button { Dock = DockStyle.Bottom }); // as the example program's search bar
+				wp.Focus();
+				Assert.True(UI.PumpUntil(() => wp.Focused));
+
+				foreach (Keys key in new[] { Keys.Tab, Keys.Shift | Keys.Tab })
+				{
+					var message = Message.Create(wp.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+					Assert.False(wp.PreProcessMessage(ref message)); // the key goes to the window, which then gets the character it types
+					wp.Type("\t");
+				}
+				Assert.Equal("\t\tabc", wp.Text);
+				Assert.True(wp.Focused);
+			}
+		}
+
+		[Fact]
+		public void ADragFromACellToTheOneBelowItSelectsThoseCellsAlone()
+		{
+			var (form, wp) = ShowTable();
+			using (form)
+			{
+				var to = CellPoint(wp, "B1", 5);
+				wp.Drag(CellPoint(wp, "A1", 5), new System.Drawing.Point(to.X + 10, to.Y));
+
+				wp.Selection.Bold = true;
+				var bold = Enumerable.Range(0, wp.TotalLines).Where(l => wp.text[l].len > 0 && (wp.TerFont[wp.draw.GetCurCfmt(l, 0)].style & (int)CharacterStyles.Bold) != 0);
+				Assert.Equal(new[] { "A1", "B1" }, bold.Select(l => new string(wp.text[l].txt, 0, 2)));
+			}
+		}
+
+		[Fact]
+		public void DownIntoATableCellAndUpOutOfItGoToTheColumnUnderTheCaretInPrintForm()
+		{
+			using (var owner = new Form())
+			using (var form = new PrintForm(owner, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}"))
+			{
+				var wp = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
+				wp.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				form.Show();
+				wp.Focus();
+				Assert.True(UI.PumpUntil(() => wp.Focused && wp.Text.Contains("After") && wp.TerTextPosToPix(1, 1, 0, out int _, out int _))); // the table painted
+				wp.TerTextPosToPix(1, 0, 1, out int w, out int y);
+				wp.TerTextPosToPix(1, 0, 0, out int x, out y);
+				w -= x; // a digit's width
+				wp.Select(6, 0);
+				foreach (Keys key in new[] { Keys.Down, Keys.Up })
+				{
+					wp.TerTextPosToPix(1, wp.CurLine, wp.CurCol, out x, out y);
+					int line = wp.CurLine;
+					var message = Message.Create(wp.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+					wp.PreProcessMessage(ref message);
+					wp.TerTextPosToPix(1, wp.CurLine, wp.CurCol, out int to, out y);
+					Assert.NotEqual(line, wp.CurLine);
+					Assert.InRange(x - to, 0, w - 1); // the caret stands before the character under it
+				}
+			}
+		}
+
+		[Fact]
+		public void AClickOnAFramesTextPutsTheCaretInIt()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard First paragraph.\par"
+				+ @"\pard\pvpara\phcol\posx2880\posy0\absw2880 Framed text\par"
+				+ @"\pard The long paragraph beside the frame: alpha bravo charlie delta echo foxtrot golf hotel india juliet kilo lima mike.\par}");
+			using (form)
+			{
+				int frame = -1;
+				Assert.True(UI.PumpUntil(() => (frame = Array.FindIndex(wp.frame, 0, wp.TotalFrames, f => f.ParaFrameId != 0 && f.ScrFirstLine >= 0)) >= 0));
+				var box = wp.frame[frame]; // the frame's text, painted over the body's frame
+				wp.Click(box.ScrX + 10 - wp.TerWinOrgX + wp.TerWinRect.left, box.ScrY + 5 - wp.TerWinOrgY + wp.TerWinRect.top);
+
+				Assert.Equal(UI.LineOf(wp, "Framed"), wp.CurLine);
+			}
+		}
+	}
+}
