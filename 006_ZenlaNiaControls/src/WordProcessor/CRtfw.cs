@@ -76,6 +76,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			o.Append("\\margl").Append(Twips(s.LeftMargin)).Append("\\margr").Append(Twips(s.RightMargin));
 			o.Append("\\margt").Append(Margin(s.TopMargin, s.flags & 8)).Append("\\margb").Append(Margin(s.BotMargin, s.flags & 16));
 			if (!s.IsPortrait) o.Append("\\landscape");
+			// The reader takes even-page headers and footers (marks 7 and 8) only after \facingp.
+			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
+				if (IsHdrFtrMarkLine(l) && (e.text[l].txt[0] == 7 || e.text[l].txt[0] == 8))
+				{
+					o.Append("\\facingp");
+					break;
+				}
 			SectProps(curSect);
 			FramesStart(line1 == 0 && col1 == 0);
 

@@ -1,0 +1,44 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>Files opened as the print form opens them, and what it shows, prints and saves of them.</summary>
+	public partial class WordProcessorReadTests
+	{
+		/// <summary>The file's bytes opened by a print form in page mode (which deletes the file once read).</summary>
+		private static void OpenInPrintForm(byte[] content, string extension, Action<WordProcessorControl> test)
+		{
+			string file = Path.Combine(Path.GetTempPath(), "wpopened" + Guid.NewGuid().ToString("N") + extension);
+			File.WriteAllBytes(file, content);
+			using (var owner = new Form())
+			using (var form = new PrintForm(owner, new FileInfo(file)) { Size = new Size(900, 600) })
+			{
+				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
+				editor.TerSetFlags6(true, 512);
+				form.Show();
+				Assert.True(UI.PumpUntil(() => !File.Exists(file)));
+				test(editor);
+			}
+		}
+
+		[Fact]
+		public void EvenPageFootersSavedAndOpenedAgain_StandOnPageTwo()
+		{
+			string rtf = @"{\rtf1\ansi\facingp{\fonttbl{\f0 Arial;}}{\footerr Odd footer\par}{\footerl Even footer\par}\pard Body one\page Body two\par}";
+			OpenInPrintForm(System.Text.Encoding.ASCII.GetBytes(rtf), ".rtf", wp =>
+			{
+				string saved = Path.Combine(Path.GetTempPath(), "wpopened-saved.rtf");
+				wp.SaveFile(false, saved);
+				wp.ReadTerFile(saved);
+				File.Delete(saved);
+				Assert.Equal((char)8, wp.text[wp.PageInfo[1].ftr.FirstLine].txt[0]);
+			});
+		}
+	}
+}
