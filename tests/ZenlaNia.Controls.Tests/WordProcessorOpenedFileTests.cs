@@ -40,5 +40,15 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal((char)8, wp.text[wp.PageInfo[1].ftr.FirstLine].txt[0]);
 			});
 		}
+
+		[Fact]
+		public void ADocxParagraphsExactLineSpacing_WinsOverTheDefaultsPercentage()
+		{
+			string styles = "<?xml version=\"1.0\"?><w:styles xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:docDefaults><w:pPrDefault><w:pPr>"
+				+ "<w:spacing w:after=\"160\" w:line=\"259\" w:lineRule=\"auto\"/></w:pPr></w:pPrDefault></w:docDefaults></w:styles>";
+			string body = "<w:p><w:pPr><w:spacing w:line=\"600\" w:lineRule=\"exact\"/></w:pPr><w:r><w:t>Spaced</w:t><w:br/><w:t>lines</w:t></w:r></w:p>";
+			OpenInPrintForm(Docx(body, "word/styles.xml", styles), ".docx", wp =>
+				Assert.Equal(wp.draw.TwipsToScrY(600), wp.draw.ScrLineHeight(UI.LineOf(wp, "Spaced"), true)));
+		}
 	}
 }

@@ -2093,6 +2093,9 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					grp[level].flags       = tc.ResetUintFlag(ref grp[level].flags, 4);
 					grp[level].SpaceBetween = rtf.IntParam;
+					// The paragraph's own spacing replaces a percentage it inherited (a style's, the
+					// DOCX defaults'); slmult1 after it makes it a percentage again.
+					grp[level].LineSpacing = 0;
 
 					// sl1 is treated as no fixed spacing.
 					if (grp[level].SpaceBetween == 1)
