@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -27,6 +28,21 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
+		/// <summary>The bands of rows with ink on the page shown (between its border lines), each as top and rightmost ink.</summary>
+		private static List<int[]> InkRows(Bitmap shot)
+		{
+			var rows = new List<int[]>();
+			int border = Enumerable.Range(40, shot.Width - 40).First(x => shot.GetPixel(x, shot.Height / 2).GetBrightness() < 0.4);
+			for (int y = 20; y < shot.Height - 20; y++)
+			{
+				int right = Enumerable.Range(40, border - 40).LastOrDefault(x => shot.GetPixel(x, y).GetBrightness() < 0.4);
+				if (right == 0) continue;
+				if (rows.Count > 0 && rows[rows.Count - 1][2] == y - 1) rows[rows.Count - 1] = new[] { rows[rows.Count - 1][0], Math.Max(right, rows[rows.Count - 1][1]), y };
+				else rows.Add(new[] { y, right, y });
+			}
+			return rows;
+		}
+
 		[Fact]
 		public void EvenPageFootersSavedAndOpenedAgain_StandOnPageTwo()
 		{
@@ -49,6 +65,17 @@ namespace ZenlaNia.Controls.Tests
 			string body = "<w:p><w:pPr><w:spacing w:line=\"600\" w:lineRule=\"exact\"/></w:pPr><w:r><w:t>Spaced</w:t><w:br/><w:t>lines</w:t></w:r></w:p>";
 			OpenInPrintForm(Docx(body, "word/styles.xml", styles), ".docx", wp =>
 				Assert.Equal(wp.draw.TwipsToScrY(600), wp.draw.ScrLineHeight(UI.LineOf(wp, "Spaced"), true)));
+		}
+
+		[Fact]
+		public void ACapsRun_IsShownAsWideAsTheSameWordTypedInCapitals()
+		{
+			string rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pard {\caps capsword}\par CAPSWORD\par}";
+			OpenInPrintForm(System.Text.Encoding.ASCII.GetBytes(rtf), ".rtf", wp =>
+			{
+				List<int[]> rows = InkRows(UI.Screenshot(wp));
+				Assert.Equal(rows[1][1], rows[0][1]);
+			});
 		}
 	}
 }

@@ -372,6 +372,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			if (HiddenText(FontId)) return 0;
 			if (e.TerFont[FontId].CharWidth == null && !CreateOneFont(e.TerGr, FontId, true)) return 0;
+			// Caps and small caps (style 196608) are drawn upper-cased: they are as wide as drawn.
+			if ((e.TerFont[FontId].style & 196608) != 0) ch = char.ToUpper(ch);
 			if (ch < 256) return e.TerFont[FontId].CharWidth[ch];
 			return MeasureChar(MeasureGraphics(), e.TerFont[FontId].font, ch, FontId);
 		}
