@@ -77,5 +77,17 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(rows[1][1], rows[0][1]);
 			});
 		}
+
+		[Fact]
+		public void ADocxEndnote_StandsOnceAfterTheText()
+		{
+			string body = "<w:p><w:r><w:t xml:space=\"preserve\">Body with a note</w:t></w:r><w:r><w:endnoteReference w:id=\"1\"/></w:r></w:p><w:p><w:r><w:t>Last line</w:t></w:r></w:p>";
+			string notes = "<?xml version=\"1.0\"?><w:endnotes xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:endnote w:id=\"1\"><w:p><w:r><w:t xml:space=\"preserve\"> End text.</w:t></w:r></w:p></w:endnote></w:endnotes>";
+			OpenInPrintForm(Docx(body, "word/endnotes.xml", notes), ".docx", wp =>
+			{
+				// The body's two lines (the first with the note's mark alone), and the note with its number below them.
+				Assert.Equal(3, InkRows(UI.Screenshot(wp)).Count);
+			});
+		}
 	}
 }

@@ -1327,9 +1327,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// The footnotes whose text begins on line l (each a run of footnote text characters, style 2048,
 		/// that the reader put after its reference) one below the other from x,y, wrapped to the text width
-		/// of section sect's page: drawn when DrawIt, else measured only. Returns their height.
+		/// of section sect's page: drawn when DrawIt, else measured only; with endnotes its endnotes
+		/// (style 32768). Returns their height.
 		/// </summary>
-		internal int ExtractFootnote(Graphics gr, int x, int y, int l, int sect, bool screen, bool DrawIt)
+		internal int ExtractFootnote(Graphics gr, int x, int y, int l, int sect, bool screen, bool DrawIt, bool endnotes = false)
 		{
 			int width = ScrToUnitX((int)((PageWidthInches(sect) - e.TerSect[sect].LeftMargin - e.TerSect[sect].RightMargin) * e.ScrResX));
 			int height = 0, spaceBef = e.SpaceBef, spaceAft = e.SpaceAft;
@@ -1338,11 +1339,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				for (int col = 0; col < e.text[l].len; col++)
 				{
-					if (!IsFootnoteChar(l, col)) continue;
-					bool begun = col > 0 || l == 0 || e.text[l - 1].len == 0 || !IsFootnoteChar(l - 1, e.text[l - 1].len - 1);
-					int len = CollectFootnote(l, col);
+					if (!IsFootnoteChar(l, col, endnotes)) continue;
+					bool begun = col > 0 || l == 0 || e.text[l - 1].len == 0 || !IsFootnoteChar(l - 1, e.text[l - 1].len - 1, endnotes);
+					int len = CollectFootnote(l, col, endnotes);
 					if (begun) height += DrawOneFootnote(gr, x, y + height, l, len, width, screen, DrawIt);
-					while (col + 1 < e.text[l].len && IsFootnoteChar(l, col + 1)) col++;
+					while (col + 1 < e.text[l].len && IsFootnoteChar(l, col + 1, endnotes)) col++;
 				}
 			}
 			finally
@@ -1353,16 +1354,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			return height;
 		}
 
-		private bool IsFootnoteChar(int l, int col)
+		private bool IsFootnoteChar(int l, int col, bool endnotes)
 		{
-			return (e.TerFont[GetCurCfmt(l, col)].style & (2048 | 32768)) == 2048;
+			int style = e.TerFont[GetCurCfmt(l, col)].style;
+			return endnotes ? (style & 32768) != 0 : (style & (2048 | 32768)) == 2048;
 		}
 
 		/// <summary>
-		/// The characters of the footnote text from line l, column col on (over the lines after it while
-		/// the text goes on) into e.wrap, with their formats and widths; returns their count.
+		/// The characters of the footnote text (with endnotes: the endnote text) from line l, column col on
+		/// (over the lines after it while the text goes on) into e.wrap, with their formats and widths;
+		/// returns their count.
 		/// </summary>
-		private int CollectFootnote(int l, int col)
+		private int CollectFootnote(int l, int col, bool endnotes)
 		{
 			var chars = new System.Collections.Generic.List<char>();
 			var fmts = new System.Collections.Generic.List<ushort>();
@@ -1370,7 +1373,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerOpFlags2 |= 8;		// footnote text is measured as shown
 			for (; l < e.TotalLines; l++, col = 0)
 			{
-				for (; col < e.text[l].len && IsFootnoteChar(l, col); col++)
+				for (; col < e.text[l].len && IsFootnoteChar(l, col, endnotes); col++)
 				{
 					char ch = e.text[l].txt[col];
 					int font = GetCurCfmt(l, col);

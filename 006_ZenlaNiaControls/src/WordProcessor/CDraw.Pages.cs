@@ -251,6 +251,16 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (e.frame[end[0]].CellId == 0 && !e.frame[end[0]].empty && e.frame[end[0]].level == 0) e.frame[end[0]].height += Math.Max(foot - end[3], 0);
 					else if (foot > end[3]) AddFrame(end[1], end[3], end[2] - end[1], foot - end[3], page, pSect, end[4]);
 				}
+				// The endnotes after the text of their section or of the document, under a separator line as the footnotes (frame flags1 2).
+				int endnotes = EndnotesScrHeight(pLast);
+				if (endnotes > 0)
+				{
+					int f2 = AddFrame(x + left, y, textW, endnotes, page, pSect, 8192);
+					e.frame[f2].flags1 = 2;
+					e.frame[f2].PageFirstLine = EndnotesFrom(pLast);
+					e.frame[f2].PageLastLine = pLast;
+					y += endnotes;
+				}
 			}
 			// The footnotes of the page's lines at the foot of its text, under a separator line.
 			int notes = FootnoteRoom(FootnotesScrHeight(first, last, sect));

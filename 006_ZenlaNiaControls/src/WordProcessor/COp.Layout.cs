@@ -346,11 +346,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// Footnote text (style 2048, read inline after its reference) in page mode: it stands at the foot
 		/// of its page (CDraw.DrawFootnote) and takes no room in the body, except while the footnotes are
-		/// laid out (TerOpFlags2 8). Endnote text (2048 with 32768) stays in the text.
+		/// laid out (TerOpFlags2 8). Endnote text (32768, from RTF with 2048) stands after the text of its
+		/// section or of the document (COp.EndnotesFrom) in the same way.
 		/// </summary>
 		internal bool FootnoteInPage(int FontId)
 		{
-			return e.TerArg.PageMode && (e.TerFont[FontId].style & (2048 | 32768)) == 2048 && (e.TerOpFlags2 & 8) == 0;
+			return e.TerArg.PageMode && (e.TerFont[FontId].style & (2048 | 32768)) != 0 && (e.TerOpFlags2 & 8) == 0;
 		}
 		#endregion
 

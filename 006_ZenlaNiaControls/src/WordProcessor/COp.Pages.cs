@@ -337,6 +337,29 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			return notes > 0 ? notes + 2 * TwipsToScrY(50) : 0;
 		}
+
+		/// <summary>
+		/// The first line of the text whose endnotes stand after line l, in page mode: of l's section where the reader
+		/// put the endnotes at the end of each section (EndnoteAtSect), else of the document; -1 when l ends no such text.
+		/// </summary>
+		internal int EndnotesFrom(int l)
+		{
+			bool sectEnd = e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20;
+			if (!e.TerArg.PageMode || (l < e.TotalLines - 1 && !(e.EndnoteAtSect && sectEnd))) return -1;
+			int first = e.EndnoteAtSect ? l : 0;
+			while (first > 0 && !(e.text[first - 1].len > 0 && e.text[first - 1].txt[e.text[first - 1].len - 1] == 20)) first--;
+			return first;
+		}
+
+		/// <summary>The room the endnotes after line l (EndnotesFrom) take below it, as footnotes take at a page's foot; 0 for none.</summary>
+		internal int EndnotesScrHeight(int l)
+		{
+			int height = 0;
+			for (int k = EndnotesFrom(l); k >= 0 && k <= l; k++)
+				if ((e.text[k].flags2 & 2) != 0 && !IsHdrFtrLine(k))
+					height += e.draw.ExtractFootnote(e.TerGr, 0, 0, k, GetSection(k), true, false, true);
+			return FootnoteRoom(height);
+		}
 		#endregion
 
 		#region Pagination
@@ -405,6 +428,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				else if (e.text[l].fid != 0) height = 0;	// a paragraph frame's lines stand in the frame, not in the body
 				else height = LineEndsInBreak(l) && e.text[l].len == 1 && !(e.text[l].txt[0] == 20 && SectGoesOn(sect, sects)) ? 0 : ScrLineHeight(l, true);
+				height += EndnotesScrHeight(next - 1);
 				int lineNotes = FootnotesScrHeight(l, next - 1, sect);
 				// A paragraph with page break before (pflags 64) starts a new page.
 				bool pageBefore = row == 0 && e.text[l].fid == 0 && (e.PfmtId[e.text[l].pfmt].pflags & 64) != 0 && ParaFirstLine(l) == l;

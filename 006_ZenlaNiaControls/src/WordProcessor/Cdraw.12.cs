@@ -60,16 +60,18 @@ namespace ZenlaNia.Controls.WordProcessor
 			y += o;     	// Give it some space off the top!
 
 			int pageno = e.text[e.frame[FrameNo].PageFirstLine].page;
+			bool endnotes = True(e.frame[FrameNo].flags1 & 2);
 
 			for (l = e.frame[FrameNo].PageFirstLine; l <= e.frame[FrameNo].PageLastLine && l < e.TotalLines; l++)
 			{
 				// Lines in the frame range that belong to another page are skipped; only footnote
-				// lines (flag 65536) add their height.
-				if (e.text[l].page != pageno)
+				// lines (flag 65536) add their height. The endnotes frame (flags1 2) takes the endnote
+				// lines (flags2 2) of its whole range.
+				if (e.text[l].page != pageno && !endnotes)
 					continue;
 
-				if (True(e.text[l].flags & 65536))
-					y += ExtractFootnote(gr, LenSepnLine, y, l, GetSection(l), screen, true);
+				if (endnotes ? True(e.text[l].flags2 & 2) : True(e.text[l].flags & 65536))
+					y += ExtractFootnote(gr, LenSepnLine, y, l, GetSection(l), screen, true, endnotes);
 			}
 
 			// This is the footnote separator line, whose size is 1/3 of the frame width.

@@ -428,6 +428,11 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (e.RtfInput < 2)
 						e.EndnoteAtSect = false;
 				}
+				else if (RtfCmp(word, "aendnotes") == 0)
+				{
+					if (e.RtfInput < 2)
+						e.EndnoteAtSect = true;
+				}
 				else if (RtfCmp(word, "notabind") == 0)
 				{
 					if (e.RtfInput < 2)
