@@ -788,7 +788,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				if (XmlCmp(ele, eleLen, "w:shd"))
 				{
-					if (XmlAttrib(rtf, "fill", out val) && strcmpi(val, "auto") != 0) e.cell[cell].BackColor = GetXmlHexColor(rtf, val, tc.CLR_WHITE);
+					if (XmlAttrib(rtf, "fill", out val) && strcmpi(val, "auto") != 0)
+					{
+						e.cell[cell].BackColor = GetXmlHexColor(rtf, val, tc.CLR_WHITE);
+						e.cell[cell].flags |= CTbl.CELL_COLOR;
+					}
 					return true;
 				}
 				if (XmlCmp(ele, eleLen, "w:vAlign"))
