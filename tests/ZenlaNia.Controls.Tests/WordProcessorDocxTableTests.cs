@@ -40,7 +40,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void ADocxCellsShading_IsShownAndSaved()
 		{
-			string table = "<w:tbl>" + Grid + "<w:tr><w:tc><w:tcPr><w:shd w:val=\"clear\" w:color=\"auto\" w:fill=\"D9E2F3\"/></w:tcPr><w:p><w:r><w:t>Head</w:t></w:r></w:p></w:tc>"
+			string table = "<w:tbl>" + Grid + "<w:tr><w:tc><w:tcPr><w:tcW w:w=\"3000\" w:type=\"dxa\"/><w:shd w:val=\"clear\" w:color=\"auto\" w:fill=\"D9E2F3\"/></w:tcPr><w:p><w:r><w:t>Head</w:t></w:r></w:p></w:tc>"
 				+ "<w:tc><w:p><w:r><w:t>Plain</w:t></w:r></w:p></w:tc></w:tr></w:tbl><w:p/>";
 			WithDocxInPrintForm(Docx(table), "wpdocx-shading.docx", (form, editor) =>
 			{

@@ -766,6 +766,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				return true;
 			}
+			if (XmlCmp(ele, eleLen, "w:tcPr"))
+			{
+				table.InCellProps = begin;
+				return true;
+			}
 			if (begin && cell > 0)
 			{
 				if (XmlCmp(ele, eleLen, "w:tcW"))
@@ -805,12 +810,10 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					return true;
 				}
-				if (XmlCmp(ele, eleLen, "w:tcPr") || XmlCmp(ele, eleLen, "w:tcBorders") || XmlCmp(ele, eleLen, "w:vMerge")
-					|| XmlCmp(ele, eleLen, "w:noWrap") || XmlCmp(ele, eleLen, "w:tcMar"))
-					return true;
 			}
-			if (!begin && XmlCmp(ele, eleLen, "w:tcPr")) return true;
-			// The cell's content: read as text with the table handlers left out.
+			// The other properties and the ends of all are passed over; the cell's content after them is
+			// read as text with the table handlers left out.
+			if (table.InCellProps) return true;
 			g[lvl].XmgFlags2 |= 32;
 			return ProcessXmlTag(rtf, begin, ele, eleLen);
 		}

@@ -46,6 +46,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int col;
 			/// <summary>The row and cell the table is in (0 for a table in the body).</summary>
 			internal int ParentRow, ParentCell;
+			/// <summary>True within the properties (w:tcPr) of the cell being read.</summary>
+			internal bool InCellProps;
 		}
 
 		/// <summary>A cell's own format: its width from \cellx, its shading and colour, its borders.</summary>
