@@ -556,6 +556,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					else g[lvl].ParaStyId = no;
 					if (strcmpi(type, "table") == 0 || strcmpi(type, "numbering") == 0) g[lvl].gflags2 |= 32;
+					if (strcmpi(type, "table") == 0) rtf.XmlTableBorders[no] = new tc.StrXmlBorders();
 				}
 				else
 				{
@@ -564,6 +565,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				return true;
 			}
+			// A table style's borders; the formats of its table's parts (w:tblStylePr: first row, ...) are not read.
+			tc.StrXmlBorders borders;
+			if (rtf.XmlTableBorders.TryGetValue(g[lvl].ParaStyId, out borders) && DoXmlBorders(rtf, begin, ele, eleLen, "w:tblBorders", borders)) return true;
+			if (begin && XmlCmp(ele, eleLen, "w:tblStylePr")) return SkipXmlNode(rtf, "w:tblStylePr");
 			if (!begin) return true;
 			if (XmlCmp(ele, eleLen, "w:name"))
 			{
@@ -628,7 +633,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.RtfCurRowId = e.RtfCurCellId = 0;
 		}
 
-		/// <summary>The elements of a w:tbl outside its rows: the grid's column widths, the indent, and the rows.</summary>
+		/// <summary>The elements of a w:tbl outside its rows: the grid's column widths, the indent, the borders (its style's, then its own), and the rows.</summary>
 		internal bool DoXmlTable(tc.ClsRtf rtf, bool begin, string ele, int eleLen)
 		{
 			tc.StrRtfGroup[] g = rtf.group;
@@ -639,6 +644,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (!begin)
 				{
+					foreach (int c in table.BottomCells) SetXmlCellBorder(c, 1, table.borders, 1);
 					rtf.XmlTables.RemoveAt(rtf.XmlTables.Count - 1);
 					e.RtfCurRowId = table.ParentRow;
 					e.RtfCurCellId = table.ParentCell;
@@ -647,10 +653,18 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				return true;
 			}
+			if (DoXmlBorders(rtf, begin, ele, eleLen, "w:tblBorders", table.borders)) return true;
 			if (!begin) return true;
 			if (XmlCmp(ele, eleLen, "w:gridCol"))
 			{
 				if (XmlAttrib(rtf, "w", out val)) table.grid.Add(ToInt(val));
+			}
+			else if (XmlCmp(ele, eleLen, "w:tblStyle"))
+			{
+				int no;
+				tc.StrXmlBorders borders;
+				if (XmlAttrib(rtf, "val", out val) && rtf.XmlStyleIds.TryGetValue(val, out no) && rtf.XmlTableBorders.TryGetValue(no, out borders))
+					table.borders = borders.Copy();
 			}
 			else if (XmlCmp(ele, eleLen, "w:tblInd"))
 			{
@@ -672,6 +686,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				tc.ResetUintFlag(ref e.TableAux[row].flags, 4);
 				table.LastRow = row;
 				table.col = 0;
+				table.BottomCells.Clear();
 				e.RtfCurRowId = row;
 				e.RtfCurCellId = 0;
 			}
@@ -726,13 +741,14 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (cell <= 0) return false;
 				if (g[lvl].level > 1) e.cell[cell].ParentCell = table.ParentCell;
 				table.col++;
+				table.CellBorders = new tc.StrXmlBorders();
 				e.RtfCurCellId = cell;
 			}
 			return true;
 		}
 
 		/// <summary>
-		/// The elements of a w:tc: the cell's properties (width, span, shading, vertical alignment);
+		/// The elements of a w:tc: the cell's properties (width, span, borders, shading, vertical alignment);
 		/// its content is read as any text, and the end of the cell makes its last paragraph mark the
 		/// cell's end mark.
 		/// </summary>
@@ -761,7 +777,11 @@ namespace ZenlaNia.Controls.WordProcessor
 						rtf.OutBufLen = 1;
 						if (!SendRtfText(rtf)) return false;
 					}
-					if (cell > 0) e.CellAux[cell].flags |= 8;
+					if (cell > 0)
+					{
+						e.CellAux[cell].flags |= 8;
+						SetXmlCellBorders(table, cell);
+					}
 					if (rtf.GroupLevel > 0) rtf.GroupLevel--;
 				}
 				return true;
@@ -771,6 +791,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				table.InCellProps = begin;
 				return true;
 			}
+			if (DoXmlBorders(rtf, begin, ele, eleLen, "w:tcBorders", table.CellBorders)) return true;
 			if (begin && cell > 0)
 			{
 				if (XmlCmp(ele, eleLen, "w:tcW"))
@@ -816,6 +837,60 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (table.InCellProps) return true;
 			g[lvl].XmgFlags2 |= 32;
 			return ProcessXmlTag(rtf, begin, ele, eleLen);
+		}
+
+		/// <summary>The sides of DOCX borders, in the order of a cell's borders, then the lines between rows and between cells.</summary>
+		private static readonly string[] XmlBorderSides = { "w:top", "w:bottom", "w:left", "w:right", "w:insideH", "w:insideV" };
+
+		/// <summary>
+		/// w:tblBorders or w:tcBorders (name) and their sides: each side read (w:start and w:end are left
+		/// and right) goes into borders with its width (w:sz in eighths of a point; none when w:val is nil
+		/// or none) and colour. False for any other element.
+		/// </summary>
+		private bool DoXmlBorders(tc.ClsRtf rtf, bool begin, string ele, int eleLen, string name, tc.StrXmlBorders borders)
+		{
+			if (XmlCmp(ele, eleLen, name))
+			{
+				rtf.XmlBorders = begin ? borders : null;
+				return true;
+			}
+			if (rtf.XmlBorders == null) return false;
+			string val;
+			int side = Array.IndexOf(XmlBorderSides, XmlCmp(ele, eleLen, "w:start") ? "w:left" : XmlCmp(ele, eleLen, "w:end") ? "w:right" : ele);
+			if (begin && side >= 0)
+			{
+				bool none = !XmlAttrib(rtf, "val", out val) || strcmpi(val, "nil") == 0 || strcmpi(val, "none") == 0;
+				rtf.XmlBorders.width[side] = none ? 0 : XmlAttrib(rtf, "sz", out val) && ToInt(val) > 0 ? ToInt(val) * 20 / 8 : 20;
+				rtf.XmlBorders.color[side] = XmlAttrib(rtf, "color", out val) ? GetXmlHexColor(rtf, val, tc.CLR_AUTO) : tc.CLR_AUTO;
+				rtf.XmlBorders.given |= 1 << side;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The borders of a cell read: each side its w:tcBorders give, else the table's, its edge on the first
+		/// row, the first and the last column, the lines between rows and between cells inside. Whether the
+		/// row is the last shows at the table's end: till then a bottom the table gives is the line between rows.
+		/// </summary>
+		private void SetXmlCellBorders(tc.StrXmlTable table, int cell)
+		{
+			tc.StrXmlBorders own = table.CellBorders;
+			int[] tableSide = { e.TableRow[e.cell[cell].row].PrevRow > 0 ? 4 : 0, 4, e.cell[cell].PrevCell > 0 ? 5 : 2, table.col < table.grid.Count ? 5 : 3 };
+			for (int side = 0; side < 4; side++)
+			{
+				bool mine = (own.given & (1 << side)) != 0;
+				SetXmlCellBorder(cell, side, mine ? own : table.borders, mine ? side : tableSide[side]);
+			}
+			if ((own.given & 2) == 0) table.BottomCells.Add(cell);
+		}
+
+		/// <summary>Side (0 top, 1 bottom, 2 left, 3 right) of cell takes the line of side from of borders.</summary>
+		private void SetXmlCellBorder(int cell, int side, tc.StrXmlBorders borders, int from)
+		{
+			e.cell[cell].BorderWidth[side] = borders.width[from];
+			e.cell[cell].BorderColor[side] = borders.color[from];
+			if (borders.width[from] > 0) e.cell[cell].border |= 1 << side;
+			else tc.ResetUintFlag(ref e.cell[cell].border, 1 << side);
 		}
 		#endregion
 

@@ -30,6 +30,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int XmlStyleNo;
 			/// <summary>The DOCX tables being read, the innermost last.</summary>
 			internal List<StrXmlTable> XmlTables = new List<StrXmlTable>();
+			/// <summary>The borders (w:tblBorders) of the DOCX table styles, by the numbers the reader gave the styles.</summary>
+			internal Dictionary<int, StrXmlBorders> XmlTableBorders = new Dictionary<int, StrXmlBorders>();
+			/// <summary>The DOCX borders whose sides are being read (in w:tblBorders, w:tcBorders); null outside them.</summary>
+			internal StrXmlBorders XmlBorders;
 			/// <summary>The picture a DOCX drawing names (its relationship id) and its size in twips.</summary>
 			internal string XmlPictRel;
 			internal int XmlPictWidth, XmlPictHeight;
@@ -48,6 +52,29 @@ namespace ZenlaNia.Controls.WordProcessor
 			internal int ParentRow, ParentCell;
 			/// <summary>True within the properties (w:tcPr) of the cell being read.</summary>
 			internal bool InCellProps;
+			/// <summary>The table's borders (its style's, then its own) and those the cell being read gives itself.</summary>
+			internal StrXmlBorders borders = new StrXmlBorders(), CellBorders;
+			/// <summary>The cells of the row read last whose bottom line is the table's: the bottom edge's when the row is the last.</summary>
+			internal List<int> BottomCells = new List<int>();
+		}
+
+		/// <summary>
+		/// DOCX borders: the widths in twips (0 none) and colours of the top, bottom, left and right lines and
+		/// of the lines between rows and between cells; given: the sides read (1 &lt;&lt; side).
+		/// </summary>
+		internal class StrXmlBorders
+		{
+			internal int[] width = new int[6];
+			internal Color[] color = new Color[6];
+			internal int given;
+
+			internal StrXmlBorders Copy()
+			{
+				StrXmlBorders copy = (StrXmlBorders)MemberwiseClone();
+				copy.width = (int[])width.Clone();
+				copy.color = (Color[])color.Clone();
+				return copy;
+			}
 		}
 
 		/// <summary>A cell's own format: its width from \cellx, its shading and colour, its borders.</summary>
