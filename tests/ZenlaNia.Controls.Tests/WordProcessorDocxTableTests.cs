@@ -69,5 +69,28 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Contains(@"\clbrdrb\brdrs\brdrw10", editor.Rtf);
 			});
 		}
+
+		[Fact]
+		public void ExportOfAnOpenedDocx_ProposesItsNameWithTheExtensionOfTheFormatItSaves()
+		{
+			WithDocxInPrintForm(Docx(), "report.docx", (form, editor) =>
+			{
+				string proposed = null;
+				using (var timer = new Timer { Interval = 100 })
+				{
+					// Mono's file dialog is a form of its own: the name in its file name box is read, and it is cancelled.
+					timer.Tick += (s, ev) =>
+					{
+						Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog));
+						if (dialog == null) return;
+						proposed = PrintFormTests.Descendants(dialog).OfType<ComboBox>().Select(box => box.Text).FirstOrDefault(text => text.StartsWith("report"));
+						dialog.CancelButton.PerformClick();
+					};
+					timer.Start();
+					form.PerformCommand("Export");
+				}
+				Assert.Equal("report.rtf", proposed);
+			});
+		}
 	}
 }

@@ -32,7 +32,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					dialog.Filter = "RTF files (*.rtf)|*.rtf|Text files (*.txt)|*.txt|All files (*.*)|*.*";
 					dialog.FilterIndex = TerArg.SaveFormat == 2 ? 1 : 2;
-					dialog.FileName = FileName ?? DocName ?? "";
+					// The name is proposed with the extension of the format the dialog saves in.
+					dialog.FileName = Path.ChangeExtension(FileName ?? DocName ?? "", dialog.FilterIndex == 1 ? ".rtf" : ".txt");
 					dialog.InitialDirectory = DocDir;
 					if (dialog.ShowDialog(this) != DialogResult.OK) return false;
 					FileName = dialog.FileName;
