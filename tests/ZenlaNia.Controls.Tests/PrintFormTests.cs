@@ -14,7 +14,7 @@ namespace ZenlaNia.Controls.Tests
 	{
 		private const string ThreePages = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs24 Page one\\page Page two\\page Page three\\par}";
 
-		private static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test)
+		internal static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test)
 		{
 			using (var owner = new Form())
 			using (var form = new PrintForm(owner, rtf))

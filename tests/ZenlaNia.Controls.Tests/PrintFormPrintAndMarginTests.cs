@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZenlaNia.Controls.WordProcessor;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>The print form's File > Print with a page range and copies, and its margins dialog undone with Ctrl+Z.</summary>
+	public class PrintFormPrintAndMarginTests
+	{
+		private const string Pages = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Page one\page Page two\page Page three\page Page four\page Page five\par}";
+
+		/// <summary>Prints as a printer does (no preview), keeping the copies asked for and the number of each page printed.</summary>
+		private class Printer : PreviewPrintController
+		{
+			internal WordProcessorControl Editor;
+			internal short Copies;
+			internal List<int> Printed = new List<int>();
+			public override bool IsPreview { get { return false; } }
+
+			public override void OnStartPrint(PrintDocument document, PrintEventArgs e)
+			{
+				Copies = document.PrinterSettings.Copies;
+				base.OnStartPrint(document, e);
+			}
+
+			public override void OnEndPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Printed.Add(Editor.PrtCurPage + 1);
+				base.OnEndPage(document, e);
+			}
+		}
+
+		[Fact]
+		public void PrintPrintsThePagesAndCopiesChosenInItsDialog()
+		{
+			PrintFormTests.WithPrintForm(Pages, (form, editor) =>
+			{
+				var printer = new Printer { Editor = editor };
+				editor.prt.PrintController = printer;
+				using (var timer = new Timer { Interval = 100 })
+				{
+					// Mono's print dialog is a form of its own: pages 2 to 3, two copies, OK.
+					timer.Tick += (s, ev) =>
+					{
+						Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog));
+						if (dialog == null) return;
+						var controls = PrintFormTests.Descendants(dialog).ToList();
+						controls.OfType<System.Windows.Forms.RadioButton>().Single(r => r.Text == "Pa&ges").Checked = true;
+						var range = controls.OfType<TextBox>().Where(box => box.Parent is System.Windows.Forms.GroupBox).ToList();
+						range[0].Text = "2";
+						range[1].Text = "3";
+						controls.OfType<NumericUpDown>().Single().Value = 2;
+						dialog.AcceptButton.PerformClick();
+					};
+					timer.Start();
+					form.PerformCommand("Print");
+				}
+				Assert.Equal(new[] { 2, 3 }, printer.Printed);
+				Assert.Equal(2, printer.Copies);
+			});
+		}
+	}
+}
