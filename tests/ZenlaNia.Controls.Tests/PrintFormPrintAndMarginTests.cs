@@ -62,5 +62,41 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal(2, printer.Copies);
 			});
 		}
+
+		[Fact]
+		public void AMarginChangeFromTheMarginsDialogIsOneUndoStep()
+		{
+			PrintFormTests.WithPrintForm(Pages, (form, editor) =>
+			{
+				editor.Select(0, 4);
+				form.PerformCommand("FormatBold");
+				editor.Refresh(); // the paint ends the bold's undo step
+				using (var timer = new Timer { Interval = 100 })
+				{
+					int left = 0;
+					// The margins dialog is answered with the left margin and OK.
+					timer.Tick += (s, ev) =>
+					{
+						var dialog = Application.OpenForms.OfType<WordProcessor.PageSetupDialog>().FirstOrDefault(d => d.Visible);
+						if (dialog == null) return;
+						PrintFormTests.Descendants(dialog).OfType<NumericEditor>().First(box => box.Name == "leftMarginEditor").TwipsValue = left;
+						((IButtonControl)PrintFormTests.Descendants(dialog).First(c => c.Name == "okButton")).PerformClick();
+					};
+					timer.Start();
+					foreach (int twips in new[] { 2880, 4320 })
+					{
+						left = twips;
+						form.PerformCommand("PageMargins");
+					}
+				}
+				form.PerformCommand("Undo"); // Ctrl+Z
+
+				int margin, right, top, bottom, header, footer;
+				editor.TerGetMarginEx(0, out margin, out right, out top, out bottom, out header, out footer);
+				Assert.Equal(2880, margin);
+				editor.Select(0, 4);
+				Assert.True(editor.Selection.Bold);
+			});
+		}
 	}
 }

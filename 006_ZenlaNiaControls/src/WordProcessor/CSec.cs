@@ -18,10 +18,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			pFooterY = Twips(e.TerSect[sect].FtrMargin);
 			return sect;
 		}
-		/// <summary>Sets the margins and header/footer positions (twips; -1 keeps one) of section sect (-1 the cursor's); the text is wrapped again.</summary>
+		/// <summary>Sets the margins and header/footer positions (twips; -1 keeps one) of section sect (-1 the cursor's), a change undone as one; the text is wrapped again.</summary>
 		internal bool TerSetMarginEx(int sect, int left, int right, int top, int bottom, int headerY, int footerY, bool refresh)
 		{
 			sect = Sect(sect);
+			e.ud.TerSaveUndo(e.CurLine, e.CurCol, e.CurLine, e.CurCol, 'F');
 			if (left != -1) e.TerSect[sect].LeftMargin = TwipsToInches(left);
 			if (right != -1) e.TerSect[sect].RightMargin = TwipsToInches(right);
 			if (top != -1) e.TerSect[sect].TopMargin = TwipsToInches(top);
