@@ -227,9 +227,11 @@ namespace ZenlaNia.Controls.WordProcessor
 					}
 					return true;
 				}
-				else if (bufsize == 1 && StorageArea[0] == '}' && rtf.group[rtf.GroupLevel].IgnoreCount == 0)
+				else if (bufsize == 1 && StorageArea[0] == '}')
 				{
 					int Level = rtf.GroupLevel;
+					// The group's end is no substitute character of a \uN: it ends their skip.
+					rtf.group[Level].IgnoreCount = 0;
 					// A paragraph mark is added only at the outermost group carrying flag 4, so
 					// nested groups with the same flag do not add extra marks; and only when the
 					// last text read, still waiting in OutBuf or sent, ended no paragraph.

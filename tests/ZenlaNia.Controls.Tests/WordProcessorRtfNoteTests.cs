@@ -1,0 +1,16 @@
+using System.Text;
+using Xunit;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>RTF files with unicode characters and endnotes, opened as the print form opens them.</summary>
+	public partial class WordProcessorReadTests
+	{
+		[Fact]
+		public void AUnicodeCharacterAtAFootersEnd_LeavesTheBodyOutOfTheFooter()
+		{
+			string rtf = @"{\rtf1\ansi\uc1{\fonttbl{\f0 Arial;}}{\footer\pard Footer \u8212}\pard Body\par}";
+			OpenInPrintForm(Encoding.ASCII.GetBytes(rtf), ".rtf", wp => Assert.False(wp.draw.IsHdrFtrLine(UI.LineOf(wp, "Body"))));
+		}
+	}
+}
