@@ -12,5 +12,13 @@ namespace ZenlaNia.Controls.Tests
 			string rtf = @"{\rtf1\ansi\uc1{\fonttbl{\f0 Arial;}}{\footer\pard Footer \u8212}\pard Body\par}";
 			OpenInPrintForm(Encoding.ASCII.GetBytes(rtf), ".rtf", wp => Assert.False(wp.draw.IsHdrFtrLine(UI.LineOf(wp, "Body"))));
 		}
+
+		[Fact]
+		public void AnEndnotesMark_ShowsTheEndnotesNumber()
+		{
+			string rtf = @"{\rtf1\ansi\aendnotes{\fonttbl{\f0 Arial;}}\pard One{\super\chftn}{\footnote\ftnalt\pard{\super\chftn} First.}"
+				+ @" two{\super\chftn}{\footnote\ftnalt\pard{\super\chftn} Second.}\par}";
+			OpenInPrintForm(Encoding.ASCII.GetBytes(rtf), ".rtf", wp => Assert.True(UI.LineOf(wp, "two22 Second.") >= 0));
+		}
 	}
 }

@@ -3784,6 +3784,9 @@ namespace ZenlaNia.Controls.WordProcessor
 					endnoteMarker = "";
 					FmtRtfFootnoteNbr(rtf, out endnoteMarker, rtf.EndnoteNo, e.EndnoteNumFmt);
 					grp[level].EndnoteMarker = endnoteMarker;
+					// The mark, the last text sent, shows the endnote's number, not the footnotes'.
+					LineAlloc(rtf.TextLine, e.text[rtf.TextLine].len, endnoteMarker.Length);
+					endnoteMarker.CopyTo(0, e.text[rtf.TextLine].txt, 0, endnoteMarker.Length);
 					tc.ResetUintFlag(ref rtf.flags2, 2);
 				} // if
 			}
