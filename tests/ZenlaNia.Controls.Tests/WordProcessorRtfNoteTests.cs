@@ -20,5 +20,14 @@ namespace ZenlaNia.Controls.Tests
 				+ @" two{\super\chftn}{\footnote\ftnalt\pard{\super\chftn} Second.}\par}";
 			OpenInPrintForm(Encoding.ASCII.GetBytes(rtf), ".rtf", wp => Assert.True(UI.LineOf(wp, "two22 Second.") >= 0));
 		}
+
+		[Fact]
+		public void EndnotesAtTheSectionsEnd_StayThereAfterASave()
+		{
+			string rtf = @"{\rtf1\ansi\aendnotes{\fonttbl{\f0 Arial;}}\pard One{\super\chftn}{\footnote\ftnalt\pard{\super\chftn} Note.}\par}";
+			string saved = null;
+			OpenInPrintForm(Encoding.ASCII.GetBytes(rtf), ".rtf", wp => saved = wp.Rtf);
+			OpenInPrintForm(Encoding.ASCII.GetBytes(saved), ".rtf", wp => Assert.True(wp.EndnoteAtSect));
+		}
 	}
 }

@@ -83,6 +83,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					o.Append("\\facingp");
 					break;
 				}
+			if (e.EndnoteAtSect) o.Append("\\aendnotes");
 			SectProps(curSect);
 			FramesStart(line1 == 0 && col1 == 0);
 
