@@ -146,7 +146,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			for (frame = 0; frame < PaintedFrames(); frame++)
 			{
 				tc.StrFrame f = e.frame[frame];
-				if (f.ScrFirstLine < 0 || line < f.ScrFirstLine || line > f.ScrLastLine) continue;
+				// In page mode a paragraph frame's lines are painted in its own frame, not in the body's around them.
+				if (f.ScrFirstLine < 0 || line < f.ScrFirstLine || line > f.ScrLastLine || (e.TerArg.PageMode && f.ParaFrameId != e.text[line].fid)) continue;
 				row = f.RowOffset + line - f.ScrFirstLine;
 				if (row >= 0 && row + 1 < e.RowY.Length) return true;
 			}
