@@ -9,7 +9,7 @@ namespace ZenlaNia.Controls.Tests
 		/// <summary>The control with the .docx package read from a file.</summary>
 		private static WordProcessorControl ReadDocx(byte[] docx)
 		{
-			string file = Path.Combine(Path.GetTempPath(), "wpimport-test.docx");
+			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".docx");
 			File.WriteAllBytes(file, docx);
 			try
 			{

@@ -150,7 +150,7 @@ namespace ZenlaNia.Controls.Tests
 				"word/_rels/document.xml.rels", "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId6\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/control\" Target=\"activeX/activeX1.xml\"/></Relationships>",
 				"word/activeX/activeX1.xml", "<?xml version=\"1.0\"?><ax:ocx ax:classid=\"{8BD21D40-EC42-11CE-9E0D-00AA006002F3}\" ax:persistence=\"persistPropertyBag\" xmlns:ax=\"http://schemas.microsoft.com/office/2006/activeX\">"
 				+ "<ax:ocxPr ax:name=\"Caption\" ax:value=\"Agree\"/><ax:ocxPr ax:name=\"Value\" ax:value=\"1\"/></ax:ocx>");
-			string file = Path.Combine(Path.GetTempPath(), "wpread-control.docx");
+			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".docx");
 			File.WriteAllBytes(file, docx);
 			try
 			{
@@ -173,8 +173,8 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void ADocxLoadsWithItsTextAndBold_AndAFileThatIsNoRtfIsReadAsText()
 		{
-			string docx = Path.Combine(Path.GetTempPath(), "wpread-test.docx");
-			string other = Path.Combine(Path.GetTempPath(), "wpread-test.rtf");
+			string docx = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".docx");
+			string other = Path.ChangeExtension(docx, ".rtf");
 			File.WriteAllBytes(docx, Docx());
 			File.WriteAllText(other, "{not rtf} just text");
 			try

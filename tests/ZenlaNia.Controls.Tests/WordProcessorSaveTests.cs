@@ -99,7 +99,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void SaveFileWritesRtfOrTextByTheExtension()
 		{
-			string rtfFile = Path.Combine(Path.GetTempPath(), "wpsave-test.rtf");
+			string rtfFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rtf");
 			string txtFile = Path.ChangeExtension(rtfFile, ".txt");
 			using (var wp = Create("One\nTwo"))
 			{
