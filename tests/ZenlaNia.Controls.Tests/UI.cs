@@ -23,8 +23,9 @@ namespace ZenlaNia.Controls.Tests
 			var watch = Stopwatch.StartNew();
 			while (!condition())
 			{
-				if (watch.ElapsedMilliseconds > milliseconds) return false;
+				// Messages are handled at least once, also when the time was up before (a busy machine).
 				Application.DoEvents();
+				if (watch.ElapsedMilliseconds > milliseconds) return condition();
 				System.Threading.Thread.Sleep(10);
 			}
 			return true;

@@ -10,18 +10,21 @@ namespace ZenlaNia.Controls.Tests
 	// The scroll bars, the page box and spelling while typing, through the messages the windows get.
 	public partial class WordProcessorInputTests
 	{
-		/// <summary>A mouse message as the window under the pointer gets it (x, y in its client pixels; the left button held but on release).</summary>
-		private static void Mouse(Control window, int msg, int x, int y)
+		/// <summary>A mouse message as the window under the pointer gets it (x, y in its client pixels; the left button held but on release); with pump, the messages it leads to are handled.</summary>
+		private static void Mouse(Control window, int msg, int x, int y, bool pump = true)
 		{
 			object[] args = { Message.Create(window.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), (IntPtr)((y << 16) | (x & 0xFFFF))) };
 			typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(window, args);
-			UI.Pump(20);
+			if (pump) UI.Pump(20);
 		}
 
-		/// <summary>A click of the left button at x, y of the window: its press and its release.</summary>
+		/// <summary>
+		/// A click of the left button at x, y of the window: its press and at once its release, so that a scroll bar's
+		/// press is not held while messages are handled (on a busy machine, past the 200 ms after which the bar steps again).
+		/// </summary>
 		private static void ClickAt(Control window, int x, int y)
 		{
-			Mouse(window, 0x201, x, y);
+			Mouse(window, 0x201, x, y, false);
 			Mouse(window, 0x202, x, y);
 		}
 
