@@ -848,6 +848,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private readonly Dictionary<int, System.Windows.Forms.Timer> engineTimers = new Dictionary<int, System.Windows.Forms.Timer>();
 		private System.Windows.Forms.VScrollBar verBar;
 		private System.Windows.Forms.HScrollBar horBar;
+		/// <summary>Where the vertical bar's thumb is dragged to (its track), -1 while it is not dragged.</summary>
+		internal int DraggedThumb = -1;
 
 		internal bool IsWordBeingEdited()
 		{
@@ -936,6 +938,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				bar.Scroll += (sender, ev) =>
 				{
 					if (!IsHandleCreated) return;
+					if (vertical) DraggedThumb = ev.Type == ScrollEventType.ThumbTrack ? ev.NewValue : -1;
 					Message m = Message.Create(Handle, msg, (IntPtr)(((ev.NewValue & 0xFFFF) << 16) | (int)ev.Type), IntPtr.Zero);
 					WndProc(ref m);
 					// The bar stands where the control scrolled to (the drawing sets it), not a step of its own; a dragged thumb follows the pointer.
@@ -964,7 +967,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void SetScrollBar(bool vertical, int maximum, int thumb, int position)
 		{
 			System.Windows.Forms.ScrollBar bar = vertical ? (System.Windows.Forms.ScrollBar)verBar : horBar;
-			if (bar == null) return;
+			// A dragged thumb stays under the pointer; the view goes there when it is let go.
+			if (bar == null || (vertical && DraggedThumb >= 0)) return;
 			bar.Maximum = Math.Max(maximum, 0);
 			bar.LargeChange = Math.Max(Math.Min(thumb, bar.Maximum + 1), 1);
 			bar.SmallChange = Math.Max(bar.LargeChange / 10, 1);

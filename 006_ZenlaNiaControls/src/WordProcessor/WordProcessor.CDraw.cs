@@ -994,7 +994,14 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			e.FirstPalette = true;
 
-			e.PageBoxShowing = false;
+			// While the thumb is dragged its page box stays, drawn again over the window just painted.
+			if (e.PageBoxShowing && e.DraggedThumb >= 0)
+				{
+				e.BoxPage = -1;
+				DrawPageBox (e.TerGr, e.DraggedThumb);
+				}
+			else
+				e.PageBoxShowing = false;
 
 			e.OnWmPaint = false;
 
