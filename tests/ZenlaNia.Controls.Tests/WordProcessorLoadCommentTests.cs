@@ -13,6 +13,20 @@ namespace ZenlaNia.Controls.Tests
 	public partial class WordProcessorInputTests
 	{
 		[Fact]
+		public void ADocumentLoadedAfterAScrollInPageModeStartsAtItsTopWithTheCaret()
+		{
+			var (form, wp) = ShowPages(@"{\rtf1 " + Lines(6, @"\par\page ") + "}");
+			using (form)
+			{
+				DragThumb(wp, true);
+				wp.Rtf = @"{\rtf1 " + Lines(6, @"\par\page ") + "}";
+				wp.Refresh();
+				Assert.Equal(new[] { 0, 0 }, new[] { wp.FirstFramePage, wp.TerWinOrgY });
+				Assert.True(wp.CaretEngaged);
+			}
+		}
+
+		[Fact]
 		public void APaintWhileTheThumbIsDraggedInPageModeKeepsThePageBoxAndTheDrag()
 		{
 			var (form, wp) = ShowPages(@"{\rtf1 " + Lines(300, @"\par ") + "}");

@@ -55,10 +55,12 @@ namespace ZenlaNia.Controls.WordProcessor
 			TerWinOrgY = 0;
 		}
 
-		/// <summary>After a document is read it has nothing to undo or redo, and the whole window is painted again.</summary>
+		/// <summary>After a document is read it has nothing to undo or redo, it shows from its top with the caret, and the whole window is painted again.</summary>
 		internal void EndRead()
 		{
 			ud.TerClearUndo();
+			pos.EngageCaret();
+			FirstFramePage = TerWinOrgY = 0;
 			if (CurLine >= TotalLines) CurLine = TotalLines - 1;
 			if (CurLine < 0) CurLine = 0;
 			PaintFlag = 4;
