@@ -12,6 +12,12 @@ namespace ZenlaNia.Controls.Tests
 	/// </summary>
 	public partial class WordProcessorInputTests
 	{
+		/// <summary>A comment on word of the paragraph text, by the initials, with note as its text.</summary>
+		private static string Comment(int id, string initials, string word, string note)
+		{
+			return @"{\*\atrfstart " + id + "}" + word + @"{\*\atrfend " + id + @"}{\*\atnid " + initials + @"}\chatn{\*\annotation{\*\atnref " + id + @"}\pard " + note + @"\par}";
+		}
+
 		[Fact]
 		public void ADocumentLoadedAfterAScrollInPageModeStartsAtItsTopWithTheCaret()
 		{
@@ -38,6 +44,21 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(wp.PageBoxShowing);
 				Mouse(bar, 0x202, bar.Width / 2, bar.Height / 2);
 				Assert.InRange(wp.FirstFramePage, 2, 4);
+			}
+		}
+
+		[Fact]
+		public void TheFirstPrintAfterALoadDrawsOnThePageOnlyItsOwnCommentBoxes()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\margr2880\pard The " + Comment(1, "AB", "baker", "Bread") + " and the " + Comment(2, "CD", "miller", "Flour")
+					+ @".\par\page The " + Comment(3, "EF", "smith", "Iron") + @".\par\page The " + Comment(4, "GH", "weaver", "Wool") + @".\par}";
+
+				// Page 1 as the second print has it: the boxes [AB1] and [CD2] beside their line, none of the later pages' comments.
+				Bitmap first = PrintedFirstPage(wp), second = PrintedFirstPage(wp);
+				Assert.True(SameRows(first, second, first.Height));
 			}
 		}
 	}

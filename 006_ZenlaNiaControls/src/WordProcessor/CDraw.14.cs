@@ -960,6 +960,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			return changed;
 		}
 
+		/// <summary>Gives each comment the line and column of its end, as the paint of its line does, for a document just read.</summary>
+		internal void SetCommentLines()
+		{
+			for (int l = 0; l < e.TotalLines; l++)
+				for (int c = 0; c < e.text[l].len; c++) CheckForCommentChange(false, l, c, true, 0, 0, false);
+		}
+
 		/// <summary>The tip for a character: the text of its comments, or who inserted, deleted or formatted it.</summary>
 		internal bool TrackingComment(int mouseStopLine, int mouseStopCol, out string msg)
 		{

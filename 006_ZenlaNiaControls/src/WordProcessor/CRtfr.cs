@@ -373,6 +373,8 @@ namespace ZenlaNia.Controls.WordProcessor
 						// In page mode the cursor goes past the headers and footers to the body's first line.
 						if (e.TerArg.PageMode)
 							while (e.CurLine < e.TotalLines - 1 && IsHdrFtrLine(e.CurLine)) e.CurLine++;
+						// The comments are numbered and placed by their lines from the start, not once their lines are painted.
+						e.draw.SetCommentLines();
 						// A freshly loaded document starts unmodified.
 						e.TerArg.modified = 0;
 					}

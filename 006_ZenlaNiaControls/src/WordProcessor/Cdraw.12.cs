@@ -646,6 +646,11 @@ namespace ZenlaNia.Controls.WordProcessor
 					if (page < fframe_page || page > lframe_page)
 						continue;
 
+					// On the screen a comment stands beside its anchor as this paint shows it; one whose
+					// anchor is off the window has no place to stand yet.
+					if (!e.InPrinting && !e.pos.PaintedRow(lnum, out _, out _))
+						continue;
+
 					if (j == 0)
 						count++;
 					else
