@@ -61,5 +61,20 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(SameRows(first, second, first.Height));
 			}
 		}
+
+		[Fact]
+		public void ACommentInANarrowRightMarginIsWrittenDownItsBox()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\margr1440\pard The " + Comment(1, "AB", "baker", "The bread comes before the market opens in the valley.") + @" bakes.\par}";
+
+				// The box's outline (in CommentBorderColor) and the comment's words inside it, none of them right of it.
+				Bitmap page = PrintedFirstPage(wp);
+				int right = Enumerable.Range(0, page.Width).Reverse().First(x => Enumerable.Range(0, page.Height / 2).Any(y => page.GetPixel(x, y).ToArgb() == Color.FromArgb(255, 200, 0).ToArgb()));
+				Assert.DoesNotContain(Enumerable.Range(0, page.Height / 2), y => Enumerable.Range(right + 1, page.Width - right - 1).Any(x => page.GetPixel(x, y).GetBrightness() < 0.4));
+			}
+		}
 	}
 }

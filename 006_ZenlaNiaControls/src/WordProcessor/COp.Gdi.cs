@@ -245,7 +245,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			Graphics g = Surface(gr);
 			DcState s = State(gr);
 			System.Drawing.Rectangle r = ToRectangle(rect);
-			GraphicsState clipped = null;
+			GraphicsState clipped = null, upright = null;
 			if (True(options & ETO_CLIPPED))
 			{
 				clipped = g.Save();
@@ -255,11 +255,22 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (True(options & ETO_OPAQUE) && r.Width > 0 && r.Height > 0)
 					using (Brush brush = new SolidBrush(s.BkColor)) g.FillRectangle(brush, r);
+				// A turned font (a sideways comment's) draws its line turned about x,y, its cell's top left
+				// corner, as a font with an escapement does.
+				int angle = FontAngle(s.HFont);
+				if (text != null && count > 0 && angle != 0)
+				{
+					upright = g.Save();
+					g.TranslateTransform(x, y);
+					g.RotateTransform(-angle);
+					x = y = 0;
+				}
 				if (text != null && count > 0)
 					DrawChars(g, s, x, y, text, Math.Min(count, text.Length), dx, True(options & ETO_RTLREADING));
 			}
 			finally
 			{
+				if (upright != null) g.Restore(upright);
 				if (clipped != null) g.Restore(clipped);
 			}
 			return 1;

@@ -160,6 +160,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		private static readonly Dictionary<IntPtr, Font> fontHandles = new Dictionary<IntPtr, Font>();
+		// The angle of a comment's font (its TextAngle), as a font made with an escapement has it.
+		private static readonly Dictionary<IntPtr, int> fontAngles = new Dictionary<IntPtr, int>();
 		private static long lastFontHandle = 0x7F000000;
 
 		/// <summary>The handle the engine knows a font by (SetFont/OurSetFont select fonts by handle).</summary>
@@ -183,9 +185,20 @@ namespace ZenlaNia.Controls.WordProcessor
 			lock (fontHandles) return fontHandles.TryGetValue(handle, out font) ? font : null;
 		}
 
+		/// <summary>The angle, in degrees counterclockwise, a handle's font draws its text at (a sideways comment's, CreateCommentFont); 0 for others.</summary>
+		internal static int FontAngle(IntPtr handle)
+		{
+			int angle;
+			lock (fontHandles) return fontAngles.TryGetValue(handle, out angle) ? angle : 0;
+		}
+
 		internal static void ReleaseFontHandle(IntPtr handle)
 		{
-			lock (fontHandles) fontHandles.Remove(handle);
+			lock (fontHandles)
+			{
+				fontHandles.Remove(handle);
+				fontAngles.Remove(handle);
+			}
 		}
 
 		/// <summary>Makes the fonts of every format again (after a change of zoom or of device).</summary>
@@ -308,8 +321,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// The font comment id is drawn in beside the text: the document's default typeface at 8 points;
-		/// with screen the bold one of its heading ("[initials number]:").
+		/// The font comment id is drawn in beside the text: the document's default typeface at 8 points,
+		/// turned to read down the box of a sideways comment (flag 4); with screen the bold one of its
+		/// heading ("[initials number]:").
 		/// </summary>
 		internal int CreateCommentFont(Graphics gr, int id, bool screen)
 		{
@@ -317,10 +331,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			want.TypeFace = e.TerFont[0].TypeFace;
 			want.TwipsSize = 160;
 			want.style = screen ? FNT_BOLD : 0;
+			want.TextAngle = True(e.story[id].flags & 4) ? 270 : 0;
 			want.TextColor = tc.CLR_AUTO;
 			want.TextBkColor = e.CommentBkColor;
 			want.UlineColor = tc.CLR_AUTO;
-			return FindOrAddFont(gr ?? MeasureGraphics(), ref want);
+			int font = FindOrAddFont(gr ?? MeasureGraphics(), ref want);
+			lock (fontHandles) fontAngles[e.TerFont[font].hFont] = e.TerFont[font].TextAngle;
+			return font;
 		}
 
 		/// <summary>The per-character format array of line j is dropped when every character has the same format.</summary>
