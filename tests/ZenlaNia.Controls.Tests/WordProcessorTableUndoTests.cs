@@ -7,7 +7,7 @@ using ZenlaNia.Controls.WordProcessor;
 namespace ZenlaNia.Controls.Tests
 {
 	/// <summary>Table changes made through the print form's Table menu: taken back and done again by its toolbar's Undo and Redo, a column deleted after a split.</summary>
-	public class WordProcessorTableUndoTests
+	public partial class WordProcessorTableUndoTests
 	{
 		private const string Table = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Before the table.\par"
 			+ @"\trowd\cellx3000\cellx6000\pard\intbl quick\cell fox\cell\row\trowd\cellx3000\cellx6000\pard\intbl lazy\cell dog\cell\row\pard After the table.\par}";

@@ -40,6 +40,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private int maxUndo = 100;
 		// The e.UndoRef of the change the last kept state was kept for.
 		private int keptRef = -1;
+		// CanUndo and CanRedo as the host heard of them last.
+		private bool toldUndo, toldRedo;
 
 		internal bool CanUndo { get { return undo.Count > 0; } }
 		internal bool CanRedo { get { return redo.Count > 0; } }
@@ -58,6 +60,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			if (undo.Count > maxUndo) undo.RemoveAt(0);
 			redo.Clear();
 			keptRef = e.UndoRef;
+			TellToolBar();
 			return true;
 		}
 
@@ -68,6 +71,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			maxUndo = newMaxUndoLimit;
 			while (undo.Count > maxUndo) undo.RemoveAt(0);
 			while (redo.Count > maxUndo) redo.RemoveAt(0);
+			TellToolBar();
 			return true;
 		}
 
@@ -77,6 +81,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			undo.Clear();
 			redo.Clear();
 			keptRef = -1;
+			TellToolBar();
 		}
 
 		/// <summary>Puts back the document as it was before the last change; false when nothing is kept.</summary>
@@ -100,7 +105,17 @@ namespace ZenlaNia.Controls.WordProcessor
 			Put(state);
 			keptRef = -1;
 			e.UndoRef++;
+			TellToolBar();
 			return true;
+		}
+
+		/// <summary>The host hears (update-toolbar) when what can be undone or redone has changed since it last heard, as it hears of a cursor move.</summary>
+		private void TellToolBar()
+		{
+			if (CanUndo == toldUndo && CanRedo == toldRedo) return;
+			toldUndo = CanUndo;
+			toldRedo = CanRedo;
+			e.SendMessageToParent(2729, (int)e.hTerWnd, 0, false);
 		}
 
 		private State Take()

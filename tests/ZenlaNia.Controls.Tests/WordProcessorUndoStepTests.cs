@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZenlaNia.Controls.Tests
+{
+	/// <summary>The print form's Undo and Redo buttons after a change that leaves the caret where it is.</summary>
+	public partial class WordProcessorTableUndoTests
+	{
+		[Fact]
+		public void TheToolbarsUndoAndRedoFollowATableCommandThatLeavesTheCaret()
+		{
+			WithPrintForm(Table, (form, editor) =>
+			{
+				ToolStripItem undo = PrintFormTests.ToolbarButton(form, "Undo"), redo = PrintFormTests.ToolbarButton(form, "Redo");
+				editor.Select(editor.Text.IndexOf("fox"), 0);
+				Assert.True(Idle(() => !undo.Enabled));
+				form.PerformCommand("TableInsertRowBelow");
+				Assert.True(Idle(() => undo.Enabled), "Undo");
+				undo.PerformClick();
+				Assert.True(Idle(() => redo.Enabled), "Redo");
+			});
+		}
+	}
+}
