@@ -21,4 +21,21 @@ namespace ZenlaNia.Controls.Tests
 			});
 		}
 	}
+
+	/// <summary>Text put in through SelectedText (a special character) is one step to undo.</summary>
+	public partial class WordProcessorInputTests
+	{
+		[Fact]
+		public void ASpecialCharacterAfterTypedTextIsUndoneByItself()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Type("xy ");
+				wp.InsertDash();
+				wp.Key(Keys.Control | Keys.Z);
+				Assert.Equal("xy ", wp.Text);
+			}
+		}
+	}
 }

@@ -1063,7 +1063,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				if (!ContainsFocus)
 				{
 					SetTerCursorPos(_lastCurLine, _lastCurCol, false);
-					InsertTerText(value, true);
+					io.InsertAtCursor(value, -1, true);
 				}
 				else
 				{
@@ -1075,7 +1075,7 @@ namespace ZenlaNia.Controls.WordProcessor
 						// The insert runs with the NoProofingLanguageId bit set, and finally
 						// restores the previous flags even if the insert throws.
 						TerOpFlags2 |= NoProofingLanguageId;
-						InsertTerText(value, true);
+						io.InsertAtCursor(value, -1, true);
 					}
 					finally
 					{
