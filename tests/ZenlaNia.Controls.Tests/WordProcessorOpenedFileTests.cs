@@ -49,7 +49,7 @@ namespace ZenlaNia.Controls.Tests
 			string rtf = @"{\rtf1\ansi\facingp{\fonttbl{\f0 Arial;}}{\footerr Odd footer\par}{\footerl Even footer\par}\pard Body one\page Body two\par}";
 			OpenInPrintForm(System.Text.Encoding.ASCII.GetBytes(rtf), ".rtf", wp =>
 			{
-				string saved = Path.Combine(Path.GetTempPath(), "wpopened-saved.rtf");
+				string saved = Path.Combine(Path.GetTempPath(), "wpopened-saved" + Guid.NewGuid().ToString("N") + ".rtf");
 				wp.SaveFile(false, saved);
 				wp.ReadTerFile(saved);
 				File.Delete(saved);
