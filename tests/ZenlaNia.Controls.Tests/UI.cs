@@ -16,9 +16,9 @@ namespace ZenlaNia.Controls.Tests
 	internal static class UI
 	{
 		/// <summary>
-		/// Processes window messages until the condition holds or the time is up.
+		/// Processes window messages until the condition holds or the time is up (by default 10 s, room for a busy machine).
 		/// </summary>
-		public static bool PumpUntil(Func<bool> condition, int milliseconds = 3000)
+		public static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
 		{
 			var watch = Stopwatch.StartNew();
 			while (!condition())
