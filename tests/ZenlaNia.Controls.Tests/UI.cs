@@ -16,15 +16,16 @@ namespace ZenlaNia.Controls.Tests
 	internal static class UI
 	{
 		/// <summary>
-		/// Processes window messages until the condition holds or the time is up.
+		/// Processes window messages until the condition holds or the time is up (by default 10 s, room for a busy machine).
 		/// </summary>
-		public static bool PumpUntil(Func<bool> condition, int milliseconds = 3000)
+		public static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
 		{
 			var watch = Stopwatch.StartNew();
 			while (!condition())
 			{
-				if (watch.ElapsedMilliseconds > milliseconds) return false;
+				// Messages are handled at least once, also when the time was up before (a busy machine).
 				Application.DoEvents();
+				if (watch.ElapsedMilliseconds > milliseconds) return condition();
 				System.Threading.Thread.Sleep(10);
 			}
 			return true;

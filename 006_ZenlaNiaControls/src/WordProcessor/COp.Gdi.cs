@@ -245,7 +245,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			Graphics g = Surface(gr);
 			DcState s = State(gr);
 			System.Drawing.Rectangle r = ToRectangle(rect);
-			GraphicsState clipped = null;
+			GraphicsState clipped = null, upright = null;
 			if (True(options & ETO_CLIPPED))
 			{
 				clipped = g.Save();
@@ -255,11 +255,22 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (True(options & ETO_OPAQUE) && r.Width > 0 && r.Height > 0)
 					using (Brush brush = new SolidBrush(s.BkColor)) g.FillRectangle(brush, r);
+				// A turned font (a sideways comment's) draws its line turned about x,y, its cell's top left
+				// corner, as a font with an escapement does.
+				int angle = FontAngle(s.HFont);
+				if (text != null && count > 0 && angle != 0)
+				{
+					upright = g.Save();
+					g.TranslateTransform(x, y);
+					g.RotateTransform(-angle);
+					x = y = 0;
+				}
 				if (text != null && count > 0)
 					DrawChars(g, s, x, y, text, Math.Min(count, text.Length), dx, True(options & ETO_RTLREADING));
 			}
 			finally
 			{
+				if (upright != null) g.Restore(upright);
 				if (clipped != null) g.Restore(clipped);
 			}
 			return 1;
@@ -848,6 +859,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		private readonly Dictionary<int, System.Windows.Forms.Timer> engineTimers = new Dictionary<int, System.Windows.Forms.Timer>();
 		private System.Windows.Forms.VScrollBar verBar;
 		private System.Windows.Forms.HScrollBar horBar;
+		/// <summary>Where the vertical bar's thumb is dragged to (its track), -1 while it is not dragged.</summary>
+		internal int DraggedThumb = -1;
 
 		internal bool IsWordBeingEdited()
 		{
@@ -936,6 +949,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				bar.Scroll += (sender, ev) =>
 				{
 					if (!IsHandleCreated) return;
+					if (vertical) DraggedThumb = ev.Type == ScrollEventType.ThumbTrack ? ev.NewValue : -1;
 					Message m = Message.Create(Handle, msg, (IntPtr)(((ev.NewValue & 0xFFFF) << 16) | (int)ev.Type), IntPtr.Zero);
 					WndProc(ref m);
 					// The bar stands where the control scrolled to (the drawing sets it), not a step of its own; a dragged thumb follows the pointer.
@@ -964,7 +978,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal void SetScrollBar(bool vertical, int maximum, int thumb, int position)
 		{
 			System.Windows.Forms.ScrollBar bar = vertical ? (System.Windows.Forms.ScrollBar)verBar : horBar;
-			if (bar == null) return;
+			// A dragged thumb stays under the pointer; the view goes there when it is let go.
+			if (bar == null || (vertical && DraggedThumb >= 0)) return;
 			bar.Maximum = Math.Max(maximum, 0);
 			bar.LargeChange = Math.Max(Math.Min(thumb, bar.Maximum + 1), 1);
 			bar.SmallChange = Math.Max(bar.LargeChange / 10, 1);
