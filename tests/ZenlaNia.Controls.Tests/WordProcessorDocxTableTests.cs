@@ -11,23 +11,6 @@ namespace ZenlaNia.Controls.Tests
 	/// <summary>A DOCX opened in the print form, as a host hands it a file: its table's shading and lines, the name Export proposes.</summary>
 	public partial class WordProcessorReadTests
 	{
-		/// <summary>The print form showing the DOCX given, written to a file of the name given (in a folder of its own), which the form deletes once it has read it.</summary>
-		private static void WithDocxInPrintForm(byte[] docx, string name, Action<PrintForm, WordProcessorControl> test)
-		{
-			string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wpdocx" + Guid.NewGuid().ToString("N"))).FullName, name);
-			File.WriteAllBytes(file, docx);
-			using (var owner = new Form())
-			using (var form = new PrintForm(owner, new FileInfo(file)))
-			{
-				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
-				form.Show();
-				Assert.True(UI.PumpUntil(() => !File.Exists(file)));
-				test(form, editor);
-			}
-			Directory.Delete(Path.GetDirectoryName(file), true);
-		}
-
 		private static bool HasColor(Bitmap shot, Color color)
 		{
 			for (int y = 0; y < shot.Height; y++)
@@ -43,7 +26,7 @@ namespace ZenlaNia.Controls.Tests
 		{
 			string table = "<w:tbl>" + Grid + "<w:tr><w:tc><w:tcPr><w:tcW w:w=\"3000\" w:type=\"dxa\"/><w:shd w:val=\"clear\" w:color=\"auto\" w:fill=\"D9E2F3\"/></w:tcPr><w:p><w:r><w:t>Head</w:t></w:r></w:p></w:tc>"
 				+ "<w:tc><w:p><w:r><w:t>Plain</w:t></w:r></w:p></w:tc></w:tr></w:tbl><w:p/>";
-			WithDocxInPrintForm(Docx(table), "shaded.docx", (form, editor) =>
+			OpenInPrintForm(Docx(table), "shaded.docx", (form, editor) =>
 			{
 				using (Bitmap shot = UI.Screenshot(editor))
 					Assert.True(HasColor(shot, Color.FromArgb(0xD9, 0xE2, 0xF3)));
@@ -59,7 +42,7 @@ namespace ZenlaNia.Controls.Tests
 				+ string.Concat(new[] { "top", "left", "bottom", "right", "insideH", "insideV" }.Select(s => "<w:" + s + " " + side)) + "</w:tblBorders></w:tblPr></w:style></w:styles>";
 			string table = "<w:tbl><w:tblPr><w:tblStyle w:val=\"TableGrid\"/></w:tblPr>" + Grid + "<w:tr><w:tc><w:p><w:r><w:t>A1</w:t></w:r></w:p></w:tc>"
 				+ "<w:tc><w:tcPr><w:tcBorders><w:top w:val=\"single\" w:sz=\"24\" w:color=\"FF0000\"/></w:tcBorders></w:tcPr><w:p><w:r><w:t>B1</w:t></w:r></w:p></w:tc></w:tr></w:tbl><w:p/>";
-			WithDocxInPrintForm(Docx(table, "word/styles.xml", styles), "borders.docx", (form, editor) =>
+			OpenInPrintForm(Docx(table, "word/styles.xml", styles), "borders.docx", (form, editor) =>
 			{
 				tc.StrCell a1 = editor.cell[editor.text[UI.LineOf(editor, "A1")].cid], b1 = editor.cell[editor.text[UI.LineOf(editor, "B1")].cid];
 				Assert.Equal(new[] { 15, 10, 10, 10, 10 }, new[] { a1.border }.Concat(a1.BorderWidth));
@@ -73,7 +56,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void ExportOfAnOpenedDocx_ProposesItsNameWithTheExtensionOfTheFormatItSaves()
 		{
-			WithDocxInPrintForm(Docx(), "report.docx", (form, editor) =>
+			OpenInPrintForm(Docx(), "report.docx", (form, editor) =>
 			{
 				string proposed = null;
 				using (var timer = new Timer { Interval = 100 })

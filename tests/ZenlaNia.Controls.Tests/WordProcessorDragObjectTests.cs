@@ -60,7 +60,9 @@ namespace ZenlaNia.Controls.Tests
 			WithRuler(PictureRtf(), wp =>
 			{
 				wp.TerTextPosToPix(1, 0, 1, out int x, out int y);
-				ClickAt(wp, x + 20, y + 10);
+				// Read before the messages are pumped: a paint still pending from the form's showing takes the handles away, as every paint does.
+				Mouse(wp, 0x201, x + 20, y + 10, false);
+				Mouse(wp, 0x202, x + 20, y + 10, false);
 				Assert.Equal((1, 1), (((ITextEditor)wp).SelectionStart, ((ITextEditor)wp).SelectionLength));
 				Assert.Contains(wp.DragObj, o => o.InUse && o.type == 1);
 			});

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -17,26 +18,10 @@ namespace ZenlaNia.Controls.Tests
 			+ @"\trowd\trrh720\cellx3000\cellx6000\pard\intbl\cell Tall\cell\row"
 			+ string.Concat(Enumerable.Range(1, 60).Select(k => @"\trowd\cellx3000\cellx6000\pard\intbl\cell Body " + k + @"\cell\row")) + @"\pard After\par}";
 
-		/// <summary>Runs the test on the word processor of a print form that opens the RTF as a file (and deletes it), once its text is in.</summary>
-		internal static void WithPrintFormFile(string rtf, Action<WordProcessorControl> test)
-		{
-			string file = Path.Combine(Path.GetTempPath(), "wp-" + Guid.NewGuid().ToString("N") + ".rtf");
-			File.WriteAllText(file, rtf);
-			using (var owner = new Form())
-			using (var form = new PrintForm(owner, new FileInfo(file)))
-			{
-				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
-				form.Show();
-				Assert.True(UI.PumpUntil(() => !File.Exists(file)));
-				test(editor);
-			}
-		}
-
 		[Fact]
 		public void EachRowHasOnlyItsOwnHeaderFlagAndHeight()
 		{
-			WithPrintFormFile(Table, editor =>
+			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(Table), ".rtf", editor =>
 			{
 				string rtf = editor.Rtf;
 				Assert.Single(Regex.Matches(rtf, @"\\trhdr"));
@@ -47,7 +32,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void TheHeaderRowStandsAgainAtTheTopOfThePrintedNextPage()
 		{
-			WithPrintFormFile(Table, editor =>
+			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(Table), ".rtf", editor =>
 			{
 				// Printed, page 2 has "Head" at its text's top (an inch down) in the first cell (an inch from the paper's left, 2 inches wide).
 				using (Bitmap page = editor.TerPageBitmap(1))

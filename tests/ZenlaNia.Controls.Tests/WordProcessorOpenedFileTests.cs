@@ -12,20 +12,27 @@ namespace ZenlaNia.Controls.Tests
 	/// <summary>Files opened as the print form opens them, and what it shows, prints and saves of them.</summary>
 	public partial class WordProcessorReadTests
 	{
-		/// <summary>The file's bytes opened by a print form in page mode (which deletes the file once read).</summary>
-		private static void OpenInPrintForm(byte[] content, string extension, Action<WordProcessorControl> test)
+		/// <summary>The file's bytes, written to a file of the name given (in a folder of its own), opened by a print form in page mode, which deletes the file once read.</summary>
+		internal static void OpenInPrintForm(byte[] content, string name, Action<PrintForm, WordProcessorControl> test)
 		{
-			string file = Path.Combine(Path.GetTempPath(), "wpopened" + Guid.NewGuid().ToString("N") + extension);
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wpopened" + Guid.NewGuid().ToString("N"))).FullName, file = Path.Combine(folder, name);
 			File.WriteAllBytes(file, content);
 			using (var owner = new Form())
 			using (var form = new PrintForm(owner, new FileInfo(file)) { Size = new Size(900, 600) })
 			{
 				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				editor.TerSetFlags6(true, 512);
+				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
 				form.Show();
 				Assert.True(UI.PumpUntil(() => !File.Exists(file)));
-				test(editor);
+				test(form, editor);
 			}
+			Directory.Delete(folder, true);
+		}
+
+		/// <summary>The same for a file of the extension given, where the test reads the word processor alone.</summary>
+		internal static void OpenInPrintForm(byte[] content, string extension, Action<WordProcessorControl> test)
+		{
+			OpenInPrintForm(content, "opened" + extension, (form, editor) => test(editor));
 		}
 
 		/// <summary>The bands of rows with ink on the page shown (between its border lines), each as top and rightmost ink.</summary>

@@ -1,3 +1,4 @@
+using System.Text;
 using Xunit;
 
 namespace ZenlaNia.Controls.Tests
@@ -8,7 +9,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void TheLineBetweenColumnsIsSavedAndReadBack()
 		{
-			WordProcessorHeaderRowTests.WithPrintFormFile(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\cols2\colsx720\linebetcol\pard\fs24 Left\column Right\par}", editor =>
+			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\cols2\colsx720\linebetcol\pard\fs24 Left\column Right\par}"), ".rtf", editor =>
 			{
 				editor.Rtf = editor.Rtf;
 				Assert.Equal(0x800, editor.TerGetSectParam(0, 5) & 0x800);
@@ -18,7 +19,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void TheFootersPageNumberShowsInItsSectionsFormatAndIsSavedSo()
 		{
-			WordProcessorHeaderRowTests.WithPrintFormFile(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pgnlcrm{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 1}}\par}\pard\fs24 Body\par}", editor =>
+			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pgnlcrm{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 1}}\par}\pard\fs24 Body\par}"), ".rtf", editor =>
 			{
 				editor.TerPageBitmap(0).Dispose(); // the field gets its text as the printed page paints it
 				Assert.Contains("Page i", editor.Text);
