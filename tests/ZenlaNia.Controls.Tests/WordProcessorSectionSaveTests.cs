@@ -17,13 +17,13 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void TheFootersPageNumberShowsInItsSectionsFormatAndIsSavedSo()
+		public void TheFootersPageNumberShowsInItsSectionsFormatFromItsStartAndIsSavedSo()
 		{
-			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pgnlcrm{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 1}}\par}\pard\fs24 Body\par}"), ".rtf", editor =>
+			WordProcessorReadTests.OpenInPrintForm(Encoding.ASCII.GetBytes(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\pgnstarts5\pgnrestart\pgnlcrm{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 1}}\par}\pard\fs24 Body\par}"), ".rtf", editor =>
 			{
 				editor.TerPageBitmap(0).Dispose(); // the field gets its text as the printed page paints it
-				Assert.Contains("Page i", editor.Text);
-				Assert.Contains(@"\pgnlcrm", editor.Rtf);
+				Assert.Contains("Page v", editor.Text);
+				Assert.Contains(@"\pgnstart5\pgnlcrm", editor.Rtf);
 			});
 		}
 	}
