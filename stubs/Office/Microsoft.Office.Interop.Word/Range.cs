@@ -182,7 +182,12 @@ namespace Microsoft.Office.Interop.Word
 		public string Text
 		{
 			// As in Word, the text holds no content-control marks.
-			get => Story.Substring(StartCore, EndCore).Replace(Story.ControlBegin.ToString(), string.Empty).Replace(Story.ControlEnd.ToString(), string.Empty);
+			get
+			{
+				string text;
+				lock (Story.Sync) text = Story.Substring(StartCore, EndCore);
+				return text.Replace(Story.ControlBegin.ToString(), string.Empty).Replace(Story.ControlEnd.ToString(), string.Empty);
+			}
 			set
 			{
 				var start = StartCore;

@@ -28,11 +28,21 @@ namespace Microsoft.Office.Interop.Word
 		internal WdStoryType Type { get; }
 		internal int Length => Text.Length;
 
+		/// <summary>
+		/// Word takes the calls of every thread one at a time: an edit with the moves of its ranges,
+		/// a new range and a range's text are taken under this lock, so that the add-in's project
+		/// events thread and the window's thread never meet them half done.
+		/// </summary>
+		internal object Sync => _ranges;
+
 		internal void Track(Range range)
 		{
-			if (_ranges.Count > 256 && _ranges.Count % 256 == 0)
-				_ranges.RemoveAll(w => !w.TryGetTarget(out _));
-			_ranges.Add(new WeakReference<Range>(range));
+			lock (Sync)
+			{
+				if (_ranges.Count > 256 && _ranges.Count % 256 == 0)
+					_ranges.RemoveAll(w => !w.TryGetTarget(out _));
+				_ranges.Add(new WeakReference<Range>(range));
+			}
 		}
 
 		internal string Substring(int start, int end) => Text.ToString(start, end - start);
@@ -47,20 +57,23 @@ namespace Microsoft.Office.Interop.Word
 			Document.OnStoryChanging(this, start, end);
 			var removed = end - start;
 			var delta = text.Length - removed;
-			Text.Remove(start, removed).Insert(start, text);
-			foreach (var weak in _ranges)
+			lock (Sync)
 			{
-				if (!weak.TryGetTarget(out var range)) continue;
-				var collapsed = range.StartCore == range.EndCore;
-				var s = range.StartCore;
-				var e = range.EndCore;
-				if (s >= end && (removed > 0 || s >= start)) s += delta;
-				else if (s > start) s = start;
-				if (e > end || (e == end && removed > 0)) e += delta;
-				else if (e > start) e = start;
-				if (collapsed || s > e) e = s;
-				range.StartCore = s;
-				range.EndCore = e;
+				Text.Remove(start, removed).Insert(start, text);
+				foreach (var weak in _ranges)
+				{
+					if (!weak.TryGetTarget(out var range)) continue;
+					var collapsed = range.StartCore == range.EndCore;
+					var s = range.StartCore;
+					var e = range.EndCore;
+					if (s >= end && (removed > 0 || s >= start)) s += delta;
+					else if (s > start) s = start;
+					if (e > end || (e == end && removed > 0)) e += delta;
+					else if (e > start) e = start;
+					if (collapsed || s > e) e = s;
+					range.StartCore = s;
+					range.EndCore = e;
+				}
 			}
 			Document.OnStoryChanged(this);
 		}
