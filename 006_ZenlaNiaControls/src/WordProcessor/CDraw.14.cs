@@ -438,8 +438,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				int x = (short)LOWORD(lParam), y = (short)HIWORD(lParam), hot = 0;
 				bool inText = x >= e.TerWinRect.left && x < e.TerWinRect.right && y >= e.TerWinRect.top && y < e.TerWinRect.bottom;
-				int slot = e.Capture ? -1 : DragObjAt(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY, OnRuler(y), out hot);
-				if (!e.Capture) e.TblSelCursShowing = slot < 0 && inText && OnTableColTop(x - e.TerWinRect.left + e.TerWinOrgX, y - e.TerWinRect.top + e.TerWinOrgY);
+				int textX = x - e.TerWinRect.left + e.TerWinOrgX, textY = y - e.TerWinRect.top + e.TerWinOrgY;
+				int slot = e.Capture ? -1 : DragObjAt(textX, textY, OnRuler(y), out hot);
+				if (!e.Capture) e.TblSelCursShowing = slot < 0 && inText && OnTableColTop(textX, textY);
 				if (slot >= 0) cursor = e.DragObj[slot].type == DOB_PICT ? HandleCursors[hot % 4] : e.DragObj[slot].type == 12 ? Cursors.HSplit : Cursors.VSplit;
 				else cursor = e.TblSelCursShowing ? Cursors.PanSouth : inText ? Cursors.IBeam : Cursors.Default;
 			}

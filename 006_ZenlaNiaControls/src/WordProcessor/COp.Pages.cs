@@ -345,10 +345,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// </summary>
 		internal int EndnotesFrom(int l)
 		{
-			bool sectEnd = e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == 20;
-			if (!e.TerArg.PageMode || (l < e.TotalLines - 1 && !(e.EndnoteAtSect && sectEnd))) return -1;
+			bool EndsSect(int k) => e.text[k].len > 0 && e.text[k].txt[e.text[k].len - 1] == 20;
+			if (!e.TerArg.PageMode || (l < e.TotalLines - 1 && !(e.EndnoteAtSect && EndsSect(l)))) return -1;
 			int first = e.EndnoteAtSect ? l : 0;
-			while (first > 0 && !(e.text[first - 1].len > 0 && e.text[first - 1].txt[e.text[first - 1].len - 1] == 20)) first--;
+			while (first > 0 && !EndsSect(first - 1)) first--;
 			return first;
 		}
 
