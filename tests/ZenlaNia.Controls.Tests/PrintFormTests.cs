@@ -14,7 +14,8 @@ namespace ZenlaNia.Controls.Tests
 	{
 		private const string ThreePages = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs24 Page one\\page Page two\\page Page three\\par}";
 
-		internal static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test)
+		/// <summary>The print form shown with the RTF, once its editor shows the text shown.</summary>
+		internal static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test, string shown = "Page three")
 		{
 			using (var owner = new Form())
 			using (var form = new PrintForm(owner, rtf))
@@ -22,7 +23,7 @@ namespace ZenlaNia.Controls.Tests
 				var editor = Descendants(form).OfType<WordProcessorControl>().Single();
 				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
 				form.Show();
-				Assert.True(UI.PumpUntil(() => editor.Text.Contains("Page three")));
+				Assert.True(UI.PumpUntil(() => editor.Text.Contains(shown)));
 				test(form, editor);
 			}
 		}

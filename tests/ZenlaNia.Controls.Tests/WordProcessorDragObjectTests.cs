@@ -14,16 +14,12 @@ namespace ZenlaNia.Controls.Tests
 	{
 		private static void WithRuler(string rtf, Action<WordProcessorControl> test)
 		{
-			using (var owner = new Form())
-			using (var form = new PrintForm(owner, rtf))
+			PrintFormTests.WithPrintForm(rtf, (form, wp) =>
 			{
-				var wp = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				wp.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
-				form.Show();
 				form.PerformCommand("ViewRuler");
 				Assert.True(UI.PumpUntil(() => wp.DragObj.Any(o => o.InUse && o.type == 7)));
 				test(wp);
-			}
+			}, "");
 		}
 
 		/// <summary>The middle of hot rectangle hot of the drag object of the type, in the control's client pixels.</summary>

@@ -48,14 +48,10 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void DownIntoATableCellAndUpOutOfItGoToTheColumnUnderTheCaretInPrintForm()
 		{
-			using (var owner = new Form())
-			using (var form = new PrintForm(owner, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}"))
+			PrintFormTests.WithPrintForm(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}", (form, wp) =>
 			{
-				var wp = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				wp.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
-				form.Show();
 				wp.Focus();
-				Assert.True(UI.PumpUntil(() => wp.Focused && wp.Text.Contains("After") && wp.TerTextPosToPix(1, 1, 0, out int _, out int _))); // the table painted
+				Assert.True(UI.PumpUntil(() => wp.Focused && wp.TerTextPosToPix(1, 1, 0, out int _, out int _))); // the table painted
 				wp.TerTextPosToPix(1, 0, 1, out int w, out int y);
 				wp.TerTextPosToPix(1, 0, 0, out int x, out y);
 				w -= x; // a digit's width
@@ -70,7 +66,7 @@ namespace ZenlaNia.Controls.Tests
 					Assert.NotEqual(line, wp.CurLine);
 					Assert.InRange(x - to, 0, w - 1); // the caret stands before the character under it
 				}
-			}
+			}, "After");
 		}
 
 		[Fact]

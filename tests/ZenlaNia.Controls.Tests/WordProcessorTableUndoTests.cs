@@ -14,16 +14,11 @@ namespace ZenlaNia.Controls.Tests
 
 		private static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test)
 		{
-			using (var owner = new Form())
-			using (var form = new PrintForm(owner, rtf))
+			PrintFormTests.WithPrintForm(rtf, (form, editor) =>
 			{
-				var editor = PrintFormTests.Descendants(form).OfType<WordProcessorControl>().Single();
-				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
-				form.Show();
-				Assert.True(UI.PumpUntil(() => editor.Text.Contains("After")));
 				editor.Focus(); // the toolbar follows the editor on idle while its form has the focus
 				test(form, editor);
-			}
+			}, "After");
 		}
 
 		/// <summary>Pumps the messages and passes the idle times of a message loop, in which the form brings its toolbar up to date, until the condition holds.</summary>
