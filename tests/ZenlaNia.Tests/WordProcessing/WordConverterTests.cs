@@ -53,7 +53,8 @@ namespace ZenlaNia.Tests.WordProcessing
 				};
 				worker.RunWorkerCompleted += (sender, e) => done.Set();
 				worker.RunWorkerAsync();
-				Assert.True(done.Wait(TimeSpan.FromSeconds(20)));
+				// The first call builds the dynamic call's binder and writes the first trace: on a busy machine that took up to 18 s.
+				Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
 			}
 			return (result, error, workerThreadId);
 		}
