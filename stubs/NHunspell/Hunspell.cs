@@ -11,6 +11,19 @@ namespace NHunspell
 	{
 		private WordList _wordList;
 
+		// WeCantSpell measures Hunspell's time limits on the wall clock, where Hunspell counts the process's own
+		// CPU time: on a busy machine the first suggestion came back empty, so the limits are twenty times as long.
+		private static readonly QueryOptions SuggestOptions = Widened(new QueryOptions());
+
+		private static QueryOptions Widened(QueryOptions options)
+		{
+			options.TimeLimitSuggestGlobal = TimeSpan.FromTicks(options.TimeLimitSuggestGlobal.Ticks * 20);
+			options.TimeLimitSuggestStep = TimeSpan.FromTicks(options.TimeLimitSuggestStep.Ticks * 20);
+			options.TimeLimitCompoundSuggest = TimeSpan.FromTicks(options.TimeLimitCompoundSuggest.Ticks * 20);
+			options.TimeLimitCompoundCheck = TimeSpan.FromTicks(options.TimeLimitCompoundCheck.Ticks * 20);
+			return options;
+		}
+
 		/// <summary>
 		/// Loads the affix file and the dictionary (note the order: affix first).
 		/// </summary>
@@ -38,7 +51,7 @@ namespace NHunspell
 		public List<string> Suggest(string word)
 		{
 			CheckDisposed();
-			return _wordList.Suggest(word).ToList();
+			return _wordList.Suggest(word, SuggestOptions).ToList();
 		}
 
 		public void Dispose()
