@@ -377,7 +377,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			// Knowledge items do not report their changes; the program reports it for its collection.
 			knowledgeItem.Text = "Quoted anew";
 			knowledgeItem.Project.AllKnowledgeItems.ReproduceCollectionChange(new ZenlaNia.Collections.CollectionChangedEventArgs<KnowledgeItem>(ZenlaNia.Collections.CollectionChangeType.Changed, new ZenlaNia.Collections.CollectionChangeRecord<KnowledgeItem>(knowledgeItem, 0, 0)));
-			SpinUntil(() => copy.Text == "Quoted anew");
+			// The add-in's event worker sets the copy's text before it fills its categories again: both are waited for.
+			SpinUntil(() => copy.Text == "Quoted anew" && copy.Categories.Count > 0);
 
 			Assert.Equal("Quoted anew", copy.Text);
 			Assert.Single(copy.Categories);
