@@ -105,8 +105,8 @@ namespace ZenlaNia.Controls
 			//Fade process
 			var currentOpacity = Convert.ToDecimal(Opacity);
 			// Steps of 0.05 from 0 to 1 take 20 ticks. Each tick moves the opacity toward the
-			// target and never skips past the range limits.
-			var newOpacity = currentOpacity < _targetOpacity ? currentOpacity + Convert.ToDecimal(.05) : currentOpacity - Convert.ToDecimal(.05);
+			// target and never skips past the range limits; the tick that finds the target keeps it.
+			var newOpacity = currentOpacity == _targetOpacity ? currentOpacity : currentOpacity < _targetOpacity ? currentOpacity + Convert.ToDecimal(.05) : currentOpacity - Convert.ToDecimal(.05);
 			//Ending fade process
 			if ((newOpacity <= 0 || newOpacity >= 1) || currentOpacity == _targetOpacity)
 			{

@@ -155,6 +155,9 @@ namespace ZenlaNia.Controls.Tests
 				form.Show();
 				form.Fade(10, 0.5m);
 				Assert.True(UI.PumpUntil(() => Math.Abs(form.Opacity - 0.5) < 0.001));
+				// The fade's last tick keeps the target.
+				UI.Pump(200);
+				Assert.Equal(0.5, form.Opacity, 3);
 				form.Close();
 			}
 		}
