@@ -46,6 +46,22 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void CellsSelectedByADragAreCopiedWholeAndPasteAsThoseCells()
+		{
+			var (form, wp) = ShowTable();
+			using (form)
+			{
+				var to = CellPoint(wp, "B1", 5);
+				wp.Drag(CellPoint(wp, "A1", 5), new System.Drawing.Point(to.X + 10, to.Y)); // ends inside B1's text
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("After"), 0);
+				wp.Key(Keys.Control | Keys.V);
+
+				Assert.EndsWith("C3\t\u0012A1\t\u0012B1\t\u0012After", wp.Text);
+			}
+		}
+
+		[Fact]
 		public void DownIntoATableCellAndUpOutOfItGoToTheColumnUnderTheCaretInPrintForm()
 		{
 			PrintFormTests.WithPrintForm(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}", (form, wp) =>

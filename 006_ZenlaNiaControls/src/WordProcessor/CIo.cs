@@ -134,12 +134,13 @@ namespace ZenlaNia.Controls.WordProcessor
 			return TerInsertText(text, font, -1, repaint);
 		}
 
-		/// <summary>The selected text as plain text (of a selection of table cells, the cells shown selected alone, with their rows' ends); "" when nothing is selected.</summary>
+		/// <summary>The selected text as plain text (of a selection of table cells, the cells shown selected alone and whole, with their rows' ends); "" when nothing is selected.</summary>
 		internal string TerGetTextSel()
 		{
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return "";
 			if (!e.tbl.TerIsTableSelected()) return GetPlainText(begRow, begCol, endRow, endCol, false);
+			e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
 			StringBuilder sb = new StringBuilder();
 			for (int l = begRow; l <= endRow; l++)
 				if (e.tbl.CopiedLine(l)) sb.Append(GetPlainText(l, l == begRow ? begCol : 0, l, l == endRow ? endCol : e.text[l].len, false));

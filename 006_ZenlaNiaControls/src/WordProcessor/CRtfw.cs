@@ -37,12 +37,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			return WriteRtf(0, 0, last, end, false);
 		}
 
-		/// <summary>The selected part of the document as RTF; null when nothing is selected.</summary>
+		/// <summary>The selected part of the document as RTF (of a selection of cells, those cells whole); null when nothing is selected.</summary>
 		internal string TerGetRtfSel()
 		{
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return null;
-			return WriteRtf(begRow, begCol, endRow, endCol, e.tbl.TerIsTableSelected());
+			bool cells = e.tbl.TerIsTableSelected();
+			if (cells) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
+			return WriteRtf(begRow, begCol, endRow, endCol, cells);
 		}
 
 		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document; with cells, that in the cells shown selected alone.</summary>

@@ -210,6 +210,19 @@ namespace ZenlaNia.Controls.WordProcessor
 			return InMarkedCell(line) || (IsRowEnd(line) && RowCells(e.cell[e.text[line].cid].row).Exists(MarkedCell));
 		}
 
+		/// <summary>Widens the range a copy of a selection of cells takes to its marked cells whole: from the first one's start, up to the last one's cell mark at least.</summary>
+		internal void CopiedRange(ref int begRow, ref int begCol, ref int endRow, ref int endCol)
+		{
+			List<int> cells = MarkedCells();
+			int first, last;
+			CellLines(cells[0], out begRow, out last);
+			begCol = 0;
+			CellLines(cells[cells.Count - 1], out first, out last);
+			if (last < endRow) return;
+			endRow = last;
+			endCol = e.text[last].len;
+		}
+
 		/// <summary>The first and last line of a cell; false when no line holds it.</summary>
 		internal bool CellLines(int cell, out int first, out int last)
 		{
