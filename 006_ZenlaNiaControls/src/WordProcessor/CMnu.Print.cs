@@ -39,13 +39,6 @@ namespace ZenlaNia.Controls.WordProcessor
 					doc.PrinterSettings.MaximumPage = doc.PrinterSettings.ToPage = pages;
 					if (dialog.ShowDialog(e.IsHandleCreated ? e.TopLevelControl : null) != DialogResult.OK) return false;
 				}
-				// A range chosen: a document of its pages, with the printer, copies and range the dialog set.
-				if (doc.PrinterSettings.PrintRange == PrintRange.SomePages)
-				{
-					PrinterSettings chosen = doc.PrinterSettings;
-					doc = e.prt.MakeDocument(chosen.FromPage - 1, chosen.ToPage - 1, chosen.Copies);
-					doc.PrinterSettings = chosen;
-				}
 			}
 			return e.prt.Print(doc);
 		}

@@ -58,9 +58,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Documents
 		/// <summary>
-		/// A document printing pages first to last (copies times): it makes the pages as the paper holds
-		/// them before it prints (the text wrapped to the page when the control shows it wrapped to the
-		/// window) and puts the view back after.
+		/// A document printing pages first to last, or the range its printer settings choose (copies
+		/// times): it makes the pages as the paper holds them before it prints (the text wrapped to the
+		/// page when the control shows it wrapped to the window) and puts the view back after.
 		/// </summary>
 		internal PrintDocument MakeDocument(int first, int last, int copies)
 		{
@@ -84,6 +84,12 @@ namespace ZenlaNia.Controls.WordProcessor
 				}
 				SetPageView();
 				PaginateLines();
+				// A range chosen in the print dialog: its pages.
+				if (doc.PrinterSettings.PrintRange == PrintRange.SomePages)
+				{
+					first = doc.PrinterSettings.FromPage - 1;
+					last = doc.PrinterSettings.ToPage - 1;
+				}
 				page = Math.Max(first, 0);
 				if (spool != null) spoolLast = doc;
 			};
