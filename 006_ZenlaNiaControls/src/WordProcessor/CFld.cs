@@ -343,9 +343,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			switch (e.TerFont[font].FieldId)
 			{
 				case 1:
-					// The page's number in its section's format (PageNumFmt 1 A, 2 a, 3 I, 4 i, else 1).
-					int shown = pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1;
-					int fmt = e.TerSect[pg < e.TotalPages ? e.PageInfo[pg].TopSect : GetSection(line)].PageNumFmt;
+					// The page's number in its section's format (PageNumFmt 1 A, 2 a, 3 I, 4 i, else 1); a page 0 has no letter or roman numeral: 0.
+					int shown = pg < e.TotalPages ? e.PageInfo[pg].DispNbr : pg + 1;
+					int fmt = shown == 0 ? 0 : e.TerSect[pg < e.TotalPages ? e.PageInfo[pg].TopSect : GetSection(line)].PageNumFmt;
 					return fmt == 1 || fmt == 2 ? e.draw.AlphaFormat(shown, fmt == 1) : fmt == 3 || fmt == 4 ? e.draw.romanize(shown, fmt == 3) : shown.ToString();
 				case 5:
 					return Math.Max(e.TotalPages, 1).ToString();
@@ -354,8 +354,8 @@ namespace ZenlaNia.Controls.WordProcessor
 					int bl, bc;
 					if (!e.fnt.TerGetTagPos2(0, CLink.LinkAddress(code), 1, out bl, out bc)) return null;
 					pg = e.text[bl].page;
-					int number = pg < e.TotalPages && e.PageInfo[pg].DispNbr > 0 ? e.PageInfo[pg].DispNbr : pg + 1;
-					if (code.IndexOf("\\* alphabetic", StringComparison.OrdinalIgnoreCase) < 0) return number.ToString();
+					int number = pg < e.TotalPages ? e.PageInfo[pg].DispNbr : pg + 1;
+					if (number == 0 || code.IndexOf("\\* alphabetic", StringComparison.OrdinalIgnoreCase) < 0) return number.ToString();
 					return e.draw.AlphaFormat(number, code.Contains("ALPHABETIC"));
 				case 17:
 					int sect = GetSection(line), count = 0;

@@ -104,6 +104,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TotalStories = 1;
 			e.PageInfo = new tc.StrPageInfo[5];
 			e.TotalPages = 1;
+			e.PageInfo[0].DispNbr = 1; // the one page is page 1 until the pages are made
 			e.OpGr = new tc.StrOpGr[10];
 			e.DragObj = new tc.StrDragObj[10];
 			e.PendPict = new tc.StrPendPict[e.MaxPendPicts];
@@ -145,6 +146,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.TerSect[0].TopMargin = e.TerSect[0].BotMargin = 1f;
 			e.TerSect[0].HdrMargin = e.TerSect[0].FtrMargin = 0.5f;
 			e.TerSect[0].columns = 1;
+			e.TerSect[0].FirstPageNo = 1; // the number a restart (flag 2) begins at where none is given
 			e.TerSect[0].flags = 1; // a section starts on a new page unless its flag 1 is cleared (\sbknone)
 			e.TerSect[0].ColumnSpace = 0.5f;
 			e.TerSect[0].BorderWidth = new int[4];

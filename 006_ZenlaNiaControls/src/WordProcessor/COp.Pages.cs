@@ -410,7 +410,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			// top: where the columns of the page's last section start; low: the foot of the lowest of them; start: the column's first line.
 			int sect = 0, page = 0, used = 0, notes = 0, number = 1, sectPage = 0, column = 0, top = 0, low = 0, start = 0;
 			bool hasBody = false;
-			if (True(e.TerSect[0].flags & 2)) number = Math.Max((int)e.TerSect[0].FirstPageNo, 1);
+			if (True(e.TerSect[0].flags & 2)) number = Math.Max((int)e.TerSect[0].FirstPageNo, 0);
 			NewPage(0, 0, 0, false, ref number, true, kinds);
 			int body = PageBodyScrHeight(0, 0);
 			for (int l = 0; l < e.TotalLines;)
@@ -485,7 +485,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					{
 						sect++;
 						sectPage = page;
-						if (True(e.TerSect[sect].flags & 2)) number = Math.Max((int)e.TerSect[sect].FirstPageNo, 1);
+						if (True(e.TerSect[sect].flags & 2)) number = Math.Max((int)e.TerSect[sect].FirstPageNo, 0);
 					}
 					NewPage(page, l, sect, true, ref number, page == sectPage, kinds);
 					body = PageBodyScrHeight(sect, page);
