@@ -37,6 +37,9 @@ namespace ZenlaNia.Controls.Tests
 				editor.TerPageBitmap(1).Dispose();
 				Assert.Contains("Page 1", editor.Text);
 				Assert.Contains(@"\pgnstart0", editor.Rtf);
+				editor.Rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}{\footer Page {\field{\*\fldinst PAGE}{\fldrslt 9}}\par}\pard\fs24 Next\par}";
+				editor.TerPageBitmap(0).Dispose();
+				Assert.Contains("Page 1", editor.Text);
 			});
 		}
 	}

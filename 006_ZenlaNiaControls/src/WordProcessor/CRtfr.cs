@@ -65,9 +65,10 @@ namespace ZenlaNia.Controls.WordProcessor
 						e.RtfInHdrFtr = 0;
 						rtf.InitSect = 0;
 						e.UseW2007Features = false;
-						// The frames, the watermark, the columns, the section break and the comments were the replaced document's.
+						// The frames, the watermark, the columns, the section break, the page numbering and the comments were the replaced document's.
 						e.TerSect[0].columns = 1;
-						tc.ResetUintFlag(ref e.TerSect[0].flags, 0x800 | 0x2000);
+						e.TerSect[0].FirstPageNo = 1;
+						tc.ResetUintFlag(ref e.TerSect[0].flags, 0x800 | 0x2000 | 2);
 						e.TerSect[0].flags |= 1;
 						e.TotalParaFrames = 1;
 						e.ContainsParaFrames = false;
