@@ -70,6 +70,24 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void UpAndDownInATableGoToTheRowBelowOrAboveAndOutOfItInPrintForm()
+		{
+			PrintFormTests.WithPrintForm(WordProcessorColumnEditTests.Table, (form, wp) =>
+			{
+				wp.Focus();
+				Assert.True(UI.PumpUntil(() => wp.Focused && wp.TerTextPosToPix(1, UI.LineOf(wp, "After"), 0, out int _, out int _))); // the table painted
+				wp.Select(wp.Text.IndexOf("A2"), 0);
+				var reached = new[] { Keys.Down, Keys.Down, Keys.Down, Keys.Home, Keys.Up }.Select(key =>
+				{
+					var message = Message.Create(wp.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+					wp.PreProcessMessage(ref message);
+					return wp.CurLine;
+				}).ToArray();
+				Assert.Equal(new[] { "B2", "C2", "After", "After", "C1" }.Select(text => UI.LineOf(wp, text)), reached); // not the row's end mark after C3
+			}, "After");
+		}
+
+		[Fact]
 		public void AClickOnAFramesTextPutsTheCaretInIt()
 		{
 			var (form, wp) = ShowPages(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard First paragraph.\par"

@@ -111,7 +111,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					int rows = id == ID_UP || id == ID_DOWN ? 1 : Math.Max(e.pos.VisibleRows() - 1, 1);
 					if (id == ID_UP || id == ID_PGUP) rows = -rows;
 					int x = e.pos.LineX(line, col);
-					line = Math.Min(Math.Max(line + rows, 0), last);
+					line = id == ID_UP || id == ID_DOWN ? e.pos.LineBeside(line, x, id == ID_DOWN) : Math.Min(Math.Max(line + rows, 0), last);
 					if (id == ID_PGUP || id == ID_PGDN) e.BeginLine = Math.Min(Math.Max(e.BeginLine + rows, 0), last);
 					col = e.pos.TerGetVisibleCol(line, e.pos.ColAtX(line, x));
 					break;

@@ -241,14 +241,15 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The x of column col of a line in document coordinates, one scale for every frame: as the line
-		/// was painted, or, off the screen, from its indents in the first frame.
+		/// was painted, or, off the screen, from its indents in its frame (the first one when it has none).
 		/// </summary>
 		internal int LineX(int line, int col)
 		{
 			int frame, row;
 			if (PaintedRow(line, out frame, out row)) return ColX(frame, row, line, col);
 			ushort[] widths = GetLineCharWidth(line);
-			int x = e.frame[0].ScrX + e.frame[0].SpaceLeft + RowTextStart(line);
+			frame = Math.Max(e.draw.GetFrame(line), 0);
+			int x = e.frame[frame].ScrX + e.frame[frame].SpaceLeft + RowTextStart(line);
 			for (int i = 0; i < col && i < e.text[line].len; i++) x += widths[i];
 			return x;
 		}
@@ -266,6 +267,50 @@ namespace ZenlaNia.Controls.WordProcessor
 			ushort[] widths = GetLineCharWidth(line);
 			for (int at = LineX(line, 0); col < len - 1 && x >= at + widths[col]; col++) at += widths[col];
 			return col;
+		}
+
+		/// <summary>
+		/// The line below (down) or above line on the page: the next line of the text, past a row's end mark (the
+		/// normal view shows a table's cells one below the other). In page mode, where a table's cells stand side
+		/// by side each in a frame of its own, a step from or into a cell that leaves line's frame goes to the
+		/// nearest of the frames wholly below (above) it, the one nearest to x (the next row's cell under x), a
+		/// header's or footer's only while they are edited; the frames hold the page at the window's top and the
+		/// next, so a step past them first scrolls the view to the page beyond.
+		/// </summary>
+		internal int LineBeside(int line, int x, bool down)
+		{
+			int step = down ? 1 : -1, next = line;
+			do next += step;
+			while (next > 0 && next < e.TotalLines - 1 && e.tbl.IsRowEnd(next));
+			next = Math.Min(Math.Max(next, 0), e.TotalLines - 1);
+			for (int pass = 0; pass < 2 && e.TerArg.PageMode && (e.text[line].cid > 0 || e.text[next].cid > 0); pass++)
+			{
+				int at = e.draw.GetFrame(line), best = -1, bestGap = 0;
+				if (at < 0 || e.draw.GetFrame(next) == at) break;
+				tc.StrFrame cur = e.frame[at];
+				for (int f = 0; f < e.TotalFrames; f++)
+				{
+					tc.StrFrame fr = e.frame[f];
+					if (fr.empty || fr.PageFirstLine < 0 || (down ? fr.y < cur.y + cur.height : fr.y + fr.height > cur.y)
+						|| (!e.EditPageHdrFtr && IsHdrFtrLine(fr.PageFirstLine))) continue;
+					int gap = Math.Max(Math.Max(fr.x - x, x - (fr.x + fr.width - 1)), 0);
+					if (best < 0 || (fr.y - e.frame[best].y) * step < 0 || (fr.y == e.frame[best].y && gap < bestGap))
+					{
+						best = f;
+						bestGap = gap;
+					}
+				}
+				if (best >= 0)
+				{
+					tc.StrFrame to = e.frame[best];
+					for (int l = down ? to.PageFirstLine : to.PageLastLine; l >= to.PageFirstLine && l <= to.PageLastLine; l += step)
+						if (e.draw.GetFrame(l) == best) return l;
+				}
+				if (cur.PageNo + step < 0 || cur.PageNo + step >= e.TotalPages || cur.PageNo != (down ? e.LastFramePage : e.FirstFramePage)) break;
+				e.TerWinOrgY = down ? PageSlotHeight(e.FirstFramePage) : -1;
+				e.draw.RefreshFrames(false);
+			}
+			return next;
 		}
 
 		/// <summary>A character of a word: a letter, a digit or an underscore.</summary>
