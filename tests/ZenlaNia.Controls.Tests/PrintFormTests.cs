@@ -14,7 +14,7 @@ namespace ZenlaNia.Controls.Tests
 	{
 		private const string ThreePages = "{\\rtf1\\ansi\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs24 Page one\\page Page two\\page Page three\\par}";
 
-		/// <summary>The print form shown with the RTF, once its editor shows the text shown.</summary>
+		/// <summary>The print form shown with the RTF, once its editor shows the text shown: the RTF is loaded then.</summary>
 		internal static void WithPrintForm(string rtf, Action<PrintForm, WordProcessorControl> test, string shown = "Page three")
 		{
 			using (var owner = new Form())
@@ -22,6 +22,7 @@ namespace ZenlaNia.Controls.Tests
 			{
 				var editor = Descendants(form).OfType<WordProcessorControl>().Single();
 				editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				Assert.DoesNotContain(shown, editor.Text); // a text the empty editor shows would not wait for the load, which comes on the start timer's tick
 				form.Show();
 				Assert.True(UI.PumpUntil(() => editor.Text.Contains(shown)));
 				test(form, editor);

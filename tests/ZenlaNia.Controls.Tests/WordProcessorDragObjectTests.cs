@@ -12,14 +12,15 @@ namespace ZenlaNia.Controls.Tests
 	// The mouse on pictures, the ruler's markers and table borders, in PrintForm with View > Ruler.
 	public partial class WordProcessorInputTests
 	{
-		private static void WithRuler(string rtf, Action<WordProcessorControl> test)
+		/// <summary>The print form with the RTF loaded (its editor shows the text shown) and its ruler on.</summary>
+		private static void WithRuler(string rtf, string shown, Action<WordProcessorControl> test)
 		{
 			PrintFormTests.WithPrintForm(rtf, (form, wp) =>
 			{
 				form.PerformCommand("ViewRuler");
 				Assert.True(UI.PumpUntil(() => wp.DragObj.Any(o => o.InUse && o.type == 7)));
 				test(wp);
-			}, "");
+			}, shown);
 		}
 
 		/// <summary>The middle of hot rectangle hot of the drag object of the type, in the control's client pixels.</summary>
@@ -53,7 +54,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void AClickOnAPictureSelectsItWithItsHandles()
 		{
-			WithRuler(PictureRtf(), wp =>
+			WithRuler(PictureRtf(), "B", wp =>
 			{
 				wp.TerTextPosToPix(1, 0, 1, out int x, out int y);
 				// Read before the messages are pumped: a paint still pending from the form's showing takes the handles away, as every paint does.
@@ -67,7 +68,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void DraggingASelectedPicturesCornerSizesItAsOneChange()
 		{
-			WithRuler(PictureRtf(), wp =>
+			WithRuler(PictureRtf(), "B", wp =>
 			{
 				wp.Select(1, 1);
 				int pict = wp.fnt.GetCurCfmt(0, 1);
@@ -81,7 +82,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void TheRulersTabStopAndIndentMarkerMoveATabDraggedOffGoesAndAClickSetsTheTabButtonsKind()
 		{
-			WithRuler(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24\pard\tx1440 One\tab two\par}", wp =>
+			WithRuler(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24\pard\tx1440 One\tab two\par}", "two", wp =>
 			{
 				Point tab = HotPoint(wp, 8);
 				DragBy(wp, tab, wp.ScrResX, 0);
@@ -104,7 +105,7 @@ namespace ZenlaNia.Controls.Tests
 		[Fact]
 		public void DraggingACellsBorderMovesItInEachRowAsOneChange()
 		{
-			WithRuler(WordProcessorColumnEditTests.Table, wp =>
+			WithRuler(WordProcessorColumnEditTests.Table, "After", wp =>
 			{
 				DragBy(wp, HotPoint(wp, 10), wp.ScrResX / 2, 0); // the right border of A1
 				Assert.Contains(@"\cellx2720\cellx4000\cellx6000", wp.Rtf);
