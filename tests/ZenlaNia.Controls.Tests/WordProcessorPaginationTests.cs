@@ -53,12 +53,15 @@ namespace ZenlaNia.Controls.Tests
 					return string.Concat(Enumerable.Range(fill, wp.TotalLines - fill).Where(l => wp.text[l].len > 1).Select(l => wp.text[l].page));
 				}
 				int fit = Pages(0, string.Concat(Enumerable.Range(1, 80).Select(k => @"\pard Line " + k + @"\par "))).IndexOf('1');
-				string para = string.Join(" ", Enumerable.Repeat("a paragraph of four lines", 10));
+				// The lines the paragraph is laid out to, which the font that stands for Arial decides: at least four, so that its first two and its last two lines can stand on a page.
+				string para = string.Join(" ", Enumerable.Repeat("a paragraph of many lines", 20));
+				int lines = Pages(0, @"\pard " + para + @"\par").Length;
+				Assert.True(lines >= 4);
 				Assert.Equal("01", Pages(0, @"\pard First\par\pard\pagebb Second\par"));
 				Assert.Equal("11", Pages(fit - 1, @"\pard\keepn Heading\par\pard Text\par"));
-				Assert.Equal("1111", Pages(fit - 2, @"\pard\keep " + para + @"\par"));
-				Assert.Equal("1111", Pages(fit - 1, @"\pard\widctlpar " + para + @"\par"));
-				Assert.Equal("0011", Pages(fit - 3, @"\pard\widctlpar " + para + @"\par"));
+				Assert.Equal(new string('1', lines), Pages(fit - 2, @"\pard\keep " + para + @"\par"));
+				Assert.Equal(new string('1', lines), Pages(fit - 1, @"\pard\widctlpar " + para + @"\par"));
+				Assert.Equal(new string('0', lines - 2) + "11", Pages(fit - lines + 1, @"\pard\widctlpar " + para + @"\par"));
 			}
 		}
 	}
