@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ZenlaNia.Controls.Tests
 {
-	/// <summary>The print form's Undo and Redo buttons after a change that leaves the caret where it is.</summary>
+	/// <summary>The print form's Undo and Redo buttons after a change that leaves the caret where it is; its Copy button after an undo.</summary>
 	public partial class WordProcessorTableUndoTests
 	{
 		[Fact]
@@ -18,6 +18,25 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(Idle(() => undo.Enabled), "Undo");
 				undo.PerformClick();
 				Assert.True(Idle(() => redo.Enabled), "Redo");
+			});
+		}
+
+		[Fact]
+		public void TheToolbarsCopyFollowsAColumnSelectedAgainAfterAnUndo()
+		{
+			WithPrintForm(Table, (form, editor) =>
+			{
+				ToolStripItem undo = PrintFormTests.ToolbarButton(form, "Undo"), copy = PrintFormTests.ToolbarButton(form, "Copy");
+				editor.Select(editor.Text.IndexOf("fox"), 0);
+				form.PerformCommand("TableSelectColumn");
+				form.PerformCommand("FormatBold");
+				Assert.True(Idle(() => undo.Enabled), "Undo");
+				undo.PerformClick();
+				editor.Select(editor.Text.IndexOf("fox"), 0); // the tools hear of the undo only now, with nothing selected
+				form.PerformCommand("TableSelectColumn"); // the same column as before
+				Assert.True(Idle(() => copy.Enabled), "Copy");
+				copy.PerformClick();
+				Assert.Equal("fox\t\u0012dog\t", Clipboard.GetText());
 			});
 		}
 	}

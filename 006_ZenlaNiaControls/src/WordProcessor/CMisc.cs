@@ -13,8 +13,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal int TerGetLastMessage(out string message, out string debugMsg) { message = MessageText(e.TerLastMsg); debugMsg = e.TerLastDebugMsg; return e.TerLastMsg; }
 		/// <summary>
 		/// After a key, paint, scroll, mouse or command message: a wrap left pending is done, and the
-		/// host hears of a change of the text (Modified) and of the cursor or selection (status and
-		/// tool bars).
+		/// host hears of a change of the text (Modified) and of the cursor or selection (TellCursor).
 		/// </summary>
 		internal void TerPostProcessing(int messageId, int wParam, int lParam)
 		{
@@ -29,14 +28,20 @@ namespace ZenlaNia.Controls.WordProcessor
 				lastModified = e.TerArg.modified;
 				e.SendMessageToParent(2725, (int)e.hTerWnd, 0, false);
 			}
-			if (e.CurLine != lastLine || e.CurCol != lastCol || e.HilightType != lastHilight)
-			{
-				lastLine = e.CurLine;
-				lastCol = e.CurCol;
-				lastHilight = e.HilightType;
-				e.SendMessageToParent(TER_UPDATE_STATUSBAR, (int)e.hTerWnd, 0, false);
-				e.SendMessageToParent(2729, (int)e.hTerWnd, 0, false);
-			}
+			TellCursor();
+		}
+		/// <summary>
+		/// The host hears (status and tool bars) when the cursor or the selection, its kind or its extent, has
+		/// changed since it last heard: after the messages above and after each paint (PaintTer), which also
+		/// shows a change made by a call (Select, a command, a key the window takes first).
+		/// </summary>
+		internal void TellCursor()
+		{
+			var seen = (e.CurLine, e.CurCol, e.HilightType, e.HilightBegRow, e.HilightBegCol, e.HilightEndRow, e.HilightEndCol);
+			if (seen.Equals(lastSeen)) return;
+			lastSeen = seen;
+			e.SendMessageToParent(TER_UPDATE_STATUSBAR, (int)e.hTerWnd, 0, false);
+			e.SendMessageToParent(2729, (int)e.hTerWnd, 0, false);
 		}
 		internal bool TerResetLastMessage() { e.TerLastMsg = 0; e.TerLastDebugMsg = null; return true; }
 		internal bool TerSetCustomMessage(int id, string message) { if (id <= 0 || id >= e.MsgString.Length) return false; e.MsgString[id] = message ?? ""; e.CustomMsg[id] = message != null; return true; }
@@ -90,7 +95,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		private static string WrsLicenseKey;
-		private int lastModified, lastLine = -1, lastCol = -1, lastHilight;
+		private int lastModified;
+		private (int, int, int, int, int, int, int) lastSeen = (-1, -1, 0, 0, 0, 0, 0);
 		private static string[] messageNames;
 
 		/// <summary>The names of the engine's MSG_ texts in their order.</summary>

@@ -1046,6 +1046,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				SetScrollBars ();
 			}
 		e.InPainting = false;
+		e.misc.TellCursor ();
 		e.FirePostPaint (e, e.TerGr);
 		return true;
 		}
