@@ -28,6 +28,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
 		static readonly object _lock = new object();
 		static readonly List<(KnownProject KnownProject, Project Project)> _openProjects = new List<(KnownProject, Project)>();
 		static readonly List<(WordAddInMessage Message, object Data)> _sentMessages = new List<(WordAddInMessage, object)>();
+		static readonly Dictionary<Project, Project> _copies = new Dictionary<Project, Project>();
+		static readonly Dictionary<Guid, Category> _categoryCopies = new Dictionary<Guid, Category>();
 		static SynchronizationContext _synchronizationContext;
 
 		#endregion
@@ -111,6 +113,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			var options = GarvetroEntityCloneOptions.RetainOriginalId;
 			project.References.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueReferencePropertyChanged);
 			project.AllKnowledgeItems.CollectionChanged += (sender, e) => SendChange(e, knownProject.ConnectionString, item => item.Clone(project, options), ProjectEventTaskPool.QueueKnowledgeItemPropertyChanged);
+			project.CategoriesChanged += (sender, e) => ProjectEventTaskPool.QueueProjectEvent(CategoriesChange(project, e), knownProject.ConnectionString);
 			// The add-in's copy holds the program's own entities of the other collections, so their changes go as they are.
 			void Forward(object sender, object e) => ProjectEventTaskPool.QueueProjectEvent(e, knownProject.ConnectionString);
 			project.Keywords.CollectionChanged += Forward;
@@ -120,7 +123,6 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			project.Periodicals.CollectionChanged += Forward;
 			project.SeriesTitles.CollectionChanged += Forward;
 			project.EntityLinks.CollectionChanged += Forward;
-			project.CategoriesChanged += Forward;
 			if (!WordEngine.KnownProjects.Any(item => item.ConnectionString == knownProject.ConnectionString))
 				WordEngine.KnownProjects.Add(knownProject);
 			WordEngine.PerformCommand(PerformCommandType.UpdateGarvetroRunningState);
@@ -213,11 +215,13 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
 		/// <summary>
 		/// The add-in's copy of the program's project: its own collections, with copies (of the same
-		/// ids) of the references and knowledge items, and its settings and user settings.
+		/// ids) of the references, knowledge items and categories, and its settings and user settings.
 		/// </summary>
 		static Project CopyOf(Project project)
 		{
 			var copy = new Project { Name = project.Name, Key = project.Key, ProjectType = project.ProjectType };
+			lock (_lock)
+				_copies[project] = copy;
 			var options = GarvetroEntityCloneOptions.RetainOriginalId;
 			ClonePool.Reset();
 			CopyInto(project.References, copy.References, item => item.Clone(copy, options));
@@ -230,7 +234,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			ClonePool.Reset();
 			CopyInto(project.AllKnowledgeItemsFiltered, copy.AllKnowledgeItemsFiltered, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
 			CopyInto(project.Thoughts, copy.Thoughts, item => copy.AllKnowledgeItems.FindId(item.Id) ?? item);
-			CopyInto(project.AllCategories, copy.AllCategories, item => item);
+			CopyInto(project.AllCategories, copy.AllCategories, item => CategoryCopy(item, copy));
 			CopyInto(project.Keywords, copy.Keywords, item => item);
 			CopyInto(project.Persons, copy.Persons, item => item);
 			CopyInto(project.Periodicals, copy.Periodicals, item => item);
@@ -246,6 +250,50 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			copy.ProjectUserSettings.CitationStyle = project.ProjectUserSettings.CitationStyle;
 			copy.ProjectUserSettings.SortOrder = project.ProjectUserSettings.SortOrder;
 			return copy;
+		}
+
+		/// <summary>
+		/// The copy's own category of the program's category, with its name: the one made for the
+		/// copy before, else a clone under the copy's own parent, after the subcategories before it.
+		/// </summary>
+		static Category CategoryCopy(Category category, Project copy)
+		{
+			lock (_lock)
+			{
+				if (!_categoryCopies.TryGetValue(category.Id, out var own) || own.Project != copy)
+				{
+					var parent = category.ParentCategory == null ? null : CategoryCopy(category.ParentCategory, copy);
+					foreach (var sibling in category.ParentCategory?.Categories.TakeWhile(item => item != category) ?? Enumerable.Empty<Category>())
+						CategoryCopy(sibling, copy);
+					_categoryCopies[category.Id] = own = category.Clone(copy, parent, GarvetroEntityCloneOptions.RetainOriginalId);
+				}
+				own.Name = category.Name;
+				return own;
+			}
+		}
+
+		/// <summary>
+		/// Tells the add-in of a change of the program's categories as the program's message does,
+		/// with the copy's own categories (a deleted one no longer among its parent's subcategories);
+		/// as it is where the add-in holds no copy of the project.
+		/// </summary>
+		static ProjectCategoriesEventArgs CategoriesChange(Project project, ProjectCategoriesEventArgs e)
+		{
+			lock (_lock)
+			{
+				if (!_copies.TryGetValue(project, out var copy))
+					return e;
+				var records = e.Records.Select(record => new CollectionChangeRecord<Category>(CategoryCopy(record.Item, copy), record.OldIndex, record.NewIndex, record.Trigger)).ToArray();
+				if (e.ChangeType == CollectionChangeType.Deleted)
+				{
+					foreach (var record in records)
+					{
+						record.Item.ParentCategory?.Categories.Remove(record.Item);
+						_categoryCopies.Remove(record.Item.Id);
+					}
+				}
+				return new ProjectCategoriesEventArgs(e.ChangeType, records);
+			}
 		}
 
 		static void CopyInto<T>(GarvetroEntityCollection<T> source, GarvetroEntityCollection<T> target, Func<T, T> copy) where T : IGarvetroEntity

@@ -68,5 +68,23 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Equal(1, knowledgeItems.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
 		}
+
+		[Fact]
+		public void TheKnowledgeTabByCategoriesMarksAKnowledgeItemCitedWhenACitationWasInsertedFromItsRow()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 9, project =>
+			{
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Burning", Reference = project.References.Single() });
+				knowledgeItem.Categories.Add(project.AllCategories.Add(new Category(project, "Chapter", null)));
+			});
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
+
+			documentWrapper.Document.Range(0, 0).Select();
+			knowledgeItems.SelectFirst(knowledgeItem.Id);
+			knowledgeItems.InsertSelectedItems();
+
+			Assert.Equal(1, knowledgeItems.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
+		}
 	}
 }

@@ -42,9 +42,10 @@ namespace ZenlaNia.Garvetro
 		public bool HasChildren => Categories.Count > 0;
 
 		/// <summary>
-		/// The knowledge items sorted into this category.
+		/// The knowledge items of the category's project sorted into this category or into another
+		/// project's category of its id (a copy's items may name the original).
 		/// </summary>
-		public IEnumerable<KnowledgeItem> KnowledgeItems => Project?.AllKnowledgeItems.Where(knowledgeItem => knowledgeItem.Categories.Contains(this)) ?? Enumerable.Empty<KnowledgeItem>();
+		public IEnumerable<KnowledgeItem> KnowledgeItems => Project?.AllKnowledgeItems.Where(knowledgeItem => knowledgeItem.Categories.Any(category => category.Id == Id)) ?? Enumerable.Empty<KnowledgeItem>();
 
 		/// <summary>
 		/// 0 for a top-level category.
@@ -60,6 +61,22 @@ namespace ZenlaNia.Garvetro
 		#endregion Properties
 
 		#region Methods
+
+		/// <summary>
+		/// A copy for another project, under the given parent there (the copy of this category's
+		/// parent), among whose subcategories it takes this one's place. The copy keeps this
+		/// category's id as a static id, and the id itself unless the options ask for a new one.
+		/// </summary>
+		public Category Clone(Project project, Category parentCategory, GarvetroEntityCloneOptions options)
+		{
+			var clone = new Category(project, Name, parentCategory) { StaticIds = StaticIds.Count > 0 ? StaticIds.ToList() : new List<System.Guid> { Id } };
+			if (options != null && !options.CreateNewId)
+				clone.Id = Id;
+			var index = ParentCategory?.Categories.IndexOf(this) ?? -1;
+			if (parentCategory != null && index >= 0)
+				parentCategory.Categories.Insert(System.Math.Min(index, parentCategory.Categories.Count), clone);
+			return clone;
+		}
 
 		/// <summary>
 		/// The subcategories at every depth, each before its own subcategories.
