@@ -79,7 +79,7 @@ namespace ZenlaNia.Controls.Tests
 				var timer = new Timer { Interval = 100 };
 				timer.Tick += (sender, e) =>
 				{
-					var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+					var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(MessageBox));
 					if (box == null) return;
 					message = string.Join("\n", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
 						.Where(field => field.FieldType == typeof(string)).Select(field => field.GetValue(box)));
