@@ -86,5 +86,36 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Equal(1, knowledgeItems.FilterAsync(string.Empty, Controls.FilterListType.Quotet).Result);
 		}
+
+		[Fact]
+		public void TheKnowledgeTabsGoToKnowledgeItemSelectsTheItemsNextCitationAfterTheCursor()
+		{
+			KnowledgeItem knowledgeItem = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text. More text", 9, project =>
+			{
+				knowledgeItem = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Burning", Reference = project.References.Single() });
+				knowledgeItem.Categories.Add(project.AllCategories.Add(new Category(project, "Chapter", null)));
+			});
+			var document = documentWrapper.Document;
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
+			void InsertAt(int position)
+			{
+				document.Range(position, position).Select();
+				knowledgeItems.SelectFirst(knowledgeItem.Id);
+				knowledgeItems.InsertSelectedItems();
+			}
+			// The words are found with the space before them, which the fields' Base64 codes lack.
+			InsertAt(0);
+			InsertAt(document.Content.Text.IndexOf(" More") + 1);
+			var second = documentWrapper.Publication.WordPlaceholders.SelectMany(placeholder => placeholder.Entries).Where(entry => entry.AssociateWithKnowledgeItemId != null).OrderBy(entry => entry.GetRangeSave().Start).Last().GetRangeSave();
+
+			var between = document.Content.Text.IndexOf(" text") + 1;
+			document.Range(between, between).Select();
+			knowledgeItems.SelectFirst(knowledgeItem.Id);
+			ClickTool(knowledgeItems.ContextMenuStrip, Controls.ContextMenuItemKey.GoToKnowledgeItem);
+
+			var selection = AddIn.Value.Word.Selection;
+			Assert.Equal((second.Start, second.End), (selection.Start, selection.End));
+		}
 	}
 }

@@ -103,6 +103,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                 case ContextMenuItemKey.FilterNone:
                 case ContextMenuItemKey.FilterNotQuoted:
                 case ContextMenuItemKey.FilterQuotet:
+                case ContextMenuItemKey.GoToKnowledgeItem:
                 case ContextMenuItemKey.Insert:
                 case ContextMenuItemKey.ReloadProject:
                 case ContextMenuItemKey.Note:

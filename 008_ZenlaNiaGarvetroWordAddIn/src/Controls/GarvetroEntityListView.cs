@@ -390,7 +390,31 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 		{
 			var publication = DocumentWrapper?._publication;
 			if (publication == null) return false;
-			return publication.WordPlaceholders.Any(placeholder => placeholder.Entries.Any(entry => entry.AssociateWithKnowledgeItemId is Guid id && (id == knowledgeItem.Id || knowledgeItem.StaticIds.Contains(id))));
+			return publication.WordPlaceholders.Any(placeholder => placeholder.Entries.Any(entry => Cites(entry, knowledgeItem)));
+		}
+
+		static bool Cites(Citations.PlaceholderEntry entry, KnowledgeItem knowledgeItem) => entry.AssociateWithKnowledgeItemId is Guid id && (id == knowledgeItem.Id || knowledgeItem.StaticIds.Contains(id));
+
+		/// <summary>
+		/// Selects in the document the next citation after the cursor that was inserted from the
+		/// knowledge item, from the top again after the last, in reading order as the placeholders
+		/// are sorted: the main text first, then the footnotes.
+		/// </summary>
+		void SelectNextCitation(KnowledgeItem knowledgeItem)
+		{
+			double Position(Microsoft.Office.Interop.Word.Range range) => (range.StoryType == Microsoft.Office.Interop.Word.WdStoryType.wdMainTextStory ? 0 : 1e9) + range.Start;
+			var cursor = Position(DocumentWrapper.Document.Application.Selection.Range);
+			var citations = DocumentWrapper._publication.WordPlaceholders.SelectMany(placeholder => placeholder.Entries)
+				.Where(entry => Cites(entry, knowledgeItem))
+				.Select(entry => entry.GetRangeSave())
+				.Where(range => range != null)
+				.OrderBy(Position)
+				.ToList();
+			var next = citations.FirstOrDefault(range => Position(range) > cursor) ?? citations.FirstOrDefault();
+			// Entering the citation's content control leaves the cursor collapsed at its end
+			// (Document_ContentControlOnEnter), so the citation is selected again from inside.
+			next?.Select();
+			next?.Select();
 		}
 
 		#endregion
@@ -526,6 +550,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 					case ContextMenuItemKey.Note:
 					case ContextMenuItemKey.DirectCitation:
 						InsertSelectedItems(e.InsertPlaceholderParameter);
+						break;
+
+					case ContextMenuItemKey.GoToKnowledgeItem:
+						if (SelectedItem?.Entity is KnowledgeItem knowledgeItem)
+							SelectNextCitation(knowledgeItem);
 						break;
 
 					case ContextMenuItemKey.Edit:
