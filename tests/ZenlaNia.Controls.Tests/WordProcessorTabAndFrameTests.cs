@@ -6,7 +6,7 @@ using ZenlaNia.Controls.WordProcessor;
 
 namespace ZenlaNia.Controls.Tests
 {
-	// Tab as the text's key; the mouse over two cells of a table and over a frame's text; Up and Down into and out of a table.
+	// Tab as the text's key; the mouse over two cells of a table and over a frame's text; Up and Down into and out of a table, Shift+Down in it.
 	public partial class WordProcessorInputTests
 	{
 		[Fact]
@@ -53,6 +53,23 @@ namespace ZenlaNia.Controls.Tests
 			{
 				var to = CellPoint(wp, "B1", 5);
 				wp.Drag(CellPoint(wp, "A1", 5), new System.Drawing.Point(to.X + 10, to.Y)); // ends inside B1's text
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("After"), 0);
+				wp.Key(Keys.Control | Keys.V);
+
+				Assert.EndsWith("C3\t\u0012A1\t\u0012B1\t\u0012After", wp.Text);
+			}
+		}
+
+		[Fact]
+		public void ShiftDownFromTheStartOfACellSelectsThatCellAndTheOneBelowNotItsRow()
+		{
+			var (form, wp) = ShowTable();
+			using (form)
+			{
+				Assert.True(UI.PumpUntil(() => wp.TerTextPosToPix(1, UI.LineOf(wp, "After"), 0, out int _, out int _))); // the table painted
+				wp.Select(wp.Text.IndexOf("A1"), 0);
+				wp.Key(Keys.Shift | Keys.Down); // to the start of B1
 				wp.Key(Keys.Control | Keys.C);
 				wp.Select(wp.Text.IndexOf("After"), 0);
 				wp.Key(Keys.Control | Keys.V);
