@@ -62,7 +62,7 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void ShiftDownFromTheStartOfACellSelectsThatCellAndTheOneBelowNotItsRow()
+		public void ShiftDownFromTheStartOfACellSelectsThatCellAndTheOneBelowWhichBoldAndCutTakeWhole()
 		{
 			var (form, wp) = ShowTable();
 			using (form)
@@ -70,11 +70,37 @@ namespace ZenlaNia.Controls.Tests
 				Assert.True(UI.PumpUntil(() => wp.TerTextPosToPix(1, UI.LineOf(wp, "After"), 0, out int _, out int _))); // the table painted
 				wp.Select(wp.Text.IndexOf("A1"), 0);
 				wp.Key(Keys.Shift | Keys.Down); // to the start of B1
-				wp.Key(Keys.Control | Keys.C);
+				wp.Selection.Bold = true;
+				wp.Key(Keys.Control | Keys.X);
 				wp.Select(wp.Text.IndexOf("After"), 0);
 				wp.Key(Keys.Control | Keys.V);
 
-				Assert.EndsWith("C3\t\u0012A1\t\u0012B1\t\u0012After", wp.Text);
+				Assert.Equal("\tA2\tA3\t\u0012\tB2\tB3\t\u0012C1\tC2\tC3\t\u0012A1\t\u0012B1\t\u0012After", wp.Text);
+				var bold = Enumerable.Range(0, wp.TotalLines).Where(l => wp.text[l].len > 1 && (wp.TerFont[wp.draw.GetCurCfmt(l, 0)].style & (int)CharacterStyles.Bold) != 0);
+				Assert.Equal(new[] { "A1", "B1" }, bold.Select(l => new string(wp.text[l].txt, 0, 2)));
+			}
+		}
+
+		[Fact]
+		public void ShiftDownOntoACellsStartTakesNoCellsFromTheNormalViewOrFromAboveTheTable()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = WordProcessorColumnEditTests.Table; // the normal view: each cell on a line of its own
+				wp.Select(wp.Text.IndexOf("A3"), 0);
+				wp.Key(Keys.Shift | Keys.Down); // to the start of B1, the next line
+				Assert.Equal("A3\t", wp.TerGetTextSel());
+			}
+			(form, wp) = Show("", true);
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi\pard Before.\par" + WordProcessorColumnEditTests.Table.Substring(11);
+				Assert.True(UI.PumpUntil(() => wp.TerTextPosToPix(1, UI.LineOf(wp, "After"), 0, out int _, out int _))); // the table painted
+				wp.Select(0, 0);
+				wp.Key(Keys.Shift | Keys.Down);
+				wp.Key(Keys.Shift | Keys.Down); // to the start of B1
+				Assert.Equal(UI.LineOf(wp, "A3"), wp.HilightEndRow); // the highlight ends with the row that a copy takes
 			}
 		}
 

@@ -10,12 +10,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool TerDeleteBlock(bool repaint)
 		{
 			int begRow, begCol, endRow, endCol;
-			if (!e.draw.TerGetSelection(out begRow, out begCol, out endRow, out endCol)) return false;
-			if (begRow > endRow || (begRow == endRow && begCol > endCol))
-			{
-				SwapInts(ref begRow, ref endRow);
-				SwapInts(ref begCol, ref endCol);
-			}
+			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return false;
 			if (begRow == endRow && begCol == endCol)
 			{
 				e.HilightType = HI_NONE;

@@ -449,11 +449,12 @@ namespace ZenlaNia.Controls.WordProcessor
             // character part of the selection.
             if (e.CommandId == ID_LINE_END && e.HilightEndCol == e.text[e.HilightEndRow].len - 1)
                 ++e.HilightEndCol;
-            // Text wrap problems. An end at the start of a cell after a row's end mark (Down into the row below)
-            // stays in that cell, as one inside it does, not at the end of the row above.
+            // Text wrap problems. In page mode, an end at the start of a cell after a row's end mark (Down into the
+            // row below) of a selection that starts in a cell stays in that cell, as one inside it does, not at the
+            // end of the row above.
             if (((e.HilightEndRow > e.HilightBegRow || e.HilightEndRow == e.HilightBegRow && e.HilightEndCol > e.HilightBegCol)
                  && e.TerArg.WordWrap) && (!e.HilightAtCurPos && e.HilightEndCol == 0 && e.HilightEndRow > 0 && LineEndsInBreak(e.HilightEndRow - 1))
-                 && !(e.text[e.HilightEndRow].cid > 0 && LineInfo(e.HilightEndRow - 1, 0x20)))
+                 && !(e.TerArg.PageMode && e.text[e.HilightBegRow].cid > 0 && e.text[e.HilightEndRow].cid > 0 && LineInfo(e.HilightEndRow - 1, 0x20)))
             {
                 --e.HilightEndRow;
                 e.HilightEndCol = e.text[e.HilightEndRow].len;

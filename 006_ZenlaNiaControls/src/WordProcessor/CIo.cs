@@ -140,7 +140,6 @@ namespace ZenlaNia.Controls.WordProcessor
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return "";
 			if (!e.tbl.TerIsTableSelected()) return GetPlainText(begRow, begCol, endRow, endCol, false);
-			e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
 			StringBuilder sb = new StringBuilder();
 			for (int l = begRow; l <= endRow; l++)
 				if (e.tbl.CopiedLine(l)) sb.Append(GetPlainText(l, l == begRow ? begCol : 0, l, l == endRow ? endCol : e.text[l].len, false));

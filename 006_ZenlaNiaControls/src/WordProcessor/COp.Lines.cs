@@ -256,7 +256,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return l;
 		}
 
-		/// <summary>The selection from its first character to the one after its last (whole lines for a line selection); false when nothing is selected.</summary>
+		/// <summary>
+		/// The selection from its first character to the one after its last (whole lines for a line selection; of a
+		/// selection of table cells, the cells shown selected whole, as a copy takes them); false when nothing is selected.
+		/// </summary>
 		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
 		{
 			begRow = e.HilightBegRow;
@@ -274,6 +277,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				begCol = 0;
 				endCol = e.text[endRow].len;
 			}
+			if (e.tbl.TerIsTableSelected()) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
 			return true;
 		}
 

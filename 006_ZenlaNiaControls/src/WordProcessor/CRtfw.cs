@@ -42,9 +42,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		{
 			int begRow, begCol, endRow, endCol;
 			if (!SelectionRange(out begRow, out begCol, out endRow, out endCol)) return null;
-			bool cells = e.tbl.TerIsTableSelected();
-			if (cells) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
-			return WriteRtf(begRow, begCol, endRow, endCol, cells);
+			return WriteRtf(begRow, begCol, endRow, endCol, e.tbl.TerIsTableSelected());
 		}
 
 		/// <summary>The text from (line1, col1) up to (line2, col2) exclusive as an RTF document; with cells, that in the cells shown selected alone.</summary>
