@@ -82,7 +82,7 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
-		public void ShiftDownOntoACellsStartTakesNoCellsFromTheNormalViewOrFromAboveTheTable()
+		public void ShiftDownAndUpOverCellsInTheNormalViewTakeTheLinesDrawnAlone()
 		{
 			var (form, wp) = Show("");
 			using (form)
@@ -91,8 +91,18 @@ namespace ZenlaNia.Controls.Tests
 				wp.Select(wp.Text.IndexOf("A3"), 0);
 				wp.Key(Keys.Shift | Keys.Down); // to the start of B1, the next line
 				Assert.Equal("A3\t", wp.TerGetTextSel());
+				wp.Select(wp.Text.IndexOf("B2"), 0);
+				wp.Key(Keys.Shift | Keys.Up);
+				wp.Key(Keys.Shift | Keys.Up); // to the start of A3: the A3 and B1 lines are drawn selected
+				wp.Key(Keys.Control | Keys.X);
+				Assert.StartsWith("A1\tA2\t\t\u0012\tB2\tB3\t\u0012C1", wp.Text);
 			}
-			(form, wp) = Show("", true);
+		}
+
+		[Fact]
+		public void ShiftDownFromAboveATableToTheEndOfItsFirstRowCopiesThatRowWholeAsItIsHighlighted()
+		{
+			var (form, wp) = Show("", true);
 			using (form)
 			{
 				wp.Rtf = @"{\rtf1\ansi\pard Before.\par" + WordProcessorColumnEditTests.Table.Substring(11);
@@ -100,7 +110,11 @@ namespace ZenlaNia.Controls.Tests
 				wp.Select(0, 0);
 				wp.Key(Keys.Shift | Keys.Down);
 				wp.Key(Keys.Shift | Keys.Down); // to the start of B1
-				Assert.Equal(UI.LineOf(wp, "A3"), wp.HilightEndRow); // the highlight ends with the row that a copy takes
+				Assert.Equal(UI.LineOf(wp, "A3"), wp.HilightEndRow); // the highlight ends with the first row
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("After"), 0);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.EndsWith("C3\t\u0012Before.\nA1\tA2\tA3\t\u0012After", wp.Text); // a table row, with its end
 			}
 		}
 

@@ -258,7 +258,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// The selection from its first character to the one after its last (whole lines for a line selection; of a
-		/// selection of table cells, the cells shown selected whole, as a copy takes them); false when nothing is selected.
+		/// selection of table cells in page mode, the cells shown selected whole, as a copy takes them; the normal view
+		/// shows only the selected lines of those cells); false when nothing is selected.
 		/// </summary>
 		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
 		{
@@ -277,7 +278,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				begCol = 0;
 				endCol = e.text[endRow].len;
 			}
-			if (e.tbl.TerIsTableSelected()) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
+			if (e.TerArg.PageMode && e.tbl.TerIsTableSelected()) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
 			return true;
 		}
 

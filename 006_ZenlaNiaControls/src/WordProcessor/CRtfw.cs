@@ -93,6 +93,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			hdrFtr = '\0';
 			skip = 0;
 			MarksStart();
+			char written = '\0';
 			for (int l = line1; l <= line2 && l < e.TotalLines; l++)
 			{
 				if (cellsOnly && !e.tbl.CopiedLine(l)) continue;
@@ -101,12 +102,13 @@ namespace ZenlaNia.Controls.WordProcessor
 				{
 					Tags(l, i, false);
 					WriteChar(l, i);
+					written = e.text[l].txt[i];
 				}
 				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
 				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
-			// A selection of cells ends in its last cell: the row of that cell is ended.
-			if (cellsOnly && openRow > 0) RowEnd(lastCell);
+			// A selection of cells that ends with a cell's mark, and a range that holds a row from its start to its last cell's mark: that row is ended.
+			if (openRow > 0 && written == e.CellChar && (cellsOnly || WholeRow(line1, col1))) RowEnd(lastCell);
 			MarksEnd();
 			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
@@ -495,6 +497,14 @@ namespace ZenlaNia.Controls.WordProcessor
 				openRow = 0;
 			}
 			paraStart = true;
+		}
+
+		/// <summary>The range from (line1, col1) holds the open row from its start, and the last cell mark written is that of the row's last cell.</summary>
+		private bool WholeRow(int line1, int col1)
+		{
+			int first, last;
+			return e.cell[lastCell].row == openRow && e.cell[lastCell].NextCell <= 0
+				&& e.tbl.RowLines(openRow, out first, out last) && (first > line1 || first == line1 && col1 == 0);
 		}
 
 		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each (written) cell's borders, alignment and right edge.</summary>
