@@ -503,8 +503,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		private bool WholeRow(int line1, int col1)
 		{
 			int first, last;
-			return e.cell[lastCell].row == openRow && e.cell[lastCell].NextCell <= 0
-				&& e.tbl.RowLines(openRow, out first, out last) && (first > line1 || first == line1 && col1 == 0);
+			return lastCell == e.tbl.LastCell(openRow) && e.tbl.RowLines(openRow, out first, out last) && (first > line1 || first == line1 && col1 == 0);
 		}
 
 		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each (written) cell's borders, alignment and right edge.</summary>
