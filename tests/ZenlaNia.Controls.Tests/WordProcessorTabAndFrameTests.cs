@@ -94,13 +94,45 @@ namespace ZenlaNia.Controls.Tests
 				wp.Select(wp.Text.IndexOf("B2"), 0);
 				wp.Key(Keys.Shift | Keys.Up);
 				wp.Key(Keys.Shift | Keys.Up); // to the start of A3: the A3 and B1 lines are drawn selected
+				Assert.False(wp.TerLineSelected(UI.LineOf(wp, "B2"))); // the line at whose start the selection ends is not drawn
 				wp.Key(Keys.Control | Keys.X);
 				Assert.StartsWith("A1\tA2\t\t\u0012\tB2\tB3\t\u0012C1", wp.Text);
 			}
 		}
 
 		[Fact]
-		public void ShiftDownFromAboveATableToTheEndOfItsFirstRowCopiesThatRowWholeAsItIsHighlighted()
+		public void ShiftRightOverACellsMarkInTheNormalViewCutsTheLinesDrawnWhole()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = WordProcessorColumnEditTests.Table;
+				wp.Select(0, 0);
+				for (int i = 0; i < 4; i++) wp.Key(Keys.Shift | Keys.Right); // over A1 and its mark, past the A of A2
+				Assert.True(wp.TerLineSelected(UI.LineOf(wp, "A2"))); // drawn whole, as A1
+				wp.Key(Keys.Control | Keys.X);
+				Assert.StartsWith("\t\tA3\t\u0012", wp.Text);
+			}
+		}
+
+		[Fact]
+		public void ATablePastedAtTheEndOfAParagraphGoesAfterIt()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = WordProcessorColumnEditTests.Table;
+				wp.Key(Keys.Control | Keys.A);
+				wp.Key(Keys.Control | Keys.C);
+				wp.Text = "One.\nTwo.\nThree.";
+				wp.Select(wp.Text.IndexOf("Three") - 1, 0);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.StartsWith("One.\nTwo.\nA1\tA2", wp.Text);
+			}
+		}
+
+		[Fact]
+		public void ACopyFromAboveATableIntoItsFirstRowPastesARowWithItsEndAndACutFromThereKeepsTheTextBeforeOutOfTheTable()
 		{
 			var (form, wp) = Show("", true);
 			using (form)
@@ -115,6 +147,17 @@ namespace ZenlaNia.Controls.Tests
 				wp.Select(wp.Text.IndexOf("After"), 0);
 				wp.Key(Keys.Control | Keys.V);
 				Assert.EndsWith("C3\t\u0012Before.\nA1\tA2\tA3\t\u0012After", wp.Text); // a table row, with its end
+				wp.Select(0, 0);
+				foreach (Keys key in new[] { Keys.Down, Keys.Down, Keys.Left, Keys.Left }) wp.Key(Keys.Shift | key); // to before the mark of A3
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("After"), 0);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.EndsWith("\u0012Before.\nA1\tA2\tA3\t\u0012Before.\nA1\tA2\tA3\t\u0012After", wp.Text); // the text after the last mark as a cell
+				wp.Select(3, 0);
+				wp.Key(Keys.Shift | Keys.Down);
+				wp.Key(Keys.Shift | Keys.Down); // into A2
+				wp.Key(Keys.Control | Keys.X);
+				Assert.StartsWith("Bef\n\t", wp.Text);
 			}
 		}
 

@@ -54,10 +54,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			// While changes are tracked, deleted text stays, marked as deleted.
 			if (e.trk.TrackDelete(line1, col1, line2, col2, repaint)) return true;
 
+			// Of a range that enters a table after a paragraph's start, the paragraph mark before the table stays, so the text before the range stays out of the table.
+			int keep = -1;
+			for (int l = line1; l < line2 && keep < 0 && (col1 > 0 || ParaFirstLine(line1) < line1); l++)
+				if (e.text[l + 1].cid > 0 && e.text[l].cid != e.text[l + 1].cid && e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == e.ParaChar) keep = l;
 			for (int l = line2; l >= line1; l--)
 			{
 				if (cells && !e.tbl.InMarkedCell(l)) continue;
-				int from = l == line1 ? col1 : 0, i = l == line2 ? col2 : e.text[l].len;
+				int from = l == line1 ? col1 : 0, i = l == line2 ? col2 : l == keep ? e.text[l].len - 1 : e.text[l].len;
 				char[] txt = e.text[l].txt;
 				while (i > from)
 				{

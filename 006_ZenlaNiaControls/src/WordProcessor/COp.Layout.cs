@@ -714,12 +714,27 @@ namespace ZenlaNia.Controls.WordProcessor
 			return ch == 12 || ch == 20 || ch == 22 || ch == 18;
 		}
 
-		/// <summary>Line i lies in the selection; a selection from one cell of a table to another holds the cells the table commands take for it (CTbl.MarkCells) alone.</summary>
+		/// <summary>
+		/// Line i lies in the selection; a selection from one cell of a table to another holds the cells the table commands take for it (CTbl.MarkCells) alone.
+		/// A line at whose start the selection ends lies outside it (EndLineLeftOut).
+		/// </summary>
 		internal bool LineSelected(int line)
 		{
 			if (e.HilightType == 0) return false;
-			int beg = Math.Min(e.HilightBegRow, e.HilightEndRow), end = Math.Max(e.HilightBegRow, e.HilightEndRow);
+			int beg = e.HilightBegRow, begCol = e.HilightBegCol, end = e.HilightEndRow, endCol = e.HilightEndCol;
+			if (beg > end || (beg == end && begCol > endCol))
+			{
+				SwapInts(ref beg, ref end);
+				SwapInts(ref endCol, ref begCol);
+			}
+			if (EndLineLeftOut(beg, end, endCol)) end--;
 			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.InMarkedCell(line));
+		}
+
+		/// <summary>A selection from line beg to column endCol of line end leaves the end line out when it ends at that line's start, but in page mode not at the start of a cell in another row than the start's (Shift+Down or Up).</summary>
+		internal bool EndLineLeftOut(int beg, int end, int endCol)
+		{
+			return e.HilightType == 2 && endCol == 0 && end > beg && !(e.TerArg.PageMode && end < e.TotalLines && e.text[end].cid > 0 && e.cell[e.text[end].cid].row != e.cell[e.text[beg].cid].row);
 		}
 
 		/// <summary>The table nesting level of line j as frames count it: 0 outside tables, 1 in a table in the body (whose cells have level 0), and so on.</summary>

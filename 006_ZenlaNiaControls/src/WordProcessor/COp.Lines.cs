@@ -259,7 +259,8 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// <summary>
 		/// The selection from its first character to the one after its last (whole lines for a line selection; of a
 		/// selection of table cells in page mode, the cells shown selected whole, as a copy takes them; the normal view
-		/// shows only the selected lines of those cells); false when nothing is selected.
+		/// shows only the selected lines of those cells, and of a selection that crosses cells, its lines in cells whole);
+		/// false when nothing is selected.
 		/// </summary>
 		internal bool SelectionRange(out int begRow, out int begCol, out int endRow, out int endCol)
 		{
@@ -279,6 +280,13 @@ namespace ZenlaNia.Controls.WordProcessor
 				endCol = e.text[endRow].len;
 			}
 			if (e.TerArg.PageMode && e.tbl.TerIsTableSelected()) e.tbl.CopiedRange(ref begRow, ref begCol, ref endRow, ref endCol);
+			else if (!e.TerArg.PageMode && e.draw.TableHilighted())
+			{
+				// The normal view draws the lines in cells of a selection that crosses cells whole.
+				if (EndLineLeftOut(begRow, endRow, endCol)) endCol = e.text[--endRow].len;
+				if (e.text[begRow].cid > 0) begCol = 0;
+				if (e.text[endRow].cid > 0) endCol = e.text[endRow].len;
+			}
 			return true;
 		}
 

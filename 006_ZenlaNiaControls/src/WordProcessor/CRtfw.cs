@@ -107,8 +107,17 @@ namespace ZenlaNia.Controls.WordProcessor
 				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
 				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
-			// A selection of cells that ends with a cell's mark, and a range that holds a row from its start to its last cell's mark: that row is ended.
-			if (openRow > 0 && written == e.CellChar && (cellsOnly || WholeRow(line1, col1))) RowEnd(lastCell);
+			// The cells written are ended as a row, the text after the last cell's mark as a cell of its own.
+			if (openRow > 0)
+			{
+				CloseGroups(0);
+				if (written != e.CellChar)
+				{
+					o.Append("\\cell ");
+					lastCell = 0;
+				}
+				RowEnd(lastCell);
+			}
 			MarksEnd();
 			FramesEnd();
 			if (hdrFtr != '\0') o.Append('}');
@@ -497,13 +506,6 @@ namespace ZenlaNia.Controls.WordProcessor
 				openRow = 0;
 			}
 			paraStart = true;
-		}
-
-		/// <summary>The range from (line1, col1) holds the open row from its start, and the last cell mark written is that of the row's last cell.</summary>
-		private bool WholeRow(int line1, int col1)
-		{
-			int first, last;
-			return lastCell == e.tbl.LastCell(openRow) && e.tbl.RowLines(openRow, out first, out last) && (first > line1 || first == line1 && col1 == 0);
 		}
 
 		/// <summary>Row r's definition: \trowd, the row's alignment, indent, height and borders, and each (written) cell's borders, alignment and right edge.</summary>

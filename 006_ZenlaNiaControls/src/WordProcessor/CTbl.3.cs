@@ -33,8 +33,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					SwapInts(ref br, ref er);
 					SwapInts(ref bc, ref ec);
 				}
-				// An end at a line's start leaves that line out, but in page mode not the start of a cell in another row than the start's (Shift+Down or Up).
-				if (e.HilightType == 2 && ec == 0 && er > br && !(e.TerArg.PageMode && er < e.TotalLines && e.text[er].cid > 0 && e.cell[e.text[er].cid].row != e.cell[e.text[br].cid].row)) er--;
+				if (EndLineLeftOut(br, er, ec)) er--;
 				int s1 = br >= 0 && br < e.TotalLines ? e.text[br].cid : 0, s2 = er >= 0 && er < e.TotalLines ? e.text[er].cid : 0;
 				int a, b;
 				if (CommonTableCells(s1, s2, out a, out b))

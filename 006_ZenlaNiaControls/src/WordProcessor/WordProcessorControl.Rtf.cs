@@ -93,7 +93,14 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			else if (CurCol > 0 && CurLine + 1 < TotalLines) CurLine++;
 			CurCol = 0;
+			int at = CurLine;
 			bool result = rtfr.RtfRead(2, null, p0);
+			// A table read after a paragraph's text: that text stays a paragraph of its own before the table.
+			if (at > first && at < TotalLines && text[at].cid > 0 && text[first].cid != text[at].cid && (text[first].flags & 3) == 0)
+			{
+				io.InsertChars(first, text[first].len, "\n", fnt.GetCurCfmt(first, text[first].len - 1));
+				text[first].flags |= 1;
+			}
 			// The paragraphs from the one before the text read to the one after it are wrapped again.
 			wrp.WordWrap(Math.Max(first - 1, 0), CurLine - first + 3);
 			TerArg.modified++;
