@@ -56,8 +56,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			// Of a range that enters a table after a paragraph's start, the paragraph mark before the table stays, so the text before the range stays out of the table.
 			int keep = -1;
-			for (int l = line1; l < line2 && keep < 0 && (col1 > 0 || ParaFirstLine(line1) < line1); l++)
-				if (e.text[l + 1].cid > 0 && e.text[l].cid != e.text[l + 1].cid && e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == e.ParaChar) keep = l;
+			if (col1 > 0 || ParaFirstLine(line1) < line1)
+				for (int l = line1; l < line2 && keep < 0; l++)
+					if (e.text[l + 1].cid > 0 && e.text[l].cid != e.text[l + 1].cid && e.text[l].len > 0 && e.text[l].txt[e.text[l].len - 1] == e.ParaChar) keep = l;
 			for (int l = line2; l >= line1; l--)
 			{
 				if (cells && !e.tbl.InMarkedCell(l)) continue;

@@ -716,19 +716,28 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		/// <summary>
 		/// Line i lies in the selection; a selection from one cell of a table to another holds the cells the table commands take for it (CTbl.MarkCells) alone.
-		/// A line at whose start the selection ends lies outside it (EndLineLeftOut).
+		/// A line at whose start the selection ends lies outside it (SelectionLines).
 		/// </summary>
 		internal bool LineSelected(int line)
 		{
 			if (e.HilightType == 0) return false;
-			int beg = e.HilightBegRow, begCol = e.HilightBegCol, end = e.HilightEndRow, endCol = e.HilightEndCol;
+			int beg, end;
+			SelectionLines(out beg, out end);
+			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.InMarkedCell(line));
+		}
+
+		/// <summary>The first and last line of the selection, in order, less a line at whose start it ends (EndLineLeftOut).</summary>
+		internal void SelectionLines(out int beg, out int end)
+		{
+			int begCol = e.HilightBegCol, endCol = e.HilightEndCol;
+			beg = e.HilightBegRow;
+			end = e.HilightEndRow;
 			if (beg > end || (beg == end && begCol > endCol))
 			{
 				SwapInts(ref beg, ref end);
-				SwapInts(ref endCol, ref begCol);
+				SwapInts(ref begCol, ref endCol);
 			}
 			if (EndLineLeftOut(beg, end, endCol)) end--;
-			return line >= beg && line <= end && (!e.tbl.TerIsTableSelected() || e.tbl.InMarkedCell(line));
 		}
 
 		/// <summary>A selection from line beg to column endCol of line end leaves the end line out when it ends at that line's start, but in page mode not at the start of a cell in another row than the start's (Shift+Down or Up).</summary>

@@ -27,13 +27,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			int c1 = CurCell(), c2 = c1;
 			if (e.HilightType != HI_NONE)
 			{
-				int br = e.HilightBegRow, bc = e.HilightBegCol, er = e.HilightEndRow, ec = e.HilightEndCol;
-				if (br > er || (br == er && bc > ec))
-				{
-					SwapInts(ref br, ref er);
-					SwapInts(ref bc, ref ec);
-				}
-				if (EndLineLeftOut(br, er, ec)) er--;
+				int br, er;
+				SelectionLines(out br, out er);
 				int s1 = br >= 0 && br < e.TotalLines ? e.text[br].cid : 0, s2 = er >= 0 && er < e.TotalLines ? e.text[er].cid : 0;
 				int a, b;
 				if (CommonTableCells(s1, s2, out a, out b))
