@@ -162,6 +162,49 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void TextCopiedFromInsideACellPastesAsTextAndACutOfItPastedInPlaceGivesTheCellBackWhole()
+		{
+			var (form, wp) = Show("", true);
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi\pard Before.\par" + WordProcessorColumnEditTests.Table.Substring(11);
+				Assert.True(UI.PumpUntil(() => wp.TerTextPosToPix(1, UI.LineOf(wp, "After"), 0, out int _, out int _))); // the table painted
+				string text = wp.Text;
+				wp.Select(0, 0);
+				wp.Key(Keys.Shift | Keys.Down);
+				wp.Key(Keys.Shift | Keys.Right); // past the A of A1
+				wp.Key(Keys.Control | Keys.X);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.Equal(text, wp.Text);
+				wp.Select(wp.Text.IndexOf("B2"), 0);
+				wp.Key(Keys.Shift | Keys.Right);
+				wp.Key(Keys.Shift | Keys.Right);
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("After") + 2, 0);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.EndsWith("\u0012AfB2ter", wp.Text);
+			}
+		}
+
+		[Fact]
+		public void DeleteOnASelectedEmptyCellsMarkRemovesNothingAndTypingGoesIntoThatCell()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = @"{\rtf1\ansi\trowd\cellx2000\cellx4000\cellx6000\pard\intbl pa1\cell\cell pc1\cell\row\pard After\par}";
+				wp.Select(4, 0); // in the empty cell
+				wp.Key(Keys.Shift | Keys.Right); // over its mark
+				wp.Key(Keys.Delete);
+				Assert.Equal("pa1\t\tpc1\t\u0012After", wp.Text);
+				wp.Select(4, 0);
+				wp.Key(Keys.Shift | Keys.Right);
+				wp.Type("X");
+				Assert.Equal("pa1\tX\tpc1\t\u0012After", wp.Text);
+			}
+		}
+
+		[Fact]
 		public void DownIntoATableCellAndUpOutOfItGoToTheColumnUnderTheCaretInPrintForm()
 		{
 			PrintFormTests.WithPrintForm(@"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\pard 0123456789\par\trowd\cellx4000\pard\intbl 9876543210\cell\row\pard After\par}", (form, wp) =>

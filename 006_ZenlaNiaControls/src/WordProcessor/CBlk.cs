@@ -23,7 +23,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Deletes the text from (line1, col1) up to (line2, col2) exclusive and wraps the paragraph
 		/// again; the cursor goes to where the text was. The document's last paragraph mark and the
 		/// marks that hold the document's structure (cell and row ends, section breaks, header and
-		/// footer marks) stay. Of a selection of table cells, the range's text in the cells shown
+		/// footer marks) stay; a selection of such marks alone is true with nothing deleted. Of a selection of table cells, the range's text in the cells shown
 		/// selected (CTbl.MarkCells) alone goes. Nothing is deleted in a read-only control or when
 		/// protected text lies in the range; the document as it was is kept for undo.
 		/// </summary>
@@ -49,7 +49,17 @@ namespace ZenlaNia.Controls.WordProcessor
 					any |= !StructureMark(e.text[l].txt[i]);
 				}
 			}
-			if (!any) return false;
+			if (!any)
+			{
+				// A selection of marks that stay (an empty cell's mark) gives way to the cursor at its start, where typing goes.
+				if (e.HilightType == HI_NONE) return false;
+				e.CurLine = line1;
+				e.CurCol = col1;
+				e.HilightType = HI_NONE;
+				e.StretchHilight = false;
+				if (repaint && e.IsHandleCreated) e.draw.PaintTer();
+				return true;
+			}
 			e.ud.TerSaveUndo(line1, col1, line2, col2, 'D');
 			// While changes are tracked, deleted text stays, marked as deleted.
 			if (e.trk.TrackDelete(line1, col1, line2, col2, repaint)) return true;

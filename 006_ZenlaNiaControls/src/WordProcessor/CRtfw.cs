@@ -107,8 +107,8 @@ namespace ZenlaNia.Controls.WordProcessor
 				// The tags at the end of a line, and before the document's last paragraph mark, which is not written.
 				if (to == e.text[l].len || (l == e.TotalLines - 1 && to == e.text[l].len - 1)) Tags(l, to, true);
 			}
-			// The cells written are ended as a row, the text after the last cell's mark as a cell of its own.
-			if (openRow > 0)
+			// A row of which a cell's mark is written is ended, the text after its last written mark as a cell of its own; the text of a cell whose mark is not written stays text.
+			if (openRow > 0 && lastCell > 0 && e.cell[lastCell].row == openRow)
 			{
 				CloseGroups(0);
 				if (written != e.CellChar)

@@ -93,10 +93,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 			else if (CurCol > 0 && CurLine + 1 < TotalLines) CurLine++;
 			CurCol = 0;
-			int at = CurLine;
+			int at = CurLine, cid = text[first].cid;
 			bool result = rtfr.RtfRead(2, null, p0);
-			// A table read after a paragraph's text: that text stays a paragraph of its own before the table.
-			if (at > first && at < TotalLines && text[at].cid > 0 && text[first].cid != text[at].cid && (text[first].flags & 3) == 0)
+			// A table (a row read with its end) read after a paragraph's text, which stays the line before it: that text stays a paragraph of its own before the table.
+			if (at > first && at < TotalLines && text[at].cid > 0 && text[first].cid == cid && cid != text[at].cid && (text[first].flags & 3) == 0
+				&& tbl.RowLines(cell[text[at].cid].row, out int _, out int rowEnd) && tbl.IsRowEnd(rowEnd))
 			{
 				io.InsertChars(first, text[first].len, "\n", fnt.GetCurCfmt(first, text[first].len - 1));
 				text[first].flags |= 1;
