@@ -23,8 +23,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Deletes the text from (line1, col1) up to (line2, col2) exclusive and wraps the paragraph
 		/// again; the cursor goes to where the text was. The document's last paragraph mark and the
 		/// marks that hold the document's structure (cell and row ends, section breaks, header and
-		/// footer marks) stay; a selection of such marks alone is true with nothing deleted. Of a selection of table cells, the range's text in the cells shown
-		/// selected (CTbl.MarkCells) alone goes. Nothing is deleted in a read-only control or when
+		/// footer marks) stay; a selection of such marks alone is true with nothing deleted. Of a
+		/// selection of table cells, the range's text in the cells shown selected (CTbl.MarkCells)
+		/// alone goes. Nothing is deleted in a read-only control or when
 		/// protected text lies in the range; the document as it was is kept for undo.
 		/// </summary>
 		internal bool DeleteText(int line1, int col1, int line2, int col2, bool repaint)
