@@ -187,6 +187,23 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void TextCopiedFromACellAndPastedIntoAnotherCellsTextGoesInAtTheCaret()
+		{
+			var (form, wp) = Show("");
+			using (form)
+			{
+				wp.Rtf = WordProcessorColumnEditTests.Table;
+				wp.Select(wp.Text.IndexOf("C3"), 0);
+				wp.Key(Keys.Shift | Keys.Right);
+				wp.Key(Keys.Shift | Keys.Right);
+				wp.Key(Keys.Control | Keys.C);
+				wp.Select(wp.Text.IndexOf("A2") + 1, 0);
+				wp.Key(Keys.Control | Keys.V);
+				Assert.StartsWith("A1\tAC32\tA3\t\u0012", wp.Text);
+			}
+		}
+
+		[Fact]
 		public void DeleteOnASelectedEmptyCellsMarkRemovesNothingAndTypingGoesIntoThatCell()
 		{
 			var (form, wp) = Show("");

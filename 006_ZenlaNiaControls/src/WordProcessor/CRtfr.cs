@@ -103,7 +103,9 @@ namespace ZenlaNia.Controls.WordProcessor
 								}
 							}
 							if (e.ClipTblLevel < 0) e.ClipTblLevel = 1;
-							if (!LineInfo(e.CurLine, 32)) rtf.InsertBefCell = e.RtfCurCellId;
+							// Cells and rows read go before the cell at the cursor; a cell's text alone (the input ends no cell) goes in at the cursor.
+							if (!LineInfo(e.CurLine, 32) && System.Text.RegularExpressions.Regex.IsMatch(new string(rtf.buf), @"\\(nest)?(cell|row)(?![a-z])"))
+								rtf.InsertBefCell = e.RtfCurCellId;
 							e.RtfInitLevel = CurGroup.level = rtf.CurTblLevel = e.cell[e.RtfCurCellId].level + 1;
 							SaveRtfLevelInfo(rtf, rtf.CurTblLevel);
 							if (rtf.CurTblLevel > 0)
