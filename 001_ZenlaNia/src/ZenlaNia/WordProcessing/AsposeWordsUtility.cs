@@ -147,10 +147,9 @@ namespace ZenlaNia.WordProcessing
                 return;
             }
 
-            // Nodes are removed inside this loop while the live collection is being enumerated, so
-            // a maintainer changing the order of removal should check that no field start is
-            // skipped.
-            foreach (FieldStart fieldChar in nodeCollection)
+            // Nodes are removed inside this loop, so the field starts are copied to a list first
+            // and the live collection is not enumerated while it changes.
+            foreach (FieldStart fieldChar in nodeCollection.Cast<FieldStart>().ToList())
             {
                 if (fieldChar.FieldType == FieldType.FieldHyperlink)
                 {
@@ -471,15 +470,15 @@ namespace ZenlaNia.WordProcessing
                 {
                     switch (wordParagraphFormat.LineSpacingRule)
                     {
-                        // Single, 1.5 and double spacing are all stored as AtLeast using Word's
-                        // LineSpacing value, so the spacing value is carried over but the named
-                        // preset is not.
+                        // Single is stored as AtLeast using Word's LineSpacing value; 1.5 and
+                        // double are stored as Multiple, where Word's value in points (12 a line)
+                        // is what Aspose takes.
                         case Microsoft.Office.Interop.Word.WdLineSpacing.wdLineSpace1pt5:
-                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.AtLeast;
+                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.Multiple;
                             asposeParagraphFormat.LineSpacing = wordParagraphFormat.LineSpacing;
                             break;
                         case Microsoft.Office.Interop.Word.WdLineSpacing.wdLineSpaceDouble:
-                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.AtLeast;
+                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.Multiple;
                             asposeParagraphFormat.LineSpacing = wordParagraphFormat.LineSpacing;
                             break;
                         case Microsoft.Office.Interop.Word.WdLineSpacing.wdLineSpaceSingle:
