@@ -54,5 +54,24 @@ namespace ZenlaNia.Tests.WordProcessing
 			Assert.Equal(PaperSize.Custom, pageSetup.PaperSize);
 			Assert.Equal(500, pageSetup.PageWidth, 1);
 		}
+
+		[Fact]
+		public void OneAndAHalfLinesStayAMultipleOfTheLine()
+		{
+			var word = new Word.Application();
+			word.Documents.Add();
+			var range = word.Selection.Range;
+			range.Font.Size = 24;
+			range.ParagraphFormat.LineSpacingRule = Word.WdLineSpacing.wdLineSpace1pt5;
+			range.ParagraphFormat.LineSpacing = 18;
+			var document = new Document();
+			new DocumentBuilder(document).Write("text");
+
+			document.MatchToWord((object)word);
+
+			var paragraph = document.FirstSection.Body.FirstParagraph.ParagraphFormat;
+			Assert.Equal(LineSpacingRule.Multiple, paragraph.LineSpacingRule);
+			Assert.Equal(18, paragraph.LineSpacing);
+		}
 	}
 }

@@ -261,11 +261,11 @@ namespace ZenlaNia.WordProcessing.WinWord
                     baseParagraphFormat.LineSpacingRule == asposeParagraphFormat.LineSpacingRule)
                     switch (wordParagraphFormat.LineSpacingRule)
                     {
-                        // Single, 1.5 lines and double all become AtLeast, using Word's
-                        // LineSpacing value in points. Only wdLineSpaceMultiple is carried over as
+                        // Single becomes AtLeast, using Word's LineSpacing value in points.
+                        // 1.5 lines, double and wdLineSpaceMultiple are carried over as
                         // Multiple.
                         case WdLineSpacing.wdLineSpace1pt5:
-                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.AtLeast;
+                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.Multiple;
                             asposeParagraphFormat.LineSpacing = wordParagraphFormat.LineSpacing;
                             break;
                         case WdLineSpacing.wdLineSpaceAtLeast:
@@ -273,7 +273,7 @@ namespace ZenlaNia.WordProcessing.WinWord
                             asposeParagraphFormat.LineSpacing = wordParagraphFormat.LineSpacing;
                             break;
                         case WdLineSpacing.wdLineSpaceDouble:
-                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.AtLeast;
+                            asposeParagraphFormat.LineSpacingRule = LineSpacingRule.Multiple;
                             asposeParagraphFormat.LineSpacing = wordParagraphFormat.LineSpacing;
                             break;
                         case WdLineSpacing.wdLineSpaceExactly:
