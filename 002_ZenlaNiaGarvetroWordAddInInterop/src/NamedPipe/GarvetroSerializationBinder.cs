@@ -18,20 +18,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
             if (typeName.Contains("`") && typeName.Contains("[["))
             {
                 Type genericType = null;
-                var types = new Dictionary<Type, List<Type>>();
+                var types = new List<KeyValuePair<Type, List<Type>>>();
                 foreach (var segment in typeName.Split(new char[] { '[' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     if (segment.Contains("Generic"))
                     {
                         genericType = this.BindToType(assemblyName, segment);
-                        types.Add(genericType, null);
-                        types[genericType] = new List<Type>();
+                        types.Add(new KeyValuePair<Type, List<Type>>(genericType, new List<Type>()));
                     }
                     else if (segment.StartsWith("ZenlaNia.Collections"))
                     {
                         genericType = this.BindToType("ZenlaNia", segment);
-                        types.Add(genericType, null);
-                        types[genericType] = new List<Type>();
+                        types.Add(new KeyValuePair<Type, List<Type>>(genericType, new List<Type>()));
                     }
                     else
                     {
@@ -48,24 +46,24 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 
                         // Adds the argument to the most recently seen generic type, so arguments
                         // must follow their owner in the name.
-                        types[genericType].Add(this.BindToType(generic_param_type_assembly, generic_param_type_name));
+                        types[types.Count - 1].Value.Add(this.BindToType(generic_param_type_assembly, generic_param_type_name));
                     }
                 }
 
                 if (types.Count > 0)
                 {
-                    var list = types.Keys.ToList();
+                    var list = types.Select(p => p.Key).ToList();
                     // Builds from the innermost generic outward: each closed type becomes an
                     // argument of the previous one, and index 0 is the outermost result.
                     for (int i = types.Count - 1; i >= 0; i--)
                     {
                         genericType = list[i];
-                        var type_list = types[genericType];
+                        var type_list = types[i].Value;
                         Type t = genericType.MakeGenericType(type_list.ToArray());
                         if (i > 0)
                         {
                             genericType = list[i - 1];
-                            types[genericType].Add(t);
+                            types[i - 1].Value.Add(t);
                         }
                         if (i == 0)
                         {
@@ -183,11 +181,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
         #region Private  Methods 
 
         /// <summary>
-        /// Waits for queued data, collects a batch, sends it as one pipe message and then calls
-        /// itself for the next batch.
+        /// Waits for queued data, collects a batch, sends it as one pipe message and then loops
+        /// for the next batch.
         /// </summary>
         private static void ObserveIncomingPipeData()
         {
+            while (true)
+            {
             try
             {
                 // Blocks only when the queue is empty; a signal set earlier is consumed here.
@@ -251,12 +251,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
                 }
 
 
-                // Recursion grows the stack by one frame per batch sent.
-                ObserveIncomingPipeData();
             }
             catch (Exception ex)
             {
                 Telemetry.TrackException(ex);
+            }
             }
         }
         private static void QueuePipeData(WordProcessorPipeData callback)
