@@ -239,6 +239,15 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.Tests
 		}
 
 		[Fact]
+		public void BindersRebuildAGenericNestedInTheSameGeneric()
+		{
+			var type = typeof(List<List<Guid>>);
+
+			Assert.Equal(type, new GarvetroSerializationBinder().BindToType(type.Assembly.FullName, type.FullName));
+			Assert.Equal(type, new GarvetroWordAddInDeserializationBinder().BindToType(type.Assembly.FullName, type.FullName));
+		}
+
+		[Fact]
 		public void ComDataCarriers()
 		{
 			var field = new WordField { Code = "  ADDIN GARVETRO.BIBLIOGRAPHY  " };

@@ -13,20 +13,18 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
             {
                 Type t = null;
 
-                Dictionary<Type, List<Type>> types = new Dictionary<Type, List<Type>>();
+                List<KeyValuePair<Type, List<Type>>> types = new List<KeyValuePair<Type, List<Type>>>();
                 foreach (string typeToParse in typeName.Split(new char[] { '[' }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     if (typeToParse.Contains("Generic"))
                     {
                         t = BindToType(assemblyName, typeToParse);
-                        types.Add(t, null);
-                        types[t] = new List<Type>();
+                        types.Add(new KeyValuePair<Type, List<Type>>(t, new List<Type>()));
                     }
                     else if (typeToParse.StartsWith("ZenlaNia.Collections"))
                     {
                         t = BindToType("ZenlaNia", typeToParse);
-                        types.Add(t, null);
-                        types[t] = new List<Type>();
+                        types.Add(new KeyValuePair<Type, List<Type>>(t, new List<Type>()));
                     }
                     else
                     {
@@ -35,22 +33,22 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
                         if (assembly.IndexOf(",") != -1)
                             assembly = assembly.Remove(assembly.IndexOf(","));
                         var type = typeToParse.Remove(typeToParse.IndexOf(','));
-                        types[t].Add(BindToType(assembly, type));
+                        types[types.Count - 1].Value.Add(BindToType(assembly, type));
                     }
                 }
 
                 if (types.Count > 0)
                 {
-                    var keys = types.Keys.ToList();
+                    var keys = types.Select(p => p.Key).ToList();
                     for (int i = types.Count - 1; i >= 0; i--)
                     {
                         t = keys[i];
-                        var g = types[t];
+                        var g = types[i].Value;
                         var m = t.MakeGenericType(g.ToArray());
                         if (i > 0)
                         {
                             t = keys[i - 1];
-                            types[t].Add(m);
+                            types[i - 1].Value.Add(m);
                         }
                         if (i == 0)
                         {
