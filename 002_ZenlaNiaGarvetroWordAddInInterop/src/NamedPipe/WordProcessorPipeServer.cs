@@ -29,6 +29,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 		private const uint GENERIC_WRITE = 0x40000000;
 		private const uint OPEN_EXISTING = 3;
 		private const uint CREATE_ALWAYS = 2;
+		private const int ERROR_PIPE_CONNECTED = 535;
 
 		private const string CITAVIWINDOWNAME = "GarvetroCommunicationWindow";
 		private const string WAIWINDOWNAME = "GarvetroWordAddInCommunicationWindow";
@@ -437,7 +438,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 
 					// Wait for the client to connect; if it succeeds, 
 					// the function returns a nonzero value. If the function returns zero, GetLastError returns ERROR_PIPE_CONNECTED. 
-					if (NativeMethods.ConnectNamedPipe(pipeHandle, IntPtr.Zero) == 0)
+					if (NativeMethods.ConnectNamedPipe(pipeHandle, IntPtr.Zero) == 0 && Marshal.GetLastWin32Error() != ERROR_PIPE_CONNECTED)
 					{
 						if (_closing)
 						{
@@ -492,9 +493,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
 					return false;
 				}
 
-				FileStream stream = new FileStream(clientHandle, FileAccess.ReadWrite, Marshal.SizeOf(typeof(WordProcessorPipeData)), true);
-				var formatter = new WordAddInBinaryFormatter();
-				formatter.Serialize(stream, pipeData, _serializerSettings);
+				using (clientHandle)
+				using (FileStream stream = new FileStream(clientHandle, FileAccess.ReadWrite, Marshal.SizeOf(typeof(WordProcessorPipeData)), true))
+				{
+					var formatter = new WordAddInBinaryFormatter();
+					formatter.Serialize(stream, pipeData, _serializerSettings);
+				}
 			}
 			catch (Exception ex)
 			{
