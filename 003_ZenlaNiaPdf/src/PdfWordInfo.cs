@@ -60,7 +60,7 @@ namespace ZenlaNia.Pdf
 				}
 
 				// Omit superscripts
-				if (NextPart == null)
+				if (settings.OmitSuperscripts && NextPart == null)
 				{
 					for (int i = text.Length - 1; i >= 0; i--)
 					{
