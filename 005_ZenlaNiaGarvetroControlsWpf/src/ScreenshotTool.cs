@@ -70,6 +70,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 
 		private System.Drawing.Bitmap CreateImageFromPageWithPosition(IEnumerable<Quad> quads)
 		{
+			this.Viewer.DocLock(true);
 			try
 			{
 				var quad = quads.First();
@@ -77,16 +78,25 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 				using var pdfDraw = new PDFDraw();
 				var oldRect = page.GetCropBox();
 				using var rect = quad.ToRect();
-				// Same temporary crop-and-restore as for the screenshot, but without the lock or
+				// Same temporary crop-and-restore as for the screenshot, but without the
 				// render settings, and any failure gives a null image.
 				page.SetCropBox(rect);
-				var selectAsImage = pdfDraw.GetBitmap(page);
-				page.SetCropBox(oldRect);
-				return selectAsImage;
+				try
+				{
+					return pdfDraw.GetBitmap(page);
+				}
+				finally
+				{
+					page.SetCropBox(oldRect);
+				}
 			}
 			catch (Exception)
 			{
 				return null;
+			}
+			finally
+			{
+				this.Viewer.DocUnlock();
 			}
 		}
 
@@ -164,6 +174,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 				this._selectetAdornmentContainer.Refresh();
 				return true;
 			}
+			this._selectetAdornmentContainer = null;
 			return false;
 		}
 
@@ -214,8 +225,7 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 					using var pdfDraw = new PDFDraw();
 					using var oldRect = page.GetCropBox();
 					// The crop box is changed temporarily so PDFDraw renders only the selected
-					// area, and it is put back afterwards; an exception before the restore leaves
-					// the page cropped.
+					// area, and it is put back afterwards, also when rendering fails.
 					page.SetCropBox(selectionRect);
 					var rotate = Viewer.GetRotation();
 					pdfDraw.SetRotate(rotate);
@@ -225,9 +235,14 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
 					pdfDraw.SetAntiAliasing(true);
 					pdfDraw.SetImageSmoothing(true, true);
 					pdfDraw.SetRasterizerType(PDFRasterizer.Type.e_BuiltIn);
-					var selectAsImage = pdfDraw.GetBitmap(page);
-					imageContent.Image = selectAsImage;
-					page.SetCropBox(oldRect);
+					try
+					{
+						imageContent.Image = pdfDraw.GetBitmap(page);
+					}
+					finally
+					{
+						page.SetCropBox(oldRect);
+					}
 				}
 				return imageContent;
 			}
