@@ -25,12 +25,13 @@ namespace ZenlaNia.Garvetro.Controls.Wpf
         }
 
         public static readonly DependencyProperty OpenTimedProperty = DependencyProperty.Register(
-            nameof(OpenTimed), typeof(bool), typeof(TimerToolTip), new PropertyMetadata(default(bool)));
+            nameof(OpenTimed), typeof(bool), typeof(TimerToolTip),
+            new PropertyMetadata(default(bool), (d, e) => ((TimerToolTip)d).ReloadTimer((bool)e.NewValue)));
         public bool OpenTimed
         {
             get { return (bool)GetValue(OpenTimedProperty); }
-            // Only this CLR setter restarts the timer; a value set through binding or SetValue
-            // skips ReloadTimer.
+            // A changed value reaches ReloadTimer through the property callback; this CLR setter
+            // also restarts the timer when the same value is set again.
             set
             {
                 SetValue(OpenTimedProperty, value);
