@@ -263,6 +263,7 @@ public class Tool : System.Windows.Controls.Canvas
         return;
       }
       var contextmenu = Viewer.ContextMenu ?? new System.Windows.Controls.ContextMenu();
+      var baseItemCount = contextmenu.Items.Count;
       // A selected non-image quote or a task switches to the menu for existing entities; image
       // quotes and other marks get the standard menu.
       if (SelectedAdornmentContainers.Where(item => item.GarvetroEntity is KnowledgeItem knowledgeItem && knowledgeItem.QuotationType != QuotationType.Image || item.GarvetroEntity is TaskItem).Any())
@@ -273,6 +274,17 @@ public class Tool : System.Windows.Controls.Canvas
       {
         DefineStandardContextMenu(ref contextmenu);
       }
+      // The items added here are taken out again when the menu closes, leaving the viewer's own.
+      System.Windows.RoutedEventHandler onClosed = null;
+      onClosed = (sender, args) =>
+      {
+        contextmenu.Closed -= onClosed;
+        while (contextmenu.Items.Count > baseItemCount)
+        {
+          contextmenu.Items.RemoveAt(baseItemCount);
+        }
+      };
+      contextmenu.Closed += onClosed;
       contextmenu.IsOpen = true;
     }
 
