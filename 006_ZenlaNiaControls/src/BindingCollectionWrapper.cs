@@ -157,6 +157,7 @@ namespace ZenlaNia.Controls
 			SourceCollection = null;
 			if (_ultraGrid != null)
 				ObserveUltraGrid(false);
+			_ultraGrid = null;
 			_filter = null;
 			ClearItems();
 			Telemetry.TrackTrace("BindingCollectionWrapper.Dispose has finished.");
@@ -196,6 +197,7 @@ namespace ZenlaNia.Controls
 				// afterwards.
 				Clear();
 
+				if (_sourceCollection != null)
 				foreach (TSource item in _sourceCollection)
 				{
 					wrapper = new TWrapper();
@@ -208,7 +210,7 @@ namespace ZenlaNia.Controls
 				// Re-Enables the Collection Changed event.
 				RaiseListChangedEvents = true;
 
-				Telemetry.TrackTrace("BindingCollectionWrapper.Populate has finished with Collection", SeverityLevel.Verbose, ("_sourceCollection.GetType()", _sourceCollection.GetType().ToString()));
+				Telemetry.TrackTrace("BindingCollectionWrapper.Populate has finished with Collection", SeverityLevel.Verbose, ("_sourceCollection.GetType()", _sourceCollection?.GetType().ToString()));
 			}
 		}
 		public void RefreshFilter()

@@ -91,6 +91,19 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void WrapperWithoutSourceTakesAFilterAndThenItsSource()
+		{
+			using (var wrapper = new CityWrapper(null, null))
+			{
+				wrapper.Filter = new NameFilter("P");
+				wrapper.RefreshFilter();
+				wrapper.SourceCollection = new NotificationCollection<City> { new City { Name = "Berlin" }, new City { Name = "Paris" } };
+
+				Assert.Equal(2, wrapper.Count);
+			}
+		}
+
+		[Fact]
 		public void FilterHidesTheRowsOfItemsItDoesNotMatch()
 		{
 			using (var form = new Form())
