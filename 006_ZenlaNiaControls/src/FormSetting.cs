@@ -38,10 +38,11 @@ public class FormSetting
 		var desktopBoundsHeight = 400;
 
 		// Reads to the end of the reader and ignores elements with unknown names.
-		while (r.Read())
+		while (!r.EOF)
 		{
 			if (r.NodeType != XmlNodeType.Element)
 			{
+				r.Read();
 				continue;
 			}
 
@@ -64,6 +65,9 @@ public class FormSetting
 					break;
 				case nameof(WindowState):
 					WindowState = XmlReaderUtility.ReadEnum<FormWindowState>(r);
+					break;
+				default:
+					r.Read();
 					break;
 			}
 		}

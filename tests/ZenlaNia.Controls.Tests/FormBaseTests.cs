@@ -95,6 +95,21 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void OldFormSettingsWithoutLineBreaksKeepEveryValue()
+		{
+			var oldFile = Path.GetTempFileName();
+			File.WriteAllText(oldFile, "<FormSettings Version=\"4.0.0.0\"><FormSetting><FullName>Some.Form</FullName><X>10</X><Y>20</Y><Width>500</Width><Height>300</Height><WindowState>Maximized</WindowState></FormSetting></FormSettings>");
+			var formSettings = NewFormSettings();
+
+			formSettings.LoadC4Settings(oldFile);
+			File.Delete(oldFile);
+
+			var setting = formSettings.GetFormSetting("Some.Form");
+			Assert.Equal(new Rectangle(10, 20, 500, 300), setting.DesktopBounds);
+			Assert.Equal(FormWindowState.Maximized, setting.WindowState);
+		}
+
+		[Fact]
 		public void CommandsAreRoutedFromCallsAndToolbarClicks()
 		{
 			FormBase.FormSettings = NewFormSettings();
