@@ -48,7 +48,7 @@ namespace ZenlaNia.Controls
 				case DrawPhase.BeforeDrawImage:
 					// Without a button context, returning false keeps the default image drawing.
 					if (!(drawParams.Element.GetContext(typeof(UltraButton)) is UltraButton button)) return false;
-					if (button.Appearance.Image == null)
+					if (!(button.Appearance.Image is Bitmap))
 						DrawWithoutImage(button, ref drawParams);
 					else
 						DrawWithImage(button, ref drawParams);
