@@ -468,7 +468,7 @@ public class Label : LinkLabel
 			case 514: //WM_LBUTTONUP
 				// Client coordinates are packed as low word X and high word Y; for example, LParam
 				// 0x00320014 gives (20, 50).
-				var clickPosition = new Point((int)msg.LParam & 0xFFFF, ((int)msg.LParam >> 16) & 0xFFFF);
+				var clickPosition = new Point(unchecked((short)(long)msg.LParam), unchecked((short)((long)msg.LParam >> 16)));
 				if (_doubleClicked)
 				{
 					_doubleClicked = false;

@@ -59,6 +59,34 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
+		private class ClickLabel : Label
+		{
+			public void Send(int msg, long lParam)
+			{
+				var message = Message.Create(Handle, msg, IntPtr.Zero, new IntPtr(lParam));
+				WndProc(ref message);
+			}
+		}
+
+		[Fact]
+		public void DoubleClickReleasedAboveAndLeftOfTheLabelGivesItsNegativePosition()
+		{
+			using (var form = new Form())
+			{
+				var label = new ClickLabel { Text = "Details" };
+				form.Controls.Add(label);
+				form.Show();
+				Point? position = null;
+				label.MouseDoubleClick += (sender, e) => position = e.Location;
+
+				label.Send(0x203, 0x00050005);
+				// Button up at (-20, -10), packed in the low 32 bits as a 64-bit window gets it.
+				label.Send(0x202, 0xFFF6FFEC);
+
+				Assert.Equal(new Point(-20, -10), position);
+			}
+		}
+
 		[Fact]
 		public void RtfIsStrippedToItsEmphasis()
 		{
