@@ -319,9 +319,9 @@ namespace ZenlaNia.Controls
 				format.cbSize = Marshal.SizeOf(format);
 				format.szFaceName = font.FontFamily.Name;
 				format.dwMask = CFM_FACE | CFM_SIZE;
-				// The point size is truncated to a whole number before scaling, so 10.5 pt becomes
-				// 10 * 20 = 200 twips, not 210.
-				format.yHeight = (int)font.SizeInPoints * 20; // *20 to convert Points into Twips
+				// The point size is scaled before truncation to a whole number, so 10.5 pt becomes
+				// 10.5 * 20 = 210 twips.
+				format.yHeight = (int)(font.SizeInPoints * 20); // *20 to convert Points into Twips
 
 				// Set formatting
 				return IntPtr.Zero != NativeMethods.SendMessage(Handle, EM_SETCHARFORMAT, SCF_ALL, format);
@@ -755,9 +755,9 @@ namespace ZenlaNia.Controls
 					if (SelectionMode == SelectionMode.Box)
 					{
 						// The client coordinates come from LParam: low 16 bits are x, high 16 bits
-						// are y. Masking with 0xFFFF drops the sign, so a position left of or
-						// above the client area comes out as a large positive value.
-						Point mousePoint = new Point((int)m.LParam & 0xFFFF, ((int)m.LParam >> 16) & 0xFFFF);
+						// are y, both signed, so a position left of or above the client area comes
+						// out negative.
+						Point mousePoint = new Point(unchecked((short)(long)m.LParam), unchecked((short)((long)m.LParam >> 16)));
 						OnMouseDown(new MouseEventArgs(MouseButtons.Right, 1, mousePoint.X, mousePoint.Y, 0));
 						return;
 					}
@@ -766,7 +766,7 @@ namespace ZenlaNia.Controls
 				case NativeMethods.WM_RBUTTONUP:
 					if (SelectionMode == SelectionMode.Box)
 					{
-						Point mousePoint = new Point((int)m.LParam & 0xFFFF, ((int)m.LParam >> 16) & 0xFFFF);
+						Point mousePoint = new Point(unchecked((short)(long)m.LParam), unchecked((short)((long)m.LParam >> 16)));
 						OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, mousePoint.X, mousePoint.Y, 0));
 						return;
 					}
@@ -775,7 +775,7 @@ namespace ZenlaNia.Controls
 				case NativeMethods.WM_LBUTTONDOWN:
 					if (SelectionMode == SelectionMode.Box)
 					{
-						Point mousePoint = new Point((int)m.LParam & 0xFFFF, ((int)m.LParam >> 16) & 0xFFFF);
+						Point mousePoint = new Point(unchecked((short)(long)m.LParam), unchecked((short)((long)m.LParam >> 16)));
 						OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, mousePoint.X, mousePoint.Y, 0));
 						return;
 					}
@@ -784,7 +784,7 @@ namespace ZenlaNia.Controls
 				case NativeMethods.WM_LBUTTONUP:
 					if (SelectionMode == SelectionMode.Box)
 					{
-						Point mousePoint = new Point((int)m.LParam & 0xFFFF, ((int)m.LParam >> 16) & 0xFFFF);
+						Point mousePoint = new Point(unchecked((short)(long)m.LParam), unchecked((short)((long)m.LParam >> 16)));
 						// A box-mode double click is only flagged on WM_LBUTTONDBLCLK and raised
 						// here on button up, followed by the ordinary single-click MouseUp.
 						if (_doubleClicked)
