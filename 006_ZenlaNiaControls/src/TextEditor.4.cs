@@ -1017,6 +1017,11 @@ namespace ZenlaNia.Controls
                     base.SelectedText = match.Groups["Text"].Value;
                     _links.Add(new Link(match.Index, match.Groups["Text"].Value.Length, uri, linkType, match.Groups["Tag"].Value));
                 }
+                else
+                {
+                    Select(match.Index, match.Length);
+                    base.SelectedText = match.Groups["Text"].Value;
+                }
             } while (true);
 
             if (_links.Count > 0)
@@ -1075,8 +1080,8 @@ namespace ZenlaNia.Controls
             Link link = null;
             if (_links != null && _links.Count > 0)
             {
-                // Only the first link in the list is opened, whichever link is active.
-                link = _links[0];
+                // The active link is the one opened; with none active, the first link.
+                link = _activeLink ?? _links[0];
             }
             else
             {

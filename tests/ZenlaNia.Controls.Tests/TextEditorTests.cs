@@ -115,6 +115,20 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void TaggedLinkWhoseLinkIsNoUriBecomesPlainText()
+		{
+			var (form, editor) = Show();
+			using (form)
+			{
+				editor.Text = "See <a href=\"http://\">the site</a> now";
+				editor.DetectHiddenLinks = true;
+
+				Assert.Equal("See the site now", editor.Text);
+				Assert.Equal(0, editor.LinkCount);
+			}
+		}
+
+		[Fact]
 		public void TypingSearchesTheListAndEnterCompletesTheEntry()
 		{
 			var (form, editor) = Show(e =>
