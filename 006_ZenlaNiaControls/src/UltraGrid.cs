@@ -456,8 +456,8 @@ namespace ZenlaNia.Controls
             set
             {
                 // The grid owns its data source: a disposable source is disposed whenever it is
-                // replaced, even when the same object is assigned again.
-                if (base.DataSource is IDisposable disposableDataSource)
+                // replaced by a different object.
+                if (base.DataSource is IDisposable disposableDataSource && !ReferenceEquals(disposableDataSource, value))
                 {
                     disposableDataSource.Dispose();
                 }

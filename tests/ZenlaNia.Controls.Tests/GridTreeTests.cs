@@ -91,6 +91,27 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void AssigningTheSameWrapperAgainKeepsItWorking()
+		{
+			using (var form = new Form())
+			{
+				var grid = new UltraGrid { Dock = DockStyle.Fill };
+				form.Controls.Add(grid);
+				var source = new NotificationCollection<City> { new City { Name = "Berlin" } };
+				var wrapper = new CityWrapper(grid, source);
+				grid.DataSource = wrapper;
+				form.Show();
+				UI.Pump(50);
+
+				grid.DataSource = wrapper;
+				source.Add(new City { Name = "Paris" });
+
+				Assert.Equal(new[] { "Berlin", "Paris" }, wrapper.Select(item => item.Name));
+				Assert.Equal(2, grid.Rows.Count);
+			}
+		}
+
+		[Fact]
 		public void WrapperWithoutSourceTakesAFilterAndThenItsSource()
 		{
 			using (var wrapper = new CityWrapper(null, null))
