@@ -220,6 +220,7 @@ namespace ZenlaNia.Controls
 						}
 						if (childRow.IsDataRow)
 							yield return childRow;
+						else
 						// Recursively call this method for nested child rows
 						foreach (var dataRow in childRow.GetVisibleChildDataRowsRecursively())
 						{
