@@ -76,7 +76,13 @@ namespace ZenlaNia.Controls
 		{
 			if (CoreWebView2 == null) return null;
 			var text = await CoreWebView2.ExecuteScriptAsync("document.body.innerText");
-			return text;
+			return DecodeScriptString(text);
+		}
+
+		private static string DecodeScriptString(string json)
+		{
+			if (json == null || json.Length < 2 || json[0] != '"' || json[json.Length - 1] != '"') return json;
+			return Regex.Unescape(json.Substring(1, json.Length - 2));
 		}
 
 		/// <summary>
@@ -94,8 +100,8 @@ namespace ZenlaNia.Controls
 			{
 				if (Disposing || IsDisposed) return null;
 				if (CoreWebView2 == null) return null;
-				// getRangeAt(0) throws when nothing is selected; the catch below turns that into
-				// null.
+				// getRangeAt(0) throws when nothing is selected; the script result is then the
+				// literal text null.
 				var html = await CoreWebView2.ExecuteScriptAsync(
 						@"var selection = window.getSelection();
                                                                var range = selection.getRangeAt(0);
@@ -106,6 +112,7 @@ namespace ZenlaNia.Controls
 
 				// The script result is a JSON string literal: unescaping restores the markup, and
 				// the two Remove calls strip the enclosing quotes.
+				if (html == "null") return null;
 				html = Regex.Unescape(html);
 				html = html.Remove(0, 1);
 				html = html.Remove(html.Length - 1, 1);
@@ -143,7 +150,7 @@ namespace ZenlaNia.Controls
                                                                         })();
                                                                         ");
 			// A missing script result comes back as the literal text "null", mapped here to empty.
-			return selectedText == "null" ? string.Empty : selectedText;
+			return selectedText == "null" ? string.Empty : DecodeScriptString(selectedText);
 		}
 
 		public void Zoom(int factor)
