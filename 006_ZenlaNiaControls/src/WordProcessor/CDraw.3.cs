@@ -110,7 +110,7 @@ namespace ZenlaNia.Controls.WordProcessor
             // Style bit 128 marks a picture format, so the format id goes to the picture painter
             // instead of the text painter.
             if (True(style & 128)) TerPictOut(gr, lenstart, RowUnits, rect, (int)pict_id, count, line);
-            else TerTextOut(gr, lenstart, RowUnits + BaseHeightAdj, rect, ptr, count, e.pLineCharWidth, BaseHeight);
+            else TerTextOut(gr, lenstart, RowUnits + BaseHeightAdj, rect, ptr, count, CopyArray(e.pLineCharWidth, col), BaseHeight);
             }
           cfmtprev_id = pict_id;
           }
@@ -143,12 +143,12 @@ namespace ZenlaNia.Controls.WordProcessor
 
           // After a flag-1 font, a single leading space in a font without that flag is skipped.
           // Its width is added and it is not drawn.
-          if (precbox && (!UnderTxbCnt) && (i < count) && (ptr[i] == ' '))
+          if (precbox && (!UnderTxbCnt) && (i < count) && (ptr[0] == ' '))
             {
             e.NextX += LwrCharWidth(ch, true, ' ');
             i++;
             len1++;
-            ch = cfmt[i];
+            ch = cfmt[len1];
             style = e.TerFont[(int)ch].style;
             }
 
