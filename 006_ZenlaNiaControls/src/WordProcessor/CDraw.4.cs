@@ -635,7 +635,7 @@ internal partial class CDraw : COp
             ty = e.TerFont[n].PictY + e.TerWinOrgY;
             i = e.TerFont[n].CharWidth[24];
             j = e.TerFont[n].height;
-            if(!e.UseWin)
+            if(e.UseWin)
             {
                 nint dc = GetOpDC(e.TerGr);
                 Win32.BitBlt(e.hBufDC, tx, ty, i, j, dc, tx, ty, SRCCOPY);
