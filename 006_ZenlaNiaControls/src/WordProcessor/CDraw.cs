@@ -144,7 +144,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				for ( int z1 = z - 1; z1 >= 0; z1-- )
 				{
 					e.CurFrame = GetFrame( z1 );
-					if ( e.CurFrame > 0 )
+					if ( e.CurFrame >= 0 )
 					{
 						e.frame[e.CurFrame].PageLastLine = e.CurLine;
 						Exit = true;
@@ -609,6 +609,7 @@ namespace ZenlaNia.Controls.WordProcessor
 								PaintRows( gr, PaintLine - e.frame[l].ScrFirstLine, PaintLine - e.frame[l].ScrFirstLine );
 								// A single-row repaint stops at the first frame holding that line,
 								// skipping the borders and handles below.
+								e.frame[l].border = border;
 								break;
 							}
 						}
@@ -631,7 +632,10 @@ namespace ZenlaNia.Controls.WordProcessor
 							if ( !e.frame[l].empty &&
 							    e.PaintEndLine >= e.frame[l].ScrFirstLine &&
 							    e.PaintEndLine <= e.frame[l].ScrLastLine )
+							{
+								e.frame[l].border = border;
 								break;
+							}
 						}
 						else
 						{
