@@ -348,6 +348,42 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void AFaceNameIsGivenInABufferOfTheSizeTheApiAsksFor()
+		{
+			WithEditor((editor, form) =>
+			{
+				editor.Text = "One";
+				IntPtr block = COp.Win32.CreateNamedMemory("Tern" + editor.hTerWnd, 64);
+				Marshal.WriteInt32(block, 0, 24);
+				Marshal.WriteInt32(block, 4, 0);
+				Marshal.WriteInt32(block, 8, 1);
+				editor.Send(COp.API_GetFontInfo, 64);
+				// Too small a buffer is refused with the size the name needs; a buffer of that size gets the name.
+				Assert.Equal(0, Marshal.ReadInt32(block, 20));
+				int need = Marshal.ReadInt32(block, 8);
+				editor.Send(COp.API_GetFontInfo, 64);
+				Assert.Equal(1, Marshal.ReadInt32(block, 20));
+				Assert.Equal(need - 1, Marshal.PtrToStringAnsi(block + 24).Length);
+			});
+		}
+
+		[Fact]
+		public void ChangesAreReportedOnceForASelectionThatStays()
+		{
+			WithEditor((editor, form) =>
+			{
+				editor.Text = "one two three";
+				editor.TerTdnActivate(editor);
+				editor.Select(0, 3);
+				editor.TerTdnGetChanges(out bool changed, out _, out _, out _, out _, out int length, out _, out _);
+				Assert.True(changed);
+				Assert.Equal(3, length);
+				editor.TerTdnGetChanges(out changed, out _, out _, out _, out _, out _, out _, out _);
+				Assert.False(changed);
+			});
+		}
+
+		[Fact]
 		public void ExternalApiAnswersInTheNamedMapping()
 		{
 			WithEditor((editor, form) =>

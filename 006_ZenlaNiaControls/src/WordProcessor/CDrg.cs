@@ -413,20 +413,19 @@ namespace ZenlaNia.Controls.WordProcessor
         text = "";
         HaveChanges = (e.TdnModified != e.TerArg.modified || e.TdnCurLine != e.CurLine || e.TdnCurCol != e.CurCol || e.TdnBegLine != e.BeginLine || e.TdnWinOrgY != e.TerWinOrgY || e.TdnHilightType != e.HilightType);
 
-        // These comparisons set HaveChanges when highlight bounds are equal to the saved ones, not
-        // when they differ.
+        // These comparisons set HaveChanges when highlight bounds differ from the saved ones.
         if (HaveChanges == false && e.HilightType != 0)
         {
-            if (e.HilightBegRow == e.TdnHilightBegRow)
+            if (e.HilightBegRow != e.TdnHilightBegRow)
                 HaveChanges = true;
 
-            if (e.HilightBegCol == e.TdnHilightBegCol)
+            if (e.HilightBegCol != e.TdnHilightBegCol)
                 HaveChanges = true;
 
-            if (e.HilightEndRow == e.TdnHilightEndRow)
+            if (e.HilightEndRow != e.TdnHilightEndRow)
                 HaveChanges = true;
 
-            if (e.HilightEndCol == e.TdnHilightEndCol)
+            if (e.HilightEndCol != e.TdnHilightEndCol)
                 HaveChanges = true;
         }
         if (HaveChanges == false)
@@ -993,10 +992,10 @@ namespace ZenlaNia.Controls.WordProcessor
             S = (StrGetFontInfo)System.Runtime.InteropServices.Marshal.PtrToStructure(pMem, typeof(StrGetFontInfo));
             ret = e.GetFontInfo(S.FontId, out face, out S.PointSize, out S.styles);
             S.ReturnVal = ret;
-            // The face name plus its terminator must be strictly smaller than TypeFaceLen and fit
+            // The face name plus its terminator must fit within TypeFaceLen and fit
             // after the structure; TypeFaceLen is then set to the needed size, so a caller can
             // retry with a larger buffer.
-            BufLenOk = ((face.Length + 1) < S.TypeFaceLen) && FitsInMap(size, S.size, face.Length + 1);
+            BufLenOk = ((face.Length + 1) <= S.TypeFaceLen) && FitsInMap(size, S.size, face.Length + 1);
             S.TypeFaceLen = (face.Length + 1);
 
             if (ret == true && BufLenOk == true)
