@@ -63,6 +63,18 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void AClosingBraceLeftOverAfterTheDocumentEndsReadingWithoutAnException()
+		{
+			WordProcessorControl wp;
+			using (Form form = Show(out wp))
+			{
+				wp.TerSetFlags3(true, 2048);
+				wp.Rtf = "{\\rtf1 One\\par}}{Two\\par}";
+				Assert.Equal("One", wp.Text);
+			}
+		}
+
+		[Fact]
 		public void AnRtfGivesItsFormatsParagraphsTableAndMargins_AndItsRedIsPainted()
 		{
 			WordProcessorControl wp;

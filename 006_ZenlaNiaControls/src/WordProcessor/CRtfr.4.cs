@@ -287,7 +287,7 @@ namespace ZenlaNia.Controls.WordProcessor
                     *	Turn off hyplink font attributes.
                     */
 
-					j = rtf.group[rtf.GroupLevel - 1].FieldId;
+					j = rtf.GroupLevel > 0 ? rtf.group[rtf.GroupLevel - 1].FieldId : 0;
 					// Sending "}" with style bit 512 set closes the link attributes; the style is
 					// restored afterwards.
 					if (rtf.group[rtf.GroupLevel].FieldId == 6 && j != 6)
@@ -310,7 +310,7 @@ namespace ZenlaNia.Controls.WordProcessor
                     *	Find the end of the header / footer group.
                     */
 
-					k = rtf.group[rtf.GroupLevel - 1].flags & PAGE_HDR_FTR;
+					k = rtf.GroupLevel > 0 ? rtf.group[rtf.GroupLevel - 1].flags & PAGE_HDR_FTR : 0;
 					// The header/footer ends where the parent level has no PAGE_HDR_FTR bits but
 					// this group has gflags2 bit 8.
 					if ((e.RtfInHdrFtr & PAGE_HDR_FTR) != 0 && k == 0 && (rtf.group[rtf.GroupLevel].gflags2 & 8) != 0)
@@ -378,6 +378,10 @@ namespace ZenlaNia.Controls.WordProcessor
 					// decrement must follow.
 					ExitRtfGroup(rtf, rtf.GroupLevel);
 					rtf.GroupLevel--;
+					if (rtf.GroupLevel < 0)
+					{
+						return false;
+					}
 
 					if ((rtf.group[rtf.GroupLevel].style & 8192) == 0)
 						e.RtfInEquation = false;
@@ -399,11 +403,6 @@ namespace ZenlaNia.Controls.WordProcessor
 
 						e.FootnoteRest = "";
 						ResetUintFlag(ref rtf.group[rtf.GroupLevel].style, 4096);
-					}
-
-					if (rtf.GroupLevel < 0)
-					{
-						return false;
 					}
 
 					// Closing the top-level group ends reading unless TerFlags3 bit 2048 is set
@@ -998,6 +997,7 @@ namespace ZenlaNia.Controls.WordProcessor
 							cptr[NewPos] = Now;
 							NewPos++;
 						}
+						Now = (char)0;
 					}
 				}
 				else if (Now != RtfEscape)
