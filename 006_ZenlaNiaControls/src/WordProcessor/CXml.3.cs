@@ -686,7 +686,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					for(i = 2; i < len; i++) if(kw[i] != ' ') break;
 					str = kw.Substring(i);
 				}
-				if(str.Length > 0 && str[0] == '"') ExtractQuotedText(str);
+				if(str.Length > 0 && str[0] == '"') str = ExtractQuotedText(str);
 			}
 			rtf.FieldCode = str;
 			return true;
