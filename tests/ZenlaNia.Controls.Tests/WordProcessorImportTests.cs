@@ -81,5 +81,17 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal("1.\tOne\nMore of one\n2.\tTwo\n3.\tThree", wp.Text);
 			}
 		}
+
+		[Fact]
+		public void ADocxContentControlBoundToCustomXml_ShowsTheBoundValue()
+		{
+			string body = "<w:sdt><w:sdtPr><w:dataBinding w:prefixMappings=\"xmlns:ns0='urn:x'\" w:xpath=\"/ns0:root[1]/ns0:name[1]\"/></w:sdtPr>"
+				+ "<w:sdtContent><w:p><w:r><w:t>Placeholder</w:t></w:r></w:p></w:sdtContent></w:sdt>";
+			byte[] docx = Docx(body,
+				"word/_rels/document.xml.rels", "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId9\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/customXml\" Target=\"../customXml/item1.xml\"/></Relationships>",
+				"customXml/item1.xml", "<?xml version=\"1.0\"?><root xmlns=\"urn:x\"><name>Bound</name></root>");
+			using (WordProcessorControl wp = ReadDocx(docx))
+				Assert.Equal("Bound", wp.Text);
+		}
 	}
 }

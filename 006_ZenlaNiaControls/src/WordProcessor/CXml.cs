@@ -378,8 +378,8 @@ namespace ZenlaNia.Controls.WordProcessor
 
             // When the plain lookup finds nothing, a prefix is taken from the path. Example:
             // "/w:document/w:body" skips the leading '/', p = e = 1, stops at ':' with n = 2,
-            // giving prefix "w". uri becomes item.Substring(3) = "document/w:body", cut at the
-            // first '/' to "document".
+            // giving prefix "w". uri is then the namespace of the root element, which the first
+            // step of the path names.
             if (pnode == null && prefix.Length == 0)
             {
                 int p = -1;
@@ -403,14 +403,7 @@ namespace ZenlaNia.Controls.WordProcessor
                 if (p >= 0 && n + 1 < item.Length)
                 {
                     prefix = item.Substring(p, e - p + 1);
-                    uri = item.Substring(n + 1);
-
-                    for (n = 0; n < uri.Length; n++)
-                        if (uri[n] == '/')
-                            break;
-
-                    if (n < uri.Length)
-                        uri = uri.Substring(0, n);
+                    uri = document.DocumentElement.NamespaceURI;
 
                 }
 
