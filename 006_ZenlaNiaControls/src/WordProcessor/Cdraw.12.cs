@@ -153,7 +153,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					// first space; later lines are indented by that amount so they line up under
 					// the note text after its mark.
 					if (count == 0 && !DoNoMore)
-						LineFormHeight += CharWidth;
+						LineFormHeight += CharWidthUnits;
 					if (e.wrap[ypos] == ' ')
 						DoNoMore = true;
 
@@ -1114,8 +1114,8 @@ namespace ZenlaNia.Controls.WordProcessor
 						bottom = TwipsToScrY(bottom);
 						right2 = (int)(e.TerSect1[NewSect].PgWidth * 1440.0F) - 360;
 						right2 = TwipsToScrX(right2);
-						RightMargin = TwipsToScrX((int)e.TerSect[NewSect].RightMargin);
-						lmarg = TwipsToScrX(lmarg);
+						RightMargin = TwipsToScrX((int)(e.TerSect[NewSect].RightMargin * 1440.0F));
+						lmarg = TwipsToScrX((int)(e.TerSect1[NewSect].PgWidth * 1440.0F));
 						lmarg -= RightMargin;
 						lmarg += HalfMargin;
 					}
