@@ -149,6 +149,22 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void AHangingIndentReadFromParagraphsOfTwoLeftIndentsIsWrittenBackUnchanged()
+		{
+			WithEditor("", editor =>
+			{
+				editor.Rtf = @"{\rtf1\pard\li720\fi-360 One\par\pard\li1440\fi-360 Two\par}";
+				editor.Select(0, editor.Text.Length);
+				editor.Selection.Indentation = editor.Selection.Indentation;
+
+				editor.Select(1, 0);
+				Assert.Equal(360, editor.Selection.Indentation.Left);
+				editor.Select(5, 0);
+				Assert.Equal(1080, editor.Selection.Indentation.Left);
+			});
+		}
+
+		[Fact]
 		public void SearchFollowsCaseAndDirection()
 		{
 			WithEditor("The dog and the dog", editor =>

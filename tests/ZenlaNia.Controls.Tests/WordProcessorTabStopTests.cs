@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
 
@@ -39,6 +40,18 @@ namespace ZenlaNia.Controls.Tests
 				wp.pos.TerTextPosToPix(1, 2, 3, out point1, out top2);
 				wp.pos.TerTextPosToPix(1, 3, 6, out point2, out top2);
 				Assert.Equal(point1, point2);
+			}
+		}
+
+		[Fact]
+		public void TheCommonTabStopsOfASelectionAreThoseAllItsParagraphsHave()
+		{
+			WordProcessorControl wp;
+			using (var form = Show(out wp))
+			{
+				wp.Rtf = @"{\rtf1\pard\tx720\tx1440 A\par\pard\tx720 B\par\pard\tx720\tx2880 C\par}";
+				wp.Select(0, wp.Text.Length);
+				Assert.Equal(new[] { 720 }, wp.Selection.GetCommonTabStops().Select(stop => stop.Position));
 			}
 		}
 	}

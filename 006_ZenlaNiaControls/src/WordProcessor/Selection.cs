@@ -349,10 +349,11 @@ namespace ZenlaNia.Controls.WordProcessor
 				if(value.IndentationType == IndentationType.Hanging)
 				{
 					// Without a FirstLine value the hanging indent is 0, not "unchanged", and left
-					// stays as given. If Left is null it is -1 and comes out as 359 after the
-					// shift; the same happens with any missing Left.
+					// stays as given. If Left is null it stays -1 ("unchanged") and is not
+					// shifted.
 					firstLine = value.FirstLine.HasValue ? -value.FirstLine.Value : 0;
-					left = left - firstLine;
+					if (value.Left.HasValue)
+						left = left - firstLine;
 				}
 				else
 				{
@@ -779,9 +780,9 @@ namespace ZenlaNia.Controls.WordProcessor
 			}
 
 			TabStopCollection tabStopsToRemove = new TabStopCollection();
-			foreach (TabStop tabStop in existingTabStops)
+			foreach (TabStop tabStop in tabStops)
 			{
-				if (!tabStops.ContainsEqualTabStop(tabStop))
+				if (!existingTabStops.ContainsEqualTabStop(tabStop))
 					tabStopsToRemove.Add(tabStop);
 			}
 
