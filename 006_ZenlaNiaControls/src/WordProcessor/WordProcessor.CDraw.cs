@@ -603,6 +603,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		while (true)
 			{
 			pg = e.PaintFlag;
+			ix_time = 0;
 
 			//We use WinHeight + 10 for some safety.
 			minHt = e.WinHeight + 10;
@@ -1098,10 +1099,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				// restore the memory DC and delete the temporary bitmap
 				COp.Win32.SelectObject (e.hMemDC, hold);
 				COp.Win32.DeleteObject (hBM);
-
-				tgr.Dispose ();
-				tBM.Dispose ();
 				}
+
+			tgr.Dispose ();
+			tBM.Dispose ();
 			} //for loop
 
 		}	//end function
