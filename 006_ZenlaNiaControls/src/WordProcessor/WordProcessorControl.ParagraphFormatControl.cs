@@ -200,7 +200,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				#endregion Alignment
 
 				#region Indentation
-			if (_attributes.Indentation.FirstLine == null)
+			if (_attributes.Indentation == null)
 				{
 					leftIndentationEditor.IsIndeterminate = true;
 				}
