@@ -500,7 +500,10 @@ namespace ZenlaNia.Controls.WordProcessor
 
 			//Only words marked as misspelled have suggestions
 			if (fnt.False(TerFont[FontId].flags & NoProofingLanguageId))
+			{
+				fnt.CloseCfmt(lineNumber);
 				return null;
+			}
 
 			var info = new SpellSuggestionInfo(this);
 			info.LineNumber = lineNumber;
