@@ -149,6 +149,20 @@ namespace ZenlaNia.Controls.Tests
 		}
 
 		[Fact]
+		public void SearchReplaceGoesOnAfterWhatItInserted()
+		{
+			WithEditor("The cat sat on the cat mat", editor =>
+			{
+				Assert.True(editor.SearchReplace("cat", "cats", 0, editor.Text.Length));
+				Assert.Equal("The cats sat on the cats mat", editor.Text);
+
+				editor.Text = "caat";
+				Assert.True(editor.SearchReplace("a", "^t", 0, editor.Text.Length));
+				Assert.Equal("c\t\tt", editor.Text);
+			});
+		}
+
+		[Fact]
 		public void AHangingIndentReadFromParagraphsOfTwoLeftIndentsIsWrittenBackUnchanged()
 		{
 			WithEditor("", editor =>

@@ -804,7 +804,12 @@ namespace ZenlaNia.Controls.WordProcessor
 						// A replacement shorter than the search string pulls the end of the range
 						// back and a longer one pushes it out; for example replacing 5 characters
 						// with 2 reduces length by 3.
-						length -= searchString.Length - replaceText.Length;
+						int matchedLength = searchString == "^p^p" ? 2 : (searchString.StartsWith("^") ? 1 : searchString.Length);
+						int insertedLength = replaceText.Replace("^p", ParaChar.ToString()).Replace("^t", "\t").Replace("^l", "\x0F").Length;
+						length -= matchedLength - insertedLength;
+
+						// The next search starts after the inserted text.
+						pos += insertedLength;
 
 						replaced = true;
 					}
