@@ -43,5 +43,21 @@ namespace ZenlaNia.Controls.Tests
 			}
 			Directory.Delete(folder, true);
 		}
+
+		[Fact]
+		public void AWordAddedWhereTwoDictionariesShareTheCultureIsSaved()
+		{
+			var folder = MakeDictionaries();
+			File.Copy(Path.Combine(folder, "en_US.aff"), Path.Combine(folder, "en_US_large.aff"));
+			File.Copy(Path.Combine(folder, "en_US.dic"), Path.Combine(folder, "en_US_large.dic"));
+			var customFile = Path.Combine(folder, "custom.en-US.txt");
+			File.WriteAllText(customFile, "zenla\n");
+			using (var control = new Control())
+			using (var engine = new SpellEngine(new List<string> { folder }, folder))
+				Assert.True(engine.AddCustomWord(control, "garvetro", CultureInfo.GetCultureInfo("en-US")));
+
+			Assert.Equal(new[] { "zenla", "garvetro" }, File.ReadAllLines(customFile));
+			Directory.Delete(folder, true);
+		}
 	}
 }

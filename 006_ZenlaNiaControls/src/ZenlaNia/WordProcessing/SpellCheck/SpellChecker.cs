@@ -97,7 +97,8 @@ namespace ZenlaNia.WordProcessing.SpellCheck
             // lets write words to file
             if (CustomWords!.Any() && !string.IsNullOrEmpty(CustomDicFilePath!))
             {
-                File.WriteAllLines(CustomDicFilePath!, CustomWords!);
+                var fileWords = File.Exists(CustomDicFilePath) ? File.ReadLines(CustomDicFilePath!).Where(word => !string.IsNullOrWhiteSpace(word) && !CustomWords!.Contains(word)).ToList() : new List<string>();
+                File.WriteAllLines(CustomDicFilePath!, CustomWords!.Concat(fileWords).ToList());
             }
         }
 
