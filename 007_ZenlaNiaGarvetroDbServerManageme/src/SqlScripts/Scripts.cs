@@ -207,9 +207,10 @@ namespace ZenlaNia.Garvetro.DbServer.Management.SqlScripts
         /// <returns></returns>
         public async Task RecreateSchemaTriggers(SqlCommand command, string oldSchemaName, string newSchemaName)
         {
-            // Matches the old schema bare, bracketed or as returned by QuoteName, so every form in
-            // trigger text is rewritten to the new quoted name.
-            var regex = new Regex(@"(" + Regex.Escape(oldSchemaName) + @"|\[" + Regex.Escape(oldSchemaName) + @"\]|" + Regex.Escape(oldSchemaName.QuoteName()) + ")");
+            // Matches the old schema bare, bracketed or as returned by QuoteName where it stands
+            // alone as a name qualifier, so each such form in trigger text is rewritten to the new
+            // quoted name.
+            var regex = new Regex(@"(?<![\w@#$\[])(" + Regex.Escape(oldSchemaName) + @"|\[" + Regex.Escape(oldSchemaName) + @"\]|" + Regex.Escape(oldSchemaName.QuoteName()) + @")(?=\s*\.)");
             var p1 = command.Parameters.Add("@NewSchemaName", SqlDbType.NVarChar, newSchemaName.Length);
             p1.Value = newSchemaName;
             // Triggers are looked up on tables already under the new schema, so this runs after
@@ -222,16 +223,22 @@ namespace ZenlaNia.Garvetro.DbServer.Management.SqlScripts
 		            sysobjects AS o 
 	            inner join syscomments AS c on c.id = o.id
 	            inner join sys.tables t on schema_name(schema_id) = @NewSchemaName and o.parent_obj = t.object_id
-	            where o.type = 'TR';";
+	            where o.type = 'TR'
+	            order by o.id, c.colid;";
             var triggers = new List<(string Name, string Text)>();
             // All trigger definitions are read before any DDL runs on the same command.
             using (var reader = await command.ExecuteReaderAsync())
             {
                 while (await reader.ReadAsync())
                 {
-                    // syscomments can split a long definition over several rows, each of which
-                    // becomes its own entry here.
-                    triggers.Add((Name: reader[0].ToString(), Text: reader[1].ToString()));
+                    // syscomments can split a long definition over several rows, which are joined
+                    // in order into one entry here.
+                    var name = reader[0].ToString();
+                    var text = reader[1].ToString();
+                    if (triggers.Count > 0 && triggers[triggers.Count - 1].Name == name)
+                        triggers[triggers.Count - 1] = (Name: name, Text: triggers[triggers.Count - 1].Text + text);
+                    else
+                        triggers.Add((Name: name, Text: text));
                 }
             }
             command.Parameters.Remove(p1);
@@ -241,8 +248,8 @@ namespace ZenlaNia.Garvetro.DbServer.Management.SqlScripts
                 // the same name would fail while it exists.
                 command.CommandText = "IF OBJECT_ID ('" + newSchemaName.QuoteName() + "." + trigger.Name.QuoteName() + "', 'TR') IS NOT NULL DROP TRIGGER " + newSchemaName.QuoteName() + "." + trigger.Name.QuoteName() + ";";
                 await command.ExecuteNonQueryAndLogAsync(Logger);
-                // Replacing also changes any other text that contains the old schema name, not
-                // only schema qualifiers.
+                // Only standalone occurrences of the old schema name that qualify a name are
+                // replaced.
                 command.CommandText = regex.Replace(trigger.Text, newSchemaName.QuoteName());
                 await command.ExecuteNonQueryAndLogAsync(Logger);
             }
