@@ -341,12 +341,20 @@ namespace ZenlaNia.Garvetro.WordAddIn
       private void Initialize()
       {
          if (_initialized) return;
-         // The flag is set before the steps run, so an exception part way through leaves the
-         // add-in marked as initialized and the steps are not retried.
+         // The flag is set before the steps run so that re-entry returns early. A failed engine
+         // setup clears it so that a later call retries; the steps after it run once.
          _initialized = true;
 
          /* First we have to initialize the engine to access the paper for citing. */
-         BeforeInitializeEngine();
+         try
+         {
+            BeforeInitializeEngine();
+         }
+         catch
+         {
+            _initialized = false;
+            throw;
+         }
 
          /* We need to load the WordAddInTemplate singleton class before the Bridge is started. */
          WordAddInTemplate.Load();
@@ -444,8 +452,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
          {
             // If the Initialize() of the engine was not successfull we dont want to establish the bridge. So lets set the _initialized to false so we can call the initalize again if word is complete.
             _beforeInitializeEngineInitialized = false;
-            // The exception is rethrown so the caller sees the failure, but Initialize's
-            // _initialized flag remains true.
+            // The exception is rethrown so the caller sees the failure.
             throw;
          }
       }
