@@ -234,7 +234,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
             var wd = WordEngine.ActiveDocumentWrapper;
             //Garvetro aktif projesinde dokuman açık mı?
-            var isTherePublication = wd == null || wd.KnownProject != null;
+            var isTherePublication = wd != null && wd.KnownProject != null;
             var popup = GetPopup();
             if (popup == null) return;
 
