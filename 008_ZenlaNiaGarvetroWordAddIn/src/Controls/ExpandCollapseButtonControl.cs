@@ -76,7 +76,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
 		private void mainButton_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.Space || e.KeyCode == Keys.Enter)
+			if (e.KeyCode == Keys.Enter)
 				OnClick();
 		}
 
