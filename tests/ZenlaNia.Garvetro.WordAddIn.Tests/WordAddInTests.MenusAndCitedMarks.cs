@@ -117,5 +117,31 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			var selection = AddIn.Value.Word.Selection;
 			Assert.Equal((second.Start, second.End), (selection.Start, selection.End));
 		}
+
+		[Fact]
+		public void TheKnowledgeTabsQuickInsertOffersAThoughtsLayoutsAlsoAfterAnItemWithAFile()
+		{
+			var file = System.IO.Path.GetTempFileName();
+			KnowledgeItem withFile = null, thought = null;
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project =>
+			{
+				withFile = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Figure", Reference = project.References.Single(), Address = new LinkedResource(file) });
+				thought = project.AllKnowledgeItems.Add(new KnowledgeItem(project) { Text = "Thought" });
+			});
+			var knowledgeItems = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Knowledge), "knowledgeControl");
+			var menu = knowledgeItems.InsertWithOptionsContextMenu;
+			var quickInsert = menu.Items.OfType<Controls.ButtonToolStripItem>().Single(item => Equals(item.Tag, Controls.ContextMenuItemKey.QuickInsert));
+			void Open(KnowledgeItem knowledgeItem)
+			{
+				knowledgeItems.SelectFirst(knowledgeItem.Id);
+				typeof(ToolStripDropDown).GetMethod("OnOpening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+			}
+
+			Open(withFile);
+			Open(thought);
+
+			Assert.True(quickInsert.Buttons[1].Enabled);
+			Assert.True(quickInsert.Buttons[2].Enabled);
+		}
 	}
 }

@@ -459,6 +459,8 @@ public class InsertKnowledgeItemWithOptionsContextMenuStrip : ContextMenuStripBa
 						buttonToolStripItem.ShowButton(3, false);
 						buttonToolStripItem.SetText(2, Resources.WordAddIn.InsertKnowledgeItemLayout_Thougth_Text);
 						buttonToolStripItem.SetText(1, Resources.WordAddIn.InsertKnowledgeItemLayout_Thougth_CoreStatemantAndText);
+						buttonToolStripItem.EnableButton(2, true);
+						buttonToolStripItem.EnableButton(1, true);
 						buttonToolStripItem.ShowButton(0, false);
 					}
 					else if (isResolved)
