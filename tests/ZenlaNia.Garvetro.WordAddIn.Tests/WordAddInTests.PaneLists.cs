@@ -98,5 +98,20 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			Assert.Contains("[1]", documentWrapper.Document.Content.Text);
 		}
+
+		[Fact]
+		public void TheRightArrowKeepsEveryReferenceSelectedInTheList()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4, project => project.References.Add(new Reference(project) { Title = "Second", Year = "2010" }));
+			var references = PaneList(ShowPane(documentWrapper, PublicationPaneWorkspace.Reference), "referenceControl");
+			foreach (var item in references.ListViewItems.AllItems.Where(item => item.Entity is Reference))
+				item.SelectedEx = true;
+			Assert.Equal(2, references.SelectedItems.Count);
+
+			typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+				.Invoke(references, new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Right) });
+
+			Assert.Equal(2, references.SelectedItems.Count);
+		}
 	}
 }

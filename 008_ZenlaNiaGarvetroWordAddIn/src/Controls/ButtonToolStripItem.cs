@@ -191,9 +191,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
             {
                 if (DockStyle == DockStyle.Right)
                 {
-                    // Keys is a flags enum, so masking also matches when modifiers such as Shift
-                    // are held together with the arrow.
-                    if ((keyData & Keys.Right) == Keys.Right)
+                    // The key code is compared as a value, so an arrow held with modifiers such as Shift
+                    // still counts.
+                    if ((keyData & Keys.KeyCode) == Keys.Right)
                     {
                         var button = _buttons.First(item => item.Focused);
 
@@ -209,7 +209,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
                         return true;
                     }
-                    if ((keyData & Keys.Left) == Keys.Left)
+                    if ((keyData & Keys.KeyCode) == Keys.Left)
                     {
                         var button = _buttons.First(item => item.Focused);
 
@@ -232,7 +232,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                 }
                 else
                 {
-                    if ((keyData & Keys.Down) == Keys.Down)
+                    if ((keyData & Keys.KeyCode) == Keys.Down)
                     {
                         var button = _buttons.First(item => item.Focused);
 
@@ -249,7 +249,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
                         return true;
                     }
-                    if ((keyData & Keys.Up) == Keys.Up)
+                    if ((keyData & Keys.KeyCode) == Keys.Up)
                     {
                         var button = _buttons.First(item => item.Focused);
 

@@ -161,7 +161,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
 			if (MultiSelect)
 			{
-				if ((keyData & Keys.Up) == Keys.Up || (keyData & Keys.Down) == Keys.Down)
+				if ((keyData & Keys.KeyCode) == Keys.Up || (keyData & Keys.KeyCode) == Keys.Down)
 				{
 					// With Shift, or with Ctrl and a single selection, arrow keys collapse the
 					// selection to the focused item, dropping every other selected item and
@@ -240,8 +240,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 				OnDoubleClick(EventArgs.Empty);
 			}
 
-			// This forwards to the base key-up handler, not key-down.
-			base.OnKeyUp(e);
+			// This forwards to the base key-down handler.
+			base.OnKeyDown(e);
 		}
 
 		protected override void OnMouseClick(MouseEventArgs e)
