@@ -462,7 +462,12 @@ public class ListViewItemBaseCollection<T> : ObservableCollection<T>, IDisposabl
     }
   }
 
-  internal void Replace(T oldItem, T newItem) => SetItem(oldItem.Index, newItem);
+  internal void Replace(T oldItem, T newItem)
+  {
+    var index = oldItem.Index;
+    RemoveAt(index);
+    base.Insert(index, newItem);
+  }
 
   private void ResumeEvents() => EventsSuspend = false;
 
