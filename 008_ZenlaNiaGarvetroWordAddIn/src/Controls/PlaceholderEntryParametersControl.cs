@@ -115,8 +115,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
         // Observe works on the current field, so the old entry must be unsubscribed before the
         // field is replaced.
-        if (_placeholderEntry != value)
-          Observe(false);
+        Observe(false);
 
         this._placeholderEntry = value;
         // Placeholder follows the entry, and a null entry clears it.
@@ -276,7 +275,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
           indexer++;
         }
 
-        this.quotationTypeComboBox.SelectedIndex = indexer;
+        this.quotationTypeComboBox.SelectedIndex = indexer < this.quotationTypeComboBox.Items.Count ? indexer : -1;
 
         // The whole control is disabled while any author lock is set on the placeholder.
         this.Enabled = _placeholderEntry.WordPlaceholder.AuthorLock == null;
@@ -583,12 +582,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         }
         else if (bibliographyComboBox.SelectedIndex == 1)
         {
-          // Only NoBib is set here, and BibOnly keeps its value. Index 0 is the only branch that
-          // clears both.
+          // Each choice sets its own flag and clears the other. Index 0 clears both.
           this._placeholderEntry.NoBib = true;
+          this._placeholderEntry.BibOnly = false;
         }
         else
         {
+          this._placeholderEntry.NoBib = false;
           this._placeholderEntry.BibOnly = true;
         }
 
