@@ -282,6 +282,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
     private void splitPlaceholderLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
+      ObservePlaceholder(start: false);
       DocumentWrapper.SplitWordPlaceholder(Placeholder);
       // With the field cleared, the next Placeholder assignment takes the full path even if it has
       // the same Tag.
