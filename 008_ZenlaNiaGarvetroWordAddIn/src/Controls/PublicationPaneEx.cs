@@ -819,18 +819,20 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
                             // _isFiltering is cleared before the pending check so that the
                             // recursive Filter call takes the start-timer branch. If an exception
-                            // is thrown before this line, the flag stays set.
+                            // is thrown before this line, the catch block clears the flag.
                             _isFiltering = false;
 
-                            // _filterPending is never reset in the shown code, so once set, every
-                            // later tick starts the timer again.
+                            // _filterPending is reset before the rerun, so one pending change
+                            // causes exactly one more run.
                             if (_filterPending)
                             {
+                                _filterPending = false;
                                 Filter();
                             }
                         }
                         catch (Exception ex)
                         {
+                            _isFiltering = false;
                             Telemetry.TrackException(ex, SeverityLevel.Warning, ExceptionFlow.Eat);
                         }
                     };
@@ -1032,6 +1034,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                 {
 
                     case Keys.Escape:
+                        if (ActiveGarvetroEntityTabPage == null) break;
                         ActiveGarvetroEntityTabPage.SelectTopItem();
                         ActiveGarvetroEntityTabPage.Focus();
                         break;
@@ -1039,6 +1042,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                     // item is selected first so that Return after typing a filter inserts the
                     // first match.
                     case Keys.Return:
+                        if (ActiveGarvetroEntityTabPage == null) break;
                         if (!ActiveGarvetroEntityTabPage.CanInsertSelectedItem)
                         {
                             ActiveGarvetroEntityTabPage.SelectTopItem(true);
@@ -1087,6 +1091,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                         }
                         break;
                     case Keys.Tab:
+                        if (ActiveGarvetroEntityTabPage == null) break;
                         if (!ActiveGarvetroEntityTabPage.HasSelection)
                         {
                             ActiveGarvetroEntityTabPage.SelectTopItem();
@@ -1094,10 +1099,12 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                         ActiveGarvetroEntityTabPage.Focus();
                         return true;
                     case Keys.Up:
+                        if (ActiveGarvetroEntityTabPage == null) break;
                         ActiveGarvetroEntityTabPage.MoveUp();
                         ActiveGarvetroEntityTabPage.Focus();
                         return true;
                     case Keys.Down:
+                        if (ActiveGarvetroEntityTabPage == null) break;
                         ActiveGarvetroEntityTabPage.MoveDown();
                         ActiveGarvetroEntityTabPage.Focus();
                         return true;
@@ -2117,6 +2124,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
                         finally
                         {
                             _selectPlaceholderEntryOnChangeWorkspace = true;
+                            NativeMethods.ResumeDrawing(placeholderTabPage);
                         }
                     }
                 }
