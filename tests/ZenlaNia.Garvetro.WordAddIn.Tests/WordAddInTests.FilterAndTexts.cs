@@ -73,5 +73,20 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 			// The text as shown: without the content controls' and fields' marks and the fields' codes.
 			Assert.Contains("quickly (Miller 2001).", Regex.Replace(document.Content.Text, "\u0013[^\u0014]*\u0014|[\u0015\uE000\uE001]", string.Empty));
 		}
+
+		[Fact]
+		public void TheFilterBoxTakesOnlyCtrlShiftSpaceAsANonBreakingSpace()
+		{
+			using (var box = new Controls.ToolStripTextBoxControl { Text = "ab" })
+			{
+				var processCmdKey = typeof(Controls.ToolStripTextBoxControl).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				box.SelectionStart = 1;
+				processCmdKey.Invoke(box, new object[] { new Message(), Keys.Control | Keys.Shift | Keys.Left });
+				Assert.Equal("ab", box.Text);
+
+				processCmdKey.Invoke(box, new object[] { new Message(), Keys.Control | Keys.Shift | Keys.Space });
+				Assert.Equal("a\u00A0b", box.Text);
+			}
+		}
 	}
 }

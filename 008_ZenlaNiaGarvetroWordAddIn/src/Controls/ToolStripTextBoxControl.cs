@@ -10,9 +10,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
 
         protected override bool ProcessCmdKey(ref Message m, Keys keyData)
         {
-            // HasFlag with Keys.Space also matches other keys sharing its bits, since Keys values
-            // are not pure flags.
-            if (keyData.HasFlag(Keys.Control) && keyData.HasFlag(Keys.Shift) && keyData.HasFlag(Keys.Space))
+            // The key code is compared as a value, since HasFlag with Keys.Space would also match
+            // other keys sharing its bits, as Keys values are not pure flags.
+            if ((keyData & Keys.KeyCode) == Keys.Space && keyData.HasFlag(Keys.Control) && keyData.HasFlag(Keys.Shift))
             {
                 try
                 {
