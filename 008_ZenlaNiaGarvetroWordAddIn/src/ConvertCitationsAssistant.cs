@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Word;
 using ZenlaNia.ApplicationInsights;
@@ -110,18 +111,28 @@ namespace ZenlaNia.Garvetro.WordAddIn
 						{
 						};
 						citationConverter.Progress += progressDialog.ProgressChanged;
+						Exception conversionError = null;
 
 						progressDialog.StartPosition = FormStartPosition.CenterParent;
 
 						backgroundWorker.DoWork += new DoWorkEventHandler(delegate
 						{
-							citationConverter.Convert(WordEngine.ActiveDocumentWrapper.Document);
+							try
+							{
+								citationConverter.Convert(WordEngine.ActiveDocumentWrapper.Document);
+							}
+							catch (Exception exc)
+							{
+								conversionError = exc;
+							}
 						});
 
 						// The worker starts once the modal dialog is shown, which blocks here and
 						// reports the converter's progress events (it drops those before it has its handle).
 						progressDialog.Shown += delegate { backgroundWorker.RunWorkerAsync(); };
 						progressDialog.ShowDialog(WordEngine.ActiveDocumentWrapper.DocumentWindow, Resources.WordAddIn.ConvertCitationsProgress);
+						if (conversionError != null)
+							ExceptionDispatchInfo.Capture(conversionError).Throw();
 					}
 				}
 				finally
