@@ -191,7 +191,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
 			{
 				//Remove citation
 				if (contentControl.Tag?.StartsWith("GarvetroPlaceholder#") ?? false)
+				{
 					contentControl.Delete(false);
+					continue;
+				}
 
 				//Remove bibliography
 				if ((contentControl.Tag?.StartsWith("GarvetroBibliography") ?? false) ||
