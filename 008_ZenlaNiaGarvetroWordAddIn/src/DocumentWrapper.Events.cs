@@ -102,12 +102,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 if (entry.Reference.StaticIds.Any(sId => reference.StaticIds.Contains(sId)))
                 {
                   $"References_CollectionChanged StaticId found: Reference {reference.Title} / Entry: {entry.Reference.Title}".TrackTrace();
-                  // Assigning the reference can overwrite the entry's reference id, so the old id
-                  // is saved and written back to keep the entry pointing at its stored id while
-                  // taking the new reference object.
-                  var refId = entry.ReferenceId;
+                  // The entry takes the new reference object, and its reference id is set to the
+                  // id of that reference so the stored id matches the reference it holds.
                   entry.Reference = reference;
-                  entry.ReferenceId = refId;
+                  entry.ReferenceId = reference.Id;
                   isDirty = true;
                 }
               }
