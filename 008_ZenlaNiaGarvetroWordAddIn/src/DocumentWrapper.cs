@@ -480,6 +480,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				//The project has changed while a project was changed. The last selection is chosen.
 				if (_pendingChangeKnownProject != null)
 				{
+					_isChangingProject = false;
 					ChangeProject(_pendingChangeKnownProject);
 					return;
 				}
