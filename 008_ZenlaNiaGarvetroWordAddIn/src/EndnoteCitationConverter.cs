@@ -581,8 +581,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
                 param.Suffix = c1.Suffix;
                 param.YearOnly = true;
 
-                // The same parameters list gets the year-only entry appended, so the second
-                // ShelveEntries call receives both parameter sets in order, person-only first.
+                // A new parameters list holds only the year-only entry, so the second
+                // ShelveEntries call receives just that parameter set.
+                parameters = new List<PlaceholderParameters>();
                 parameters.Add(param);
 
                 ShelveEntries(placeholder, endNoteCitations.ConvertAll(item => item.GarvetroReference), parameters);

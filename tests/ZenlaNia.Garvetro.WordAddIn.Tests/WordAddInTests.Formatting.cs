@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
@@ -38,6 +39,25 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 
 			var start = document.Content.Text.IndexOf("Quoted");
 			Assert.Equal("Strong", ((Microsoft.Office.Interop.Word.Style)document.Range(start, start + 6).Style).NameLocal);
+		}
+
+		[Fact]
+		public void AnAuthorYearEndNoteCitationBecomesAPersonAndAYearCitation()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			var document = documentWrapper.Document;
+			var oldCitation = document.Range(0, 0);
+			oldCitation.InsertAfter("Smith [1999]");
+			document.Fields.Add(oldCitation, Type.Missing, "ADDIN EN.CITE <EndNote><Cite AuthorYear=\"1\"><Author>Smith</Author><Year>1999</Year><RecNum>5</RecNum>"
+				+ "<record><rec-number>5</rec-number><contributors><authors><author>Smith, Bo</author></authors></contributors><titles><title>Fields</title></titles><dates><year>1999</year></dates></record></Cite></EndNote>", false);
+
+			using (new DialogAnswerer())
+				PerformRibbonCommand(document, RibbonControlIdentifier.Garvetro_ConvertEndNoteCitations, PerformCommandType.ConvertEndNoteCitations);
+
+			var entries = documentWrapper.Publication.WordPlaceholders.SelectMany(placeholder => placeholder.Entries).Where(entry => entry.Reference.Title == "Fields").ToList();
+			Assert.Equal(2, entries.Count);
+			Assert.Single(entries, entry => entry.PersonOnly && !entry.YearOnly);
+			Assert.Single(entries, entry => entry.YearOnly && !entry.PersonOnly);
 		}
 
 		[Fact]
