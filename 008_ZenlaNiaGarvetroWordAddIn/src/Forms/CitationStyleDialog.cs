@@ -92,6 +92,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
 		/// </summary>
 		async void ExecuteQuery()
 		{
+			bool restarted = false;
 			try
 			{
 				_searching = true;
@@ -103,6 +104,8 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
 				{
 					// The results just fetched are discarded. The new call reads the controls
 					// again through RefreshQuery.
+					_searchPending = false;
+					restarted = true;
 					ExecuteQuery();
 					return;
 				}
@@ -110,8 +113,11 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
 			}
 			finally
 			{
-				_searching = false;
-				_searchPending = false;
+				if (!restarted)
+				{
+					_searching = false;
+					_searchPending = false;
+				}
 			}
 		}
 
