@@ -470,6 +470,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
 					return;
 
 
+				Exception workerError = null;
 				using (var progressDialog = new ProgressDialog())
 				using (var backgroundWorker = new BackgroundWorker())
 				{
@@ -481,9 +482,19 @@ namespace ZenlaNia.Garvetro.WordAddIn.Forms
 						WordEngine.ActiveDocumentWrapper.Repair();
 						WordEngine.ActiveDocumentWrapper.FormatPublication(loadCitationStyle: false);
 					};
-					backgroundWorker.RunWorkerCompleted += (s, e2) => progressDialog.Close();
+					backgroundWorker.RunWorkerCompleted += (s, e2) =>
+					{
+						workerError = e2.Error;
+						progressDialog.Close();
+					};
 					backgroundWorker.RunWorkerAsync();
 					progressDialog.ShowDialog(this);
+				}
+
+				if (workerError != null)
+				{
+					WordEngine.ShowExceptionDialog(workerError);
+					return;
 				}
 
 				// Closes without calling Accept, so other edits made in this dialog are not
