@@ -63,10 +63,10 @@ namespace ZenlaNia.Garvetro.WordAddIn
         /// </summary>
         private bool? _bibliographyCustomHeading = default;
         /// <summary>
-        /// This starts as an empty string, not null. The getter only consults the document when
+        /// This starts as null, meaning "not read yet". The getter only consults the document when
         /// this field is null.
         /// </summary>
-        private string _bibliographyCustomHeadingText = string.Empty;
+        private string _bibliographyCustomHeadingText = null;
         private bool? _bibliographyNoHeading = default;
         private bool? _bibliographyWithHyperlinks = default;
         private string _activeBibliographyGroupingSetId;

@@ -25,6 +25,22 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheDocumentOptionsShowAndKeepTheCustomBibliographyHeadingTheDocumentStores()
+		{
+			var document = AddIn.Value.Word.Documents.Add();
+			Interop.DocumentUtility.SetDocumentProperty(document, Interop.DocumentPropertyType.BibliographyCustomHeading, true);
+			Interop.DocumentUtility.SetDocumentProperty(document, Interop.DocumentPropertyType.BibliographyCustomHeadingText, "Works cited");
+			Join(document);
+
+			// The user opens the document options and confirms them unchanged.
+			string shown = null;
+			ConfirmDocumentOptions(document, dialog => shown = dialog.Controls.Find("bibliographyCustomHeadingTextBox", true).Single().Text);
+
+			Assert.Equal("Works cited", shown);
+			Assert.Equal("Works cited", Interop.DocumentUtility.GetDocumentProperty<string>(document, Interop.DocumentPropertyType.BibliographyCustomHeadingText));
+		}
+
+		[Fact]
 		public void AKnowledgeItemInsertedFromThePaneAsCitationOnlyLeavesTheDocumentFree()
 		{
 			KnowledgeItem knowledgeItem = null;
