@@ -55,9 +55,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
       {
         e.Track();
       }
-      // Removal is by the passed key, not the matched one, so it only takes effect when the
-      // dictionary equality also matches.
-      _projects.Remove(knownProject);
+      // Removal is by the matched key, so it takes effect whenever the lookup found an entry.
+      _projects.Remove(item.Key);
     }
     /// <summary>
     /// Two entries count as equal when any one of identifier, connection string or name matches;
