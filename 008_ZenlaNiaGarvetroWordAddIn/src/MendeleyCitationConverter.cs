@@ -218,7 +218,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
             // GUID. The GUID never repeats, so an item with neither ID nor title always gets a new
             // reference. A title is usually the empty string rather than null when ItemData is
             // missing.
-            string key = entry.MendeleyId ?? entry.Reference.Title ?? System.Guid.NewGuid().ToString();
+            string key = !string.IsNullOrEmpty(entry.MendeleyId) ? entry.MendeleyId
+                : !string.IsNullOrEmpty(entry.Reference.Title) ? entry.Reference.Title
+                : System.Guid.NewGuid().ToString();
             Reference garvetroReference = GetTemporaryReference(key);
 
             // A key that was already seen in this run reuses the earlier temporary reference, and
