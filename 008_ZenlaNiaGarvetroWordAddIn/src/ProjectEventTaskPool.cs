@@ -21,59 +21,60 @@ namespace ZenlaNia.Garvetro.WordAddIn
     private static Thread _worker;
     private static bool _stopWorking;
     /// <summary>
-    /// Runs one batch, then calls itself for the next one. suspendProjectEvents is true only when
+    /// Runs one batch per pass of its loop. suspendProjectEvents is true only when
     /// the previous batch drained its format work, so SuspendProjectEvents is not called twice
-    /// without a ResumeProjectEvents in between. The recursion grows the stack by one frame per
-    /// batch for the life of the thread.
+    /// without a ResumeProjectEvents in between. Every batch runs in the same stack frame for the
+    /// life of the thread.
     /// </summary>
     private static void ObserveIncomingProjectEvents(object suspendProjectEvents)
     {
-      var documentWrapperDidBeginUpdateProjectEvents = false;
-      try
+      while(true)
       {
-        // Blocks only when nothing is queued. A Set that arrived while the last batch ran is still
-        // held by the AutoResetEvent, so events queued mid-batch are not missed.
-        if(_incomingProjectEvents.Count == 0)
-          _workerResetEvent.WaitOne();
+        var documentWrapperDidBeginUpdateProjectEvents = false;
+        try
+        {
+          // Blocks only when nothing is queued. A Set that arrived while the last batch ran is still
+          // held by the AutoResetEvent, so events queued mid-batch are not missed.
+          if(_incomingProjectEvents.Count == 0)
+            _workerResetEvent.WaitOne();
 
-        // Stop sets this flag before signalling, so a wake-up caused by Stop ends the thread here
-        // instead of processing a batch.
-        if(_stopWorking)
+          // Stop sets this flag before signalling, so a wake-up caused by Stop ends the thread here
+          // instead of processing a batch.
+          if(_stopWorking)
+            return;
+
+          CollectIncomingProjectEvents();
+          // Rename pairing in HandlePersonDeletedCollectionChanged only looks at adds from the
+          // current batch, so entries left from an earlier batch must not survive.
+          _personsAddedInBatch.Clear();
+
+          if((bool)suspendProjectEvents && WordEngine.DocumentWrappers != null)
+            WordEngine.ExecuteAction(WordEngine.DocumentWrappers.SuspendProjectEvents);
+
+          ReproduceProjectEvents();
+          // If more events came in while replaying, format work is held back and the next batch
+          // keeps events suspended. Formatting then happens once, after the burst of edits, and not
+          // once per partial batch.
+          documentWrapperDidBeginUpdateProjectEvents = _incomingProjectEvents.Count > 0;
+
+          // Flush any deferred work (format publications, pane refreshes) only when
+          // the queue is empty, so format work is always last in this batch.
+          if(!documentWrapperDidBeginUpdateProjectEvents && WordEngine.DocumentWrappers != null)
+            DrainPendingPublicationWork();
+        }
+        catch(ThreadAbortException) { }
+        catch(Exception ex)
+        {
+          // Any other exception is logged and the worker goes on with the next batch.
+          Telemetry.TrackException(ex, SeverityLevel.Error);
+        }
+
+        // Once the add-in is closed, no further batch is started.
+        if(Connect.Closed)
           return;
 
-        CollectIncomingProjectEvents();
-        // Rename pairing in HandlePersonDeletedCollectionChanged only looks at adds from the
-        // current batch, so entries left from an earlier batch must not survive.
-        _personsAddedInBatch.Clear();
-
-        if((bool)suspendProjectEvents && WordEngine.DocumentWrappers != null)
-          WordEngine.ExecuteAction(WordEngine.DocumentWrappers.SuspendProjectEvents);
-
-        ReproduceProjectEvents();
-        // If more events came in while replaying, format work is held back and the next batch
-        // keeps events suspended. Formatting then happens once, after the burst of edits, and not
-        // once per partial batch.
-        documentWrapperDidBeginUpdateProjectEvents = _incomingProjectEvents.Count > 0;
-
-        // Flush any deferred work (format publications, pane refreshes) only when
-        // the queue is empty, so format work is always last in this batch.
-        if(!documentWrapperDidBeginUpdateProjectEvents && WordEngine.DocumentWrappers != null)
-          DrainPendingPublicationWork();
+        suspendProjectEvents = !documentWrapperDidBeginUpdateProjectEvents;
       }
-      catch(ThreadAbortException) { }
-      catch(Exception ex)
-      {
-        // Any other exception ends the worker for good, because the method returns without
-        // recursing. Later events stay queued and are never processed.
-        Telemetry.TrackException(ex, SeverityLevel.Error);
-        return;
-      }
-
-      // Once the add-in is closed, no further batch is started.
-      if(Connect.Closed)
-        return;
-
-      ObserveIncomingProjectEvents(!documentWrapperDidBeginUpdateProjectEvents);
     }
 
     /// <summary>
@@ -599,7 +600,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
         {
           foreach(var dw in affectedWrappers)
           {
-            var pubRef = dw.Publication.Project.References.FindIdOrStaticId(staticId);
+            var pubRef = dw.Publication?.Project.References.FindIdOrStaticId(staticId);
             if(pubRef != null)
             {
               dw.Publication.Project.References.Remove(pubRef);
@@ -633,7 +634,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
       {
         // DoNotCreateChangeRecords keeps this replay from producing change records of its own.
         // Formatting is queued only when something actually changed.
-        var isChanged = documentWrapper.Publication.Project.References.ReproduceCollectionChange(e as CollectionChangedEventArgs<Reference>, ReproduceCollectionChangeOption.DoNotCreateChangeRecords);
+        var isChanged = documentWrapper.Publication?.Project.References.ReproduceCollectionChange(e as CollectionChangedEventArgs<Reference>, ReproduceCollectionChangeOption.DoNotCreateChangeRecords) ?? false;
         if(isChanged && !formattingIrrelevant && documentWrapper.Publication != null && !_pendingFormatPublications.Contains(documentWrapper))
           _pendingFormatPublications.Enqueue(documentWrapper);
       }
@@ -662,7 +663,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
           if(!(record.Item is Reference reference))
             continue;
 
-          if(documentWrapper.Publication.Project.References.FindIdOrStaticId(reference.Id) != null)
+          if(documentWrapper.Publication == null || documentWrapper.Publication.Project.References.FindIdOrStaticId(reference.Id) != null)
             continue;
 
           referencesAdded = true;
@@ -692,7 +693,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
       foreach(var dw in affectedWrappers)
       {
-        dw.Publication.Project.AllKnowledgeItems.ReproduceCollectionChange(e as CollectionChangedEventArgs<KnowledgeItem>);
+        dw.Publication?.Project.AllKnowledgeItems.ReproduceCollectionChange(e as CollectionChangedEventArgs<KnowledgeItem>);
 
         // A change needs formatting unless every record is a yellow highlight. An add needs it
         // only when at least one added item that is not a PDF highlight is bound to a reference.
