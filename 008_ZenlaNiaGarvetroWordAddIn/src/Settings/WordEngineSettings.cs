@@ -197,10 +197,9 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
                     var pc = Process.GetProcessesByName("Garvetro");
                     if (pc.Length > 0)
                     {
-                        // StartInfo of a process obtained from GetProcessesByName does not
-                        // describe how that process was started, so this may yield an empty file
-                        // name.
-                        return pc[0].StartInfo.FileName;
+                        // The main module of the running process gives the executable path; if
+                        // it cannot be read, the registry lookups below are used.
+                        return pc[0].MainModule.FileName;
                     }
                 }
                 catch (Exception ex)
@@ -211,7 +210,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
 
             if (Registry.CurrentUser.OpenSubKey($@"Software\ZenlaNia Software\Garvetro 7") != null)
             {
-                var path = Registry.CurrentUser.OpenSubKey(@"Software\ZenlaNia Software\Garvetro 7").GetValue("Path").ToString();
+                var path = Registry.CurrentUser.OpenSubKey(@"Software\ZenlaNia Software\Garvetro 7").GetValue("Path")?.ToString();
                 if (File.Exists(path))
                     return path;
             }
@@ -219,7 +218,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
             {
                 // The command line has the form of a quoted path followed by "%1"; quotes and the
                 // placeholder are removed to leave only the path.
-                var path = Registry.CurrentUser.OpenSubKey($@"Software\Classes\Garvetro{FileDialogFilters.GarvetroDefaultExtension}\shell\open\command").GetValue(string.Empty).ToString();
+                var path = Registry.CurrentUser.OpenSubKey($@"Software\Classes\Garvetro{FileDialogFilters.GarvetroDefaultExtension}\shell\open\command")?.GetValue(string.Empty)?.ToString() ?? string.Empty;
                 path = path.Replace("\"", string.Empty);
                 path = path.Replace("%1", string.Empty).Trim();
                 if (File.Exists(path))
@@ -246,16 +245,20 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
                 {
                     using (XmlReader r = XmlReader.Create(settingsPath))
                     {
-                        while (r.Read())
+                        while (!r.EOF)
                         {
-                            if (r.NodeType != XmlNodeType.Element) continue;
+                            if (r.NodeType != XmlNodeType.Element)
+                            {
+                                r.Read();
+                                continue;
+                            }
                             // Elements are matched by local name anywhere in the document, so the
                             // same name under another parent is also read.
                             switch (r.Name)
                             {
                                 case "DefaultCitationStyleId":
                                     {
-                                        DefaultCitationStyleId = r.ReadString();
+                                        DefaultCitationStyleId = r.ReadElementContentAsString();
                                         Telemetry.TrackTrace("UserSettings.ActiveCitationStyleId", SeverityLevel.Information, (nameof(DefaultCitationStyleId), DefaultCitationStyleId));
                                     }
                                     break;
@@ -280,12 +283,16 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
                                         {
                                             LoadC4UISettings(uiReader);
                                         }
+                                        r.Read();
                                     }
                                     break;
                                 case "Version":
                                     {
-                                        settingsVersion = new Version(r.ReadString());
+                                        settingsVersion = new Version(r.ReadElementContentAsString());
                                     }
+                                    break;
+                                default:
+                                    r.Read();
                                     break;
                             }
                         }
@@ -308,9 +315,13 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
         /// </summary>
         private void LoadC4UISettings(XmlReader r)
         {
-            while (r.Read())
+            while (!r.EOF)
             {
-                if (r.NodeType != XmlNodeType.Element) continue;
+                if (r.NodeType != XmlNodeType.Element)
+                {
+                    r.Read();
+                    continue;
+                }
 
                 switch (r.Name)
                 {
@@ -334,6 +345,10 @@ namespace ZenlaNia.Garvetro.WordAddIn.Settings
                         r.MoveToAttribute("height");
                         var h = Convert.ToInt32(r.Value);
                         PlaceholderPaneSize = new Size(w, h);
+                        r.Read();
+                        break;
+                    default:
+                        r.Read();
                         break;
                 }
             }
