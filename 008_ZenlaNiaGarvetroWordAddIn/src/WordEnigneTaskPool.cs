@@ -52,6 +52,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
     /// <exception cref="System.Threading.ThreadAbortException">Do not catch this exception because we are aborting this thread. Not unhandled exceptions will rescue thread abortion.</exception>
     static void ObserveIncomingTasks(object suspendProjectEvents)
     {
+      while (true)
+      {
       bool moreTasksAvailable = false;
       try
       {
@@ -114,18 +116,16 @@ namespace ZenlaNia.Garvetro.WordAddIn
       catch (Exception exception)
       {
         ApplicationInsights.Telemetry.TrackException(exception, ApplicationInsights.SeverityLevel.Error);
-        // After an unexpected error the worker returns and does not recurse, so queued tasks are
-        // no longer run.
-        return;
+        // After an unexpected error the worker goes on with the next batch.
       }
 
       // During Shutdown parts of Garvetro elements may not be available
       // Continue at exit on Shutdown
       if (Connect.Closed) return; // prevent exceptions at shutdown
 
-      // Each batch adds one call frame because the method recurses, so stack depth grows with the
-      // number of batches.
-      ObserveIncomingTasks(!moreTasksAvailable); // unsuspend Project at last run
+      // The loop goes on with the next batch.
+      suspendProjectEvents = !moreTasksAvailable; // unsuspend Project at last run
+      }
     }
 
     /// <summary>
@@ -163,6 +163,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
             _formatPendingCount++;
             return;
           }
+          _formatPendingCount = 1;
         }
 
         // Runs after 500 ms on a pool thread. While later requests are counted, the wait starts
@@ -173,8 +174,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
           {
             if (Connect.Closed) { return; }
 
-            if (_formatPendingCount == 0)
+            if (_formatPendingCount <= 1)
             {
+              _formatPendingCount = 0;
               a.Invoke();
             }
             else {
