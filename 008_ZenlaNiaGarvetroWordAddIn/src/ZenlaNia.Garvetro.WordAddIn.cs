@@ -68,7 +68,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
 				}
 			}
 
-			return 1;
+			return yTryParseSuccess ? 1 : 0;
 		}
 
 		#endregion IComparer
