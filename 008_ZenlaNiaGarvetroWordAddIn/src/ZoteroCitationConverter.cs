@@ -256,7 +256,9 @@ namespace ZenlaNia.Garvetro.WordAddIn
 
 			// The key falls back to the title and then to a fresh GUID, so an item with neither
 			// URI nor title is never shared with another item.
-			var uniqueKey = entry.ZoteroUri ?? entry.Reference.Title ?? Guid.NewGuid().ToString();
+			var uniqueKey = !string.IsNullOrEmpty(entry.ZoteroUri) ? entry.ZoteroUri
+				: !string.IsNullOrEmpty(entry.Reference.Title) ? entry.Reference.Title
+				: Guid.NewGuid().ToString();
 
 			var existingReference = GetTemporaryReference(uniqueKey);
 			Reference garvetroReference;
