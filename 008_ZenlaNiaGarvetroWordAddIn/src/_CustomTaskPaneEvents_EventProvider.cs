@@ -59,7 +59,7 @@ namespace ZenlaNia.Garvetro.WordAddIn {
                 remove {
                     System.Threading.Monitor.Enter(this);
                     try {
-                        int siz1 = this.m_aEventSinkHelpers.Count;
+                        int siz1 = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                         if ((siz1 > 0)) {
                             _CustomTaskPaneEvents_SinkHelper h;
                             for (int i1 = 0; (i1 < siz1); i1 = (i1 + 1)) {
@@ -105,7 +105,7 @@ namespace ZenlaNia.Garvetro.WordAddIn {
                 remove {
                     System.Threading.Monitor.Enter(this);
                     try {
-                        int siz1 = this.m_aEventSinkHelpers.Count;
+                        int siz1 = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                         if ((siz1 > 0)) {
                             _CustomTaskPaneEvents_SinkHelper h;
                             for (int i1 = 0; (i1 < siz1); i1 = (i1 + 1)) {
