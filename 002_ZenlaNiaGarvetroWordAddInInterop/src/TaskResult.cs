@@ -1,7 +1,7 @@
 namespace ZenlaNia.Garvetro.WordAddIn.Interop
 {
 	/// <summary>
-	/// Imported with "using static" by the add-in (DocumentWrapper.3.cs), which names none of its
+	/// Imported with "using static" by the add-in (DocumentWrapper.SaveAndTransform.cs), which names none of its
 	/// members.
 	/// </summary>
 	public static class TaskResult
