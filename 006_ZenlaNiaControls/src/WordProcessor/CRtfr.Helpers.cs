@@ -76,11 +76,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Sends a special character (\bullet, \emdash, quotes): the code of the character in the
 		/// Windows code page, which the text run turns into unicode.
 		/// </summary>
-		internal void SendRtfSpecChar(tc.ClsRtf rtf, char p1, int p2)
+		internal void SendRtfSpecChar(tc.ClsRtf rtf, char ch, int unused)
 		{
 			// the Windows code page's quotes, bullet and dashes (145 to 151)
 			string special = "\u2018\u2019\u201C\u201D\u2022\u2013\u2014";
-			string text = p1 >= 145 && p1 <= 151 ? special.Substring(p1 - 145, 1) : p1.ToString();
+			string text = ch >= 145 && ch <= 151 ? special.Substring(ch - 145, 1) : ch.ToString();
 			if (rtf.OutBufLen > 0) SendRtfText(rtf);
 			rtf.OutBuf = text;
 			rtf.OutBufLen = 1;
@@ -146,17 +146,17 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Whether ch is a hexadecimal digit.</summary>
-		internal bool IsHexChar(char p0)
+		internal bool IsHexChar(char ch)
 		{
-			return (p0 >= '0' && p0 <= '9') || (p0 >= 'a' && p0 <= 'f') || (p0 >= 'A' && p0 <= 'F');
+			return (ch >= '0' && ch <= '9') || (ch >= 'a' && ch <= 'f') || (ch >= 'A' && ch <= 'F');
 		}
 
 		/// <summary>The value of a hexadecimal digit; 0 for any other character.</summary>
-		internal int HexCharToInt(char p0)
+		internal int HexCharToInt(char ch)
 		{
-			if (p0 >= '0' && p0 <= '9') return p0 - '0';
-			if (p0 >= 'a' && p0 <= 'f') return p0 - 'a' + 10;
-			if (p0 >= 'A' && p0 <= 'F') return p0 - 'A' + 10;
+			if (ch >= '0' && ch <= '9') return ch - '0';
+			if (ch >= 'a' && ch <= 'f') return ch - 'a' + 10;
+			if (ch >= 'A' && ch <= 'F') return ch - 'A' + 10;
 			return 0;
 		}
 
@@ -164,10 +164,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Without word wrap, the runs the reader stored for a paragraph are joined into one line
 		/// between first and last.
 		/// </summary>
-		internal void MergeRtfLinePieces(int p0, int p1)
+		internal void MergeRtfLinePieces(int first, int last)
 		{
-			int l = p0;
-			while (l < p1 && l < e.TotalLines - 1)
+			int l = first;
+			while (l < last && l < e.TotalLines - 1)
 			{
 				if (True(e.text[l].flags & 3) || e.text[l].cid != e.text[l + 1].cid || e.text[l].fid != e.text[l + 1].fid)
 				{
@@ -187,7 +187,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				e.text[l].pfmt = e.text[l + 1].pfmt;
 				if (e.text[l + 1].tabw != null) e.text[l].tabw = e.text[l + 1].tabw;
 				MoveLineArrays(l + 1, 1, 'D');
-				p1--;
+				last--;
 			}
 		}
 
@@ -204,19 +204,19 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The header and footer marks read for line l: its line flags say which kind it starts.</summary>
-		internal void SetHdrFtrLineFlags(int l, char p1)
+		internal void SetHdrFtrLineFlags(int l, char mark)
 		{
-			if (p1 == 17 || p1 == 2 || p1 == 7) e.text[l].flags |= LFLAG_HDR;
-			else if (p1 == 25) e.text[l].flags |= LFLAG_FHDR;
-			else if (p1 == 16 || p1 == 3 || p1 == 8) e.text[l].flags |= LFLAG_FTR;
-			else if (p1 == 26) e.text[l].flags |= LFLAG_FFTR;
+			if (mark == 17 || mark == 2 || mark == 7) e.text[l].flags |= LFLAG_HDR;
+			else if (mark == 25) e.text[l].flags |= LFLAG_FHDR;
+			else if (mark == 16 || mark == 3 || mark == 8) e.text[l].flags |= LFLAG_FTR;
+			else if (mark == 26) e.text[l].flags |= LFLAG_FFTR;
 		}
 
 		/// <summary>The line before footnote text holds the footnote's reference.</summary>
-		internal void SetRtfFootnote(ref tc.StrRtfGroup group, int p1)
+		internal void SetRtfFootnote(ref tc.StrRtfGroup group, int line)
 		{
-			if (p1 >= 0 && p1 < e.TotalLines && False(e.text[p1].flags & 65536))
-				e.text[p1].flags |= (int)LineFlags.ContainsFootnote;
+			if (line >= 0 && line < e.TotalLines && False(e.text[line].flags & 65536))
+				e.text[line].flags |= (int)LineFlags.ContainsFootnote;
 		}
 
 		/// <summary>
@@ -326,10 +326,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The value of the bits from last - width + 1 up to last of a packed date.</summary>
-		internal int GetBitVal(uint packedDate, int p1, int p2)
+		internal int GetBitVal(uint packedDate, int last, int width)
 		{
-			int shift = p1 - p2 + 1;
-			return (int)((packedDate >> shift) & ((1u << p2) - 1));
+			int shift = last - width + 1;
+			return (int)((packedDate >> shift) & ((1u << width) - 1));
 		}
 		#endregion
 
@@ -729,32 +729,32 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The paragraph format of the group: indents, alignment and borders, spacing, tabs, bullet or
 		/// list, style and shading. Line l takes it when l is not -1. Returns its id.
 		/// </summary>
-		internal int SetRtfParaId(int p0, ref tc.StrRtfGroup p1)
+		internal int SetRtfParaId(int l, ref tc.StrRtfGroup group)
 		{
 			tc.StrPfmt want = default(tc.StrPfmt);
-			want.LeftIndentTwips = p1.LeftIndent;
-			want.RightIndentTwips = p1.RightIndent;
-			want.FirstIndentTwips = p1.FirstIndent;
-			want.flags = p1.flags & ~0x41000000;
-			want.pflags = p1.pflags;
-			if (p0 >= 0 && e.RtfCurCellId > 0) want.pflags |= 2;
-			want.shading = p1.ParShading;
-			want.BkColor = p1.ParaBkColor;
-			want.BorderColor = p1.ParaBorderColor;
-			want.BorderSpace = p1.BorderMargin > 0 ? p1.BorderMargin : e.PfmtId[0].BorderSpace;
-			want.SpaceBefore = p1.SpaceBefore;
-			want.SpaceAfter = p1.SpaceAfter;
-			want.SpaceBetween = p1.SpaceBetween;
-			want.LineSpacing = p1.LineSpacing;
-			want.StyId = p1.ParaStyId;
-			want.AuxId = p1.ParaAuxId;
-			want.flow = p1.flow;
-			if (p1.ParaChanged) want.FmtRev = p1.ParaFmtRev;
-			want.TabId = p1.tab.count > 0 ? GetTabId(ref p1.tab) : 0;
-			if (p1.RtfLs > 0 && p1.rtf != null) want.BltId = ListBltId(p1.rtf, p1.RtfLs, p1.ListLvl);
-			else if (p1.blt.IsBullet || p1.blt.NumberType > 0 || True(p1.ParaMask & 16384)) want.BltId = GetBltId(ref p1.blt);
+			want.LeftIndentTwips = group.LeftIndent;
+			want.RightIndentTwips = group.RightIndent;
+			want.FirstIndentTwips = group.FirstIndent;
+			want.flags = group.flags & ~0x41000000;
+			want.pflags = group.pflags;
+			if (l >= 0 && e.RtfCurCellId > 0) want.pflags |= 2;
+			want.shading = group.ParShading;
+			want.BkColor = group.ParaBkColor;
+			want.BorderColor = group.ParaBorderColor;
+			want.BorderSpace = group.BorderMargin > 0 ? group.BorderMargin : e.PfmtId[0].BorderSpace;
+			want.SpaceBefore = group.SpaceBefore;
+			want.SpaceAfter = group.SpaceAfter;
+			want.SpaceBetween = group.SpaceBetween;
+			want.LineSpacing = group.LineSpacing;
+			want.StyId = group.ParaStyId;
+			want.AuxId = group.ParaAuxId;
+			want.flow = group.flow;
+			if (group.ParaChanged) want.FmtRev = group.ParaFmtRev;
+			want.TabId = group.tab.count > 0 ? GetTabId(ref group.tab) : 0;
+			if (group.RtfLs > 0 && group.rtf != null) want.BltId = ListBltId(group.rtf, group.RtfLs, group.ListLvl);
+			else if (group.blt.IsBullet || group.blt.NumberType > 0 || True(group.ParaMask & 16384)) want.BltId = GetBltId(ref group.blt);
 			int id = GetParaId(ref want);
-			if (p0 >= 0) e.text[p0].pfmt = id;
+			if (l >= 0) e.text[l].pfmt = id;
 			return id;
 		}
 
@@ -1201,9 +1201,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Sections
 		/// <summary>Grows the section tables by count entries (5 when count is not above 0).</summary>
-		internal void ExpandSectArray(int p0)
+		internal void ExpandSectArray(int count)
 		{
-			int size = e.MaxSects + (p0 > 0 ? p0 : 5);
+			int size = e.MaxSects + (count > 0 ? count : 5);
 			e.TerSect = ReAlloc(e.TerSect, size);
 			e.TerSect1 = ReAlloc(e.TerSect1, size);
 			e.MaxSects = size;
@@ -1302,7 +1302,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Print view places a table's cells by their widths: a cell the input gave no width gets an even
 		/// share of what its row's other cells leave of the text width.
 		/// </summary>
-		internal void RepairTable(bool p0)
+		internal void RepairTable(bool unused)
 		{
 			for (int row = 1; row < e.TotalTableRows; row++)
 			{
@@ -1320,7 +1320,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The tool bar, when the control shows one, shows the document's styles and the format at the cursor again.</summary>
-		internal void UpdateToolBar(bool p0)
+		internal void UpdateToolBar(bool unused)
 		{
 			if (e.TerTlb != null && e.TerArg.ToolBar) e.TerTlb.Invalidate();
 		}
@@ -1704,7 +1704,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The column of a cell in its row, from 0.</summary>
-		internal int GetCellColumn(int rtfCurCellId, bool p1)
+		internal int GetCellColumn(int rtfCurCellId, bool unused)
 		{
 			int col = 0;
 			for (int cell = e.cell[rtfCurCellId].PrevCell; cell > 0; cell = e.cell[cell].PrevCell) col++;
@@ -1725,7 +1725,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The table level changes from level3 to level2: going deeper keeps the row and cell of each
 		/// level left and starts the nested table with none; going back restores them.
 		/// </summary>
-		internal void SetRtfTblLevel(tc.ClsRtf rtf, int p1, int level2, int level3)
+		internal void SetRtfTblLevel(tc.ClsRtf rtf, int groupLevel, int level2, int level3)
 		{
 			if (level2 < 0) level2 = 0;
 			if (level2 >= rtf.TblLevel.Length) level2 = rtf.TblLevel.Length - 1;
@@ -1885,9 +1885,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>A drawing object's line from x1, y1 to x2, y2 (\dpptx, \dppty): its frame's box and flip.</summary>
-		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int p3, int p4)
+		internal void LinePointsToRect(int rtfParaFID, int x, int paraY, int x2, int y2)
 		{
-			if (rtfParaFID > 0 && rtfParaFID < e.TotalParaFrames) e.frm.SetLineRect(rtfParaFID, x, paraY, p3, p4);
+			if (rtfParaFID > 0 && rtfParaFID < e.TotalParaFrames) e.frm.SetLineRect(rtfParaFID, x, paraY, x2, y2);
 		}
 
 		/// <summary>Gives picture pict its control (ctl, else the one it has), shown where the picture stands.</summary>
@@ -1906,7 +1906,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The text of a date field: the Word date picture of the field (\@ "...") in the current
 		/// date, or the short date when there is none.
 		/// </summary>
-		internal void GetDateString(string dateFmt0, out string dateFmt1, int p2)
+		internal void GetDateString(string dateFmt0, out string dateFmt1, int unused)
 		{
 			string picture = ExtractQuotedText(dateFmt0 ?? "");
 			DateTime now = DateTime.Now;
@@ -1949,11 +1949,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// What a comment holds, for the comment whose commented text just ended (rtf.StoryId): p1 1
+		/// What a comment holds, for the comment whose commented text just ended (rtf.StoryId): part 1
 		/// {\*\atnid} the author's initials, 2 {\*\atnauthor} the author, 3 {\*\annotation} the text
 		/// (paragraphs a line each), which ends the comment. A group of no comment is passed over.
 		/// </summary>
-		internal void GetRtfCommentInfo(tc.ClsRtf rtf, int p1)
+		internal void GetRtfCommentInfo(tc.ClsRtf rtf, int part)
 		{
 			int story = rtf.StoryId, level = rtf.GroupLevel;
 			tc.ClsStory comment = story > 0 && story < e.TotalStories ? e.story[story] : null;
@@ -1963,10 +1963,10 @@ namespace ZenlaNia.Controls.WordProcessor
 				return;
 			}
 			string text;
-			if (p1 == 1 || p1 == 2)
+			if (part == 1 || part == 2)
 			{
 				ReadRtfGroupText(rtf, out text);
-				if (p1 == 1) comment.AuthorInit = text.Trim();
+				if (part == 1) comment.AuthorInit = text.Trim();
 				else comment.author = text.Trim();
 				return;
 			}
