@@ -19,7 +19,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Widens a block whose ends lie in different cells: an end inside a table deeper than the
 		/// block itself takes the whole table row it is in, so whole rows are selected.
 		/// </summary>
-		internal void AdjustBlockForTable(ref int tmpHilightBegRow, ref int tmpHilightBegCol, ref int tmpHilightEndRow, ref int tmpHilightEndCol, bool p4)
+		internal void AdjustBlockForTable(ref int tmpHilightBegRow, ref int tmpHilightBegCol, ref int tmpHilightEndRow, ref int tmpHilightEndCol, bool unused)
 		{
 			if (tmpHilightBegRow < 0 || tmpHilightEndRow < 0 || tmpHilightBegRow >= e.TotalLines || tmpHilightEndRow >= e.TotalLines) return;
 			if (e.text[tmpHilightBegRow].cid == e.text[tmpHilightEndRow].cid) return;
@@ -42,10 +42,10 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Widens the selection itself for tables; true when it changed.</summary>
-		internal bool AdjustBlockForTable(bool p0)
+		internal bool AdjustBlockForTable(bool unused)
 		{
 			int begRow = e.HilightBegRow, begCol = e.HilightBegCol, endRow = e.HilightEndRow, endCol = e.HilightEndCol;
-			AdjustBlockForTable(ref begRow, ref begCol, ref endRow, ref endCol, p0);
+			AdjustBlockForTable(ref begRow, ref begCol, ref endRow, ref endCol, unused);
 			if (begRow == e.HilightBegRow && begCol == e.HilightBegCol && endRow == e.HilightEndRow && endCol == e.HilightEndCol) return false;
 			e.HilightBegRow = begRow;
 			e.HilightBegCol = begCol;
@@ -190,7 +190,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The x of a column of a line as the last paint laid the line out: its left edge (mode 0) or
 		/// its right edge (mode 2); past the gap the paint left for a frame beside the line.
 		/// </summary>
-		internal int ColToUnits(int begCol, int lineNo, int p2)
+		internal int ColToUnits(int begCol, int lineNo, int mode)
 		{
 			int f = GetFrame(lineNo);
 			if (f < 0) f = 0;
@@ -201,15 +201,15 @@ namespace ZenlaNia.Controls.WordProcessor
 			int len = Math.Min(e.text[lineNo].len, width == null ? 0 : width.Length);
 			int col = Math.Min(begCol, len);
 			for (int i = 0; i < col; i++) x += width[i];
-			if (p2 == 2 && begCol >= 0 && begCol < len) x += width[begCol];
+			if (mode == 2 && begCol >= 0 && begCol < len) x += width[begCol];
 			return x + e.pos.FrameGap(lineNo, begCol);
 		}
 
 		/// <summary>The y of a screen row as the last paint placed it; row -1 is the top of the status bar.</summary>
-		internal int LineToUnits(int p0)
+		internal int LineToUnits(int row)
 		{
-			if (p0 < 0) return e.TerWinOrgY + e.TerRect.bottom - e.StatusBarHeight - e.TerWinRect.top;
-			return e.RowY != null && p0 < e.RowY.Length ? e.RowY[p0] : e.TerWinOrgY + e.TerWinHeight;
+			if (row < 0) return e.TerWinOrgY + e.TerRect.bottom - e.StatusBarHeight - e.TerWinRect.top;
+			return e.RowY != null && row < e.RowY.Length ? e.RowY[row] : e.TerWinOrgY + e.TerWinHeight;
 		}
 
 		/// <summary>The line at the point x,y of the text window's coordinates.</summary>
@@ -277,12 +277,12 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Puts the cursor at the start of a line given from 1, and repaints on request.</summary>
-		internal void TerPosLine2(int p0, bool p1)
+		internal void TerPosLine2(int lineNo, bool repaint)
 		{
-			e.CurLine = Math.Max(0, Math.Min(p0 - 1, e.TotalLines - 1));
+			e.CurLine = Math.Max(0, Math.Min(lineNo - 1, e.TotalLines - 1));
 			e.CurCol = 0;
 			e.CurRow = e.CurLine - e.BeginLine;
-			if (p1) PaintTer();
+			if (repaint) PaintTer();
 		}
 
 		/// <summary>Scrolls the window horizontally so that the cursor column, followed by the caret, is inside it.</summary>
@@ -400,10 +400,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.ShowScrollBar(true, ischanged);
 		}
 
-		/// <summary>Grows the per-row arrays (RowX, RowY, RowHeight) to hold row p0 and the one after it.</summary>
-		internal void ExpandRowArrays(int p0)
+		/// <summary>Grows the per-row arrays (RowX, RowY, RowHeight) to hold row rowId and the one after it.</summary>
+		internal void ExpandRowArrays(int rowId)
 		{
-			int size = Math.Max(p0 + 1, e.MaxLinesPerWin) + 50;
+			int size = Math.Max(rowId + 1, e.MaxLinesPerWin) + 50;
 			e.RowX = ReAlloc(e.RowX, size);
 			e.RowY = ReAlloc(e.RowY, size);
 			e.RowHeight = ReAlloc(e.RowHeight, size);
@@ -430,7 +430,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// column, and while the button stays down (the mouse captured) the drag goes on by columns. Over a
 		/// drag object (DragObjAt) it shows the way the object is dragged.
 		/// </summary>
-		internal void TerSetCursorShape(int lParam, bool p1)
+		internal void TerSetCursorShape(int lParam, bool unused)
 		{
 			Cursor cursor;
 			if (e.WheelShowing && e.WheelCur != null) cursor = e.WheelCur;
@@ -459,9 +459,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>The mouse position as a line and column (e.MouseLine, e.MouseCol ...): the font module does it.</summary>
-		internal void TerMousePos(int lParam, bool p1)
+		internal void TerMousePos(int lParam, bool overShoot)
 		{
-			e.fnt.TerMousePos(lParam, p1);
+			e.fnt.TerMousePos(lParam, overShoot);
 		}
 
 		/// <summary>
@@ -651,29 +651,29 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// own order; in a left-to-right paragraph only inside its right-to-left segment; for no
 		/// segment (the ruler's marks) in the frame. Unchanged on left-to-right lines.
 		/// </summary>
-		internal int RtlX(int x1, int p1, int curFrame, tc.StrLineSeg p3)
+		internal int RtlX(int x1, int width, int curFrame, tc.StrLineSeg seg)
 		{
 			if (!e.ScrRtl) return x1;
 			int left, right;
-			if (p3.count == 0)
+			if (seg.count == 0)
 			{
 				RtlAxis(curFrame, out left, out right);
-				return left + right - x1 - p1;
+				return left + right - x1 - width;
 			}
 			// In a left-to-right paragraph only the right-to-left segments turn, each in its place.
-			if (!p3.BaseRtl) return p3.rtl ? 2 * p3.x + p3.width - x1 - p1 : x1;
-			left = p3.LineLeft;
-			right = p3.LineRight;
-			if (p3.rtl) return left + right - x1 - p1;
-			return left + right - p3.x - p3.width + (x1 - p3.x);
+			if (!seg.BaseRtl) return seg.rtl ? 2 * seg.x + seg.width - x1 - width : x1;
+			left = seg.LineLeft;
+			right = seg.LineRight;
+			if (seg.rtl) return left + right - x1 - width;
+			return left + right - seg.x - seg.width + (x1 - seg.x);
 		}
 
 		/// <summary>A rectangle of a right-to-left line, mirrored as RtlX mirrors its left edge.</summary>
-		internal void RtlRect(ref RECT rect, int curFrame, tc.StrLineSeg p2)
+		internal void RtlRect(ref RECT rect, int curFrame, tc.StrLineSeg seg)
 		{
 			if (!e.ScrRtl) return;
 			int width = rect.right - rect.left;
-			rect.left = RtlX(rect.left, width, curFrame, p2);
+			rect.left = RtlX(rect.left, width, curFrame, seg);
 			rect.right = rect.left + width;
 		}
 
@@ -751,9 +751,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Combining marks, which are drawn over the character before them and may reach past its box.</summary>
-		internal bool IsAccentChar(char p0)
+		internal bool IsAccentChar(char ch)
 		{
-			UnicodeCategory category = CharUnicodeInfo.GetUnicodeCategory(p0);
+			UnicodeCategory category = CharUnicodeInfo.GetUnicodeCategory(ch);
 			return category == UnicodeCategory.NonSpacingMark || category == UnicodeCategory.EnclosingMark || category == UnicodeCategory.SpacingCombiningMark;
 		}
 		#endregion
@@ -852,15 +852,15 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>A list number as letters: a to z, then aa, bb ... (upper case on request).</summary>
-		internal string AlphaFormat(int numBul, bool p1)
+		internal string AlphaFormat(int numBul, bool upper)
 		{
 			if (numBul <= 0) return "";
-			char letter = (char)((p1 ? 'A' : 'a') + (numBul - 1) % 26);
+			char letter = (char)((upper ? 'A' : 'a') + (numBul - 1) % 26);
 			return new string(letter, (numBul - 1) / 26 + 1);
 		}
 
 		/// <summary>A list number in roman numerals (upper case on request).</summary>
-		internal string romanize(int numBul, bool p1)
+		internal string romanize(int numBul, bool upper)
 		{
 			int[] values = { 1000, 900, 500, 400, 100, 90, 50, 40, 10, 9, 5, 4, 1 };
 			string[] digits = { "m", "cm", "d", "cd", "c", "xc", "l", "xl", "x", "ix", "v", "iv", "i" };
@@ -871,7 +871,7 @@ namespace ZenlaNia.Controls.WordProcessor
 					roman.Append(digits[i]);
 					numBul -= values[i];
 				}
-			return p1 ? roman.ToString().ToUpperInvariant() : roman.ToString();
+			return upper ? roman.ToString().ToUpperInvariant() : roman.ToString();
 		}
 
 		/// <summary>Whether lines are spell-checked as they are painted.</summary>
@@ -929,17 +929,17 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>
-		/// Whether a comment begins at a character (the one before is outside it) or, with p0 false, ends
-		/// there (the one after is outside it). With p3 an ending comment records where its end mark is
-		/// drawn (line, column and x4,y5) for the comment boxes.
+		/// Whether a comment begins at a character (the one before is outside it) or, with begin false, ends
+		/// there (the one after is outside it). With recordEnd an ending comment records where its end mark is
+		/// drawn (line, column and x,y) for the comment boxes.
 		/// </summary>
-		internal bool CheckForCommentChange(bool p0, int line, int len1, bool p3, int p4, int p5, bool p6)
+		internal bool CheckForCommentChange(bool begin, int line, int len1, bool recordEnd, int x, int y, bool unused)
 		{
 			if (e.TotalStories <= 1 || line < 0 || line >= e.TotalLines || len1 < 0 || len1 >= e.text[line].len) return false;
 			System.Collections.Generic.List<int> ids = CommentIds(FontAt(line, len1));
 			if (ids.Count == 0) return false;
 			int l = line, c = len1;
-			if (p0)
+			if (begin)
 			{
 				if (--c < 0 && --l >= 0) c = e.text[l].len - 1;
 			}
@@ -950,11 +950,11 @@ namespace ZenlaNia.Controls.WordProcessor
 			{
 				if (next.Contains(id)) continue;
 				changed = true;
-				if (!p3) continue;
+				if (!recordEnd) continue;
 				e.story[id].line = line;
 				e.story[id].col = len1;
-				e.story[id].x1 = p4;
-				e.story[id].y1 = p5;
+				e.story[id].x1 = x;
+				e.story[id].y1 = y;
 				if (e.FirstComment < 0) e.FirstComment = id;
 				e.LastComment = id;
 			}
@@ -991,33 +991,33 @@ namespace ZenlaNia.Controls.WordProcessor
 			return tip;
 		}
 
-		/// <summary>Whether a character is link text (a hyperlink field or the hyperlink style); with p0 the link is followed (the Hypertext event) and the result is whether the host took it.</summary>
-		internal bool InvokeTextLink(bool p0, int mouseStopLine, int mouseStopCol)
+		/// <summary>Whether a character is link text (a hyperlink field or the hyperlink style); with follow the link is followed (the Hypertext event) and the result is whether the host took it.</summary>
+		internal bool InvokeTextLink(bool follow, int mouseStopLine, int mouseStopCol)
 		{
 			if (mouseStopLine < 0 || mouseStopLine >= e.TotalLines || mouseStopCol < 0 || mouseStopCol >= e.text[mouseStopLine].len) return false;
 			if (!e.link.IsLink(FontAt(mouseStopLine, mouseStopCol))) return false;
-			return !p0 || e.link.FollowLink(mouseStopLine, mouseStopCol);
+			return !follow || e.link.FollowLink(mouseStopLine, mouseStopCol);
 		}
 
-		/// <summary>The fields of line j worked out when painted (page numbers, dates, user fields) get their text; p1 is the page's index, 0 the line's own.</summary>
-		internal void UpdateDynField(int j, int p1)
+		/// <summary>The fields of line j worked out when painted (page numbers, dates, user fields) get their text; page is the page's index, 0 the line's own.</summary>
+		internal void UpdateDynField(int j, int page)
 		{
-			e.fld.UpdateDynLine(j, p1);
+			e.fld.UpdateDynLine(j, page);
 		}
 		#endregion
 
 		#region Flags, licence, background picture
 
 		/// <summary>Clears bits of e.TerOpFlags and returns the flags left.</summary>
-		internal int ResetTerOpFlag(int p0)
+		internal int ResetTerOpFlag(int bits)
 		{
-			e.TerOpFlags &= ~p0;
+			e.TerOpFlags &= ~bits;
 			return e.TerOpFlags;
 		}
 
-		internal void ResetTerOpFlag2(int p0)
+		internal void ResetTerOpFlag2(int bits)
 		{
-			e.TerOpFlags2 &= ~p0;
+			e.TerOpFlags2 &= ~bits;
 		}
 
 		/// <summary>
@@ -1052,12 +1052,12 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Drag objects
 
-		/// <summary>Drops the drag objects (ruler markers, handles) whose type is from p0 to p1.</summary>
-		internal void DeleteDragObjects(int p0, int p1)
+		/// <summary>Drops the drag objects (ruler markers, handles) whose type is from firstType to lastType.</summary>
+		internal void DeleteDragObjects(int firstType, int lastType)
 		{
 			if (e.DragObj == null) return;
 			for (int i = 0; i < e.DragObj.Length; i++)
-				if (e.DragObj[i].InUse && e.DragObj[i].type >= p0 && e.DragObj[i].type <= p1) e.DragObj[i].InUse = false;
+				if (e.DragObj[i].InUse && e.DragObj[i].type >= firstType && e.DragObj[i].type <= lastType) e.DragObj[i].InUse = false;
 		}
 
 		/// <summary>A free drag object slot, emptied, with room for one hot rectangle and five points.</summary>
@@ -1087,7 +1087,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			DragLine(type, cellId, new Point(x1, y), new Point(x2, y), Math.Min(x1, x2), y - 2, Math.Max(x1, x2), y + 3);
 		}
 
-		private void DragLine(int type, int id, Point p1, Point p2, int left, int top, int right, int bottom)
+		private void DragLine(int type, int id, Point beg, Point end, int left, int top, int right, int bottom)
 		{
 			int slot = GetDragObjectSlot();
 			e.DragObj[slot].InUse = true;
@@ -1096,8 +1096,8 @@ namespace ZenlaNia.Controls.WordProcessor
 			e.DragObj[slot].HotRectCount = 1;
 			SetRect(out e.DragObj[slot].HotRect[0], left, top, right, bottom);
 			e.DragObj[slot].ObjPointCount = 2;
-			e.DragObj[slot].ObjPoint[0] = p1;
-			e.DragObj[slot].ObjPoint[1] = p2;
+			e.DragObj[slot].ObjPoint[0] = beg;
+			e.DragObj[slot].ObjPoint[1] = end;
 		}
 		/// <summary>The drag objects of a selected picture (1), a paragraph frame (2) and a control (3): eight handles around the object.</summary>
 		internal const int DOB_PICT = 1, DOB_FRAME = 2, DOB_CTL = 3;
@@ -1441,7 +1441,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// The cell below cellId that shares its bottom edge on page firstPage: a cell of the next row on the
 		/// same page whose span meets the cell's; 0 when the cell's bottom is the table's edge there.
 		/// </summary>
-		internal int GetBorderCell(int cellId, int firstPage, bool p2)
+		internal int GetBorderCell(int cellId, int firstPage, bool unused)
 		{
 			int row = e.cell[cellId].row, next = e.TableRow[row].NextRow;
 			if (next <= 0 || next >= e.TableAux.Length || e.TableAux[next].FirstPage != firstPage) return 0;
