@@ -1345,7 +1345,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 		#endregion
 
-		#region Jobs of later issues
+		#region Pictures narrowed to the text, footnotes, table rows over pages, headers, printing
 
 		/// <summary>
 		/// A picture wider than the text (and not sized in percent) narrows to it, its height in
