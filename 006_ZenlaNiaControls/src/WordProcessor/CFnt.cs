@@ -61,7 +61,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			textBackColor = e.TerFont[fontId].TextBkColor;
 			return found;
 		}
-		internal void TerMousePos(int xy, bool p1) { e.pos.MousePos(xy, p1); }
+		internal void TerMousePos(int xy, bool overShoot) { e.pos.MousePos(xy, overShoot); }
 		/// <summary>Gives the selected text (or the text typed next) the language lcid; 1024 is no proofing.</summary>
 		internal bool TerSetCharLang(int lcid, bool repaint)
 		{

@@ -188,11 +188,11 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Sets TRANSPARENT (1) or OPAQUE (2) background mode and returns the mode before.</summary>
-		internal int SetBkMode(Graphics gr, int p1)
+		internal int SetBkMode(Graphics gr, int mode)
 		{
 			DcState s = State(gr);
 			int old = s.BkMode;
-			s.BkMode = p1;
+			s.BkMode = mode;
 			return old;
 		}
 
@@ -282,10 +282,10 @@ namespace ZenlaNia.Controls.WordProcessor
 			return ExtTextOut(gr, x, y, options & ~(ETO_OPAQUE | ETO_CLIPPED), none, text, count, dx);
 		}
 
-		internal void TextOut(Graphics gr, int p1, int p2, string breakString, int length)
+		internal void TextOut(Graphics gr, int x, int y, string breakString, int length)
 		{
 			if (breakString == null) return;
-			ExtTextOut(gr, p1, p2, 0, breakString.ToCharArray(), Math.Min(length, breakString.Length), null);
+			ExtTextOut(gr, x, y, 0, breakString.ToCharArray(), Math.Min(length, breakString.Length), null);
 		}
 
 		private void DrawChars(Graphics g, DcState s, int x, int y, char[] text, int count, int[] dx, bool rtl)
@@ -329,14 +329,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Draws a string in a rectangle, broken into lines at words with DT_WORDBREAK (16); returns the height drawn.</summary>
-		internal int DrawText(Graphics gr, string str, Font font, Color color, RECT p4, int p5)
+		internal int DrawText(Graphics gr, string str, Font font, Color color, RECT rect, int flags)
 		{
 			Graphics g = Surface(gr);
-			RectangleF r = FromRect(p4);
+			RectangleF r = FromRect(rect);
 			using (StringFormat format = new StringFormat())
 			using (Brush brush = new SolidBrush(color))
 			{
-				if (False(p5 & 16)) format.FormatFlags |= StringFormatFlags.NoWrap;
+				if (False(flags & 16)) format.FormatFlags |= StringFormatFlags.NoWrap;
 				g.DrawString(str, font, brush, r, format);
 				return (int)Math.Ceiling(g.MeasureString(str, font, new SizeF(r.Width, float.MaxValue), format).Height);
 			}
@@ -625,7 +625,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Closes the op DC of the Graphics, as ReleaseOpDC(gr) does.</summary>
-		internal void ReleaseOpDC(Graphics gr, bool p1)
+		internal void ReleaseOpDC(Graphics gr, bool unused)
 		{
 			ReleaseOpDC(gr);
 		}
@@ -823,7 +823,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Whether a message in the range waits in the queue. Windows Forms gives no look into its queue,
 		/// so the managed answer is that of an empty queue.
 		/// </summary>
-		internal bool PeekMessage(out MSG msg, IntPtr hTerWnd, int p2, int p3, int p4)
+		internal bool PeekMessage(out MSG msg, IntPtr hTerWnd, int msgMin, int msgMax, int removeFlags)
 		{
 			msg = default(MSG);
 			return false;

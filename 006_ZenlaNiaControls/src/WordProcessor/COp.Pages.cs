@@ -365,10 +365,10 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Pagination
 		/// <summary>
-		/// Makes the pages again; the text is wrapped first when wrap is set. p1 and p2 (the reader's count of
+		/// Makes the pages again; the text is wrapped first when wrap is set. partial and passLines (the reader's count of
 		/// lines for a pass in parts) ask for part of the document only: the pages are always made whole.
 		/// </summary>
-		internal void Repaginate(bool repaint, bool p1, int p2, bool wrap)
+		internal void Repaginate(bool repaint, bool partial, int passLines, bool wrap)
 		{
 			if (wrap && e.TerArg.WordWrap) WordWrap(0, e.TotalLines);
 			PaginateLines();

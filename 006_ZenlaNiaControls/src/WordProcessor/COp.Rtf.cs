@@ -164,25 +164,25 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// rtfNo of the input become the group's; type 2 a paragraph style (its paragraph and character
 		/// formats), 1 a character style. With reset the group's formats go back to the defaults first.
 		/// </summary>
-		internal void InitGroupFromStyle(tc.ClsRtf rtf, int intParam, int p2, bool p3)
+		internal void InitGroupFromStyle(tc.ClsRtf rtf, int intParam, int type, bool reset)
 		{
 			tc.StrRtfGroup[] grp = rtf.group;
 			int level = rtf.GroupLevel;
-			if (p3)
+			if (reset)
 			{
 				SetRtfFontDefault(rtf, grp);
-				if (p2 == 2) SetRtfParaDefault(rtf, grp);
+				if (type == 2) SetRtfParaDefault(rtf, grp);
 			}
 			int owner = grp[level].RtfGroup;
 			int sid = -1;
 			if (grp[owner].RtfSID != null && intParam >= 0 && intParam < grp[owner].MaxRtfSID) sid = grp[owner].RtfSID[intParam];
 			if (sid < 0 || sid >= e.TotalSID)
 			{
-				if (p2 == 2) grp[level].ParaStyId = 0;
+				if (type == 2) grp[level].ParaStyId = 0;
 				return;
 			}
 			tc.StrStyle style = e.StyleId[sid];
-			if (p2 == 2)
+			if (type == 2)
 			{
 				grp[level].ParaStyId = sid;
 				tc.StrPfmt pfmt = e.PfmtId[style.ParaId];
@@ -264,21 +264,21 @@ namespace ZenlaNia.Controls.WordProcessor
 
 		#region Pictures and paper
 		/// <summary>
-		/// Shows picture thisPict p1 pixels high and p2 wide: kept as the picture's size (twips) with p3,
+		/// Shows picture thisPict height pixels high and width wide: kept as the picture's size (twips) with keep,
 		/// else only while it is drawn; 0 for both shows it at its own size again.
 		/// </summary>
-		internal void SetPictSize(int thisPict, int p1, int p2, bool p3)
+		internal void SetPictSize(int thisPict, int height, int width, bool keep)
 		{
 			if (thisPict <= 0 || thisPict >= e.TotalFonts) return;
-			if (p3 && (p1 != 0 || p2 != 0))
+			if (keep && (height != 0 || width != 0))
 			{
-				e.TerFont[thisPict].PictHeight = ScrToTwipsY(p1);
-				e.TerFont[thisPict].PictWidth = ScrToTwipsX(p2);
+				e.TerFont[thisPict].PictHeight = ScrToTwipsY(height);
+				e.TerFont[thisPict].PictWidth = ScrToTwipsX(width);
 			}
 			CreateOneFont(e.TerGr, thisPict, true);
-			if (p3 || (p1 == 0 && p2 == 0)) return;
-			e.TerFont[thisPict].height = e.TerFont[thisPict].BaseHeight = p1;
-			for (int i = 0; i < e.TerFont[thisPict].CharWidth.Length; i++) e.TerFont[thisPict].CharWidth[i] = p2;
+			if (keep || (height == 0 && width == 0)) return;
+			e.TerFont[thisPict].height = e.TerFont[thisPict].BaseHeight = height;
+			for (int i = 0; i < e.TerFont[thisPict].CharWidth.Length; i++) e.TerFont[thisPict].CharWidth[i] = width;
 		}
 
 		/// <summary>The slot of font number fontNo in owner's font table: the number itself below 500, else the slot that holds it; -1 for none.</summary>

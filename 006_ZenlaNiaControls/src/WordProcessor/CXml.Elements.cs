@@ -12,9 +12,9 @@ namespace ZenlaNia.Controls.WordProcessor
 	internal partial class CXml : COp
 	{
 		#region Steps of the RTF reader
-		internal bool ImportRtfData(int p0, ref tc.StrRtfGroup p1, tc.ClsRtf p2, tc.StrRtfPict rtfPict, tc.StrRtfObject rtfObject)
+		internal bool ImportRtfData(int action, ref tc.StrRtfGroup curGroup, tc.ClsRtf rtf, tc.StrRtfPict rtfPict, tc.StrRtfObject rtfObject)
 		{
-			return e.rtfr.ImportRtfData(p0, ref p1, p2, rtfPict, rtfObject);
+			return e.rtfr.ImportRtfData(action, ref curGroup, rtf, rtfPict, rtfObject);
 		}
 
 		internal void InitRtfGroup(tc.ClsRtf rtf, int groupLevel) { e.rtfr.InitRtfGroup(rtf, groupLevel); }
@@ -37,7 +37,7 @@ namespace ZenlaNia.Controls.WordProcessor
 		internal bool ReadRtfFormField2(tc.ClsRtf rtf, ref tc.StrRtfPict pict) { return e.rtfr.CommitFormField(rtf, ref pict); }
 
 		/// <summary>The format like CurFont that lists comment StoryId too, besides StoryIds (null: the ones CurFont lists).</summary>
-		internal int GetNewStoryFont(ushort CurFont, int StoryId, int flags, string StoryIds, int p4, int p5)
+		internal int GetNewStoryFont(ushort CurFont, int StoryId, int flags, string StoryIds, int unused1, int unused2)
 		{
 			if (StoryId <= 0) return CurFont;
 			return StoryFont(CurFont, AddStoryId(StoryId, StoryIds ?? e.TerFont[CurFont].StoryIds));
@@ -156,14 +156,14 @@ namespace ZenlaNia.Controls.WordProcessor
 		}
 
 		/// <summary>Whether two list overrides name the same list with the same levels.</summary>
-		internal bool IsSameListOr(tc.StrListOr p0, tc.StrListOr list)
+		internal bool IsSameListOr(tc.StrListOr existing, tc.StrListOr list)
 		{
-			if (p0.ListIdx != list.ListIdx || p0.LevelCount != list.LevelCount) return false;
-			int count = Math.Min(p0.level == null ? 0 : p0.level.Length, list.level == null ? 0 : list.level.Length);
-			if ((p0.level == null ? 0 : p0.level.Length) != (list.level == null ? 0 : list.level.Length)) return false;
+			if (existing.ListIdx != list.ListIdx || existing.LevelCount != list.LevelCount) return false;
+			int count = Math.Min(existing.level == null ? 0 : existing.level.Length, list.level == null ? 0 : list.level.Length);
+			if ((existing.level == null ? 0 : existing.level.Length) != (list.level == null ? 0 : list.level.Length)) return false;
 			for (int i = 0; i < count; i++)
 			{
-				tc.StrListLevel a = p0.level[i], b = list.level[i];
+				tc.StrListLevel a = existing.level[i], b = list.level[i];
 				if (a.NumType != b.NumType || a.start != b.start || a.flags != b.flags || a.CharAft != b.CharAft || a.FontId != b.FontId) return false;
 				if (new string(a.text ?? new char[0]) != new string(b.text ?? new char[0])) return false;
 			}

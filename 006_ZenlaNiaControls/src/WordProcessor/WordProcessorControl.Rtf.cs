@@ -71,9 +71,9 @@ namespace ZenlaNia.Controls.WordProcessor
 		/// Inserts RTF at line and col (at the cursor when line is -1; col -1 makes line an absolute
 		/// position) and puts the cursor after it. Text that is no RTF is inserted as plain text.
 		/// </summary>
-		internal bool InsertRtfBuf(string p0, int line, int col, bool repaint)
+		internal bool InsertRtfBuf(string buf, int line, int col, bool repaint)
 		{
-			if (p0 == null) return false;
+			if (buf == null) return false;
 			if (line >= 0)
 			{
 				if (col < 0) pos.AbsToRowCol(line, out line, out col);
@@ -81,7 +81,7 @@ namespace ZenlaNia.Controls.WordProcessor
 				CurLine = line;
 				CurCol = Math.Min(col, text[line].len);
 			}
-			if (!IsRtf(p0)) return io.TerInsertText(p0, -1, -1, repaint);
+			if (!IsRtf(buf)) return io.TerInsertText(buf, -1, -1, repaint);
 			HilightType = COp.HI_NONE;
 
 			// The line is split at the cursor, so the lines read go between its two parts.
@@ -94,7 +94,7 @@ namespace ZenlaNia.Controls.WordProcessor
 			else if (CurCol > 0 && CurLine + 1 < TotalLines) CurLine++;
 			CurCol = 0;
 			int at = CurLine, cid = text[first].cid;
-			bool result = rtfr.RtfRead(2, null, p0);
+			bool result = rtfr.RtfRead(2, null, buf);
 			// A table (a row read with its end) read after a paragraph's text, which stays the line before it: that text stays a paragraph of its own before the table.
 			if (at > first && at < TotalLines && text[at].cid > 0 && text[first].cid == cid && cid != text[at].cid && (text[first].flags & 3) == 0
 				&& tbl.RowLines(cell[text[at].cid].row, out int _, out int rowEnd) && tbl.IsRowEnd(rowEnd))
