@@ -3,15 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ZenlaNia.Controls.Properties;
-using FormsControl = global::System.Windows.Forms.Control;
-using ControlEvent = global::System.ComponentModel.ISupportInitialize;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
     /// <summary>
     /// WordProcessor Control class.
     /// </summary>
-    public partial class WordProcessorControl : FormsControl, ControlEvent, ITextEditor
+    public partial class WordProcessorControl : Control, ISupportInitialize, ITextEditor
     {
         protected override void OnPaint(PaintEventArgs ev)
         {
@@ -568,9 +566,9 @@ namespace ZenlaNia.Controls.WordProcessor
 
         public event EventCreateEmbeddedControl IECreateEmbeddedControl;
         public event EventCreateEmbeddedControl CreateEmbeddedControl;
-        public FormsControl FireCreateEmbeddedControl(object Sender, string ClassName, int id)
+        public Control FireCreateEmbeddedControl(object Sender, string ClassName, int id)
         {
-            FormsControl ctl = null;
+            Control ctl = null;
 
             if (CreateEmbeddedControl != null) ctl = CreateEmbeddedControl(Sender, ClassName, id);
             if (ctl == null && IECreateEmbeddedControl != null) ctl = IECreateEmbeddedControl(Sender, ClassName, id);
@@ -670,7 +668,7 @@ namespace ZenlaNia.Controls.WordProcessor
 
         public event EventDrawControl IEDrawControl;
         public event EventDrawControl DrawControl;
-        public bool FireDrawControl(object Sender, FormsControl ctl, Graphics gr, int x, int y, int width, int height)
+        public bool FireDrawControl(object Sender, Control ctl, Graphics gr, int x, int y, int width, int height)
         {
             if (DrawControl != null)
                 return DrawControl(Sender, ctl, gr, x, y, width, height);
