@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using s5 = System.Windows.Forms;
 using System.IO.Compression;
 using System.Xml;
 
