@@ -2,12 +2,6 @@ using System;
 
 namespace ZenlaNia.Controls.WordProcessor
 {
-    using LVR = UInt32;
-    using U32 = UInt32;
-    using U16 = UInt16;
-    using U8 = Byte;
-    using U1 = Byte;
-
     partial class CRtfr
     {
         internal int ReadRtfShpGrp(tc.ClsRtf rtf)
