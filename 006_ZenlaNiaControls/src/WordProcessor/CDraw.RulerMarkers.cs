@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using COp = ZenlaNia.Controls.WordProcessor.COp;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
 using SolidBrush = System.Drawing.SolidBrush;
