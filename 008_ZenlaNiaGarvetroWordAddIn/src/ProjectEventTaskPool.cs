@@ -23,8 +23,7 @@ namespace ZenlaNia.Garvetro.WordAddIn
     /// <summary>
     /// Runs one batch per pass of its loop. suspendProjectEvents is true only when
     /// the previous batch drained its format work, so SuspendProjectEvents is not called twice
-    /// without a ResumeProjectEvents in between. Every batch runs in the same stack frame for the
-    /// life of the thread.
+    /// without a ResumeProjectEvents in between.
     /// </summary>
     private static void ObserveIncomingProjectEvents(object suspendProjectEvents)
     {
