@@ -198,12 +198,12 @@ namespace ZenlaNia.Controls
 				Clear();
 
 				if (_sourceCollection != null)
-				foreach (TSource item in _sourceCollection)
-				{
-					wrapper = new TWrapper();
-					wrapper.SourceItem = item;
-					Add(wrapper);
-				}
+					foreach (TSource item in _sourceCollection)
+					{
+						wrapper = new TWrapper();
+						wrapper.SourceItem = item;
+						Add(wrapper);
+					}
 			}
 			finally
 			{

@@ -221,11 +221,11 @@ namespace ZenlaNia.Controls
 						if (childRow.IsDataRow)
 							yield return childRow;
 						else
-						// Recursively call this method for nested child rows
-						foreach (var dataRow in childRow.GetVisibleChildDataRowsRecursively())
-						{
-							yield return dataRow;
-						}
+							// Recursively call this method for nested child rows
+							foreach (var dataRow in childRow.GetVisibleChildDataRowsRecursively())
+							{
+								yield return dataRow;
+							}
 					}
 				}
 			}

@@ -54,77 +54,77 @@ namespace ZenlaNia.Garvetro.WordAddIn
     {
       while (true)
       {
-      bool moreTasksAvailable = false;
-      try
-      {
-        // Blocks only while the queue is empty; a Set call made while a batch was running is still
-        // stored in the event, so the next wait returns at once.
-        if (_incomingTasks.Count() == 0) // only wait if there are no tasks in the pool
-          _workerResetEvent.WaitOne();
-
-        // Stop sets this flag and then signals the event, so the wait returns and the thread exits
-        // here.
-        if (_stopWorking) return;
-        //Check if there are new tasks every 100ms for 100ms. In this way we are able to fetch all requests that are coming in within the first 100ms. Others will be handled later.
-        var count = 0;
-        // Debounce: the loop waits 100 ms at a time until a full interval passes with no change in
-        // the count. For example, counts 3, 5, 5 end the wait after about 300 ms.
-        do
+        bool moreTasksAvailable = false;
+        try
         {
-          count = _incomingTasks.Count();
-          _workerResetEvent.WaitOne(100);
-        }
-        // Proceed if the count of the queue doesnt increases anymore
-        while (count != _incomingTasks.Count());
+          // Blocks only while the queue is empty; a Set call made while a batch was running is still
+          // stored in the event, so the next wait returns at once.
+          if (_incomingTasks.Count() == 0) // only wait if there are no tasks in the pool
+            _workerResetEvent.WaitOne();
 
-        //Move all the requests into the queue
-        while (_incomingTasks.Any())
-        {
-          Action task;
-          //remove task from incoming queue
-          _incomingTasks.TryDequeue(out task);
-          //add to executing queue
-          _executingTasks.Enqueue(task);
-        }
-
-        // HINT: Deaktivate Event Handling
-        if ((bool)suspendProjectEvents && WordEngine.DocumentWrappers != null)
-        {
-          // Suspends formatting, VBA events and redraw before the batch; they are resumed below
-          // only when no further tasks are waiting.
-          WordEngine.ExecuteAction(() =>
+          // Stop sets this flag and then signals the event, so the wait returns and the thread exits
+          // here.
+          if (_stopWorking) return;
+          //Check if there are new tasks every 100ms for 100ms. In this way we are able to fetch all requests that are coming in within the first 100ms. Others will be handled later.
+          var count = 0;
+          // Debounce: the loop waits 100 ms at a time until a full interval passes with no change in
+          // the count. For example, counts 3, 5, 5 end the wait after about 300 ms.
+          do
           {
-            WordEngine.DocumentWrappers.SuspendFormatPublication();
-            Interop.ApplicationUtility.UnRegisterVBAEvents(WordEngine.Application);
-            WordEngine.SuspendRedraw(); // DoEvents is excluded to prevent Word Handle to capture the focus
-          });
+            count = _incomingTasks.Count();
+            _workerResetEvent.WaitOne(100);
+          }
+          // Proceed if the count of the queue doesnt increases anymore
+          while (count != _incomingTasks.Count());
+
+          //Move all the requests into the queue
+          while (_incomingTasks.Any())
+          {
+            Action task;
+            //remove task from incoming queue
+            _incomingTasks.TryDequeue(out task);
+            //add to executing queue
+            _executingTasks.Enqueue(task);
+          }
+
+          // HINT: Deaktivate Event Handling
+          if ((bool)suspendProjectEvents && WordEngine.DocumentWrappers != null)
+          {
+            // Suspends formatting, VBA events and redraw before the batch; they are resumed below
+            // only when no further tasks are waiting.
+            WordEngine.ExecuteAction(() =>
+            {
+              WordEngine.DocumentWrappers.SuspendFormatPublication();
+              Interop.ApplicationUtility.UnRegisterVBAEvents(WordEngine.Application);
+              WordEngine.SuspendRedraw(); // DoEvents is excluded to prevent Word Handle to capture the focus
+            });
+          }
+
+          ExecuteTasks();
+
+          // Check again if there are new incoming tasks before allowing later execution of FormatPublication
+          moreTasksAvailable = _incomingTasks.Count() > 0;
+          if (!moreTasksAvailable && WordEngine.DocumentWrappers != null)
+          {
+            WordEngine.ExecuteAction(WordEngine.DocumentWrappers.ResumeFormatPublication);
+          }
         }
-
-        ExecuteTasks();
-
-        // Check again if there are new incoming tasks before allowing later execution of FormatPublication
-        moreTasksAvailable = _incomingTasks.Count() > 0;
-        if (!moreTasksAvailable && WordEngine.DocumentWrappers != null)
+        catch (ThreadAbortException)
         {
-          WordEngine.ExecuteAction(WordEngine.DocumentWrappers.ResumeFormatPublication);
+          // The runtime rethrows the thread abortion at the end of this block.
         }
-      }
-      catch (ThreadAbortException)
-      {
-        // The runtime rethrows the thread abortion at the end of this block.
-      }
-      catch (Exception exception)
-      {
-        ApplicationInsights.Telemetry.TrackException(exception, ApplicationInsights.SeverityLevel.Error);
-        // After an unexpected error the worker goes on with the next batch.
-      }
+        catch (Exception exception)
+        {
+          ApplicationInsights.Telemetry.TrackException(exception, ApplicationInsights.SeverityLevel.Error);
+          // After an unexpected error the worker goes on with the next batch.
+        }
 
-      // During Shutdown parts of Garvetro elements may not be available
-      // Continue at exit on Shutdown
-      if (Connect.Closed) return; // prevent exceptions at shutdown
+        // During Shutdown parts of Garvetro elements may not be available
+        // Continue at exit on Shutdown
+        if (Connect.Closed) return; // prevent exceptions at shutdown
 
-      // The loop goes on with the next batch.
-      suspendProjectEvents = !moreTasksAvailable; // unsuspend Project at last run
+        // The loop goes on with the next batch.
+        suspendProjectEvents = !moreTasksAvailable; // unsuspend Project at last run
       }
     }
 

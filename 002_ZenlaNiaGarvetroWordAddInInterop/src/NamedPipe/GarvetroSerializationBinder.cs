@@ -188,74 +188,74 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
         {
             while (true)
             {
-            try
-            {
-                // Blocks only when the queue is empty; a signal set earlier is consumed here.
-                if (_incomingPipeDataQueue.Count == 0)
-                    //Wait until new event is added
-                    _workerResetEvent.WaitOne();
-                //Worker should be stopped
-                if (_stopWorking)
-                    return;
-                //First wait to collect nasty tasks 
-                int lastCount = 0;
-                // Keeps waiting in 200 ms steps until no new item arrives, so bursts go out as one
-                // batch.
-                do
+                try
                 {
-                    lastCount = _incomingPipeDataQueue.Count;
-                    //Give new task a little bit time
-                    _workerResetEvent.WaitOne(200);
-                } while (lastCount != _incomingPipeDataQueue.Count);
-
-                var datasize = 0;
-                //Move elements to farther precessing
-                while (_incomingPipeDataQueue.Any())
-                {
-                    WordProcessorPipeData CurrentTask;
-                    _incomingPipeDataQueue.TryDequeue(out CurrentTask);
-                    _executingPipeDataQueue.Enqueue(CurrentTask);
-
-                    // Count read data to prevent out of memory execptions.
-                    datasize += CurrentTask.Stream.Length;
-
-                    // To avoid out of memory, we limit count or
-                    if (_executingPipeDataQueue.Count >= MAXQUEUECOUNT)
-                        break;
-                    // Size
-                    if (datasize > MAXQUEUESIZE)
-                        break;
-                }
-
-                var dataToSend = new List<WordProcessorPipeData>();
-
-                while (_executingPipeDataQueue.Any())
-                {
-                    dataToSend.Add(_executingPipeDataQueue.Dequeue());
-                }
-                using (var ms = new System.IO.MemoryStream())
-                {
-                    var formatter = new WordAddInBinaryFormatter();
-                    formatter.Serialize(ms, dataToSend, _serializerSettings);
-
-                    // The batch title joins each message name with '|'.
-                    var title = dataToSend.Select(item => item.Message.ToString()).ToString("|");
-                    var msg = new WordProcessorPipeData()
+                    // Blocks only when the queue is empty; a signal set earlier is consumed here.
+                    if (_incomingPipeDataQueue.Count == 0)
+                        //Wait until new event is added
+                        _workerResetEvent.WaitOne();
+                    //Worker should be stopped
+                    if (_stopWorking)
+                        return;
+                    //First wait to collect nasty tasks 
+                    int lastCount = 0;
+                    // Keeps waiting in 200 ms steps until no new item arrives, so bursts go out as one
+                    // batch.
+                    do
                     {
-                        Argument = title,
-                        Stream = ms.ToArray(),
-                    };
+                        lastCount = _incomingPipeDataQueue.Count;
+                        //Give new task a little bit time
+                        _workerResetEvent.WaitOne(200);
+                    } while (lastCount != _incomingPipeDataQueue.Count);
 
-                    Telemetry.TrackTrace($"SendPipeDataAsync: {dataToSend.Count} Messages");
-                    WordProcessorPipeServer.SendPipeDataAsync(msg, true);
+                    var datasize = 0;
+                    //Move elements to farther precessing
+                    while (_incomingPipeDataQueue.Any())
+                    {
+                        WordProcessorPipeData CurrentTask;
+                        _incomingPipeDataQueue.TryDequeue(out CurrentTask);
+                        _executingPipeDataQueue.Enqueue(CurrentTask);
+
+                        // Count read data to prevent out of memory execptions.
+                        datasize += CurrentTask.Stream.Length;
+
+                        // To avoid out of memory, we limit count or
+                        if (_executingPipeDataQueue.Count >= MAXQUEUECOUNT)
+                            break;
+                        // Size
+                        if (datasize > MAXQUEUESIZE)
+                            break;
+                    }
+
+                    var dataToSend = new List<WordProcessorPipeData>();
+
+                    while (_executingPipeDataQueue.Any())
+                    {
+                        dataToSend.Add(_executingPipeDataQueue.Dequeue());
+                    }
+                    using (var ms = new System.IO.MemoryStream())
+                    {
+                        var formatter = new WordAddInBinaryFormatter();
+                        formatter.Serialize(ms, dataToSend, _serializerSettings);
+
+                        // The batch title joins each message name with '|'.
+                        var title = dataToSend.Select(item => item.Message.ToString()).ToString("|");
+                        var msg = new WordProcessorPipeData()
+                        {
+                            Argument = title,
+                            Stream = ms.ToArray(),
+                        };
+
+                        Telemetry.TrackTrace($"SendPipeDataAsync: {dataToSend.Count} Messages");
+                        WordProcessorPipeServer.SendPipeDataAsync(msg, true);
+                    }
+
+
                 }
-
-
-            }
-            catch (Exception ex)
-            {
-                Telemetry.TrackException(ex);
-            }
+                catch (Exception ex)
+                {
+                    Telemetry.TrackException(ex);
+                }
             }
         }
         private static void QueuePipeData(WordProcessorPipeData callback)
