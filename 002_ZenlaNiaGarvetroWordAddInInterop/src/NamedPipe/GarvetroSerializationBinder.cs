@@ -62,7 +62,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
                         Type t = genericType.MakeGenericType(type_list.ToArray());
                         if (i > 0)
                         {
-                            genericType = list[i - 1];
                             types[i - 1].Value.Add(t);
                         }
                         if (i == 0)

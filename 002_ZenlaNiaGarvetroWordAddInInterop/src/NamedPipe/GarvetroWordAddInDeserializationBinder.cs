@@ -47,7 +47,6 @@ namespace ZenlaNia.Garvetro.WordAddIn.Interop.NamedPipe
                         var m = t.MakeGenericType(g.ToArray());
                         if (i > 0)
                         {
-                            t = keys[i - 1];
                             types[i - 1].Value.Add(m);
                         }
                         if (i == 0)
