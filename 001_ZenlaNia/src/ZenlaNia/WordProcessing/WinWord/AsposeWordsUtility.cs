@@ -61,7 +61,7 @@ namespace ZenlaNia.WordProcessing.WinWord
 
                  return;
             }
-            dynamic range = wordApplication.Selection.Range;
+            Microsoft.Office.Interop.Word.Range range = wordApplication.Selection.Range;
             MatchToWord(document, range);
         }
 
