@@ -53,7 +53,7 @@ public class ImageViewer : GdViewer
 	[DefaultValue(typeof(Bitmap), "null")]
 	public new Bitmap BackgroundImage
 	{
-		get => base.BackgroundImage;
+		get => (Bitmap)base.BackgroundImage;
 		set => base.BackgroundImage = value;
 	}
 
