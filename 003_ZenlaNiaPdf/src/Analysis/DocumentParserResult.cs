@@ -74,7 +74,7 @@ namespace ZenlaNia.Pdf.Analysis
 
 		/// <summary>
 		/// A maxWordCount of -1 means no limit; any other value stops output once the Aspose word
-		/// count equals it exactly.
+		/// count reaches or passes it.
 		/// </summary>
 		private Aspose.Words.Document CompileRtfDocument(Int32 maxWordCount, params int[] pages)
 		{
@@ -115,16 +115,16 @@ namespace ZenlaNia.Pdf.Analysis
 							// recount per word.
 							document.UpdateWordCount();
 
-							// Equality rather than a greater-or-equal test: if one write adds
-							// several counted words and steps past the limit, output keeps going.
-							if (maxWordCount == document.BuiltInDocumentProperties.Words)
+							// The count is tested greater-or-equal, so a write that adds several
+							// counted words and steps past the limit still stops the output.
+							if (maxWordCount <= document.BuiltInDocumentProperties.Words)
 							{
 								break;
 							}
 						}
 					}
 
-					if (maxWordCount != -1 && maxWordCount == document.BuiltInDocumentProperties.Words)
+					if (maxWordCount != -1 && maxWordCount <= document.BuiltInDocumentProperties.Words)
 					{
 						break;
 					}
@@ -137,7 +137,7 @@ namespace ZenlaNia.Pdf.Analysis
 					builder.Writeln();
 				}
 
-				if (maxWordCount != -1 && maxWordCount == document.BuiltInDocumentProperties.Words)
+				if (maxWordCount != -1 && maxWordCount <= document.BuiltInDocumentProperties.Words)
 				{
 					break;
 				}
