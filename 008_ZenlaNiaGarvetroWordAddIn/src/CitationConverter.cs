@@ -626,7 +626,8 @@ namespace ZenlaNia.Garvetro.WordAddIn
           }
           // Add placeholders to document
           VBABridge.AddPlaceholderProgressChanged += addPlaceholderProgressChangedHandler;
-          AddWordPlaceholders(_shelvePlaceholders);
+          if (AddWordPlaceholders(_shelvePlaceholders) == null)
+            throw new InvalidOperationException("The placeholders could not be added to the document.");
         }
       }
       finally
