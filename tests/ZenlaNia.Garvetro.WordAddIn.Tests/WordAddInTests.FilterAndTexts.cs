@@ -60,6 +60,21 @@ namespace ZenlaNia.Garvetro.WordAddIn.Tests
 		}
 
 		[Fact]
+		public void TheCitationOptionsPreviewShowsTheReferenceAsText()
+		{
+			var (documentWrapper, _) = CiteInNewDocument("Some text", 4);
+			using (var form = new Form())
+			using (var options = new Controls.PlaceholderEntryParametersControl { DocumentWrapper = documentWrapper })
+			{
+				form.Controls.Add(options);
+				form.Show();
+				options.PlaceholderEntry = documentWrapper.Publication.WordPlaceholders.Single().Entries.Single();
+
+				Assert.StartsWith("Miller", options.Controls.Find("previewLabel", true).Single().Text);
+			}
+		}
+
+		[Fact]
 		public void ACitationInsertedFromThePaneBeforeAFullStopStandsAfterTheSpaceItGets()
 		{
 			var (documentWrapper, reference) = CiteInNewDocument("It went quickly.", 16);

@@ -285,7 +285,7 @@ namespace ZenlaNia.Garvetro.WordAddIn.Controls
         {
           // A WinForms label treats a single '&' as a mnemonic marker, so each one is doubled to
           // show it literally.
-          previewLabel.Text = reference.ToString(TextFormat.Rtf).Replace("&", "&&");
+          previewLabel.Text = reference.ToString(TextFormat.Text).Replace("&", "&&");
         }
         catch (Exception ex)
         {

@@ -2,6 +2,7 @@ namespace ZenlaNia.Garvetro
 {
 	public enum TextFormat
 	{
-		Rtf
+		Rtf,
+		Text
 	}
 }
