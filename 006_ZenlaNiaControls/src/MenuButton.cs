@@ -193,8 +193,10 @@ namespace ZenlaNia.Controls
 		{
 			try
 			{
+				base.OnPaintBackground( pevent );
+
 				// Without a parent there is nothing to show through a transparent back colour, so
-				// grey is painted first.
+				// grey is painted under the colours below.
 				if ( Parent == null )
 					pevent.Graphics.Clear( Color.Gray );
 
@@ -218,8 +220,6 @@ namespace ZenlaNia.Controls
 					if ( BackColor != Color.Transparent )
 						pevent.Graphics.Clear( BackColor );
 				}
-
-				base.OnPaintBackground( pevent );
 			}
 			catch ( InvalidOperationException ex )
 			{

@@ -87,6 +87,29 @@ namespace ZenlaNia.Controls.Tests
 			}
 		}
 
+		private class HoverButton : MenuButton
+		{
+			public void Enter() => OnMouseEnter(EventArgs.Empty);
+		}
+
+		[Fact]
+		public void MenuButtonShowsItsHoverBackground()
+		{
+			using (var form = new Form())
+			{
+				var button = new HoverButton();
+				form.Controls.Add(button);
+				form.Show();
+
+				button.Enter();
+				using (var bitmap = new Bitmap(button.Width, button.Height))
+				{
+					button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
+					Assert.Equal(KnownColors.MenuIconBackground.ToArgb(), bitmap.GetPixel(button.Width / 2, button.Height / 2).ToArgb());
+				}
+			}
+		}
+
 		[Fact]
 		public void RtfIsStrippedToItsEmphasis()
 		{
