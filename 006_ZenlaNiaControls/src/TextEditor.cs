@@ -459,7 +459,6 @@ namespace ZenlaNia.Controls
                                             commandPerformer.PerformCommand(UriUtility.UnescapeDataString(_activeLink.Uri.ToString(UriFormatStyle.SafeUnescaped)), _activeLink.Tag);
                                         break;
                                     case TextEditorLinkType.Help:
-                                        break;
                                     case TextEditorLinkType.Url:
                                         FollowUrl(_activeLink.Uri.OriginalString);
                                         break;

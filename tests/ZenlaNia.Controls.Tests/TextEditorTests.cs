@@ -33,6 +33,19 @@ namespace ZenlaNia.Controls.Tests
 			public void Leave() => OnLeave(EventArgs.Empty);
 
 			public bool PaintsPlaceholder => GetStyle(ControlStyles.UserPaint);
+
+			public string FollowedUrl;
+
+			protected override void FollowUrl(string url) => FollowedUrl = url;
+
+			/// <summary>Moves the pointer onto the character and presses the left button there.</summary>
+			public void Click(int charIndex)
+			{
+				var position = GetPositionFromCharIndex(charIndex);
+				var e = new MouseEventArgs(MouseButtons.Left, 1, position.X + 1, position.Y + 1, 0);
+				OnMouseMove(e);
+				OnMouseDown(e);
+			}
 		}
 
 		private static (Form Form, Editor Editor) Show(Action<Editor> setUp = null)
@@ -111,6 +124,23 @@ namespace ZenlaNia.Controls.Tests
 				Assert.Equal("Open the options now", editor.Text);
 				Assert.Equal(1, editor.LinkCount);
 				Assert.True(editor.ReadOnly);
+			}
+		}
+
+		[Fact]
+		public void HelpLinkIsFollowedOnAPlainClick()
+		{
+			var (form, editor) = Show();
+			using (form)
+			{
+				editor.Text = "Read <a helpref=\"https://example.org/help/topic\">the help</a> now";
+				editor.DetectHiddenLinks = true;
+				editor.Focus();
+				Assert.True(UI.PumpUntil(() => form.ContainsFocus));
+
+				editor.Click(editor.Text.IndexOf("help"));
+
+				Assert.Equal("https://example.org/help/topic", editor.FollowedUrl);
 			}
 		}
 
