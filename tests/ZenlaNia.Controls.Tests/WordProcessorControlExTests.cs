@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZenlaNia.Controls.WordProcessor;
 using ZenlaNia.Garvetro;
+using ZenlaNia.WordProcessing;
 
 namespace ZenlaNia.Controls.Tests
 {
@@ -32,6 +33,23 @@ namespace ZenlaNia.Controls.Tests
 				wordProcessor.Search("cat", true);
 				Assert.Equal(13, editor.SelectionStart);
 				Assert.Equal("cat", editor.SelectedText);
+			}
+		}
+
+		[Fact]
+		public void EditableRtfTakesTheEditorOutOfReadOnlyMode()
+		{
+			using (var form = new Form())
+			{
+				var wordProcessor = new WordProcessorControlEx { Dock = DockStyle.Fill };
+				wordProcessor.Editor.TerSetFlags6(true, 512); // the evaluation copy's message box stays hidden
+				form.Controls.Add(wordProcessor);
+				form.Show();
+				wordProcessor.Editor.ReadOnlyMode = true;
+
+				wordProcessor.SetRtf(@"{\rtf1\ansi one cat\par}", ComplexityLevel.SimpleFormatting, TextFormat.Rtf, ProjectPermissionResolved.Editable);
+
+				Assert.False(wordProcessor.Editor.ReadOnlyMode);
 			}
 		}
 

@@ -228,6 +228,12 @@ namespace ZenlaNia.Controls.WordProcessor
 
       _complexityLevel = complexityLevel;
       _textFormat = format;
+
+      if( permission == ProjectPermissionResolved.Editable )
+      {
+        Editor.ReadOnlyMode = false;
+        complexityWarningLabel.Visible = false;
+      }
     }
 
     public void SetText( string text, ProjectPermissionResolved permission )
