@@ -59,5 +59,20 @@ namespace ZenlaNia.Controls.Tests
 			Assert.Equal(new[] { "zenla", "garvetro" }, File.ReadAllLines(customFile));
 			Directory.Delete(folder, true);
 		}
+
+		[Fact]
+		public void AWordAddedBeforeARefreshIsSaved()
+		{
+			var folder = MakeDictionaries();
+			using (var control = new Control())
+			using (var engine = new SpellEngine(new List<string> { folder }, folder))
+			{
+				Assert.True(engine.AddCustomWord(control, "garvetro", CultureInfo.GetCultureInfo("en-US")));
+				engine.Refresh();
+
+				Assert.Equal(new[] { "garvetro" }, File.ReadAllLines(Path.Combine(folder, "custom.en-US.txt")));
+			}
+			Directory.Delete(folder, true);
+		}
 	}
 }

@@ -122,6 +122,7 @@ namespace ZenlaNia.WordProcessing.SpellCheck
 		{
 			ApplicationInsights.Telemetry.TrackTrace($"{nameof(SpellEngine)} > {nameof(Refresh)}: Start Refreshing", ApplicationInsights.SeverityLevel.Verbose);
 
+			_spellCheckers?.ForEach(spellChecker => spellChecker.Dispose());
 			// The list is replaced before the early return, so with no folders every lookup finds
 			// nothing and Spell returns null.
 			_spellCheckers = new List<SpellChecker>();
